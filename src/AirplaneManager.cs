@@ -1,0 +1,151 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+public class AirPlaneDestroyCollider : MonoBehaviour 
+{
+	public ColliderTypes colliderType = ColliderTypes.AirPlain;
+}
+
+/// <summary>
+/// A plain class, not a MonoBehaviour, so instances are created with new and never attached to
+/// objects.
+/// </summary>
+public class AirplaneSavedPosition 
+{
+	public bool wasOnLand;
+}
+
+public class AirplaneManager : MonoBehaviour
+{
+	public bool isDeviceSlow = false;
+	public bool isMiddleSlow = false;
+	public GameObject airplane;
+	/// <summary>
+	/// Static fields live as long as the scripting domain, so the saved data outlives a scene
+	/// reload.
+	/// </summary>
+	public static bool saveAirplaneData;
+	public static AirplaneSavedPosition airplaneSavedPosition;
+	public static AirplaneSavedPosition airplaneSavedPosition2_before;		// Posizioni del veivolo prima del savedPosition usate in caso il gioco non salva savedPosition correttamente
+	public bool onland = false;
+	
+	public AudioSource sound_OverSpeed;
+	public AudioSource sound_terrain;
+	public AudioSource sound_explos;
+	public static float savedTimeSinceLvlLoaded;
+
+	public Camera airplaneCamera;
+	public GameObject arrow_north;
+	public GameObject arrow_compass_rot_bone;
+	public GameObject arrow_speedMeter;
+	public GameObject arrowTexture;
+	public GameObject searchModeWarning;
+	public SkinnedMeshRenderer lifeBoatVisable;
+	/// <summary>
+	/// Static event, so subscribers stay referenced until they unsubscribe, even after their
+	/// objects are destroyed.
+	/// </summary>
+	public static event RespawnAirplaneDelgate RespawnAirplane;
+	public event ShowLandingPlaceDelgate ShowLandingPlace;
+	/// <summary>
+	/// Starts null, and stays null until an instance assigns it.
+	/// </summary>
+	private static AirplaneManager instance = null;
+
+    protected void OnRespawnAirplane()
+    {
+    }
+
+    protected void OnShowLandingPlace(bool show)
+    {
+    }
+
+	void Awake()
+	{
+	}
+
+	void Start()
+	{
+	}
+
+	public void ShowLandingPlacee(bool show)
+	{
+	}
+
+    private void HandleLevelLoaded()
+    {
+    }
+
+	void OnDestroy()
+	{
+	}
+
+    /// <summary>
+    /// Funzione che setta le variabili alla classe airplane a quelle di default
+    /// </summary>
+	void ResetVal()
+	{
+	}
+
+	void HandleGameStarted()
+	{
+	}
+	
+	void HandleGameRestart()
+	{
+	}
+	
+	void HandleGameFinished()
+	{
+	}
+	
+	/// <summary>
+	/// Static entry point paired with the private instance method playExplosion. The same pattern
+	/// repeats for both warning sounds.
+	/// </summary>
+	public static void PlayExplosion()
+	{
+	}
+
+	private void playExplosion()
+	{
+	}
+
+    public static void OnRespawnAirplane_call()
+    {
+    }
+
+	public static void PlayOverSpeedLandingWarning()
+	{
+	}
+
+	private void playOverSpeedLandingWarning()
+	{
+	}
+	
+	public static void PlayTerrainWarning()
+	{
+	}
+
+	private void playTerrainWarning()
+	{
+	}
+
+	/// <summary>
+	/// Position and rotation are both passed as Vector3, together with the on-land flag.
+	/// </summary>
+	public void SaveAirplaneData(Vector3 pos, Vector3 rot, bool onLand)
+	{
+	}
+
+	private void onRespawnAirplane_call()
+	{
+	}
+
+	IEnumerator delayRespawnAnimation()
+	{
+        // Yielding null resumes the coroutine on the next frame.
+        yield return null;
+	}
+}

@@ -1,0 +1,227 @@
+using UnityEngine;
+using System;
+using System.Collections.Generic;
+
+/**
+ * @brief   Provider allow get Ad from ad system ChartBoost
+ */
+public partial class AndroidChartBoostProvider : MonoBehaviour, IAdsProvider
+{
+	private bool isProviderEnable;
+
+	private bool isAdShow;
+	
+	private bool hasCachedInterestitial;
+
+	private bool isCached;
+	
+	private Dictionary<string, bool> haveCachedLocations;
+	
+	private bool getMoreGamesWithLocation = false;
+	
+	private string moreGamesLocation;
+	
+	private Dictionary<string, List<string>> customAdIds;
+		
+	#region external event handlers
+
+	
+	public event AdAction FalseBackFromBackgroundEvent  = delegate {};
+	public event AdAction ProviderMakePauseEvent = delegate {};
+	
+	public event AdAction AdFailEvent = delegate {};
+	public event AdAction EndOfAdEvent = delegate {};
+	public event AdAction EndOfMoreGamesEvent = delegate {};
+	
+	public event AdAction BannerHideEvent = delegate{};
+	public event AdAction BannerIsNotShownEvent = delegate{};
+	
+	public event AdAction CompletePrepareCustomAdEvent = delegate {};
+	public event AdAction FailPrepareCustomAdEvent = delegate {};
+	
+	public event AdAction CompleteShowCustomAdEvent = delegate {};
+	public event AdAction FailShowCustomAdEvent = delegate {};
+	
+	#endregion
+	
+	#region internal event handlers
+	
+	void OnFalseBackFromBackground()
+	{
+		FalseBackFromBackgroundEvent();
+	}
+	
+		
+	void OnAdFail()
+	{
+		AdFailEvent();
+		ProviderMakePauseEvent();
+	}
+	
+	private void OnEndOfAd()
+	{
+		isAdShow = false;
+		isCached = false;
+		EndOfAdEvent();
+		ProviderMakePauseEvent();
+		
+	}
+	
+	private void OnEndOfMoreGames()
+	{
+		EndOfMoreGamesEvent();
+		ProviderMakePauseEvent();
+	}
+	
+	private void OnBannerHide()
+	{
+		BannerHideEvent();
+		ProviderMakePauseEvent();
+	}
+	
+	private void OnBannerNotShown()
+	{
+		BannerIsNotShownEvent();
+		ProviderMakePauseEvent();
+	}
+	
+	#endregion
+	
+	#region IAdsProvider implementation
+
+	private void InitEventHandlers()
+	{
+	}
+
+	void didFailToLoadInterstitialEvent (string location)
+	{
+		OnAdFail ();
+		isCached = false;
+	}
+
+
+	/// <summary>
+	/// Clears isAdShow before OnEndOfAd, which clears it again and raises the end and pause events.
+	/// </summary>
+	void didFinishInterstitialEvent (string location)
+	{
+		isAdShow = false;
+		OnEndOfAd ();
+	}
+	
+	void didCacheInterstitialEvent (string location)
+	{
+			// Indexer assignment adds the location if it is new, but throws if haveCachedLocations
+			// has not been created.
+			haveCachedLocations[location] = true;
+	}
+	
+	void didFailToLoadMoreAppsEvent ()
+	{
+	}
+	
+	/// <summary>
+	/// A finished more-apps screen only raises pause; EndOfMoreGamesEvent is not raised here.
+	/// </summary>
+	void didFinishMoreAppsEvent (string param)
+	{
+		ProviderMakePauseEvent ();
+	}
+	
+	void didCacheMoreAppsEvent ()
+	{
+	}
+	
+	public void Initialize(Transform parent = null, string[] ids = null)
+	{
+	}
+	
+	public void Initialize(string[] ids)
+	{
+	}
+	
+	public void ShowInterstitial()
+	{
+	}
+
+	void disableProvider()
+	{
+		this.enabled = false;
+	}
+	
+	public bool IsContain(string name)
+	{
+		// Unlike the other providers, providerNameID is compared case-sensitively; only
+		// "chartboost" is lowered before matching.
+		if(name == providerNameID || name.ToLower().Equals("chartboost")) 
+			return true;
+		
+		return false;
+	}
+	
+	public bool IsProviderEnable
+	{
+		set
+		{
+            Debug.Log("IsProviderEnable "+value.ToString());
+			isProviderEnable = value;
+		}
+	}
+	
+	#endregion //IAdsProvider interface
+	
+	#region in play material
+	
+	void didCacheInPlayInterestitial(string ad)
+	{
+	}
+	
+	void failToCacheInPlayInterestitial(string location)
+	{
+	}
+	
+	void didShowInPlayInterestitial(string link)
+	{
+	}
+	
+	void failToShowInPlayInterestitial()
+	{
+	}
+	
+	#endregion
+	
+	#region custom ad
+	
+	void OnCompletePreparedCustomAd()
+	{
+		CompletePrepareCustomAdEvent();
+	}
+	
+	void OnFailPrepareCustomAd()
+	{
+		FailPrepareCustomAdEvent();
+	}
+	
+	/// <summary>
+	/// Pause is requested before listeners hear the custom ad finished.
+	/// </summary>
+	void OnCompleteShowCustomAd()
+	{
+		ProviderMakePause();
+		
+		CompleteShowCustomAdEvent();
+	}
+	
+	/// <summary>
+	/// Failure is also preceded by a pause request, just as completion is.
+	/// </summary>
+	void OnFailShowCustomAd()
+	{
+		ProviderMakePause();
+		
+		FailShowCustomAdEvent();
+	}
+	
+	#endregion
+	
+}

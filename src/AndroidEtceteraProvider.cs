@@ -1,0 +1,79 @@
+using UnityEngine;
+
+/// <summary>
+/// Not an IAdsProvider; it only relays popup and prompt results from the native side as events.
+/// </summary>
+public class AndroidEtceteraProvider : MonoBehaviour 
+{
+	public event AdAction FalseBackFromBackgroundEvent = delegate {};
+	
+	public event AdActionString PopupButtonClickEvent = delegate {};
+	public event AdAction PopupCancelledEvent = delegate {};
+	
+	public event AdActionString PromptWithOneFieldFinishedEvent = delegate {};
+	public event AdActionDoubleString PromptWithTwoFieldFinishedEvent = delegate {};
+	public event AdAction PromptCancelledEvent = delegate {};
+	
+	public event AdAction UpdatePopupFinnishedEvent = delegate {};
+	
+	#region Internal event handlers
+	
+	void OnFalseBackFromBackground()
+	{
+		FalseBackFromBackgroundEvent ();
+	}
+	
+	public void OnUpdatePopupFinnished()
+	{
+		UpdatePopupFinnishedEvent();
+	}
+	
+	/// <summary>
+	/// Passes the clicked button text through to listeners unchanged.
+	/// </summary>
+	public void OnPopupClick(string button)
+	{
+		PopupButtonClickEvent(button);
+	}
+	
+	public void OnPomptFinished (string text)
+	{
+		PromptWithOneFieldFinishedEvent(text);
+	}
+	
+	/// <summary>
+	/// The two-string overload goes to the two-field event, so one- and two-field prompts report
+	/// separately.
+	/// </summary>
+	public void OnPomptFinished(string text1, string test2)
+	{
+		PromptWithTwoFieldFinishedEvent(text1, test2);
+	}
+	
+	public void OnPomptCancelled()
+	{
+		PromptCancelledEvent();
+	}
+	
+	#endregion
+	
+	public void Initialize(Transform parent)
+	{
+	}
+	
+	public void Initialize()
+	{
+	}
+	
+	public void ShowPopup(string title, string message, string[] buttons)
+	{
+	}
+	
+	public void ShowPrompt(string title, string message, string[] placeHolders, bool autocomplete)
+	{
+	}
+	
+	public void ShowUpdatePopup(string actualVersion, string updateDescription)
+	{
+	}
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Класс анимации
+/// </summary>
+public static class Animator
+{
+}

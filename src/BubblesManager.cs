@@ -1,0 +1,211 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+public class BubblesManager : MonoBehaviour {
+	
+	private const int spawnAfterTicket = 30;   
+
+	public delegate void AdAction();
+	public event AdAction WasFinishedEvent;
+
+	public List<BubbleAd> bubbles;
+	public Camera bubbleCamera;
+    private bool bubbleHitted = false;
+    private BubbleAd bubbleHit;
+    private int maxBubbles;
+    private BubbleCorner spawnPoint;
+	private bool[,] collisionArray;
+	private bool bubblesActive = false;
+	private float shift = 0f;
+	
+    private int spawnTicket = 0;
+	
+	/// <summary>
+	/// Public, so a value set in the Inspector replaces this default.
+	/// </summary>
+	public int bubbleLayer = 9;
+    public float touchStartTime = 0;
+    public float touchClickStartTime = 0;
+    public ICustomAdsProvider revmob;
+    public ICustomAdsProvider chartboost;
+
+	private Queue<string> tags;
+    private bool waitForSpawn = false;
+
+    #region DeviceAcceleration
+
+	// LowPassKernelWidthInSeconds : determines the low pass filter of the likes of acceleration.
+	// the higher this number, the less the acceleration vector will change over time.
+	private static float LowPassKernelWidthInSeconds = 0;
+	
+	// LowPassFilterFactor : 
+	// time interval / ( time interval + low pass kernel width in seconds )
+	// tweaking this may be necessary to match your game object's mas.
+	private static float AccelerometerUpdateInterval = 0;
+	private static float LowPassFilterFactor = 0;
+	
+	// to calculate delta acceleration
+	private bool detectAcceleration = false;
+	// the amount of acceleration that must be exceeded 
+	// in order to induce the bounce sequence, tweak this to suit your needs
+	private float force; 
+	// end of acceleration method
+
+    #endregion
+
+	void CalculateDeltaAcceleration() {
+        // Example: a kernel width of 0.05 gives 3 / 0.05 / 60 = 1.0. Float division by a width of
+        // 0 yields positive infinity instead of throwing, and then no delta can reach it.
+        force = 3.0f / LowPassKernelWidthInSeconds / 60.0f;
+
+        // Local and zero on every call, so the delta below equals the raw Input.acceleration.
+        Vector3 acceleration_Smoothed = Vector3.zero;
+        Vector3 deltaFilteredAcceleration;
+        deltaFilteredAcceleration = Input.acceleration - acceleration_Smoothed;
+        acceleration_Smoothed = Vector3.Lerp(acceleration_Smoothed, Input.acceleration, LowPassFilterFactor);
+
+        // Two-stage trigger: a previous call must have seen x reach half the force before a call
+        // that reaches the full force shakes the bubbles.
+        if (detectAcceleration) {
+            // Only the positive x component is compared, so movement toward negative x never
+            // triggers a shake.
+            if (force <= deltaFilteredAcceleration.x)
+            {
+                ShakeBubbles();
+            }
+        }
+
+        // Arms detection for the next call; it is cleared as soon as x falls below half the force.
+        if (force / 2 <= deltaFilteredAcceleration.x) { detectAcceleration = true; }
+        else { detectAcceleration = false; }
+    }
+
+	/// <summary>
+	/// Inits the bubbles
+	/// </summary>
+	public void InitParameters(Queue<string> tagsSequence){
+		// bubbles must be assigned before this call, since its Count is read as the bubble count.
+		InitParameters (bubbles.Count, tagsSequence);
+	}
+
+    public void InitParameters(int bubblesCount, Queue<string> tagsSequence)
+    {
+
+	}
+
+    public void StartBubbles()
+    {
+
+	}
+
+	/// <summary>
+	/// destroys all bubbles
+	/// </summary>
+    public void EndBubbles()
+    {
+
+	}
+
+    private void  OnWasFinished()
+    {
+        // Does nothing when no handler is subscribed.
+        if (WasFinishedEvent != null)
+            WasFinishedEvent();
+    }
+
+    private void EndOfBubble(BubbleAd bubble)
+    {
+
+	}
+
+	private void SpawnNewBubble(string tag){
+		// Passes adCached as false.
+		SpawnNewBubble(tag, false);
+	}
+
+	/// <summary>
+	/// spawns new bubble
+	/// </summary>
+	/// <param name="tag">ad tag</param>
+	private void SpawnNewBubble(string tag, bool adCached)
+	{
+
+	}
+
+    /// <summary>
+    /// Write-only setter for the spawn corner.
+    /// </summary>
+    public BubbleCorner SpawPoint { set { spawnPoint = value; } }
+
+	/// <summary>
+	/// reseting information about ad
+	/// </summary>
+	/// <param name="bubble"></param>
+	private void ResetParams(BubbleAd bubble)
+	{
+
+	}
+
+    private void TrySpawnNewBubble() {
+
+	}
+
+    private void SpawnNewBubbleIfCached()
+    {
+
+	}
+
+	// Use this for initialization
+	void Awake () {
+
+		
+	}
+	
+	public void BubbleHitted(BubbleAd bubble)
+	{
+
+	}
+	
+	private void ShakeBubbles() {
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+	}
+	
+	private void CheckBubbleCollision(BubbleAd bubble, int bubbleNumber)
+	{
+
+	}
+	
+	private void WallCollision(BubbleAd bubble)
+	{
+
+	}
+	
+	private void ResolveAllColision() {
+
+	}
+
+    private void GetInput()
+    {
+
+	}
+
+    private void AdCached(string tag) {
+	}
+
+    private void AdFailedToCache(string tag) {
+	}
+
+
+    private void CreateRayCastOnBubbles()
+    {
+
+	}
+
+
+}

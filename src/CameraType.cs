@@ -1,0 +1,8 @@
+/// <summary>
+/// Explicit values keep stored numbers stable.
+/// </summary>
+public enum CameraType
+{
+    Outside = 0,
+    Cabin = 1
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no members, so adding it changes nothing.
+/// </summary>
+public class CarCamerasController : MonoBehaviour
+{
+
+}

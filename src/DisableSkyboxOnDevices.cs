@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class DisableSkyboxOnDevices : MonoBehaviour
+{
+    # region MonoBehaviour
+
+	/// <summary>
+	/// Awake runs before any Start, so changes made here come before other scripts' Start.
+	/// </summary>
+	void Awake ()
+	{
+	}
+
+	#endregion
+}

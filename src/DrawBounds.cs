@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class DrawBounds : MonoBehaviour
+{
+	public Bounds bounds;
+	public float boundSizeMultiplier = 1;
+	
+	void Start()
+	{
+		// Read once at Start from the ex2D border mesh, so later mesh changes are not tracked.
+		bounds = GetComponent<exSpriteBorder>().GetMesh().bounds;
+
+		// Setting size keeps the center, so the box scales around its middle.
+		bounds.size = new Vector3(
+			bounds.size.x * boundSizeMultiplier,
+			bounds.size.y * boundSizeMultiplier,
+			bounds.size.z * boundSizeMultiplier);
+	}
+	
+	public void OnDrawGizmos()
+	{
+		Gizmos.color = Color.green;
+		// Drawn at a fixed z of -0.04, whatever the object's depth.
+		Gizmos.DrawCube(new Vector3(bounds.center.x, bounds.center.y, -0.04f),
+            new Vector3(bounds.size.x, bounds.size.y, -0.04f));
+	}
+}

@@ -1,0 +1,201 @@
+using System.Collections.Generic;
+using P31;
+using UnityEngine;
+
+/// <summary>
+/// Platform manager used when running in the editor.
+/// </summary>
+public class EditorPluginManager : PlatformPluginManager
+{
+
+    #region Providers
+
+    /// <summary>
+    /// Only interstitial and banner ads are tracked here; there is no separate more-games slot.
+    /// </summary>
+    protected Ad actualAd;
+    protected Ad actualBanner;
+    #endregion
+
+    #region Monobehaviour metods
+
+    void Start()
+    {
+    }
+
+    void Update()
+    {
+    }
+    #endregion
+
+    #region IPluginManager methods
+
+    public override void Initialize()
+    {
+    }
+
+
+    public override void ShowBanner(BannerParameters bannerParameters)
+    {
+    }
+
+    public override void ShowBannerWithVariant(string bannerVariant, BannerParameters bannerParameters)
+    {
+    }
+
+
+    public override void HideBanner()
+    {
+    }
+
+    public override void BlockAllAds()
+    {
+    }
+
+    public override void UnlockAllAds()
+    {
+    }
+
+    public override void ShowLeaderboard(string leaderboardId, LeaderboardTimeScope timeScope)
+    {
+    }
+
+    public override void ShowLeaderboards(LeaderboardTimeScope timeScope)
+    {
+    }
+
+    /// <summary>
+    /// The parameter name differs from the base signature's, which does not matter for an override.
+    /// </summary>
+    public override void ReportAchievement(string achevemenetId, float percent)
+    {
+    }
+
+    public override void ResetAchievements()
+    {
+    }
+
+    public override void ShowAchievements()
+    {
+    }
+
+    public override void ReportScore(int score, string leaderboardId)
+    {
+    }
+
+    public override void GetWorldRank(string leaderboard)
+    {
+
+    }
+
+    public override void InitInapps(string[] keys)
+    {
+        
+    }
+
+    public override void BuyInapp(string key)
+    {
+    }
+
+    /// <summary>
+    /// Extra override that the BlackBerry manager does not have.
+    /// </summary>
+    public override void UnlockInapp(string key)
+    {
+
+    }
+
+    public override void DisplayAppInStore(string appId)
+    {
+    }
+    public override void RestoreInapps()
+    {
+    }
+
+    public override void ShowPopup(string title, string message, string[] buttons)
+    {
+    }
+
+    public override void ShowPrompt(string title, string message, string[] placeHolders, bool autocomplete)
+    {
+    }
+
+    public override void ShowUpdatePopup()
+    {
+    }
+
+    public override void GetChallengeCounts()
+    {
+    }
+    #endregion
+
+    #region Event Callback
+    public void OnBannerHide()
+    {
+    }
+
+    public void OnBannerIsNotShown()
+    {
+    }
+    #endregion
+
+    #region PlatformPluginManager Callbacks
+
+    protected override void InitUtilityProviders()
+    {
+
+    }
+
+    protected override void InitAdProviders()
+    {
+    }
+
+    /// <summary>
+    /// Registers one provider under a tag into the shared dictionary.
+    /// </summary>
+    private void InitProvider(string tag, ValvitixBanner.InterestitialProvider providerName, Dictionary<string, IAdsProvider> adsProviders)
+    {
+    }
+    #endregion
+
+    #region Params
+
+    /// <summary>
+    /// Sets up the parameters used in the editor.
+    /// </summary>
+    private void InitParams()
+    {
+    }
+
+    #endregion
+
+    /// <summary>
+    /// Flags and texts that hold the state of a prompt or alert for OnGUI to draw.
+    /// </summary>
+    bool promptActive;
+    bool alertActive;
+
+    string title;
+    string message;
+    string[] buttons;
+    string[] placeholders;
+
+    /// <summary>
+    /// Unity may call OnGUI several times a frame, so drawing has to follow only these fields.
+    /// </summary>
+    void OnGUI()
+    {
+    }
+
+    /// <summary>
+    /// Static delegate shared by all instances, paired with the static blocker below.
+    /// </summary>
+    private static AdAction falseBackFromBackgroundEvent;
+    private void OnFalseBackFromBackground()
+    {
+    }
+
+    private static void BlockFalseBackFromBackground()
+    {
+    }
+}

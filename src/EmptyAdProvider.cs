@@ -1,0 +1,112 @@
+using System.Timers;
+using P31;
+
+using UnityEngine;
+
+public class EmptyAdProvider : MonoBehaviour, IAdsProvider
+{
+    #region Event
+    /// <summary>
+    /// Each event discards its handlers, so subscribers never get a callback.
+    /// </summary>
+    private AdAction falseBackFromBackgroundEvent;
+    public event AdAction FalseBackFromBackgroundEvent
+    {
+        add { }
+        remove { }
+    }
+    private AdAction providerMakePauseEvent;
+    public event AdAction ProviderMakePauseEvent
+    {
+        add { }
+        remove { }
+    }
+    private AdAction adFailEvent;
+    public event AdAction AdFailEvent
+    {
+        add { }
+        remove { }
+    }
+    private AdAction endOfAdEvent;
+    public event AdAction EndOfAdEvent
+    {
+        add { }
+        remove { }
+    }
+    private AdAction endOfMoreGamesEvent;
+    public event AdAction EndOfMoreGamesEvent
+    {
+        add { }
+        remove { }
+    }
+    private AdAction bannerHideEvent;
+    public event AdAction BannerHideEvent
+    {
+        add { }
+        remove { }
+    }
+    private AdAction bannerIsNotShownEvent;
+    public event AdAction BannerIsNotShownEvent
+    {
+        add { }
+        remove { }
+    }
+    #endregion
+
+    #region Event Callbacks
+
+    private void OnFalseBackFromBackground()
+    {
+    }
+
+    private void OnAdFail()
+    {
+    }
+
+    private void OnEndOfAd()
+    {
+    }
+
+    private void OnEndOfMoreGames()
+    {
+    }
+
+    private void OnBannerHide()
+    {
+    }
+
+    private void OnBannerNotShown()
+    {
+    }
+
+    #endregion
+
+    /// <summary>
+    /// Flags for the enabled state, the banner and the cache.
+    /// </summary>
+    private bool isProviderEnable;
+    private bool isBannerShowed;
+    private bool isCached;
+
+    #region IAdsProvider methods
+
+    /// <summary>
+    /// Both Initialize overloads ignore their arguments.
+    /// </summary>
+    public void Initialize(Transform parent, string[] ids)
+    {
+    }
+
+    public void Initialize(string[] ids)
+    {
+    }
+
+    /// <summary>
+    /// Write-only property whose setter body is empty.
+    /// </summary>
+    public bool IsProviderEnable
+    {
+        set { }
+    }
+    #endregion
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class GUICameraFarClipPlane : MonoBehaviour
+{
+	Camera cam;
+	string fcl;
+	// Use this for initialization
+	void Start ()
+	{
+		// Camera.main is read once, so a camera swapped in later is not followed.
+		cam  = Camera.main;
+	}
+
+	void OnGUI () 
+	{
+		cam.farClipPlane = GUI.HorizontalSlider(new Rect(Screen.width - 150, 350, 125, 20), cam.farClipPlane, 0.3f, 0.15f);
+		fcl = GUI.TextField(new Rect(Screen.width - 150, 150, 125, 25), cam.farClipPlane.ToString());
+		float farClipPlane;
+		// Typed text overrides the slider only when it parses as a float. Otherwise the slider
+		// value stays.
+		if(float.TryParse(fcl, out farClipPlane))
+		{
+			cam.farClipPlane = farClipPlane;
+		}
+	}
+}

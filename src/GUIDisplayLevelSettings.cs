@@ -1,0 +1,18 @@
+using UnityEngine;
+
+using Settings;
+
+public class GUIDisplayLevelSettings : MonoBehaviour
+{
+	void OnGUI ()
+	{
+		if(GUI.Button(new Rect(Screen.width - 150, 210, 150, 40), "Settings"))
+		{
+		}
+		
+		// Centers a 400 px label horizontally and shows the level and scenery names.
+		GUI.Label(new Rect((Screen.width / 2) - (400 / 2), 45, 400, 30),
+			GameManager.Instance.CurrentLevelSettings.LevelName + "   " + 
+			GameManager.Instance.CurrentLevelSettings.SceneryName);
+	}
+}

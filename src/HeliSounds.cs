@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class HeliSounds : MonoBehaviour 
+{
+	#region VARIABLES
+	/// <summary>
+	/// Engine force value cached on this component.
+	/// </summary>
+	private float _heliEngineForceValue;
+
+	private HeliController _heliController;
+	private GameObject	_heli;
+	#endregion
+
+	void Awake()
+	{}
+
+	void Start()
+	{}
+
+	void Update () 
+	{}
+}

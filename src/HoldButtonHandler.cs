@@ -1,0 +1,4 @@
+/// <summary>
+/// Parameterless callback for hold buttons.
+/// </summary>
+public delegate void HoldButtonHandler();

@@ -1,0 +1,127 @@
+using System.Collections.Generic;
+using P31;
+using UnityEngine;
+
+/// <summary>
+/// Interactive ad that shows bubbles through a BubblesManager.
+/// </summary>
+public class IABubbles : MonoBehaviour, IInteractiveAd
+{
+
+    /// <summary>
+    /// Number of default bubbles.
+    /// </summary>
+    const int DEFAULTS_COUNT = 3;
+
+    private bool bubblesOn = false;
+
+    private BubblesManager bubblesManager;
+
+    #region Events
+    /// <summary>
+    /// Raised when the bubble ad finishes, but its accessors discard handlers.
+    /// </summary>
+    private AdAction wasFinishedEvent;
+    public event AdAction WasFinishedEvent
+    {
+        add { }
+        remove { }
+    }
+    #endregion
+
+    #region Event Callbacks
+    private void OnWasFinished()
+    {
+
+    }
+    #endregion
+
+    #region App irrelevant fields
+    private bool isActive;
+    /// <summary>
+    /// Reads the order in which ads are shown.
+    /// </summary>
+    private AdSequenceReader sequnece;
+
+    #endregion
+
+    #region App relevant fields
+    private string ftpUrl;
+    /// <summary>
+    /// Icons waiting to load; LoadNextIcon handles them one at a time.
+    /// </summary>
+    private Queue<string> iconsToLoad;
+    #endregion
+
+    #region IInteractiveAd methods
+
+    /// <summary>
+    /// Init takes only the parent Transform.
+    /// </summary>
+    public void Init(Transform parent)
+    {
+    }
+
+    /// <summary>
+    /// Ends the ad from outside.
+    /// </summary>
+    public void EndAd()
+    {
+    }
+
+    #endregion
+
+    #region Ad logic
+
+    private void LoadNextIcon()
+    {
+    }
+
+    #endregion
+
+    private void PrepareBubbleManager()
+    {
+    }
+
+    #region Default bubbles logic
+
+    /// <summary>
+    /// Finds the icons ftp URL.
+    /// </summary>
+    private void FindIconsFtpUrl()
+    {
+
+    }
+
+    /// <summary>
+    /// Gets default bubbles amount.
+    /// </summary>
+    private void GetDefaultBubblesAmount(PMResourceType type, string tag)
+    {
+    }
+
+    /// <summary>
+    /// Gets the default bubbles icons.
+    /// </summary>
+    private void GetDefaultBubblesIcons(PMResourceType type, string tag)
+    {
+
+    }
+
+    /// <summary>
+    /// Adds the default bubble.
+    /// </summary>
+    private void AddDefaultBubble(PMResourceType type, string tag)
+    {
+
+    }
+
+    /// <summary>
+    /// Fallback set built from the default bubble amount and icons.
+    /// </summary>
+    private void LoadDefaultBubbles()
+    {
+    }
+
+    #endregion
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Anything that can start playing.
+/// </summary>
+public interface IAnimation
+{
+    void Play();
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Maps progress t to an output value.
+/// </summary>
+public interface IInterpolation
+{
+    float Calculate(float t);
+}

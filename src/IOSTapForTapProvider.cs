@@ -1,0 +1,100 @@
+using System;
+using UnityEngine;
+using TFTNative;
+using Object = UnityEngine.Object;
+
+
+/// <summary>
+/// Tap for Tap provider that registers as the listener for banners, app walls and interstitials.
+/// </summary>
+public class IOSTapForTapProvider : MonoBehaviour, IAdsProvider, ITapForTapAdView, ITapForTapAppWall, ITapForTapInterstitial {
+	
+	private bool 				isProviderEnable = false;
+	private bool 				isAdShow = false;
+	private bool 				isMoreGamesShow = false;
+	private bool 				isBannerShow = false;
+	private bool 				isCached = false;
+	
+	// Events
+	public event AdAction 		FalseBackFromBackgroundEvent;
+	public event AdAction 		ProviderMakePauseEvent;
+	public event AdAction 		AdFailEvent;
+	public event AdAction 		EndOfAdEvent;
+	public event AdAction 		EndOfMoreGamesEvent;
+	public event AdAction 		BannerHideEvent;
+ 	public event AdAction 		BannerIsNotShownEvent;
+	
+	private void OnFalseBackFromBackground() { AdUtils.SafeInvoke( FalseBackFromBackgroundEvent, gameObject ); }
+	private void OnAdFail() { AdUtils.SafeInvoke( AdFailEvent, gameObject ); }
+	private void OnEndOfAd() { AdUtils.SafeInvoke( EndOfAdEvent, gameObject ); }
+	private void OnEndOfMoreGames() { AdUtils.SafeInvoke( EndOfMoreGamesEvent, gameObject ); }
+	private void OnBannerHide() { AdUtils.SafeInvoke( BannerHideEvent, gameObject ); }
+	private void OnBannerNotShown() { AdUtils.SafeInvoke( BannerIsNotShownEvent, gameObject ); }
+	
+	public void OnTapAd() {
+		Debug.Log( "TapForTap. OnTapAd" );
+	}
+			
+	// Called when an ad is available for display
+	public void OnReceiveAd() {
+		Debug.Log( "TapForTap. OnReceiveAd" );
+		
+		// The banner and interstitial receipts share one cache flag, so either one marks the
+		// provider as cached.
+		isCached = true;
+	}
+	 
+	// Called when no ad is available for display
+	public void OnFailToReceiveAd( String reason ) {
+		// A failure is only logged. No AdFail event is raised and isCached is not cleared.
+		Debug.Log( "TapForTap. OnFailToReceiveAd. Reason: " + reason );
+	}
+	
+	// Called when an Interstitial ad is ready to be displayed
+	public void OnReceive() {
+		Debug.Log( "TapForTap. OnReceive" );
+		
+		isCached = true;
+	}
+	
+	// Called when an Interstitial ad is displayed on the screen
+	public void OnShow() {
+		Debug.Log( "TapForTap. OnShow" );
+	}
+	
+	// Called when an Interstitial ad is clicked on
+	public void OnTap() {
+		Debug.Log( "TapForTap. OnTap" );
+	}
+	
+	// Called when an Interstitial ad is dismissed
+	public void OnDismiss() {
+		Debug.Log( "TapForTap. OnDismiss" );
+		
+		// Only dismissing the interstitial ends the ad. Taps and shows are just logged.
+		OnEndOfAd();
+	}
+	
+	// Called when no Interstitial ad is available
+	public void OnFail( String reason ) {
+		Debug.Log( "TapForTap. OnFail. Reason: " + reason );
+	}
+	
+	public void Initialize( Transform parent, string[] ids ) {
+		Initialize( ids );
+	}
+	
+	public void Initialize( string[] ids ) {
+		// The listeners must be set before any ad request, or the callbacks above will not reach
+		// this object.
+		TFTBinding.SetAdViewListener( this );
+		TFTBinding.SetAppWallListener( this );
+		TFTBinding.SetInterstitialListener( this );
+	}
+	
+	public bool IsProviderEnable {
+		set {
+			isProviderEnable = value;
+		}
+	}
+}

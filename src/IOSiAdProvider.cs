@@ -1,0 +1,274 @@
+using System.Runtime.CompilerServices;
+using UnityEngine;
+
+/// <summary>
+/// Banner and interstitial adapter; callbacks update the shown and cached flags, and a banner click
+/// raises ShowAdEvent.
+/// </summary>
+public class IOSiAdProvider : MonoBehaviour, IAdsProvider
+{
+    private bool isProviderEnable;
+    private bool isBannerShow;
+    private bool isAdShow;
+    private bool isCached;
+    private AdAction endOfAd;
+    private AdAction providerMakePause;
+    private AdAction adFail;
+    private AdAction endOfMoreGames;
+    private AdAction bannerIsNotShown;
+    private AdAction bannerHide;
+    private AdAction falseBackFromBackground;
+    private AdAction showAd;
+    private AdAction showMoreGames;
+
+    /// <summary>
+    /// All accessors lock on this instance through Synchronized, serializing changes to the handler
+    /// lists.
+    /// </summary>
+    public event AdAction FalseBackFromBackgroundEvent
+    {
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        add
+        {
+            this.falseBackFromBackground += value;
+        }
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        remove
+        {
+            this.falseBackFromBackground -= value;
+        }
+    }
+
+    public event AdAction ProviderMakePauseEvent
+    {
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        add
+        {
+            this.providerMakePause += value;
+        }
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        remove
+        {
+            this.providerMakePause -= value;
+        }
+    }
+
+    public event AdAction AdFailEvent
+    {
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        add
+        {
+            this.adFail += value;
+        }
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        remove
+        {
+            this.adFail -= value;
+        }
+    }
+
+    public event AdAction EndOfAdEvent
+    {
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        add
+        {
+            this.endOfAd += value;
+        }
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        remove
+        {
+            this.endOfAd -= value;
+        }
+    }
+
+    public event AdAction EndOfMoreGamesEvent
+    {
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        add
+        {
+            this.endOfMoreGames += value;
+        }
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        remove
+        {
+            this.endOfMoreGames -= value;
+        }
+    }
+
+    public event AdAction ShowAdEvent
+    {
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        add
+        {
+            this.showAd += value;
+        }
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        remove
+        {
+            this.showAd -= value;
+        }
+    }
+
+    public event AdAction ShowMoreGamesEvent
+    {
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        add
+        {
+            this.showMoreGames += value;
+        }
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        remove
+        {
+            this.showMoreGames -= value;
+        }
+    }
+
+    public event AdAction BannerHideEvent
+    {
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        add
+        {
+            this.bannerHide += value;
+        }
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        remove
+        {
+            this.bannerHide -= value;
+        }
+    }
+
+    public event AdAction BannerIsNotShownEvent
+    {
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        add
+        {
+            this.bannerIsNotShown += value;
+        }
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        remove
+        {
+            this.bannerIsNotShown -= value;
+        }
+    }
+
+    private void OnEndOfAd()
+    {
+        if (this.endOfAd != null)
+        {
+            this.endOfAd();
+        }
+    }
+
+    private void OnAdFail()
+    {
+        if (this.adFail != null)
+        {
+            this.adFail();
+        }
+    }
+
+    private void OnEndOfMoreGames()
+    {
+        if (this.endOfMoreGames != null)
+        {
+            this.endOfMoreGames();
+        }
+    }
+
+    private void OnShowAd()
+    {
+        if (this.showAd != null)
+        {
+            this.showAd();
+        }
+    }
+
+    private void OnShowMoreGames()
+    {
+        if (this.showMoreGames != null)
+        {
+            this.showMoreGames();
+        }
+    }
+
+    private void OnBannerHide()
+    {
+        if (this.bannerHide != null)
+        {
+            this.bannerHide();
+        }
+    }
+
+    private void OnBannerNotShown()
+    {
+        if (this.bannerIsNotShown != null)
+        {
+            this.bannerIsNotShown();
+        }
+    }
+
+    /// <summary>
+    /// Clears the banner flag before notifying, so handlers see the banner as not shown.
+    /// </summary>
+    private void ShowBannerFail(string text)
+    {
+        QL.Log("Show iAd Banner Fail: '" + text + "' ");
+        this.isBannerShow = false;
+        if (this.bannerIsNotShown != null)
+        {
+            this.bannerIsNotShown();
+        }
+    }
+
+    /// <summary>
+    /// Only state flags reset; AdFailEvent is not raised, so subscribers learn nothing of the
+    /// failure.
+    /// </summary>
+    private void FailToLoadInterestitial(string param)
+    {
+        QL.Log("FailToLoadInterestitial: '" + param + "' ");
+        this.isBannerShow = false;
+        this.isAdShow = false;
+    }
+
+    /// <summary>
+    /// A successful load is the only place that sets isProviderEnable to true besides the setter,
+    /// and it also clears the shown flags.
+    /// </summary>
+    private void SuccessfullLoadInterestitial()
+    {
+        QL.Log("SuccessfullLoadInterestitial ");
+        this.isProviderEnable = true;
+        this.isCached = true;
+        this.isAdShow = false;
+        this.isBannerShow = false;
+    }
+
+    /// <summary>
+    /// A click is reported as ShowAdEvent; no end or hide event follows from here.
+    /// </summary>
+    private void BannerClicked()
+    {
+        QL.Log("BannerClicked ");
+        this.OnShowAd();
+    }
+
+    public void Initialize(Transform parent, string[] ids)
+    {
+    }
+
+    public void Initialize(string[] ids)
+    {
+    }
+
+    /// <summary>
+    /// Write-only, so a later successful interstitial load can override a false set here.
+    /// </summary>
+    public bool IsProviderEnable
+    {
+        set
+        {
+            this.isProviderEnable = value;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// The end event carries an int value.
+/// </summary>
+public interface IOfferWallProvider
+{
+    event AdActionInt EndOfOfferWallEvent;
+    event AdAction FailWhileOfferWallEvent;
+
+    void ShowOfferWall();
+}

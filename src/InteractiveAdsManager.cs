@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+using UnityEngine;
+/// <summary>
+/// Keeps interactive ads by name and runs them in the order read from the sequence.
+/// </summary>
+public class InteractiveAdsManager : MonoBehaviour
+{
+    private Camera myCamera;
+
+    private Dictionary<string, IInteractiveAd> interactiveAds;
+    private AdSequenceReader interactiveAdsSequence;
+    private Ad actualAd;
+
+
+    #region Events
+    private AdActionString interactiveAdWasFinishedEvent;
+    /// <summary>
+    /// The finished event passes a string, while each ad's own event carries none.
+    /// </summary>
+    public event AdActionString InteractiveAdWasFinishedEvent
+    {
+        add { }
+        remove { }
+    }
+    #endregion
+
+    #region Event Callbacks
+
+    private void OnInteractiveAdWasFinished()
+    {
+
+    }
+
+    #endregion
+
+    public void Initialize(Transform parent)
+    {
+    }
+
+    private void InitInteractiveAds()
+    {
+
+    }
+
+    /// <summary>
+    /// Reads the sequence into interactiveAdsSequence.
+    /// </summary>
+    private void ReadInteractiveAdsSequnece()
+    {
+    }
+
+    /// <summary>
+    /// Public way to end the ad; FinishActualAd is the internal part.
+    /// </summary>
+    public void EndInteractiveAd()
+    {
+    }
+
+    private void FinishActualAd()
+    {
+    }
+}

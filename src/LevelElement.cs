@@ -1,0 +1,79 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Xml.Serialization;
+using UnityEngine;
+
+/// <summary>
+/// Also runs in the editor.
+/// </summary>
+[ExecuteInEditMode()]
+public class LevelElement : SerializableTransform
+{
+	LevelElementSerializable elementSerializable;
+	[HideInInspector]
+	public string elementPath;
+	public string parentTagName;
+	
+	Collider[] colliders;
+	List<AnimationState> animStates;
+	
+	/// <summary>
+	/// Protected so subclasses can read and fill these parameters.
+	/// </summary>
+	protected Hashtable elementParameters;
+	
+	/// <summary>
+	/// Write-only from outside.
+	/// </summary>
+	public LevelElementSerializable ElementSerializable { set { elementSerializable = value; } }
+	
+	protected virtual void Awake()
+	{}
+	
+	protected virtual void OnDestroy()
+	{}
+
+	/// <summary>
+	/// Hook for subclasses, called around parameter saving.
+	/// </summary>
+	protected virtual void ElementParametersSaving()
+	{}
+
+	/// <summary>
+	/// Hook for subclasses, called once parameters are loaded.
+	/// </summary>
+	protected virtual void ElementParametersLoaded()
+	{}
+
+	void GetColliders()
+	{}
+
+	void GetAnimationStates()
+	{}
+
+	void SetInHierarchy()
+	{}
+	
+	public void SetCollidersState(bool state)
+	{}
+	
+	public void ResetTransformToDefault()
+	{}
+	
+	/// <summary>
+	/// Performs reset of all values to default.
+	/// </summary>
+	public virtual void ResetObjectState()
+	{}
+}
+
+/// <summary>
+/// Holds the transform and the free-form parameters of one element.
+/// </summary>
+[Serializable]
+public class LevelElementSerializable
+{
+	public TransformValue transformValue;
+	public Hashtable elementParameters;
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public enum LevelState
+{
+    /// <summary>
+    /// Values run Locked 0, Unlocked 1, Gold 2; Locked is the default.
+    /// </summary>
+    Locked,
+    Unlocked,
+    Gold
+}

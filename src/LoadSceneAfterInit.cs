@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class LoadSceneAfterInit : MonoBehaviour
+{
+	/// <summary>
+	/// A plain string, so renaming the scene means updating this field by hand.
+	/// </summary>
+	public string sceneName;
+
+	void Awake ()
+	{
+	}
+
+	private void OnDestroy ()
+	{
+	}
+
+	private void LoadScene ()
+	{
+	}
+}

@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public struct Name
+{
+	public int hash;
+	
+	/// <summary>
+	/// Built from null, so its hash is -1, the same as any null string or object.
+	/// </summary>
+	public static readonly Name None = new Name((string)null);
+	
+	public Name(string name)
+	{
+		if (name != null)
+		{
+			hash = name.GetHashCode();
+		
+			NameTable.Instance().Register(this, name);
+		}
+		else
+		{
+			hash = -1;
+		}
+	}
+	
+	public Name(GameObject gameObj)
+	{
+		if (gameObj != null)
+		{
+			string name = gameObj.name;
+			
+			hash = name.GetHashCode();
+		
+			NameTable.Instance().Register(this, name);
+		}
+		else
+		{
+			hash = -1;
+		}
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Derives from MonoBehaviour directly, unlike the NcEffectBehaviour-based effects beside it.
+/// </summary>
+public class NcDisableDelayActive : MonoBehaviour
+{
+}

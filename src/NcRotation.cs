@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class NcRotation : NcEffectBehaviour
+{
+	public bool	m_bWorldSpace = true;
+	
+	void Update()
+	{
+		// When set, angles are added to localEulerAngles; otherwise it rotates about its own axes.
+		if( m_bWorldSpace )
+			transform.localEulerAngles += m_Value * m_fSpeedRate * Time.deltaTime;
+		else
+			transform.Rotate( m_Value * m_fSpeedRate * Time.deltaTime, Space.Self );
+	}
+	
+	public override void OnUpdateEffectSpeed(float fSpeedRate, bool bRuntime)
+	{
+	}
+}

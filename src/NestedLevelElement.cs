@@ -1,0 +1,60 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// ExecuteInEditMode makes this component's Unity callbacks run in the editor as well as in play
+/// mode.
+/// </summary>
+[ExecuteInEditMode]
+public class NestedLevelElement: SerializableTransform
+{
+
+	public string parentObjectTag;
+
+    /**
+     Classes below required to assign correct device class for this element.
+     Used in prefabs to assign proper device class.
+     **/
+
+    public Performance.DevicePerformanceClass minimalDevicePerformance;
+
+    #region Editor
+
+    /// <summary>
+    /// HideInInspector only hides the field in the inspector; as a public field, Unity still
+    /// serializes it.
+    /// </summary>
+    [HideInInspector]
+    public string elementPath;
+
+	#endregion
+
+
+    [HideInInspector]
+    public int index;
+
+    public NestedLevelElementSerializable ElementSerializable
+	{
+		// Reads from the serializable. TransformValue's setter copies this object's current
+		// transform into value.transformValue. The other fields are overwritten, and the Hashtable
+		// is shared by reference, not copied.
+		set
+		{
+			TransformValue = value.transformValue;
+			minimalDevicePerformance = value.minimalDevicePerformance;
+			index = value.index;
+			elementParameters = value.elementParameters;
+		}
+	}
+
+    public Renderer[] renderers;
+
+    protected Hashtable elementParameters = new Hashtable();
+
+
+    protected virtual void ElementParametersSaving()
+    { }
+
+    protected virtual void ElementParametersLoaded()
+    { }
+}

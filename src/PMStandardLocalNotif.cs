@@ -1,0 +1,7 @@
+public class PMStandardLocalNotif : PMLocalNotification
+{
+	/// <summary>
+	/// Protected, so only this class and its subclasses can read hours.
+	/// </summary>
+	protected float hours;
+}

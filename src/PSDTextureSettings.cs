@@ -1,0 +1,19 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class PSDTextureSettings : ToolsSettings
+{
+    /// <summary>
+    /// Static, so Unity does not serialize it with the instance fields.
+    /// </summary>
+    public static readonly string settingsAsset = "PSDTextureSettings";
+
+    public string psdFileName = "";
+    public int maxWidth = 1024;
+    public int maxHeight = 1024;
+    public bool cropLayers = false;
+    public string texturesPath = "";
+    public bool useNP2Textures = false;
+    public bool maximizeTextureSize = false;
+}

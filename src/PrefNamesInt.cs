@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public enum PrefNamesInt
+{
+	/// <summary>
+	/// Values follow position, e.g. DisableAds is 10 and RateMeCompleted 22; inserting a name
+	/// shifts every later value.
+	/// </summary>
+	Default = 0,
+	GameMode,
+	GameDifficulty,
+	PenalizeCollisions,
+	GearBoxState,
+	ManualGearBox,
+	CameraSetting,
+	CarType,
+	CameraType,
+	WasHelpOpened,
+	DisableAds,
+	RunsCount,
+	DoneVIP,
+	AutoLoadCarSettings,
+	StarCount,
+	CrashCountSincePopup,
+	CrashCountSinceAd,
+	RetryCountSinceModePopup,
+	WasPromptDisplayed,
+	WasCrossPromoDisplayed,
+	SteeringHand,
+	SteeringType,
+	RateMeCompleted
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// MathEx keeps the shared instance at index 1 of interpolationMethods.
+/// </summary>
+public class SCurveInterpolation : IInterpolation
+{
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Chooses the game difficulty on press.
+/// </summary>
+public class SetGameDifficultyCommand : ButtonCommand
+{
+    public GameDifficulty gameDifficulty;
+
+    #region ButtonCommand
+    protected override void HandlePressed(Button button)
+    {
+    }
+    #endregion
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// One delegate covers both directions: true to show, false to hide.
+/// </summary>
+public delegate void ShowLandingPlaceDelgate(bool show);

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public enum SteeringHand
+{
+	/// <summary>
+	/// Right is 0, so an unset value reads as Right.
+	/// </summary>
+	Right,
+	Left
+}

@@ -1,0 +1,65 @@
+using UnityEngine;
+
+public class TextureOperations : MonoBehaviour {
+	
+	/// <summary>
+	/// Public and static, so any script can read or replace this shared reference.
+	/// </summary>
+	public static TextureOperations instance;
+
+	public Transform actPrefab;
+
+    /// <summary>
+    /// SmallBanner is the only member, so it is also the default value, 0.
+    /// </summary>
+    public enum GraphicsComponent {
+		SmallBanner,
+		
+	};
+	
+	public int elementsInLine;
+	
+	// Use this for initialization
+	void Start () {
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+	}
+		
+	public void Initialize(int elementsCount){
+		
+	}
+	
+	/// <summary>
+	/// debugs the mesh verticles.
+	/// </summary>
+	/// <param name='debugMesh'>
+	/// Debug mesh.
+	/// </param>
+	public void DebugMeshVerticles(Mesh debugMesh){
+		
+	}
+	
+	/// <summary>
+	/// debugs the triangles.
+	/// </summary>
+	/// <param name='debugMesh'>
+	/// Debug mesh.
+	/// </param>
+	public void DebugMeshTriangles(Mesh debugMesh){
+
+	}
+	
+	/// <summary>
+	/// debugs the UV.
+	/// </summary>
+	/// <param name='debugMesh'>
+	/// Debug mesh.
+	/// </param>
+	public void DebugMeshUv(Mesh debugMesh){
+
+	}	
+}

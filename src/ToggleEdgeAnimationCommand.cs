@@ -1,0 +1,26 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Switches edge animations with the button state.
+/// </summary>
+public class ToggleEdgeAnimationCommand : SwitchButtonCommand
+{
+    public ScreenEdgeAnimation edgeAnimation;
+
+    #region SwitchButtonCommand
+    protected override void HandleButtonStateChange(bool obj, SwitchButton button)
+    {
+        if (button.State == true) Enable();
+        else Disable();
+    }
+
+    protected virtual void Enable()
+    {
+    }
+
+    protected virtual void Disable()
+    {
+    }
+    #endregion
+}

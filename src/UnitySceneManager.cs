@@ -1,0 +1,77 @@
+using UnityEngine;
+
+public class UnitySceneManager
+{
+    private string _loadingSceneName;
+    private string _menuSceneName;
+    private string _gameScene;
+
+    private string _lastLoadedScene;
+
+    public UnitySceneManager()
+    {
+    }
+
+    static readonly UnitySceneManager instance = null;
+
+    public static string LastLoadedScene
+    {
+        get
+        {
+            return instance._lastLoadedScene;
+        }
+
+        private set
+        {
+            instance._lastLoadedScene = value;
+        }
+    }
+
+    /// <summary>
+    /// Waits 0.5 seconds before starting the load.
+    /// </summary>
+    public static void LoadUnitySceneAsync(string sceneName){
+        Debug.Log("LoadUnitySceneAsync: " + sceneName);
+        GlobalCoroutine.WaitThenExecute(0.5f, delegate
+        {
+            instance.loadUnityScene(sceneName);
+        });
+    }
+
+    public static void LoadUnityScene(string sceneName){
+        Debug.Log("LoadUnityScene: " + sceneName);
+
+        instance.loadUnityScene(sceneName);
+    }
+
+    /// <summary>
+    /// Locks the screen and records the name before the async load starts, so LastLoadedScene names
+    /// the scene being loaded. Time scales are reset to 1 so a paused menu does not carry into the
+    /// new scene.
+    /// </summary>
+    private void loadUnityScene(string sceneName){
+        Singleton<ScreenLocker>.Instance.Lock();
+        LastLoadedScene = sceneName;
+
+        Menu.MenuTimeScale = 1.0f;
+        Time.timeScale = 1.0f;
+
+        Application.LoadLevelAsync(sceneName);
+
+        Runner.Instance.ReinitEvents();
+    }
+
+    public static void LoadUnitySceneAdditive(string sceneName)
+    {
+        instance.loadUnitySceneAdditive(sceneName);
+    }
+
+    /// <summary>
+    /// Additive loads change neither LastLoadedScene nor the time scale.
+    /// </summary>
+    private void loadUnitySceneAdditive(string sceneName)
+    {
+        Application.LoadLevelAdditiveAsync(sceneName);
+        Runner.Instance.ReinitEvents();
+    }
+}

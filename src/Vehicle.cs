@@ -1,0 +1,89 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Base vehicle that raises end-zone and collision events; subclasses may ignore the settings
+/// setters.
+/// </summary>
+public class Vehicle : MonoBehaviour {
+    private CarProximitySensor[] sensors;
+    private int collidersInEndZone;
+    private readonly string placementTag;
+    private int waypointLayer;
+    private int warningAreaLayer;
+    private int endGameAreaLayer;
+    private int collidersInWarningArea;
+    private bool manualReverse;
+    private float steeringSensitivity;
+
+    public event Action<Transform> EndGameTriggerEntered;
+    public event Action<Transform> EndGameTriggerExited;
+    public event Action<Collision> VehicleCollision;
+
+    public virtual bool ManualReverse {
+        set {
+            manualReverse = value;
+        }
+    }
+
+    public virtual float SteeringSensitivity {
+        set {
+            steeringSensitivity = value;
+        }
+    }
+
+    public float DrivingDirection { get; private set; }
+
+    public bool CorrectApproachAngle { get; private set; }
+
+    public float Velocity { get; private set; }
+
+    private void Awake () {
+    }
+
+    private void Start () {
+    }
+
+    private void FixedUpdate () {
+    }
+
+    public void OnTriggerEnter (Collider collider) {
+    }
+
+    public void OnTriggerExit (Collider collider) {
+    }
+
+    public void OnCollisionEnter (Collision collision) {
+    }
+
+    public virtual void StopEngine () {
+    }
+
+    public void RegisterSensor (CarProximitySensor sensor) {
+    }
+
+    private void HandleObstacleCollision (Collision collision) {
+    }
+
+    /// <summary>
+    /// Copying the delegate to a local is not done, so an unsubscribe between check and call could
+    /// see null.
+    /// </summary>
+    private void OnEndGameTriggerEntered (Transform trigger) {
+        if (EndGameTriggerEntered != null) {
+            EndGameTriggerEntered(trigger);
+        }
+    }
+
+    private void OnEndGameTriggerExited (Transform trigger) {
+        if (EndGameTriggerExited != null) {
+            EndGameTriggerExited(trigger);
+        }
+    }
+
+    public void OnVehicleCollision (Collision collision) {
+        if (VehicleCollision != null) {
+            VehicleCollision(collision);
+        }
+    }
+}

@@ -1,0 +1,10 @@
+public enum VehicleType {
+	/// <summary>
+	/// Values run 92 to 96; none is 0, so default(VehicleType) matches no member.
+	/// </summary>
+	AirPlane_boeing = 92, // AIR PLANE BASICS
+	AirPlane_concord = 93,
+	AirPlane_b2 = 94,
+	Airplnae_skyfire = 95,
+	AirPlane_searchPlane = 96
+}

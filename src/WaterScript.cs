@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class WaterScript : MonoBehaviour {
+	
+	Material m1;
+	
+	void Awake() {
+		// The material property creates a per-renderer copy, so colour changes do not touch the
+		// shared material.
+		m1 = GetComponent<MeshRenderer>().material;
+	}
+	
+	void FixedUpdate() {
+		float velocity = 0;
+		if (rigidbody.velocity != Vector3.zero) {
+			velocity = rigidbody.velocity.magnitude;
+		}
+		
+		m1.color = new Color(0.75f, 0.75f, 0.75f, 1);
+		// Example: a speed of 50 gives a rim intensity of 0.05.
+		m1.SetFloat("_RimIntensity", velocity / 1000);
+		
+	}
+}

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// advertisement
 /// </summary>
-public struct Ad {
+public class Ad {
 
     private string adName;
     private string adLocation;
@@ -20,15 +20,39 @@ public struct Ad {
     static readonly char[] separatos = {'=','{'};
 			
 	/// <summary>
-	/// Chaining to this() zeroes every field first, as a struct constructor must assign all fields
-	/// before it returns.
+	/// The name is "provider", "provider=variant" or "provider=variant{params}".
 	/// </summary>
-	public Ad(String name) : this() {
-
+	public Ad(String name) {
+		string[] parts = name.Split(separatos);
+		adName = parts[0];
+		adLocation = parts.Length > 1 && name.Contains("=") ? parts[1] : "";
+		int paramsStart = name.IndexOf('{');
+		adParams = paramsStart >= 0 ? name.Substring(paramsStart + 1).TrimEnd('}') : "";
 	}
 
-    public void Clear() {
+	/// <summary>
+	/// roll marks an ad that is shown whatever the rotation says.
+	/// </summary>
+	public Ad(String name, String location = "", bool roll = false) : this(name) {
+		if (!String.IsNullOrEmpty(location))
+			adLocation = location;
+		forever = roll;
+	}
 
+	/// <summary>
+	/// The network that shows the ad, and the variant (its placement there).
+	/// </summary>
+	public string provider { get { return adName; } }
+	public string variant { get { return adLocation; } }
+
+    public void Clear() {
+		adName = null;
+		adLocation = null;
+		adAlternative = null;
+		adParams = null;
+		alwaysMoreGames = false;
+		percentage = 0f;
+		forever = false;
     }
 
 }

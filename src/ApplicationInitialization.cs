@@ -49,5 +49,6 @@ public class ApplicationInitialization : MonoBehaviour
     private void OnInitialize()
     {
         isInitialized = true;
+        Debug.Log("Application initialized");
     }
 }

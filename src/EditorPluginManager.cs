@@ -32,6 +32,8 @@ public class EditorPluginManager : PlatformPluginManager
 
     public override void Initialize()
     {
+        InitParams();
+        base.Initialize();
     }
 
 
@@ -129,6 +131,74 @@ public class EditorPluginManager : PlatformPluginManager
     }
     #endregion
 
+    #region Editor answers
+
+    // The editor has no store, game service, mail or ad network: it shows no ad and owns nothing.
+
+    protected override bool TryShowAd(Ad ad)
+    {
+        PluginHelper.DLog("Editor shows no ad [" + ad.provider + "," + ad.variant + "]");
+        return false;
+    }
+
+    protected override bool TryShowMoreGames(Ad ad)
+    {
+        return TryShowAd(ad);
+    }
+
+    public override bool IsAchievementReached(string achievementId)
+    {
+        return false;
+    }
+
+    public override string GetGameCenterPlayerName()
+    {
+        return "";
+    }
+
+    public override bool IsInappBought(string key)
+    {
+        return false;
+    }
+
+    public override bool ShowMailComposer(string toAddress, string subject, string text, bool isHTML = true)
+    {
+        return false;
+    }
+
+    public override bool ShowMailComposerWithAttachment(string filePathToAttachment, string attachmentMimeType,
+        string attachmentFilename, string toAddress, string subject, string body, bool isHTML = true)
+    {
+        return false;
+    }
+
+    public override string GetInappPrice(string key, bool getFormattedPrice, out string priceSymbol)
+    {
+        priceSymbol = "";
+        return "";
+    }
+
+    public override string GetAppLink()
+    {
+        return "";
+    }
+
+    public override bool IsSocialGamingSignedIn()
+    {
+        return false;
+    }
+
+    public override bool LaunchPropeller()
+    {
+        return false;
+    }
+
+    public override bool LaunchPropellerAferMatch(int score)
+    {
+        return false;
+    }
+    #endregion
+
     #region Event Callback
     public void OnBannerHide()
     {
@@ -148,6 +218,7 @@ public class EditorPluginManager : PlatformPluginManager
 
     protected override void InitAdProviders()
     {
+        adsProviders = new Dictionary<string, IAdsProvider>();
     }
 
     /// <summary>
@@ -165,6 +236,8 @@ public class EditorPluginManager : PlatformPluginManager
     /// </summary>
     private void InitParams()
     {
+        appId = PluginManager.Instance().AppId;
+        isLandscape = Screen.width > Screen.height;
     }
 
     #endregion

@@ -7,4 +7,7 @@ public interface IOfferWallProvider
     event AdAction FailWhileOfferWallEvent;
 
     void ShowOfferWall();
+
+    void InitOfferWall(AdActionInt success, AdAction fail);
+    void ShowOfferWall(string placementId);
 }

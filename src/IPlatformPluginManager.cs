@@ -124,6 +124,8 @@ public interface IPlatformPluginManager
     void ShowAdIfPossible(bool rateIsAppAvaileable);
     void ShowAdWithVariant(string adVariant, bool alwaysShow);
 
+    void ShowBanner(BannerParameters bannerParameters);
+    void ShowBannerWithVariant(string bannerVariant, BannerParameters bannerParameters);
     void HideBanner();
     bool ShowInteractiveAd();
     void ShowInteractiveAdWithVariant(string variant);

@@ -17,4 +17,6 @@ public interface IPopupWithImg
     /// as a URL, not a texture.
     /// </summary>
     void ShowPopup(string imgUrl, string title, string message, string[] buttons);
+    void ClickButton1();
+    void ClickButton2();
 }

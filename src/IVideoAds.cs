@@ -23,4 +23,12 @@ public interface IVideoAds
 
     // show cached video
     void ShowVideoForCoin();
+
+    /// <summary>
+    /// The video job's calls: callbacks for caching and watching, and the calls by placement.
+    /// </summary>
+    void InitVideoAds(AdAction successCache, AdAction failCache, AdActionInt watchSuccess, AdAction watchCancelled, AdAction watchFail);
+    bool IsCached(string placementId);
+    void ShowVideo(string placementId);
+    void Cache(string placementId);
 }

@@ -59,4 +59,15 @@ public class InteractiveAdsManager : MonoBehaviour
     private void FinishActualAd()
     {
     }
+
+    /// <summary>
+    /// Shows and hides the interactive ad; they belong to the interactive-ads job.
+    /// </summary>
+    public void ShowInteractive(Ad ad)
+    {
+    }
+
+    public void HideInteractive()
+    {
+    }
 }

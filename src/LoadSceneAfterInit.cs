@@ -9,13 +9,16 @@ public class LoadSceneAfterInit : MonoBehaviour
 
 	void Awake ()
 	{
+		ApplicationInitialization.InitializedEvent += LoadScene;
 	}
 
 	private void OnDestroy ()
 	{
+		ApplicationInitialization.InitializedEvent -= LoadScene;
 	}
 
 	private void LoadScene ()
 	{
+		UnitySceneManager.LoadUnitySceneAsync(sceneName);
 	}
 }

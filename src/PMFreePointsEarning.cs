@@ -215,12 +215,12 @@ public partial class PMFreePointsEarning : MonoBehaviour
             var actualAd = this.offerWalls[variant].GetAd();
             this.actualVariant = variant;
             this.actualVideo = actualAd;
-            if (actualAd.network == ProvidersTagMapper.MAX)
+            if (actualAd.provider == ProvidersTagMapper.MAX)
             {
                 this.manualCacheCounter = 0;
             }
             // The network tag from the sequence must also be a registered offer wall provider key.
-            this.offerWallsProviders[actualAd.network].ShowOfferWall(actualAd.placementId);
+            this.offerWallsProviders[actualAd.provider].ShowOfferWall(actualAd.variant);
         }
         else
         {
@@ -262,10 +262,10 @@ public partial class PMFreePointsEarning : MonoBehaviour
 
             // A pending ad that is already cached is shown at once; if it is not cached, nothing
             // is shown and the method returns with the flag still set.
-            if (this.manualCacheInProgress && this.videoAdsProviders[this.actualVideo.network].IsCached(this.actualVideo.placementId))
+            if (this.manualCacheInProgress && this.videoAdsProviders[this.actualVideo.provider].IsCached(this.actualVideo.variant))
             {
                 this.manualCacheInProgress = false;
-                this.videoAdsProviders[this.actualVideo.network].ShowVideo(this.actualVideo.placementId);
+                this.videoAdsProviders[this.actualVideo.provider].ShowVideo(this.actualVideo.variant);
                 return;
             }
             else
@@ -273,7 +273,7 @@ public partial class PMFreePointsEarning : MonoBehaviour
                 // An ad no longer pending caching is shown straight away.
                 if (!this.manualCacheInProgress)
                 {
-                    this.videoAdsProviders[this.actualVideo.network].ShowVideo(this.actualVideo.placementId);
+                    this.videoAdsProviders[this.actualVideo.provider].ShowVideo(this.actualVideo.variant);
                     return;
                 }
                 else
@@ -290,7 +290,7 @@ public partial class PMFreePointsEarning : MonoBehaviour
     public void CacheVideo(string variant)
     {
         var actualAd = this.videoAds[variant].GetAd();
-        this.videoAdsProviders[actualAd.network].Cache(actualAd.placementId);
+        this.videoAdsProviders[actualAd.provider].Cache(actualAd.variant);
     }
 
     #region Sequence adders

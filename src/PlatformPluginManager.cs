@@ -493,7 +493,29 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
 
     #region Interface realization
 
-    public virtual void Initialize() { }
+    /// <summary>
+    /// Reads the local config, then the remote one at its xmlUrl; where that fails the local file is
+    /// read again. The manager is ready once a config is read.
+    /// </summary>
+    public virtual void Initialize()
+    {
+        localParameters = new Dictionary<string, string>();
+        remoteParameters = new Dictionary<string, PMXmlValue>();
+        SetAdShowedFalse();
+        InitUtilityProviders();
+        isInitialized = true;
+        TryGetLoaclXml();
+        xmlUrl = (string) localXML["xmlUrl"].value;
+        StartCoroutine(PluginHelper.ReadXml(xmlUrl, readedNow =>
+        {
+            if (readedNow)
+                InitXmlConfig(xmlUrl);
+            else
+                ConfigXmlReadFail(xmlUrl);
+            PluginHelper.DLog("Plugin manager is ready");
+            OnPluginManagerIsReady();
+        }));
+    }
 
     public void IsInitialized()
     {
@@ -1788,11 +1810,11 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
                     return;
                 break;
             case "samsung":
-                if (Application.platform != RuntimePlatform.Android || plarform != "apple" || !PluginManager.Instance.WebPay)
+                if (Application.platform != RuntimePlatform.Android || plarform != "apple" || !PluginManager.Instance().WebPay)
                     return;
                 break;
             case "amazon":
-                if (Application.platform != RuntimePlatform.Android || plarform != "amazon" || !PluginManager.Instance.WebPay)
+                if (Application.platform != RuntimePlatform.Android || plarform != "amazon" || !PluginManager.Instance().WebPay)
                     return;
                 break;
             case "wp":
@@ -1807,25 +1829,25 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
 
         if (Application.platform == RuntimePlatform.Android)
         {
-            Config.StoreType storeType = PluginManager.Instance.StoreType;
+            Config.StoreType storeType = PluginManager.Instance().StoreType;
             if (config.ContainsKey("appId"))
             {
-                if (PluginManager.Instance.AppId == config["appId"].value.ToString())
+                if (PluginManager.Instance().AppId == config["appId"].value.ToString())
                 {
                     // On Android, when the app id matches, the store type must also match, and so
                     // must either the avocarrot id or the centrixo id.
                     if (plarform == storeType.ToString().ToLower() &&
                         ((config.ContainsKey("avocarrotId") &&
-                        PluginManager.Instance.AvocarrotId == config["avocarrotId"].value.ToString()) ||
+                        PluginManager.Instance().AvocarrotId == config["avocarrotId"].value.ToString()) ||
                             (config.ContainsKey("centrixoId") &&
-                             PluginManager.Instance.CentrixoId == config["centrixoId"].value.ToString())))
+                             PluginManager.Instance().CentrixoId == config["centrixoId"].value.ToString())))
                     {
                         xmlName = config["name"].value.ToString();
                     }
                     else
                         return;
                 }
-                else if (PluginManager.Instance.AppId == "-1")
+                else if (PluginManager.Instance().AppId == "-1")
                 {
                     if (plarform == storeType.ToString().ToLower() &&
                         config["appId"].value.ToString() == "-1")
@@ -1854,7 +1876,7 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
                 return;
 
             if (!config.ContainsKey("appId") ||
-                config["appId"].value.ToString() == PluginManager.Instance.AppId)
+                config["appId"].value.ToString() == PluginManager.Instance().AppId)
                 xmlName = config["name"].value.ToString();
             else
                 return;
@@ -1862,7 +1884,7 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
         else if ((Application.isEditor) && (plarform != "wp"))
         {
             if (!config.ContainsKey("appId") ||
-                config["appId"].value.ToString() == PluginManager.Instance.AppId)
+                config["appId"].value.ToString() == PluginManager.Instance().AppId)
                 xmlName = config["name"].value.ToString();
             else
                 return;
@@ -1873,9 +1895,9 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
                 return;
 
             if (!config.ContainsKey("appId") ||
-                config["appId"].value.ToString() == PluginManager.Instance.AppId)
+                config["appId"].value.ToString() == PluginManager.Instance().AppId)
                 xmlName = config["name"].value.ToString();
-            else if (PluginManager.Instance.AppId == "-1")
+            else if (PluginManager.Instance().AppId == "-1")
             {
                 xmlName = config["name"].value.ToString();
             }
@@ -1905,8 +1927,8 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
         string path = xmlName == variant ? variantPublicPath : variantFullPath;
 
         // XmlMap caches parsed files by path across loads, so each file is parsed once.
-        if (PluginManager.Instance.XmlMap.ContainsKey(path))
-            config = PluginManager.Instance.XmlMap[path];
+        if (PluginManager.Instance().XmlMap.ContainsKey(path))
+            config = PluginManager.Instance().XmlMap[path];
         else
         {
             if (File.Exists(PluginHelper.ReadablePath + path))
@@ -1914,7 +1936,7 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
                 config = (Dictionary<string, PMXmlValue>)((PMXmlRoot)xmlParser.parse(PluginHelper.ReadablePath + path)).value.Values.ToArray()[0];
                 // The cache entry is added only when the file exists; otherwise config stays null
                 // and nothing is pushed.
-                PluginManager.Instance.XmlMap.Add(path,config);
+                PluginManager.Instance().XmlMap.Add(path,config);
             }
         }
 
@@ -2003,24 +2025,24 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
 
         // The web ids are written first. The store and OS sections below then overwrite matching
         // keys, so the last section applied wins.
-        if (PluginManager.Instance.WebPay)
+        if (PluginManager.Instance().WebPay)
         {
             avocarrotIds = (Dictionary<string, PMXmlValue>)((Dictionary<string, PMXmlValue>)config["avocarrotId"].value)["web"].value;
 
             foreach (var ac in avocarrotIds)
-                ((Dictionary<string, string>)PluginManager.Instance.InappStore.AvocarrotId())[ac.Key] = (string) ac.Value.value;
+                ((Dictionary<string, string>)PluginManager.Instance().InappStore.AvocarrotId())[ac.Key] = (string) ac.Value.value;
 
             val = ((Dictionary<string, PMXmlValue>) config["interactiveAd"].value)["web"];
             qv((string) val.value);
         }
 
-        switch (PluginManager.Instance.StoreType)
+        switch (PluginManager.Instance().StoreType)
         {
             case Config.StoreType.SAMSUGN:
                 avocarrotIds = (Dictionary<string, PMXmlValue>)((Dictionary<string, PMXmlValue>)config["avocarrotId"].value)["samsung"].value;
 
                 foreach (var ac in avocarrotIds)
-                    ((Dictionary<string, string>)PluginManager.Instance.InappStore.AvocarrotId())[ac.Key] = (string) ac.Value.value;
+                    ((Dictionary<string, string>)PluginManager.Instance().InappStore.AvocarrotId())[ac.Key] = (string) ac.Value.value;
 
                 val = ((Dictionary<string, PMXmlValue>)config["interactiveAd"].value)["samsung"];
                 qv((string)val.value);
@@ -2029,7 +2051,7 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
                 avocarrotIds = (Dictionary<string, PMXmlValue>)((Dictionary<string, PMXmlValue>)config["avocarrotId"].value)["amazon"].value;
 
                 foreach (var ac in avocarrotIds)
-                    ((Dictionary<string, string>)PluginManager.Instance.InappStore.AvocarrotId())[ac.Key] = (string) ac.Value.value;
+                    ((Dictionary<string, string>)PluginManager.Instance().InappStore.AvocarrotId())[ac.Key] = (string) ac.Value.value;
 
                 val = ((Dictionary<string, PMXmlValue>)config["interactiveAd"].value)["amazon"];
                 qv((string)val.value);
@@ -2038,7 +2060,7 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
                 avocarrotIds = (Dictionary<string, PMXmlValue>)((Dictionary<string, PMXmlValue>)config["avocarrotId"].value)["google"].value;
 
                 foreach (var ac in avocarrotIds)
-                    ((Dictionary<string, string>)PluginManager.Instance.InappStore.AvocarrotId())[ac.Key] = (string) ac.Value.value;
+                    ((Dictionary<string, string>)PluginManager.Instance().InappStore.AvocarrotId())[ac.Key] = (string) ac.Value.value;
 
                 val = ((Dictionary<string, PMXmlValue>)config["interactiveAd"].value)["google"];
                 qv((string)val.value);
@@ -2051,7 +2073,7 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
             avocarrotIds = (Dictionary<string, PMXmlValue>)((Dictionary<string, PMXmlValue>)config["avocarrotId"].value)["ios"].value;
 
             foreach (var ac in avocarrotIds)
-                ((Dictionary<string, string>)PluginManager.Instance.InappStore.AvocarrotId())[ac.Key] = (string) ac.Value.value;
+                ((Dictionary<string, string>)PluginManager.Instance().InappStore.AvocarrotId())[ac.Key] = (string) ac.Value.value;
 
             val = ((Dictionary<string, PMXmlValue>)config["interactiveAd"].value)["ios"];
             qv((string)val.value);
@@ -2061,7 +2083,7 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
             avocarrotIds = (Dictionary<string, PMXmlValue>)((Dictionary<string, PMXmlValue>)config["avocarrotId"].value)["android"].value;
 
             foreach (var ac in avocarrotIds)
-                ((Dictionary<string, string>)PluginManager.Instance.InappStore.AvocarrotId())[ac.Key] = (string) ac.Value.value;
+                ((Dictionary<string, string>)PluginManager.Instance().InappStore.AvocarrotId())[ac.Key] = (string) ac.Value.value;
 
             val = ((Dictionary<string, PMXmlValue>) config["interactiveAd"].value)["android"];
             qv((string) val.value);
@@ -2092,7 +2114,7 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
                 }
             }
         }
-        else if(Debug.isDebugBuild && PluginManager.Instance.WebPay)
+        else if(Debug.isDebugBuild && PluginManager.Instance().WebPay)
             Debug.LogWarning("PublicConfiguration in Data.xml doesn't contain element \"Remote\".");
         if (publicConfig.TryGetValue("interactive", out remoteValue))
         {
@@ -2110,7 +2132,7 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
                 }
             }
         }
-        else if (Debug.isDebugBuild && PluginManager.Instance.WebPay)
+        else if (Debug.isDebugBuild && PluginManager.Instance().WebPay)
             Debug.LogWarning("PublicConfiguration in Data.xml doesn't contain element \"Interactive\".");
 
         if (publicConfig.TryGetValue("moregames", out remoteValue))
@@ -2124,19 +2146,19 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
                 {
                     // Each asset entry is replaced by the asset for the current store type, whose
                     // lowercased name must be present.
-                    moregamesConfig[pair.Key] = Main.Map(assetMap[PluginManager.Instance.StoreType.ToString().ToLower()])["asset"];
+                    moregamesConfig[pair.Key] = Main.Map(assetMap[PluginManager.Instance().StoreType.ToString().ToLower()])["asset"];
                     continue;
                 }
 
                 if (config.ContainsKey(pair.Key))
-                    config[pair.Key].value = assetMap[PluginManager.Instance.StoreType.ToString().ToLower()].value;
+                    config[pair.Key].value = assetMap[PluginManager.Instance().StoreType.ToString().ToLower()].value;
                 else
-                    config.Add(pair.Key, new PMXmlValue(assetMap[PluginManager.Instance.StoreType.ToString().ToLower()].value, XmlValueType.String));
+                    config.Add(pair.Key, new PMXmlValue(assetMap[PluginManager.Instance().StoreType.ToString().ToLower()].value, XmlValueType.String));
             }
             // Add throws ArgumentException if config already holds "moregames".
             config.Add("moregames", new PMXmlValue(moregamesConfig));
         }
-        else if (Debug.isDebugBuild && PluginManager.Instance.WebPay)
+        else if (Debug.isDebugBuild && PluginManager.Instance().WebPay)
             Debug.LogWarning("PublicConfiguration in Data.xml doesn't contain element \"MoreGames\".");
     }
 

@@ -82,6 +82,7 @@ public class PluginManager : MonoBehaviour {
 		// Every dispatcher checks for null first because a static event with no subscribers is
 		// null, and invoking it would throw.
 		if (PluginManager.PluginManagerIsReadyEvent != null) PluginManager.PluginManagerIsReadyEvent();
+		EventManager.Raise<PluginManagerIsReadyEvent>();
 	}
 
 	protected static void OnPluginManagerMakePause() {
@@ -303,6 +304,22 @@ public class PluginManager : MonoBehaviour {
 
 	private static PluginManager instance;
 
+	public static PluginManager Instance() {
+		return PluginManager.instance;
+	}
+
+#endregion
+
+#region App settings
+	// Set in the inspector of the plugin manager object; the config blocks of data.xml are matched
+	// against them.
+	public bool WebPay;
+	public Config.StoreType StoreType;
+	public string AppId = "-1";
+	public string AvocarrotId;
+	public string CentrixoId;
+	public Dictionary<string, Dictionary<string, PMXmlValue>> XmlMap = new Dictionary<string, Dictionary<string, PMXmlValue>>();
+	public InappStore InappStore = new InappStore();
 #endregion
 
 #region MonoBehaviour Methods
@@ -311,13 +328,14 @@ public class PluginManager : MonoBehaviour {
 		// The instance comes from P31PluginManager.Instance rather than from Unity creating this
 		// component, so it is set only when StartPluginManager runs.
 		PluginManager.instance = P31PluginManager.Instance;
-		// PluginFactory may return null. AfterStart is guarded against that, but every private
+		// PluginFactory may return null. Initialize is guarded against that, but every private
 		// forwarder below dereferences platformPluginManager unguarded, so a null here makes later
 		// calls throw a NullReferenceException instead of doing nothing.
 		PluginManager.instance.platformPluginManager = PluginFactory.GetInstance();
-		// AfterStart runs only after the instance and its platform manager are both assigned, so
+		if ( PluginManager.instance.platformPluginManager != null ) PluginManager.instance.platformPluginManager.PluginManagerIsReadyEvent += OnPluginManagerIsReady;
+		// Initialize runs only after the instance and its platform manager are both assigned, so
 		// callbacks raised from inside it can already reach the static entry points.
-		if ( PluginManager.instance.platformPluginManager != null ) PluginManager.instance.platformPluginManager.AfterStart();
+		if ( PluginManager.instance.platformPluginManager != null ) PluginManager.instance.platformPluginManager.Initialize();
 	}
 
 #endregion
@@ -364,7 +382,7 @@ public class PluginManager : MonoBehaviour {
 	}
 
 	private void showAdWithVariant(string adVariant, bool alwaysShow) {
-		platformPluginManager.ShowAd(adVariant, alwaysShow);
+		platformPluginManager.ShowAdWithVariant(adVariant, alwaysShow);
 	}
 #endregion
 	//=========================================================================
@@ -409,19 +427,19 @@ public class PluginManager : MonoBehaviour {
 	}
 
 	private void showBanner(BannerPosition bannerPosition, Vector2 suggestedSize, bool showOnlyInSuggestedSize) {
-		platformPluginManager.ShowBanner(bannerPosition, suggestedSize, showOnlyInSuggestedSize);
+		platformPluginManager.ShowBanner(new BannerParameters(bannerPosition, suggestedSize, showOnlyInSuggestedSize));
 	}
 
 	private void showBanner(BannerPosition bannerPosition) {
-		platformPluginManager.ShowBanner(bannerPosition);
+		platformPluginManager.ShowBanner(new BannerParameters(bannerPosition, Vector2.zero, false));
 	}
 
 	private void showBannerWithVariant(string bannerVariant, BannerPosition bannerPosition, Vector2 suggestedSize, bool showOnlyInSuggestedSize) {
-		platformPluginManager.ShowBanner(bannerVariant, bannerPosition, suggestedSize, showOnlyInSuggestedSize);
+		platformPluginManager.ShowBannerWithVariant(bannerVariant, new BannerParameters(bannerPosition, suggestedSize, showOnlyInSuggestedSize));
 	}
 
 	private void showBannerWithVariant(string bannerVariant, BannerPosition bannerPosition) {
-		platformPluginManager.ShowBanner(bannerVariant, bannerPosition);
+		platformPluginManager.ShowBannerWithVariant(bannerVariant, new BannerParameters(bannerPosition, Vector2.zero, false));
 	}
 #endregion
 
@@ -453,7 +471,7 @@ public class PluginManager : MonoBehaviour {
 	}
 
 	private void showInteractiveAdWithVariant(string variant) {
-		platformPluginManager.ShowInteractiveAd(variant);
+		platformPluginManager.ShowInteractiveAdWithVariant(variant);
 	}
 #endregion
 
@@ -479,14 +497,11 @@ public class PluginManager : MonoBehaviour {
 	}
 
 	private void blockAllAds() {
-		// Blocking goes through the generic Execute command channel under this exact command
-		// string. The platform side must recognise the same text, and unlock_all_ad must stay
-		// paired with it.
-		platformPluginManager.Execute("block_all_ad");
+		platformPluginManager.BlockAllAds();
 	}
 
 	private void unlockAllAds() {
-		platformPluginManager.Execute("unlock_all_ad");
+		platformPluginManager.UnlockAllAds();
 	}
 #endregion
 
@@ -496,17 +511,17 @@ public class PluginManager : MonoBehaviour {
 	}
 
 	private void showMoreGames() {
-		platformPluginManager.ShowPromotion();
+		platformPluginManager.ShowMoreGames();
 	}
 #endregion
 
 #region LeaderBoard
 
 	/// <summary>
-	/// With no time scope given, this uses ANY_TIME.
+	/// With no time scope given, this uses all.
 	/// </summary>
 	public static void ShowLeaderboard(string leaderboardId) {
-		if (PluginManager.instance != null) PluginManager.instance.showLeaderboard(leaderboardId, LeaderboardTimeScope.ANY_TIME);
+		if (PluginManager.instance != null) PluginManager.instance.showLeaderboard(leaderboardId, LeaderboardTimeScope.all);
 	}
 
 
@@ -542,7 +557,7 @@ public class PluginManager : MonoBehaviour {
 	}
 
 	private void resetAchievements() {
-		platformPluginManager.ResetAchievemenes();
+		platformPluginManager.ResetAchievements();
 	}
 	
 	public static void ShowAchievements() {
@@ -550,11 +565,11 @@ public class PluginManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// This opens the leaderboards screen with ANY_TIME. No separate achievements call is made
+	/// This opens the leaderboards screen with all. No separate achievements call is made
 	/// here.
 	/// </summary>
 	private void showAchievements() {
-		platformPluginManager.ShowLeaderboards(LeaderboardTimeScope.ANY_TIME);
+		platformPluginManager.ShowLeaderboards(LeaderboardTimeScope.all);
 	}
 #endregion
 
@@ -577,7 +592,7 @@ public class PluginManager : MonoBehaviour {
 	}
 
 	public static void GetLeaderboardBestScore(string leaderboardId) {
-		if (PluginManager.instance != null) PluginManager.instance.getLeaderboardBestScore(leaderboardId, LeaderboardTimeScope.ANY_TIME);
+		if (PluginManager.instance != null) PluginManager.instance.getLeaderboardBestScore(leaderboardId, LeaderboardTimeScope.all);
 	}
 
 	public static void GetLeaderboardBestScore(string leaderboardId, LeaderboardTimeScope timeScope) {
@@ -628,7 +643,7 @@ public class PluginManager : MonoBehaviour {
 	}
 
 	private void displayAppInStore(string appId, string banner) {
-		platformPluginManager.DisplayAppStore(appId, banner);
+		platformPluginManager.DisplayAppInStore(appId, banner);
 	}
 #endregion
 
@@ -704,7 +719,7 @@ public class PluginManager : MonoBehaviour {
 	}
 
 	private void unlockInapp(string key) {
-		platformPluginManager.Unlock(key);
+		platformPluginManager.UnlockInapp(key);
 	}
 	
 #endregion
@@ -793,7 +808,7 @@ public class PluginManager : MonoBehaviour {
 	}
 
 	private void loadThumbnailFromFile(string fileName) {
-		platformPluginManager.LoadThumbnailFile(fileName);
+		platformPluginManager.LoadThumbnailFromFile(fileName);
 	}
 
 	private void videoSharingModal() {

@@ -20,6 +20,14 @@ public class Semafor
 		}
 	}
 	
+	public bool IsBlocked()
+	{
+		lock (this)
+		{
+			return semafor > 0;
+		}
+	}
+
 	public void Unblock()
 	{
 		lock (this)

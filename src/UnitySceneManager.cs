@@ -12,7 +12,7 @@ public class UnitySceneManager
     {
     }
 
-    static readonly UnitySceneManager instance = null;
+    static readonly UnitySceneManager instance = new UnitySceneManager();
 
     public static string LastLoadedScene
     {

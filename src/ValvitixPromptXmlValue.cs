@@ -82,6 +82,8 @@ public class SinglePrompt {
 	string iconUrl;
 	bool useIcon;
 	bool getIconFromItunes;
+	public ValvitixPromptType type;
+	public ValvitixPromptButtonType buttonType;
 
     #region Constructors
 

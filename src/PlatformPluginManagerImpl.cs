@@ -1,0 +1,134 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+/// <summary>
+/// The ad state, the config merge and the plain answers of PlatformPluginManager that a platform
+/// overrides where it can tell more.
+/// </summary>
+public abstract partial class PlatformPluginManager
+{
+    #region Ad state
+
+    protected bool AdShowed()
+    {
+        return adShowed != null && adShowed.IsBlocked();
+    }
+
+    protected void SetAdShowedFalse()
+    {
+        adShowed = new Semafor();
+    }
+
+    protected void OnAdShow()
+    {
+        if (adShowed == null)
+            adShowed = new Semafor();
+        adShowed.Block();
+        lastTimeOfShowingAd = Time.realtimeSinceStartup;
+    }
+
+    protected void OnAdHide()
+    {
+        SetAdShowedFalse();
+        EndOfAd();
+    }
+
+    protected void OnAdFail(string reason)
+    {
+        PluginHelper.DLog("Ad fail: " + reason);
+        SetAdShowedFalse();
+        AdFail();
+    }
+
+    #endregion
+
+    #region Config
+
+    /// <summary>
+    /// Keeps one config value in the player prefs under its key.
+    /// </summary>
+    protected void Save(string key, object value)
+    {
+        if (value is int)
+            PlayerPrefs.SetInt(key, (int)value);
+        else if (value is float)
+            PlayerPrefs.SetFloat(key, (float)value);
+        else if (value is bool)
+            PlayerPrefs.SetInt(key, (bool)value ? 1 : 0);
+        else if (value is string)
+            PlayerPrefs.SetString(key, (string)value);
+    }
+
+    /// <summary>
+    /// Merges the stacked configs into localXML, the newest winning, and takes the values the
+    /// manager keeps in fields. Plain values are the remote parameters the game reads.
+    /// </summary>
+    protected void AllConfigXmlsInterpretation()
+    {
+        localXML = new Dictionary<string, PMXmlValue>();
+        foreach (Dictionary<string, PMXmlValue> config in xmlConfigs.Reverse())
+            foreach (KeyValuePair<string, PMXmlValue> pair in config)
+                localXML[pair.Key] = pair.Value;
+
+        remoteParameters = new Dictionary<string, PMXmlValue>();
+        foreach (KeyValuePair<string, PMXmlValue> pair in localXML)
+            if (pair.Value.valueType != XmlValueType.Map && pair.Value.valueType != XmlValueType.List)
+                remoteParameters[pair.Key] = pair.Value;
+
+        PMXmlValue value;
+        if (localXML.TryGetValue("appId", out value))
+            appId = value.ToString();
+        if (localXML.TryGetValue("xmlUrl", out value))
+            xmlUrl = value.ToString();
+        if (localXML.TryGetValue("actualVersion", out value))
+            actualVersion = value.ToString();
+        if (localXML.TryGetValue("xmlUpdateIntervalHours", out value))
+            xmlUpdateIntervalHours = (float)value.value;
+        if (localXML.TryGetValue("doubleAdsOn", out value))
+            doubleAdsOn = (bool)value.value;
+    }
+
+    protected string getEditorConfig()
+    {
+        return "Editor config: " + string.Join("; ", remoteParameters.Select(pair => pair.Key + "=" + pair.Value));
+    }
+
+    #endregion
+
+    #region Interface realization
+
+    public Dictionary<string, PMXmlValue> RemoteParameters
+    {
+        get { return remoteParameters; }
+    }
+
+    public Dictionary<string, string> LocalParameters
+    {
+        get { return localParameters; }
+    }
+
+    public bool IsPluginManagerReady
+    {
+        get { return isInitialized && isXMLReaded; }
+    }
+
+    public virtual bool IsOptimizationOn() { return false; }
+    public virtual bool ShowInteractiveAd() { return false; }
+    public virtual bool ShowValvitixPrompt(bool now) { return false; }
+    public virtual bool ShowValvitixPrompt(string variant, bool now) { return false; }
+    public virtual bool InappBoughtForRealMoney(string key) { return IsInappBought(key); }
+    public virtual bool IsInappLock(string key) { return !IsInappBought(key); }
+    public virtual bool IsInReview() { return false; }
+    public virtual bool IsRecordingVideoPaused() { return false; }
+    public virtual bool IsDuringRecordingVideo() { return false; }
+    public virtual bool IsRecordingSupported() { return false; }
+    public virtual bool IsVideoManagerSupported() { return false; }
+    public virtual bool AppIsInstalled(string appId) { return false; }
+    public virtual bool IsAnyVideoAdAvaileable(string variant) { return false; }
+    public virtual bool IsOpenGL2Enabled() { return true; }
+    public virtual PMDeviceType GetDeviceType() { return PMDeviceType.Unknown; }
+    public virtual string GetDeviceTypeString() { return GetDeviceType().ToString(); }
+
+    #endregion
+}

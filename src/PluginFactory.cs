@@ -1,0 +1,26 @@
+using UnityEngine;
+
+/// <summary>
+/// Creates the platform plugin manager for the platform the app runs on; null where the build has
+/// none.
+/// </summary>
+public static class PluginFactory
+{
+	public static IPlatformPluginManager GetInstance()
+	{
+		if (Application.isEditor)
+		{
+			PluginHelper.DLog("PluginFactory: EditorPluginManager for " + Application.platform);
+			return Create<EditorPluginManager>();
+		}
+		PluginHelper.DLog("PluginFactory: no plugin manager for " + Application.platform);
+		return null;
+	}
+
+	private static T Create<T>() where T : PlatformPluginManager
+	{
+		GameObject managerObject = new GameObject(typeof(T).Name);
+		Object.DontDestroyOnLoad(managerObject);
+		return managerObject.AddComponent<T>();
+	}
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Raised on the EventManager when the plugin manager has read its configuration.
+/// </summary>
+public class PluginManagerIsReadyEvent
+{
+}

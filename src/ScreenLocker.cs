@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Locks the touches while a scene loads; the loaded scene unlocks them.
+/// </summary>
+public class ScreenLocker : MonoBehaviour
+{
+	public bool IsLocked { get; private set; }
+
+	public void Lock()
+	{
+		IsLocked = true;
+	}
+
+	void OnLevelWasLoaded(int level)
+	{
+		IsLocked = false;
+	}
+}

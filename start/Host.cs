@@ -1,0 +1,133 @@
+// The host: it does the engine's part that Unity would, loading the first scene, running frames
+// and feeding the input that a script of commands gives.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+
+namespace Start
+{
+	public class Host
+	{
+		readonly TextWriter output;
+
+		public Host(TextWriter output, string platform, string dataPath)
+		{
+			this.output = output;
+			Engine.Reset();
+			Debug.Sink = output.WriteLine;
+			Engine.RegisterScripts(typeof(PluginManager).Assembly);
+			if (platform != null)
+				Application.platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), platform, true);
+			if (dataPath != null)
+				Application.persistentDataPath = Path.GetFullPath(dataPath);
+			Scenes.Register();
+			output.WriteLine("host: platform " + Application.platform + ", data " + Application.persistentDataPath);
+			Engine.LoadScene(Scenes.First);
+		}
+
+		public bool Quit { get; private set; }
+
+		public void Run(IEnumerable<string> lines)
+		{
+			foreach (string raw in lines)
+			{
+				string line = raw.Trim();
+				if (line.Length == 0 || line.StartsWith("#")) continue;
+				Execute(line);
+				if (Quit) return;
+			}
+		}
+
+		public void Execute(string line)
+		{
+			string[] words = line.Split((char[])null, 2, StringSplitOptions.RemoveEmptyEntries);
+			string argument = words.Length > 1 ? words[1].Trim() : "";
+			output.WriteLine("> " + line);
+			switch (words[0])
+			{
+				case "wait":
+					Frames(int.Parse(argument, CultureInfo.InvariantCulture));
+					break;
+				case "press":
+					Press(argument);
+					break;
+				case "click":
+					GUI.Click(argument);
+					Frames(1);
+					if (GUI.UnmatchedClicks.Contains(argument)) output.WriteLine("host: no button '" + argument + "'");
+					break;
+				case "axis":
+					string[] axis = argument.Split(' ');
+					Input.SetAxis(axis[0], float.Parse(axis[1], CultureInfo.InvariantCulture));
+					break;
+				case "button":
+					Input.PressButton(argument);
+					Frames(1);
+					break;
+				case "tilt":
+					float[] t = argument.Split(' ').Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
+					Input.acceleration = new Vector3(t[0], t[1], t[2]);
+					break;
+				case "pause":
+					Engine.Broadcast("OnApplicationPause", true, true);
+					break;
+				case "resume":
+					Engine.Broadcast("OnApplicationPause", false, true);
+					break;
+				case "screen":
+					Screen();
+					break;
+				case "prefs":
+					foreach (KeyValuePair<string, string> pref in PlayerPrefs.All)
+						output.WriteLine("pref " + pref.Key + " = " + pref.Value);
+					break;
+				case "quit":
+					Engine.Broadcast("OnApplicationQuit");
+					Quit = true;
+					break;
+				default:
+					output.WriteLine("host: unknown command '" + words[0] + "'");
+					break;
+			}
+		}
+
+		void Frames(int count)
+		{
+			for (int i = 0; i < count; i++) Engine.Frame();
+		}
+
+		/// <summary>Touches the object's screen point through the main camera for one frame.</summary>
+		void Press(string name)
+		{
+			GameObject target = GameObject.Find(name);
+			Camera camera = Camera.main;
+			if (target == null || camera == null)
+			{
+				output.WriteLine("host: nothing to press named '" + name + "'");
+				Frames(1);
+				return;
+			}
+			Input.Touch(camera.WorldToScreenPoint(target.transform.position));
+			Frames(1);
+		}
+
+		void Screen()
+		{
+			output.WriteLine("scene: " + Application.loadedLevelName);
+			foreach (GameObject go in Engine.Objects.Where(o => o.transform.parent == null && o.activeInHierarchy))
+				output.WriteLine("object: " + Describe(go));
+			output.WriteLine("gui: " + string.Join(" ", GUI.LastFrameCaptions));
+		}
+
+		static string Describe(GameObject go)
+		{
+			List<string> children = new List<string>();
+			foreach (Transform child in go.transform)
+				if (child.gameObject.activeInHierarchy) children.Add(Describe(child.gameObject));
+			return children.Count == 0 ? go.name : go.name + " [" + string.Join(", ", children) + "]";
+		}
+	}
+}

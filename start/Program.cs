@@ -1,0 +1,28 @@
+// dotnet run --project start -- [--platform NAME] [--data DIR] SCRIPT
+using System;
+using System.IO;
+
+namespace Start
+{
+	public static class Program
+	{
+		public static int Main(string[] args)
+		{
+			string platform = null, data = null, script = null;
+			for (int i = 0; i < args.Length; i++)
+			{
+				if (args[i] == "--platform" && i + 1 < args.Length) platform = args[++i];
+				else if (args[i] == "--data" && i + 1 < args.Length) data = args[++i];
+				else script = args[i];
+			}
+			if (script == null)
+			{
+				Console.Error.WriteLine("usage: Start [--platform NAME] [--data DIR] SCRIPT");
+				return 2;
+			}
+			Host host = new Host(Console.Out, platform, data);
+			host.Run(File.ReadAllLines(script));
+			return 0;
+		}
+	}
+}

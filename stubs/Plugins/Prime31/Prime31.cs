@@ -1,0 +1,18 @@
+// Stand-in for the Prime31 plugin family (outside code that can't be had): the P31 namespaces
+// the scripts import, and StoreKit's product record. Only what the scripts use.
+namespace P31
+{
+	/// <summary>Marks the P31 namespace that the ad scripts import.</summary>
+	internal static class Namespace { }
+}
+
+namespace P31.ThirdParty.SimpleJson
+{
+	/// <summary>Marks the SimpleJson namespace that the prompt config imports.</summary>
+	internal static class Namespace { }
+}
+
+/// <summary>A StoreKit product as the store returns it; the scripts only pass it on.</summary>
+public class StoreKitProduct
+{
+}

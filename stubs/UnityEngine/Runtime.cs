@@ -1,0 +1,338 @@
+// Stand-in for the Unity engine's runtime services: Debug, Application, Time, PlayerPrefs,
+// Resources, WWW, Input, GUI, Screen, and the plain asset types. It keeps state; it draws,
+// sounds and renders nothing.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+	public static class Debug
+	{
+		/// <summary>Where Debug.Log goes; standard output unless the host sets it.</summary>
+		public static Action<string> Sink = Console.WriteLine;
+		public static bool isDebugBuild { get { return true; } }
+		public static void Log(object message) { Sink(message == null ? "Null" : message.ToString()); }
+		public static void LogWarning(object message) { Sink("Warning: " + message); }
+		public static void LogError(object message) { Sink("Error: " + message); }
+		public static void LogException(Exception e) { Sink("Exception: " + e); }
+		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
+	}
+
+	public enum RuntimePlatform
+	{
+		OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8,
+		Android = 11, LinuxPlayer = 13, WP8Player = 15, MetroPlayerX86 = 18, MetroPlayerX64 = 19,
+		MetroPlayerARM = 20, BlackBerryPlayer = 22, LinuxEditor = 16
+	}
+
+	public enum SystemLanguage
+	{
+		Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch,
+		English, Estonian, Faroese, Finnish, French, German, Greek, Hebrew, Hungarian, Icelandic,
+		Indonesian, Italian, Japanese, Korean, Latvian, Lithuanian, Norwegian, Polish, Portuguese,
+		Romanian, Russian, SerboCroatian, Slovak, Slovenian, Spanish, Swedish, Thai, Turkish,
+		Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown
+	}
+
+	public static class Application
+	{
+		public static RuntimePlatform platform = RuntimePlatform.OSXEditor;
+		public static SystemLanguage systemLanguage = SystemLanguage.English;
+		public static string identifier = "com.example.game";
+		public static string version = "1.0";
+		public static string persistentDataPath = Path.Combine(Environment.CurrentDirectory, "savedata");
+		/// <summary>The folder that holds Resources/: beside the built scripts.</summary>
+		public static string dataPath = AppContext.BaseDirectory.TrimEnd('/', '\\');
+		public static string loadedLevelName { get; internal set; }
+		public static int loadedLevel { get; internal set; }
+		public static int targetFrameRate = -1;
+		public static bool isEditor
+		{
+			get { return platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.LinuxEditor; }
+		}
+
+		/// <summary>URLs and quits are logged, not followed.</summary>
+		public static readonly List<string> OpenedUrls = new List<string>();
+		public static bool QuitRequested { get; private set; }
+
+		internal static void Reset()
+		{
+			loadedLevelName = null;
+			loadedLevel = -1;
+			OpenedUrls.Clear();
+			QuitRequested = false;
+			PlayerPrefs.Forget();
+		}
+
+		public static void OpenURL(string url) { OpenedUrls.Add(url); Debug.Log("OpenURL: " + url); }
+		public static void Quit() { QuitRequested = true; Debug.Log("Application.Quit"); }
+		public static AsyncOperation LoadLevelAsync(string name) { Engine.RequestLoad(name, false); return new AsyncOperation(); }
+		public static AsyncOperation LoadLevelAdditiveAsync(string name) { Engine.RequestLoad(name, true); return new AsyncOperation(); }
+	}
+
+	public static class Time
+	{
+		/// <summary>The host's frame step in seconds (unscaled).</summary>
+		public const float FrameStep = 1f / 60f;
+		public static float timeScale = 1f;
+		public static float time { get; private set; }
+		public static float deltaTime { get { return FrameStep * timeScale; } }
+		public static float fixedDeltaTime = FrameStep;
+		public static float unscaledDeltaTime { get { return FrameStep; } }
+		public static float realtimeSinceStartup { get; private set; }
+		public static int frameCount { get { return Engine.FrameCount; } }
+		internal static float levelLoadTime;
+		public static float timeSinceLevelLoad { get { return time - levelLoadTime; } }
+
+		internal static void Reset() { timeScale = 1f; time = 0f; realtimeSinceStartup = 0f; levelLoadTime = 0f; }
+		internal static void Advance() { time += deltaTime; realtimeSinceStartup += FrameStep; }
+	}
+
+	/// <summary>Kept in a file under persistentDataPath, one key a line.</summary>
+	public static class PlayerPrefs
+	{
+		static Dictionary<string, string> values;
+		static string loadedFrom;
+
+		static string FilePath { get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt"); } }
+
+		internal static void Forget() { values = null; }
+
+		static Dictionary<string, string> Values
+		{
+			get
+			{
+				if (values == null || loadedFrom != FilePath)
+				{
+					values = new Dictionary<string, string>();
+					loadedFrom = FilePath;
+					if (File.Exists(FilePath))
+						foreach (string line in File.ReadAllLines(FilePath))
+						{
+							int tab = line.IndexOf('\t');
+							if (tab > 0) values[Uri.UnescapeDataString(line.Substring(0, tab))] = Uri.UnescapeDataString(line.Substring(tab + 1));
+						}
+				}
+				return values;
+			}
+		}
+
+		/// <summary>Every saved key and value, for the host's `prefs`.</summary>
+		public static IDictionary<string, string> All { get { return new SortedDictionary<string, string>(Values, StringComparer.Ordinal); } }
+
+		static void Set(string key, string value) { Values[key] = value; Save(); }
+		public static void Save()
+		{
+			Directory.CreateDirectory(Application.persistentDataPath);
+			File.WriteAllLines(FilePath, Values.Select(p => Uri.EscapeDataString(p.Key) + "\t" + Uri.EscapeDataString(p.Value)));
+		}
+
+		public static void SetInt(string key, int value) { Set(key, value.ToString(CultureInfo.InvariantCulture)); }
+		public static void SetFloat(string key, float value) { Set(key, value.ToString("R", CultureInfo.InvariantCulture)); }
+		public static void SetString(string key, string value) { Set(key, value); }
+		public static bool HasKey(string key) { return Values.ContainsKey(key); }
+		public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
+		public static void DeleteAll() { Values.Clear(); Save(); }
+
+		public static int GetInt(string key, int defaultValue = 0)
+		{
+			string s; int v;
+			return Values.TryGetValue(key, out s) && int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out v) ? v : defaultValue;
+		}
+		public static float GetFloat(string key, float defaultValue = 0f)
+		{
+			string s; float v;
+			return Values.TryGetValue(key, out s) && float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : defaultValue;
+		}
+		public static string GetString(string key, string defaultValue = "")
+		{
+			string s;
+			return Values.TryGetValue(key, out s) ? s : defaultValue;
+		}
+	}
+
+	public class TextAsset : Object
+	{
+		public string text { get; internal set; }
+		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(text); } }
+	}
+
+	public class Texture : Object
+	{
+		public int width, height;
+	}
+
+	/// <summary>Missing art is a blank placeholder.</summary>
+	public class Texture2D : Texture
+	{
+		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+	}
+
+	public static class Resources
+	{
+		/// <summary>Text assets come from the Resources folder beside the scripts; prefabs from the host's builders.</summary>
+		public static Object Load(string path)
+		{
+			GameObject prefab = Engine.BuildPrefab(path);
+			if (prefab != null) return prefab;
+			string dir = Path.Combine(Application.dataPath, "Resources");
+			foreach (string ext in new[] { ".xml", ".txt", ".bytes", ".json", "" })
+			{
+				string file = Path.Combine(dir, path + ext);
+				if (File.Exists(file)) return new TextAsset { name = Path.GetFileName(path), text = File.ReadAllText(file) };
+			}
+			return null;
+		}
+		public static Object Load(string path, Type type)
+		{
+			Object o = Load(path);
+			if (o == null && typeof(Texture).IsAssignableFrom(type)) return new Texture2D(1, 1) { name = Path.GetFileName(path) };
+			return o;
+		}
+		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
+	}
+
+	/// <summary>Real HTTP (loopback only) and file:// reads, on a background task.</summary>
+	public class WWW : IDisposable
+	{
+		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+		readonly Task<string> task;
+
+		public WWW(string url)
+		{
+			this.url = url;
+			task = Fetch(url);
+		}
+
+		static async Task<string> Fetch(string url)
+		{
+			Uri uri = new Uri(url);
+			if (uri.IsFile) return File.ReadAllText(uri.LocalPath);
+			if (!uri.IsLoopback) throw new InvalidOperationException("only loopback addresses are reached here");
+			HttpResponseMessage response = await client.GetAsync(uri).ConfigureAwait(false);
+			response.EnsureSuccessStatusCode();
+			return await response.Content.ReadAsStringAsync().ConfigureAwait(false);
+		}
+
+		internal bool WaitDone()
+		{
+			try { task.Wait(TimeSpan.FromSeconds(15)); } catch (AggregateException) { }
+			return task.IsCompleted;
+		}
+
+		public string url { get; private set; }
+		public bool isDone { get { return task.IsCompleted; } }
+		public string error
+		{
+			get
+			{
+				if (!task.IsCompleted || !task.IsFaulted) return null;
+				Exception e = task.Exception.GetBaseException();
+				return e.Message;
+			}
+		}
+		public string text { get { return task.IsCompleted && !task.IsFaulted ? task.Result : ""; } }
+		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(text); } }
+		public void Dispose() { }
+	}
+
+	public static class Screen
+	{
+		public static int width = 1024;
+		public static int height = 768;
+	}
+
+	public static class Input
+	{
+		static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
+		static readonly HashSet<string> buttonsDown = new HashSet<string>();
+		public static Vector3 mousePosition;
+		public static Vector3 acceleration;
+		internal static bool mouseDown, mouseHeld, mouseUp;
+
+		internal static void Reset() { axes.Clear(); buttonsDown.Clear(); mouseDown = mouseHeld = mouseUp = false; acceleration = Vector3.zero; }
+
+		/// <summary>The host holds an axis at a value until it sets another.</summary>
+		public static void SetAxis(string name, float value) { axes[name] = value; }
+		/// <summary>The host presses a button for the next frame.</summary>
+		public static void PressButton(string name) { buttonsDown.Add(name); }
+		/// <summary>The host touches a screen point for one frame.</summary>
+		public static void Touch(Vector3 point) { mousePosition = point; mouseDown = mouseHeld = mouseUp = true; }
+
+		internal static void EndFrame() { buttonsDown.Clear(); mouseDown = mouseHeld = mouseUp = false; }
+
+		public static float GetAxis(string name) { float v; return axes.TryGetValue(name, out v) ? v : 0f; }
+		public static bool GetButton(string name) { return buttonsDown.Contains(name); }
+		public static bool GetButtonDown(string name) { return buttonsDown.Contains(name); }
+		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
+		public static bool GetMouseButton(int button) { return button == 0 && mouseHeld; }
+		public static bool GetMouseButtonUp(int button) { return button == 0 && mouseUp; }
+	}
+
+	/// <summary>Nothing is drawn: each frame's captions are recorded, and a button is true on the frame the host clicks its caption.</summary>
+	public static class GUI
+	{
+		static readonly List<string> current = new List<string>();
+		static List<string> clicks = new List<string>();
+		static List<string> pendingClicks = new List<string>();
+		public static IList<string> LastFrameCaptions { get; private set; } = new List<string>();
+		/// <summary>The host's clicks of the last frame that no button took.</summary>
+		public static IList<string> UnmatchedClicks { get; private set; } = new List<string>();
+
+		internal static void Reset() { current.Clear(); clicks.Clear(); pendingClicks.Clear(); LastFrameCaptions = new List<string>(); }
+		public static void Click(string caption) { pendingClicks.Add(caption); }
+		internal static void BeginFrame() { current.Clear(); clicks = pendingClicks; pendingClicks = new List<string>(); }
+		internal static void EndFrame()
+		{
+			LastFrameCaptions = current.ToList();
+			UnmatchedClicks = clicks.ToList();
+			clicks.Clear();
+		}
+
+		public static bool Button(Rect position, string text)
+		{
+			current.Add("[" + text + "]");
+			return clicks.Remove(text);
+		}
+		public static void Label(Rect position, string text) { current.Add(text); }
+	}
+
+	public static class Physics
+	{
+		internal static void Step() { Engine.RunUpdate("FixedUpdate"); }
+	}
+
+	/// <summary>The older form of iOS.LocalNotification.</summary>
+	public class LocalNotification
+	{
+		public DateTime fireDate;
+		public string alertBody;
+		public string alertAction;
+		public string soundName;
+	}
+}
+
+namespace UnityEngine.iOS
+{
+	public sealed class LocalNotification
+	{
+		public DateTime fireDate;
+		public string alertBody;
+		public string alertAction;
+		public string soundName;
+		public int applicationIconBadgeNumber;
+	}
+
+	/// <summary>Scheduled notifications are kept in a list; nothing is shown.</summary>
+	public static class NotificationServices
+	{
+		public static readonly List<LocalNotification> Scheduled = new List<LocalNotification>();
+		public static void ScheduleLocalNotification(LocalNotification notification) { Scheduled.Add(notification); }
+		public static void CancelAllLocalNotifications() { Scheduled.Clear(); }
+	}
+}

@@ -67,6 +67,7 @@ public partial class AudioManager : MonoBehaviour
         }
 
         instance = this;
+        InitResources();
     }
 
     void Start()

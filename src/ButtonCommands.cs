@@ -8,6 +8,7 @@ public class ButtonCommand : MonoBehaviour
     public Button button;
     protected virtual void Awake()
     {
+        button.Pressed += HandlePressed;
     }
     protected virtual void HandlePressed(Button button)
     {
@@ -50,6 +51,7 @@ public class DelayButtonCommand : MonoBehaviour
     public DelayButton button;
     protected virtual void Awake()
     {
+        button.PostDelay += HandlePostDelay;
     }
     protected virtual void HandlePostDelay()
     {
@@ -67,6 +69,9 @@ public class FloatPrefSwitchButtonCommand : SwitchButtonCommand
     protected override void Awake()
     {
         base.Awake();
+        // The saved state comes back first.
+        if (PlayerPrefs.HasKey(pref.ToString()))
+            button.State = PlayerPrefs.GetFloat(pref.ToString()) == 1;
         // Applies the state at Awake, at Start and at the first level load, so SetValue runs up to
         // three times.
         HandleButtonStateChange(button.State, button);
@@ -152,6 +157,8 @@ public class PrefSwitchButtonCommand : SwitchButtonCommand
     protected override void Awake()
     {
         base.Awake();
+        if (PlayerPrefs.HasKey(pref.ToString()))
+            button.State = PlayerPrefs.GetInt(pref.ToString()) == 1;
         HandleButtonStateChange(button.State, button);
 
         LevelEventController.levelLoaded += HandleLevelLoaded;
@@ -195,6 +202,7 @@ public class StateControlCommand : MonoBehaviour
     protected virtual void Awake()
     {
         controll = GetComponent<StateControll>();
+        controll.StateChange += HandleControllStateChange;
     }
 
     protected virtual void HandleControllStateChange(int state, int lastState)
@@ -211,6 +219,7 @@ public class SwitchButtonCommand : MonoBehaviour
     public SwitchButton button;
     protected virtual void Awake()
     {
+        button.StateChange += HandleButtonStateChange;
     }
     protected virtual void HandleButtonStateChange(bool obj, SwitchButton button)
     {

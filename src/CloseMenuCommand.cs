@@ -11,6 +11,8 @@ public class CloseMenuCommand : ButtonCommand
     #region ButtonCommand
     protected override void HandlePressed(Button button)
     {
+        menu = MenuManager.Instance.GetMenu(menuName);
+        MenuManager.Instance.CloseMenu(menu);
     }
     #endregion
 }

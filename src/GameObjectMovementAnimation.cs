@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class GameObjectMovementAnimation : MonoBehaviour, IAnimation
@@ -6,6 +7,8 @@ public class GameObjectMovementAnimation : MonoBehaviour, IAnimation
     public AnimationParamters animationParameters;
 
     public bool ignoreTimeScale = true;
+
+    private IEnumerator movement;
 
     private void Awake()
     {
@@ -40,10 +43,45 @@ public class GameObjectMovementAnimation : MonoBehaviour, IAnimation
     /// </summary>
     public void Play(Vector3 start, Vector3 finish, float time, Ease ease, bool localTarget)
     {
+        Stop();
+        movement = Move(start, finish, time, ease, localTarget);
+        StartCoroutine(movement);
     }
 
     public virtual void Stop()
     {
+        if (movement != null)
+            StopCoroutine(movement);
+        movement = null;
+    }
+
+    /// <summary>
+    /// Moves the local position from start to finish over time, along the curve of the ease: In
+    /// eases speed up (square), Out eases slow down (square root), the others do both.
+    /// </summary>
+    private IEnumerator Move(Vector3 start, Vector3 finish, float time, Ease ease, bool localTarget)
+    {
+        Vector3 localFinish = localTarget || transform.parent == null ? finish : transform.parent.InverseTransformPoint(finish);
+        IInterpolation interpolation = MathEx.interpolationMethods[0];
+        if (ease != Ease.Linear)
+        {
+            switch ((int)ease % 4)
+            {
+                case 1: interpolation = MathEx.interpolationMethods[3]; break;
+                case 2: interpolation = MathEx.interpolationMethods[2]; break;
+                default: interpolation = MathEx.interpolationMethods[1]; break;
+            }
+        }
+
+        float elapsed = 0;
+        while (elapsed < time)
+        {
+            transform.localPosition = Vector3.Lerp(start, localFinish, interpolation.Calculate(elapsed / time));
+            yield return null;
+            elapsed += ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
+        }
+        transform.localPosition = localFinish;
+        movement = null;
     }
 
     /// <summary>

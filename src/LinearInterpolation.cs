@@ -5,4 +5,8 @@ using UnityEngine;
 /// </summary>
 public class LinearInterpolation : IInterpolation
 {
+    public float Calculate(float t)
+    {
+        return t;
+    }
 }

@@ -1,3 +1,6 @@
+using Settings;
+using UnityEngine;
+
 /// <summary>
 /// Chooses the game mode on press.
 /// </summary>
@@ -9,6 +12,9 @@ public class SetGameModeCommand : ButtonCommand
 
     protected override void HandlePressed(Button button)
     {
+        GameSettings.Instance.levelSettings.GameMode = gameMode;
+        PlayerPrefs.SetInt(PrefNamesInt.GameMode.ToString(), (int)gameMode);
+        PlayerPrefs.Save();
     }
     #endregion
 }
@@ -24,6 +30,9 @@ public class SetVehicleTypeCommand : ButtonCommand
 
     protected override void HandlePressed(Button button)
     {
+        GameSettings.Instance.levelSettings.VehicleType = vehicleType;
+        PlayerPrefs.SetInt(PrefNamesInt.CarType.ToString(), (int)vehicleType);
+        PlayerPrefs.Save();
     }
     #endregion
 }

@@ -13,10 +13,14 @@ public class MenuBackCommand : ButtonCommand
     #region MonoBehaviour
     void Start()
     {
+        MenuManager.InstanceMenuOpen += HandleMenuManagerInstanceMenuOpen;
+        MenuManager.InstanceMenuClose += HandleMenuManagerInstanceMenuClose;
     }
 
     private void OnDestroy()
     {
+        MenuManager.InstanceMenuOpen -= HandleMenuManagerInstanceMenuOpen;
+        MenuManager.InstanceMenuClose -= HandleMenuManagerInstanceMenuClose;
     }
     #endregion
     #region Menu
@@ -26,13 +30,20 @@ public class MenuBackCommand : ButtonCommand
         previousMenu = currentMenu;
         currentMenu = menu;
     }
+    /// <summary>
+    /// When the current menu closes, the one before it is current again.
+    /// </summary>
     void HandleMenuManagerInstanceMenuClose(Menu menu)
     {
+        if (menu == currentMenu)
+            currentMenu = previousMenu;
     }
     #endregion
     #region ButtonCommand
     protected override void HandlePressed(Button button)
     {
+        if (previousMenu != null)
+            MenuManager.Instance.OpenMenu(previousMenu.name);
     }
     #endregion
 }

@@ -11,6 +11,10 @@ public class OpenMenuCommand : ButtonCommand
     #region ButtonCommand
     protected override void HandlePressed(Button button)
     {
+        if (asPopup)
+            MenuManager.Instance.OpenMenuOnTop(menuName);
+        else
+            MenuManager.Instance.OpenMenu(menuName);
     }
     #endregion
 }
@@ -25,6 +29,7 @@ public class OpenMenuOnTopCommand : ButtonCommand
     #region ButtonCommand
     protected override void HandlePressed(Button button)
     {
+        MenuManager.Instance.OpenMenuOnTop(menuName);
     }
     #endregion
 }
@@ -41,6 +46,14 @@ public class OpenMenuWithPlacementCommand : ButtonCommand
     #region ButtonCommand
     protected override void HandlePressed(Button button)
     {
+        // The menu slides in from the enabled placement and leaves toward the disabled one.
+        ScreenEdgeAnimation edgeAnimation = MenuManager.Instance.GetMenu(menuName).GetComponent<ScreenEdgeAnimation>();
+        MenuManager.Instance.OpenMenu(menuName);
+        if (edgeAnimation != null)
+        {
+            edgeAnimation.offscreenPlacement = disabledMenuPosition;
+            edgeAnimation.Play(enabledMenuPosition);
+        }
     }
     #endregion
 }

@@ -11,6 +11,7 @@ public class OpenURLCommand : ButtonCommand
 
     protected override void HandlePressed(Button button)
     {
+        Application.OpenURL(url);
     }
     #endregion
 }

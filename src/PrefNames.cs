@@ -18,5 +18,8 @@ public enum PrefNames
 	CameraDistance,
 	LastCarSettingsName,
 	AllLevelUnlockedThisVersion,
-	AlwaysSkipVideoAdQuestion
+	AlwaysSkipVideoAdQuestion,
+	SoundVolume,
+	MusicVolume,
+	SystemVolume
 }

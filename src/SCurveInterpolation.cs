@@ -5,4 +5,8 @@ using UnityEngine;
 /// </summary>
 public class SCurveInterpolation : IInterpolation
 {
+    public float Calculate(float t)
+    {
+        return t * t * (3f - 2f * t);
+    }
 }

@@ -1,3 +1,4 @@
+using Settings;
 using UnityEngine;
 
 /// <summary>
@@ -10,6 +11,9 @@ public class SetGameDifficultyCommand : ButtonCommand
     #region ButtonCommand
     protected override void HandlePressed(Button button)
     {
+        GameSettings.Instance.levelSettings.GameDifficulty = gameDifficulty;
+        PlayerPrefs.SetInt(PrefNamesInt.GameDifficulty.ToString(), (int)gameDifficulty);
+        PlayerPrefs.Save();
     }
     #endregion
 }

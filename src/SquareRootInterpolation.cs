@@ -5,4 +5,8 @@ using UnityEngine;
 /// </summary>
 public class SquareRootInterpolation : IInterpolation
 {
+    public float Calculate(float t)
+    {
+        return Mathf.Sqrt(t);
+    }
 }

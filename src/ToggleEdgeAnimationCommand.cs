@@ -17,10 +17,12 @@ public class ToggleEdgeAnimationCommand : SwitchButtonCommand
 
     protected virtual void Enable()
     {
+        edgeAnimation.Play();
     }
 
     protected virtual void Disable()
     {
+        edgeAnimation.Hide();
     }
     #endregion
 }

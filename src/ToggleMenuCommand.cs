@@ -10,10 +10,14 @@ public class ToggleMenuCommand : SwitchButtonCommand
     #region MonoBehaviour
     protected virtual void Start()
     {
+        MenuManager.InstanceMenuOpen += HandleMenuManagerInstanceMenuOpen;
+        MenuManager.InstanceMenuClose += HandleMenuManagerInstanceMenuClose;
     }
 
     private void OnDestroy()
     {
+        MenuManager.InstanceMenuOpen -= HandleMenuManagerInstanceMenuOpen;
+        MenuManager.InstanceMenuClose -= HandleMenuManagerInstanceMenuClose;
     }
     #endregion
     #region SwitchButtonCommand
@@ -30,16 +34,22 @@ public class ToggleMenuCommand : SwitchButtonCommand
     #endregion
     protected virtual void HandleMenuManagerInstanceMenuOpen(Menu obj)
     {
+        if (obj.name == menuName)
+            button.State = true;
     }
     protected virtual void HandleMenuManagerInstanceMenuClose(Menu obj)
     {
+        if (obj.name == menuName)
+            button.State = false;
     }
 
     protected virtual void Enable()
     {
+        MenuManager.Instance.OpenMenu(menuName);
     }
 
     protected virtual void Disable()
     {
+        MenuManager.Instance.CloseMenu(menuName);
     }
 }

@@ -14,26 +14,42 @@ public class ToggleMenuOnTopCommand : SwitchButtonCommand
     #region MonoBehaviour
     void Start()
     {
+        servedMenu = MenuManager.Instance.GetMenu(menuName);
+        MenuManager.InstanceMenuOpen += HandleMenuManagerInstanceMenuOpen;
+        MenuManager.InstanceMenuClose += HandleMenuManagerInstanceMenuClose;
     }
 
     private void OnDestroy()
     {
+        MenuManager.InstanceMenuOpen -= HandleMenuManagerInstanceMenuOpen;
+        MenuManager.InstanceMenuClose -= HandleMenuManagerInstanceMenuClose;
     }
 
     #endregion
     #region Menu
     protected void HandleMenuManagerInstanceMenuOpen(Menu obj)
     {
+        if (reactOnMenuOpen && obj == servedMenu)
+            button.State = true;
     }
 
     protected void HandleMenuManagerInstanceMenuClose(Menu obj)
     {
+        if (obj == servedMenu)
+            button.State = false;
     }
 
     #endregion
     #region SwitchButtonCommand
     protected override void HandleButtonStateChange(bool obj, SwitchButton button)
     {
+        if (this == null)
+            return;
+
+        if (button.State)
+            MenuManager.Instance.OpenMenuOnTop(menuName);
+        else
+            MenuManager.Instance.CloseMenu(menuName);
     }
     #endregion
 }

@@ -102,7 +102,8 @@ namespace Start
 		/// <summary>Touches the object's screen point through the main camera for one frame.</summary>
 		void Press(string name)
 		{
-			GameObject target = GameObject.Find(name);
+			// Inactive objects too: whether a closed menu's button takes the touch is the game's to say.
+			GameObject target = Engine.Objects.FirstOrDefault(o => o.name == name);
 			Camera camera = Camera.main;
 			if (target == null || camera == null)
 			{
@@ -117,6 +118,8 @@ namespace Start
 		void Screen()
 		{
 			output.WriteLine("scene: " + Application.loadedLevelName);
+			foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy && o.GetComponent<Menu>() != null))
+				output.WriteLine("menu: " + go.name + " at " + go.transform.position);
 			foreach (GameObject go in Engine.Objects.Where(o => o.transform.parent == null && o.activeInHierarchy))
 				output.WriteLine("object: " + Describe(go));
 			output.WriteLine("gui: " + string.Join(" ", GUI.LastFrameCaptions));

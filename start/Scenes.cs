@@ -1,5 +1,6 @@
 // The scene builders: what each scene of the game holds (objects, components, inspector values).
 // No game logic lives here.
+using Settings;
 using UnityEngine;
 
 namespace Start
@@ -15,19 +16,53 @@ namespace Start
 			Engine.RegisterScene("MainMenu", MainMenu);
 		}
 
-		static GameObject MainCamera()
+		static GameObject Child(GameObject parent, string name, float x, float y)
 		{
-			GameObject camera = new GameObject("Main Camera");
-			camera.tag = "MainCamera";
-			camera.transform.position = new Vector3(0, 0, -10);
-			camera.AddComponent<Camera>();
-			return camera;
+			GameObject child = new GameObject(name);
+			child.transform.SetParent(parent == null ? null : parent.transform, false);
+			child.transform.localPosition = new Vector3(x, y, 0);
+			return child;
 		}
 
-		/// <summary>The boot scene: the plugin manager, the application's initialisation and the load of the menu.</summary>
+		/// <summary>A touch button: its collider and the Button (or a subclass) that takes the touches.</summary>
+		static T Button<T>(GameObject parent, string name, float x, float y) where T : Button
+		{
+			GameObject go = Child(parent, name, x, y);
+			go.AddComponent<BoxCollider>().size = new Vector3(2, 1, 1);
+			return go.AddComponent<T>();
+		}
+
+		static TCommand Command<TCommand>(Button button) where TCommand : ButtonCommand
+		{
+			TCommand command = button.gameObject.AddComponent<TCommand>();
+			command.button = button;
+			return command;
+		}
+
+		static TCommand SwitchCommand<TCommand>(SwitchButton button) where TCommand : SwitchButtonCommand
+		{
+			TCommand command = button.gameObject.AddComponent<TCommand>();
+			command.button = button;
+			return command;
+		}
+
+		/// <summary>The boot scene: the application's root, the plugin manager, the application's initialisation and the load of the menu.</summary>
 		static void Init()
 		{
-			MainCamera();
+			GameObject application = new GameObject("ApplicationManager");
+			application.AddComponent<DontDestroyOnLoad>();
+			GameObject guiCamera = Child(application, "GUICamera", 0, 0);
+			guiCamera.tag = "MainCamera";
+			guiCamera.transform.localPosition = new Vector3(0, 0, -10);
+			Camera camera = guiCamera.AddComponent<Camera>();
+			camera.orthographic = true;
+			camera.orthographicSize = 5;
+			application.AddComponent<AudioSource>().loop = true;
+			GameObject effects = Child(application, "Effects", 0, 0);
+			effects.AddComponent<AudioSource>();
+			effects.AddComponent<AudioSource>();
+			application.AddComponent<AudioManager>();
+			application.AddComponent<ApplicationManager>().cameraManager = new CameraManager { CameraGUI = camera };
 
 			GameObject pluginManager = new GameObject("PluginManager");
 			pluginManager.AddComponent<DontDestroyOnLoad>();
@@ -40,9 +75,87 @@ namespace Start
 			initialization.AddComponent<LoadSceneAfterInit>().sceneName = "MainMenu";
 		}
 
+		/// <summary>The main menu: settings switches, then game mode, vehicle and difficulty.</summary>
 		static void MainMenu()
 		{
-			MainCamera();
+			new GameObject("TouchDispatcher").AddComponent<ObserverTouchDispatcher>();
+			Command<MenuBackCommand>(Button<Button>(null, "BackButton", 5.5f, 4));
+
+			GameObject menus = new GameObject("Menus");
+
+			GameObject main = Child(menus, "MainMenu", 0, 0);
+			main.AddComponent<Menu>();
+			Button play = Button<Button>(main, "PlayButton", -3, 2);
+			Child(play.gameObject, "PlaySound", 0, 0).AddComponent<ButtonSound>().sound = Sound.Button;
+			OpenMenuWithPlacementCommand openModes = Command<OpenMenuWithPlacementCommand>(play);
+			openModes.menuName = "ModeMenu";
+			openModes.enabledMenuPosition = OffscreenPlacement.Right;
+			openModes.disabledMenuPosition = OffscreenPlacement.Left;
+			ToggleMenuOnTopCommand settings = SwitchCommand<ToggleMenuOnTopCommand>(Button<SwitchButton>(main, "SettingsButton", 0, 2));
+			settings.button.state = false;
+			settings.menuName = "SettingsMenu";
+			settings.reactOnMenuOpen = true;
+			Command<OpenURLCommand>(Button<Button>(main, "MoreGamesButton", 3, 2)).url = "http://127.0.0.1/moregames";
+
+			SwitchButton sound = Button<SwitchButton>(main, "SoundSwitch", -3, 0);
+			SwitchObjectCommand soundIcon = SwitchCommand<SwitchObjectCommand>(sound);
+			soundIcon.stateOn = Child(sound.gameObject, "SoundOnIcon", 0, 0);
+			soundIcon.stateOff = Child(sound.gameObject, "SoundOffIcon", 0, 0);
+			soundIcon.stateOff.SetActive(false);
+			AudioSwitchButtonCommand soundCommand = SwitchCommand<AudioSwitchButtonCommand>(sound);
+			soundCommand.pref = PrefNames.Sound;
+			soundCommand.valueOn = 1;
+			SwitchButton music = Button<SwitchButton>(main, "MusicSwitch", 0, 0);
+			AudioSwitchButtonCommand musicCommand = SwitchCommand<AudioSwitchButtonCommand>(music);
+			musicCommand.pref = PrefNames.Music;
+			musicCommand.valueOn = 1;
+			CaptionedSwitchButtonCommand musicCaption = SwitchCommand<CaptionedSwitchButtonCommand>(music);
+			musicCaption.stateCaption = new[] { "Music: on", "Music: off" };
+			musicCaption.fonts = Child(music.gameObject, "MusicCaption", 0, 0).AddComponent<exSpriteFont>();
+
+			GameObject settingsMenu = Child(menus, "SettingsMenu", 0, 0);
+			settingsMenu.AddComponent<Menu>();
+			Command<CloseMenuCommand>(Button<Button>(settingsMenu, "CloseSettingsButton", 3, 4)).menuName = "SettingsMenu";
+
+			GameObject modes = Child(menus, "ModeMenu", 0, 0);
+			modes.AddComponent<Menu>();
+			ScreenEdgeAnimation slide = modes.AddComponent<ScreenEdgeAnimation>();
+			slide.animationParameters = new GameObjectMovementAnimation.AnimationParamters { time = 0.5f, ease = Ease.EaseOutQuad };
+			ModeButton(modes, "ConcordMode", -3, -2, GameMode.AirPlane_Concord);
+			ModeButton(modes, "BoeingMode", 0, -2, GameMode.AirPlane_Boeing);
+
+			GameObject vehicles = Child(menus, "VehicleMenu", 0, 0);
+			vehicles.AddComponent<Menu>();
+			VehicleButton(vehicles, "ConcordButton", -3, -4, VehicleType.AirPlane_concord);
+			VehicleButton(vehicles, "BoeingButton", 0, -4, VehicleType.AirPlane_boeing);
+
+			GameObject difficulties = Child(menus, "DifficultyMenu", 0, 0);
+			difficulties.AddComponent<Menu>();
+			DifficultyButton(difficulties, "NormalButton", 3, -2, GameDifficulty.Normal);
+			DifficultyButton(difficulties, "KidsButton", 3, -4, GameDifficulty.Kids);
+
+			menus.AddComponent<MenuManager>().startMenu = "MainMenu";
+		}
+
+		static void ModeButton(GameObject menu, string name, float x, float y, GameMode mode)
+		{
+			Button button = Button<Button>(menu, name, x, y);
+			Command<SetGameModeCommand>(button).gameMode = mode;
+			Command<OpenMenuCommand>(button).menuName = "VehicleMenu";
+		}
+
+		static void VehicleButton(GameObject menu, string name, float x, float y, VehicleType vehicle)
+		{
+			Button button = Button<Button>(menu, name, x, y);
+			Command<SetVehicleTypeCommand>(button).vehicleType = vehicle;
+			Command<OpenMenuCommand>(button).menuName = "DifficultyMenu";
+		}
+
+		static void DifficultyButton(GameObject menu, string name, float x, float y, GameDifficulty difficulty)
+		{
+			Button button = Button<Button>(menu, name, x, y);
+			Command<SetGameDifficultyCommand>(button).gameDifficulty = difficulty;
+			Command<OpenMenuCommand>(button).menuName = "MainMenu";
 		}
 	}
 }

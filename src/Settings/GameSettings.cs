@@ -15,6 +15,25 @@ namespace Settings
 		{}
 		
 		private static GameSettings instance = null;
+
+		/// <summary>
+		/// Made on first use with the game mode, vehicle and difficulty last chosen.
+		/// </summary>
+		public static GameSettings Instance
+		{
+			get
+			{
+				if (instance == null)
+				{
+					instance = new GameSettings();
+					instance.levelSettings = new LevelSettings();
+					instance.levelSettings.LoadChoices();
+					instance.loadedLevelSettings = new LevelSettings();
+					instance.loadedLevelSettings.CopyFromOther(instance.levelSettings);
+				}
+				return instance;
+			}
+		}
 		
 		public LevelSettings levelSettings;
 		public LevelSettings loadedLevelSettings;
@@ -54,14 +73,15 @@ namespace Settings
 	[Serializable]
 	public class LevelSettings
 	{		
-		public string LevelName { set { this.levelName = value; } }
-		public string SceneryName { set { this.sceneryName = value; } }
+		public string LevelName { get { return this.levelName; } set { this.levelName = value; } }
+		public string SceneryName { get { return this.sceneryName; } set { this.sceneryName = value; } }
 		/// <summary>
 		/// Each setter raises its events only when the value actually changes, so assigning the
 		/// same value is silent.
 		/// </summary>
 		public GameMode GameMode
 		{
+			get { return this.gameMode; }
 			set
 			{
 				GameMode oldGameMode = this.gameMode;
@@ -76,6 +96,7 @@ namespace Settings
 		
 		public VehicleType VehicleType
 		{
+			get { return this.vehicleType; }
 			set
 			{
 				VehicleType oldVehivleType = this.vehicleType;
@@ -90,6 +111,7 @@ namespace Settings
 		
 		public GameDifficulty GameDifficulty
 		{
+			get { return this.gameDifficulty; }
 			set
 			{
 				GameDifficulty oldGameDifficulty = this.gameDifficulty;
@@ -112,6 +134,32 @@ namespace Settings
 		public event Action<VehicleType> VehicleTypeChanged;
 		public event Action<GameDifficulty> GameDifficultyChanged;
 		public event Action SettingChanged;
+
+		/// <summary>
+		/// Takes the other's values through the setters, so the change events follow.
+		/// </summary>
+		public void CopyFromOther(LevelSettings other)
+		{
+			this.LevelName = other.levelName;
+			this.SceneryName = other.sceneryName;
+			this.GameMode = other.gameMode;
+			this.VehicleType = other.vehicleType;
+			this.GameDifficulty = other.gameDifficulty;
+		}
+
+		/// <summary>
+		/// The choices the menu saved, where it saved any.
+		/// </summary>
+		public void LoadChoices()
+		{
+			if (PlayerPrefs.HasKey(PrefNamesInt.GameMode.ToString()))
+				this.gameMode = (GameMode)PlayerPrefs.GetInt(PrefNamesInt.GameMode.ToString());
+			if (PlayerPrefs.HasKey(PrefNamesInt.CarType.ToString()))
+				this.vehicleType = (VehicleType)PlayerPrefs.GetInt(PrefNamesInt.CarType.ToString());
+			if (PlayerPrefs.HasKey(PrefNamesInt.GameDifficulty.ToString()))
+				this.gameDifficulty = (GameDifficulty)PlayerPrefs.GetInt(PrefNamesInt.GameDifficulty.ToString());
+			Debug.Log("GameSettings: mode " + gameMode + ", vehicle " + vehicleType + ", difficulty " + gameDifficulty);
+		}
 		
 		/// <summary>
 		/// SettingChanged fires before the specific event, so general listeners run first.

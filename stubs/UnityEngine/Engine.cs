@@ -41,6 +41,8 @@ namespace UnityEngine
 		static readonly Dictionary<string, MethodInfo> messageCache = new Dictionary<string, MethodInfo>();
 		static readonly List<KeyValuePair<string, bool>> pendingLoads = new List<KeyValuePair<string, bool>>();
 		static Assembly[] scriptAssemblies = new Assembly[0];
+		// While a scene is built, Awake waits until all its objects hold their inspector values.
+		static List<Behaviour> pendingWakes;
 
 		/// <summary>The frame counter since Reset.</summary>
 		public static int FrameCount { get; private set; }
@@ -72,9 +74,13 @@ namespace UnityEngine
 		{
 			Func<GameObject> builder;
 			if (!prefabs.TryGetValue(path, out builder)) return null;
+			// A prefab is a template: it is never awake; its copies are.
+			List<Behaviour> outer = pendingWakes;
+			pendingWakes = new List<Behaviour>();
 			GameObject go = builder();
-			go.SetActive(false);
+			go.activeSelfFlag = false;
 			go.keepOnLoad = true;
+			pendingWakes = outer;
 			return go;
 		}
 
@@ -98,6 +104,11 @@ namespace UnityEngine
 
 		static void Wake(Behaviour b)
 		{
+			if (pendingWakes != null)
+			{
+				if (!pendingWakes.Contains(b)) pendingWakes.Add(b);
+				return;
+			}
 			if (!awoken.Contains(b))
 			{
 				awoken.Add(b);
@@ -455,7 +466,12 @@ namespace UnityEngine
 				Application.loadedLevel = sceneOrder.IndexOf(name);
 				Time.levelLoadTime = Time.time;
 			}
+			pendingWakes = new List<Behaviour>();
 			builder();
+			List<Behaviour> wakes = pendingWakes;
+			pendingWakes = null;
+			foreach (Behaviour b in wakes)
+				if (!b.destroyed && b.gameObject.activeInHierarchy) Wake(b);
 			Debug.Log("Engine: loaded scene " + name + (additive ? " (additive)" : ""));
 			if (!additive) Broadcast("OnLevelWasLoaded", Application.loadedLevel, true);
 		}

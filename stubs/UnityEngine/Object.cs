@@ -106,10 +106,13 @@ namespace UnityEngine
 			}
 			return default(T);
 		}
-		public T[] GetComponentsInChildren<T>()
+		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
+		public T[] GetComponentsInChildren<T>(bool includeInactive)
 		{
-			List<T> list = new List<T>(GetComponents<T>());
-			foreach (Transform child in transform) list.AddRange(child.gameObject.GetComponentsInChildren<T>());
+			List<T> list = new List<T>();
+			if (!includeInactive && !activeInHierarchy) return list.ToArray();
+			list.AddRange(GetComponents<T>());
+			foreach (Transform child in transform) list.AddRange(child.gameObject.GetComponentsInChildren<T>(includeInactive));
 			return list.ToArray();
 		}
 
@@ -140,6 +143,7 @@ namespace UnityEngine
 		public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
 		public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() { return owner.GetComponentsInChildren<T>(); }
+		public T[] GetComponentsInChildren<T>(bool includeInactive) { return owner.GetComponentsInChildren<T>(includeInactive); }
 		public void SendMessage(string methodName, object value = null) { owner.SendMessage(methodName, value); }
 		public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { owner.BroadcastMessage(methodName, parameter, options); }
 	}

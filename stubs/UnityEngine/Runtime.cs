@@ -167,6 +167,26 @@ namespace UnityEngine
 		public int width, height;
 	}
 
+	/// <summary>Missing sound is a blank placeholder too.</summary>
+	public class AudioClip : Object
+	{
+	}
+
+	/// <summary>Keeps its state (clip, playing, volume); plays nothing.</summary>
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public float volume = 1f;
+		public bool loop;
+		public bool mute;
+		public bool isPlaying { get; private set; }
+		/// <summary>The clips played as one-shots, oldest first.</summary>
+		public readonly List<AudioClip> OneShots = new List<AudioClip>();
+		public void Play() { isPlaying = clip != null; }
+		public void Stop() { isPlaying = false; }
+		public void PlayOneShot(AudioClip oneShot) { OneShots.Add(oneShot); }
+	}
+
 	/// <summary>Missing art is a blank placeholder.</summary>
 	public class Texture2D : Texture
 	{
@@ -192,6 +212,7 @@ namespace UnityEngine
 		{
 			Object o = Load(path);
 			if (o == null && typeof(Texture).IsAssignableFrom(type)) return new Texture2D(1, 1) { name = Path.GetFileName(path) };
+			if (o == null && type == typeof(AudioClip)) return new AudioClip { name = Path.GetFileName(path) };
 			return o;
 		}
 		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
@@ -302,10 +323,6 @@ namespace UnityEngine
 		public static void Label(Rect position, string text) { current.Add(text); }
 	}
 
-	public static class Physics
-	{
-		internal static void Step() { Engine.RunUpdate("FixedUpdate"); }
-	}
 
 	/// <summary>The older form of iOS.LocalNotification.</summary>
 	public class LocalNotification

@@ -6,7 +6,7 @@ namespace Game.Tests
 {
 	public class BootTests
 	{
-		static void InOrder(string output, params string[] lines)
+		internal static void InOrder(string output, params string[] lines)
 		{
 			int at = 0;
 			foreach (string line in lines)

@@ -1,0 +1,9 @@
+using System;
+
+/// <summary>
+/// Level events that scripts follow without knowing who raises them.
+/// </summary>
+public static class LevelEventController
+{
+    public static event Action levelLoaded;
+}

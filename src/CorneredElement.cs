@@ -4,13 +4,27 @@ using UnityEngine;
 /// Where a screen element stands (its base) and where it goes to leave the GUI camera's view past
 /// one edge of the screen.
 /// </summary>
-public class CorneredElement
+public class CorneredElement : MonoBehaviour
 {
     private GameObject element;
     private bool byCollider;
 
     public Vector3 BasePosition { get; private set; }
     public Vector3 Position { get; private set; }
+
+    /// <summary>
+    /// As a component of its element: the element is its own object.
+    /// </summary>
+    public CorneredElement()
+    {
+    }
+
+    void Awake()
+    {
+        element = gameObject;
+        BasePosition = transform.localPosition;
+        Position = BasePosition;
+    }
 
     public CorneredElement(GameObject element, bool byCollider)
     {

@@ -48,6 +48,30 @@ public class GameManager : MonoBehaviour
 	/// The GameManager instance.
 	/// </summary>
 	private static GameManager instance;
+
+	/// <summary>
+	/// The GameManager of the loaded scene, found on first use.
+	/// </summary>
+	public static GameManager Instance
+	{
+		get
+		{
+			if (instance == null)
+			{
+				instance = FindObjectOfType<GameManager>();
+				if (instance != null)
+				{
+					OnInstanceInit();
+				}
+			}
+			return instance;
+		}
+	}
+
+	/// <summary>
+	/// The menu that the finish opens.
+	/// </summary>
+	public string finishMenuName;
 	/// <summary>
 	/// The Vehicle isntance.
 	/// </summary>
@@ -82,7 +106,10 @@ public class GameManager : MonoBehaviour
 	public float BestTime { private set; get; }
 	
 	
-	readonly string levelURL = "http://203.0.113.10/start.php?level=";
+	/// <summary>
+	/// Where LoadLevelWWW downloads levels from; a setting of the scene.
+	/// </summary>
+	public string levelURL = "http://203.0.113.10/start.php?level=";
 	/// <summary>
 	/// Stays true until the first OnLevelWasLoaded.
 	/// </summary>
@@ -90,10 +117,16 @@ public class GameManager : MonoBehaviour
 
 	void Start()
 	{
+		FinishMonitor = FindObjectOfType<GameFinishMonitor>();
+		LoadLevel();
 	}
 	
 	void Update()
 	{
+		if(IsGameStarted)
+		{
+			CalculateGameTime();
+		}
 	}
 	
 	/// <summary>
@@ -105,14 +138,35 @@ public class GameManager : MonoBehaviour
 		isFirstStart = false;
 	}
 	
+	/// <summary>
+	/// A run that is still going when the game quits is saved as it stands.
+	/// </summary>
 	void OnApplicationQuit()
 	{
+		if(IsGameStarted)
+		{
+			SaveLevelScore();
+		}
 	}
 	
-	void LevelSetup()
+	void LevelSetup(string levelName, string sceneryName, GameMode gameMode)
 	{
 		#region Setup LevelData and Environment
-		
+		CurrentLevelSettings = LevelDataManager.Instance.LoadLevel(levelName, gameMode);
+		if(CurrentLevelSettings == null)
+		{
+			return;
+		}
+		LevelIndex = Array.IndexOf(LevelDataManager.Instance.GetLevelList(gameMode), levelName);
+		// The scenery the menu chose, else the one the level names.
+		if(string.IsNullOrEmpty(sceneryName))
+		{
+			sceneryName = CurrentLevelSettings.SceneryName;
+		}
+		if(!string.IsNullOrEmpty(sceneryName))
+		{
+			UnitySceneManager.LoadUnitySceneAdditive(sceneryName);
+		}
 		#endregion
 	}
 	
@@ -136,23 +190,64 @@ public class GameManager : MonoBehaviour
 	void LoadLevel(string levelName, string sceneryName,
 	                      GameMode gameMode, GameDifficulty gameDifficulty, VehicleType vehicleType)
 	{
+		IsLoadingLevel = true;
+		IsLevelLoaded = false;
+		IsGameStarted = false;
+		OnLevelPreload();
+
+		LevelSetup(levelName, sceneryName, gameMode);
+		if(CurrentLevelSettings == null)
+		{
+			IsLoadingLevel = false;
+			return;
+		}
+		CurrentLevelSettings.gameDifficulty = gameDifficulty;
+
+		Vehicle = LevelDataManager.Instance.LoadVehicle(vehicleType);
+		OnVehicleLoaded();
+
+		CurrentModeScoreData = LevelScoreDataManager.Instance().GetModeScores(gameMode, gameDifficulty, vehicleType,
+			LevelDataManager.Instance.GetLevelList(gameMode).Length);
+		BestTime = CurrentModeScoreData[LevelIndex].time;
+		NextUnlocked = LevelIndex + 1 < CurrentModeScoreData.Count && CurrentModeScoreData[LevelIndex + 1].levelState != LevelState.Locked;
+		NextWasUnlocked = false;
+		Score = new LevelScore();
+		ElapsedTime = 0;
+
+		IsLoadingLevel = false;
+		IsLevelLoaded = true;
+		OnLevelLoaded();
+
+		IsGameStarted = true;
+		OnGameStarted();
 	}
 	
 	public void LoadLevelWWW(string levelName, Action<string> downloadCallback)
 	{
 	}
 
+	/// <summary>
+	/// Loads the level's scene again, which loads the same level from the start.
+	/// </summary>
 	public void RestartLevel()
 	{
+		OnGameRestart();
+		UnitySceneManager.LoadUnitySceneAsync(UnitySceneManager.level);
 	}
 	
 	public void RestartLevelWithSettingsReload()
 	{
+		ReloadCurrentLevelsData();
+		RestartLevel();
 	}
 
 	
+	/// <summary>
+	/// The clock follows the scaled time, so a paused game (time scale 0) stops it.
+	/// </summary>
 	void CalculateGameTime()
 	{
+		ElapsedTime += Time.deltaTime;
 	}
 	
 	/// <summary>
@@ -181,6 +276,8 @@ public class GameManager : MonoBehaviour
 	/// </summary>
 	public void PlayFinishAnimation(GameResult result)
 	{
+		Debug.Log("GameManager: " + result + " in " + ElapsedTime.ToString("F2") + " s with " + Score.StarCount + " stars");
+		MenuManager.Instance.OpenMenu(finishMenuName);
 	}
 	
 	/// <summary>
@@ -191,7 +288,15 @@ public class GameManager : MonoBehaviour
 		// The score is flagged before the event, so listeners see it finished. Score must not be
 		// null.
 		Score.levelFinished = true;
+		IsGameStarted = false;
+		GameResult = GameResult.Finished;
+		Score.CalculateStars(ElapsedTime, CurrentLevelSettings.timeThresholds);
+		Score.CalculatePoints();
+		SaveLevelScore();
+		UnlockNextLevelCheck();
+		RegisterModeScore();
 		OnGameFinished();
+		PlayFinishAnimation();
 	}
 	
 	public void PauseLevel(bool pause)
@@ -202,13 +307,34 @@ public class GameManager : MonoBehaviour
 
 	public void PauseLevel(bool pauseGameplay, bool pauseAudio)
 	{
+		Time.timeScale = pauseGameplay ? 0.0f : 1.0f;
+		if(AudioManager.Instance != null)
+		{
+			AudioManager.Instance.Pause = pauseAudio;
+		}
+		Debug.Log("GameManager: " + (pauseGameplay ? "paused" : "resumed") + " at " + ElapsedTime.ToString("F2") + " s");
 	}
 
 	/// <summary>
-	/// Saves the level score (including the time).
+	/// Saves the level score (including the time). A finished run completes the level and keeps
+	/// the best stars, time and score; a run that did not finish changes nothing of the record.
 	/// </summary>
 	void SaveLevelScore()
 	{
+		LevelScoreData levelScore = CurrentModeScoreData[LevelIndex];
+		if(Score.levelFinished)
+		{
+			levelScore.levelState = LevelState.Completed;
+			levelScore.starCount = Mathf.Max(levelScore.starCount, Score.StarCount);
+			levelScore.scoreFinal = Mathf.Max(levelScore.scoreFinal, Score.finalScore);
+			if(levelScore.time == 0 || ElapsedTime < levelScore.time)
+			{
+				levelScore.time = ElapsedTime;
+			}
+			BestTime = levelScore.time;
+		}
+		LevelScoreDataManager.Instance().SaveModeScores(CurrentModeScoreData, GameSettings.Instance.loadedLevelSettings.GameMode,
+			CurrentLevelSettings.gameDifficulty, GameSettings.Instance.loadedLevelSettings.VehicleType);
 	}
 	
 	/// <summary>
@@ -216,10 +342,35 @@ public class GameManager : MonoBehaviour
 	/// </summary>
 	void UnlockNextLevelCheck()
 	{
+		NextWasUnlocked = false;
+		if(LevelIndex + 1 >= CurrentModeScoreData.Count)
+		{
+			NextUnlocked = false;
+			return;
+		}
+		LevelScoreData next = CurrentModeScoreData[LevelIndex + 1];
+		if(Score.levelFinished && next.levelState == LevelState.Locked)
+		{
+			next.levelState = LevelState.Unlocked;
+			NextWasUnlocked = true;
+			Debug.Log("GameManager: level " + (LevelIndex + 2) + " unlocked");
+			LevelScoreDataManager.Instance().SaveModeScores(CurrentModeScoreData, GameSettings.Instance.loadedLevelSettings.GameMode,
+				CurrentLevelSettings.gameDifficulty, GameSettings.Instance.loadedLevelSettings.VehicleType);
+		}
+		NextUnlocked = next.levelState != LevelState.Locked;
 	}
 	
+	/// <summary>
+	/// Keeps the stars of the mode's levels, added up, as the star count.
+	/// </summary>
 	void RegisterModeScore()
 	{
+		int stars = 0;
+		foreach(LevelScoreData levelScore in CurrentModeScoreData)
+		{
+			stars += levelScore.starCount;
+		}
+		PlayerPrefs.SetInt(PrefNamesInt.StarCount.ToString(), stars);
 	}
 	
 	void OnLevelDataReloaded()
@@ -237,6 +388,7 @@ public class GameManager : MonoBehaviour
 		{
 			LevelLoaded();
 		}
+		LevelEventController.OnLevelLoaded();
 	}
 	
 	void OnVehicleLoaded()

@@ -7,5 +7,8 @@ public enum GameMode
     AirPlane_Boeing = 74,
     AirPlane_B2 = 75,
     Airplnae_Skyfire = 76,
-    AirPlane_Search = 77
+    AirPlane_Search = 77,
+    Classic = 78,
+    Difficult = 79,
+    Delivery = 80
 }

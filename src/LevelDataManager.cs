@@ -1,6 +1,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Xml;
 using System.Xml.Serialization;
 using UnityEngine;
 
@@ -38,13 +41,154 @@ public class LevelDataManager
 	}
 
 	LevelData lastLoadedlevelData;
+	GameObject vehicleInstance;
+
+	public static LevelDataManager Instance
+	{
+		get
+		{
+			if (instance == null)
+				instance = new LevelDataManager ();
+			return instance;
+		}
+	}
+
+	LevelDataManager ()
+	{
+		elementInstances = new Dictionary<string, LevelElement> ();
+		currentLevelElements = new List<LevelElement> ();
+		levelListCache = new Dictionary<GameMode, string[]> ();
+	}
+
+	/// <summary>
+	/// The names of a mode's levels, in the order they are played: the files of its folder under
+	/// Resources/Levels.
+	/// </summary>
+	public string[] GetLevelList (GameMode gameMode)
+	{
+		string[] levels;
+		if (!levelListCache.TryGetValue (gameMode, out levels)) {
+			levels = Resources.LoadAll (resourcePath + gameMode).Select (level => level.name).ToArray ();
+			levelListCache [gameMode] = levels;
+		}
+		return levels;
+	}
+
+	/// <summary>
+	/// Reads the level's file, drops the elements of the level before and puts the new ones where
+	/// the file places them. Null when the mode has no such level.
+	/// </summary>
+	public LevelSettings LoadLevel (string levelName, GameMode gameMode)
+	{
+		TextAsset levelFile = Resources.Load (resourcePath + gameMode + "/" + levelName) as TextAsset;
+		if (levelFile == null) {
+			Debug.LogError ("No level " + levelName + " in mode " + gameMode);
+			return null;
+		}
+		OnLevelLoadingStarted ();
+		LevelElementManager.Instance.ClearElements ();
+		currentLevelElements.Clear ();
+		elementInstances.Clear ();
+		vehicleElement = null;
+
+		lastLoadedlevelData = ReadLevelData (levelFile.text);
+		foreach (KeyValuePair<string, List<LevelElementSerializable>> elementList in lastLoadedlevelData.elements) {
+			GameObject prefab = Resources.Load (elementList.Key) as GameObject;
+			for (int i = 0; i < elementList.Value.Count; i++) {
+				GameObject elementObject = UnityEngine.Object.Instantiate (prefab) as GameObject;
+				elementObject.name = prefab.name;
+				LevelElement element = elementObject.GetComponent<LevelElement> ();
+				element.elementPath = elementList.Key;
+				element.ElementSerializable = elementList.Value [i];
+				currentLevelElements.Add (element);
+				elementInstances [elementList.Key + "#" + i] = element;
+				if (elementList.Key == vehiclePlacementID)
+					vehicleElement = element;
+			}
+		}
+		Debug.Log ("LevelDataManager: level " + levelName + " loaded with " + currentLevelElements.Count + " elements: " +
+			string.Join (", ", currentLevelElements.Select (element => element.name + " at " + element.transform.position).ToArray ()));
+		OnLevelLoadingFinished ();
+		return lastLoadedlevelData.settings;
+	}
+
+	/// <summary>
+	/// Puts the vehicle of the type on the level's vehicle placement, in place of the one before.
+	/// </summary>
+	public Vehicle LoadVehicle (VehicleType vehicleType)
+	{
+		DestroyVehicle ();
+		GameObject prefab = Resources.Load (carFolder + vehicleType) as GameObject;
+		vehicleInstance = UnityEngine.Object.Instantiate (prefab) as GameObject;
+		vehicleInstance.name = prefab.name;
+		vehicleInstance.transform.position = vehicleElement.transform.position;
+		vehicleInstance.transform.rotation = vehicleElement.transform.rotation;
+		Debug.Log ("LevelDataManager: vehicle " + vehicleType + " placed at " + vehicleInstance.transform.position);
+		return vehicleInstance.GetComponent<Vehicle> ();
+	}
 
 	public void DestroyVehicle ()
 	{
+		if (vehicleInstance != null)
+			UnityEngine.Object.Destroy (vehicleInstance);
+		vehicleInstance = null;
 	}
 
 	public void DestroyLevelElement (LevelElement element)
 	{
+		currentLevelElements.Remove (element);
+		UnityEngine.Object.Destroy (element.gameObject);
+	}
+
+	/// <summary>
+	/// A level file: the root names the level and its scenery; timeThresholds holds the times for
+	/// three, two and one star; each element names its prefab path, its position, rotation and
+	/// scale, and any other attribute is one of its parameters.
+	/// </summary>
+	static LevelData ReadLevelData (string xml)
+	{
+		XmlDocument document = new XmlDocument ();
+		document.LoadXml (xml);
+		XmlElement root = document.DocumentElement;
+		LevelData data = new LevelData ();
+		data.settings = new LevelSettings ();
+		data.settings.levelName = root.GetAttribute ("name");
+		data.settings.SceneryName = root.GetAttribute ("scenery");
+		data.settings.timeThresholds = ReadFloats (root ["timeThresholds"].InnerText);
+		data.elements = new Dictionary<string, List<LevelElementSerializable>> ();
+		foreach (XmlElement node in root.GetElementsByTagName ("element")) {
+			LevelElementSerializable element = new LevelElementSerializable ();
+			element.elementParameters = new Hashtable ();
+			Vector3 position = Vector3.zero, rotation = Vector3.zero, scale = Vector3.one;
+			foreach (XmlAttribute attribute in node.Attributes) {
+				float[] v = attribute.Name == "path" ? null : ReadFloats (attribute.Value);
+				switch (attribute.Name) {
+				case "path": break;
+				case "position": position = new Vector3 (v [0], v [1], v [2]); break;
+				case "rotation": rotation = new Vector3 (v [0], v [1], v [2]); break;
+				case "scale": scale = new Vector3 (v [0], v [1], v [2]); break;
+				default:
+					int number;
+					element.elementParameters [attribute.Name] = int.TryParse (attribute.Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out number) ? (object)number : attribute.Value;
+					break;
+				}
+			}
+			element.transformValue = new TransformValue (position, Quaternion.Euler (rotation), scale);
+			string path = node.GetAttribute ("path");
+			if (!data.elements.ContainsKey (path))
+				data.elements [path] = new List<LevelElementSerializable> ();
+			data.elements [path].Add (element);
+		}
+		return data;
+	}
+
+	static float[] ReadFloats (string text)
+	{
+		string[] parts = text.Split (new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		float[] values = new float[parts.Length];
+		for (int i = 0; i < parts.Length; i++)
+			float.TryParse (parts [i], NumberStyles.Float, CultureInfo.InvariantCulture, out values [i]);
+		return values;
 	}
 
 	public void SaveLevel (LevelManagerSettings settings, GameMode gameMode)
@@ -88,8 +232,13 @@ public class LevelDataManager
 		}
 
 		public string levelName;
+		public string sceneryName;
 		public float[] timeThresholds;
 		public Hashtable levelParameters;
+		public GameDifficulty gameDifficulty;
+
+		public string LevelName { get { return levelName; } set { levelName = value; } }
+		public string SceneryName { get { return sceneryName; } set { sceneryName = value; } }
 
 		/// <summary>
 		/// XmlSerializer needs a public parameterless constructor to create instances while
@@ -101,6 +250,9 @@ public class LevelDataManager
 
 		public LevelSettings (LevelManagerSettings settings)
 		{
+			levelName = settings.levelName;
+			timeThresholds = settings.timeThresholds;
+			gameDifficulty = settings.gameDifficulty;
 		}
 	}
 }

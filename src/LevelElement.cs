@@ -26,13 +26,27 @@ public class LevelElement : SerializableTransform
 	/// <summary>
 	/// Write-only from outside.
 	/// </summary>
-	public LevelElementSerializable ElementSerializable { set { elementSerializable = value; } }
+	public LevelElementSerializable ElementSerializable
+	{
+		set
+		{
+			elementSerializable = value;
+			elementParameters = value.elementParameters;
+			ResetTransformToDefault();
+			ElementParametersLoaded();
+		}
+	}
 	
 	protected virtual void Awake()
-	{}
+	{
+		GetColliders();
+		LevelElementManager.Instance.RegisterClient(this);
+	}
 	
 	protected virtual void OnDestroy()
-	{}
+	{
+		LevelElementManager.Instance.RemoveClient(this);
+	}
 
 	/// <summary>
 	/// Hook for subclasses, called around parameter saving.
@@ -47,7 +61,9 @@ public class LevelElement : SerializableTransform
 	{}
 
 	void GetColliders()
-	{}
+	{
+		colliders = GetComponentsInChildren<Collider>();
+	}
 
 	void GetAnimationStates()
 	{}
@@ -56,16 +72,27 @@ public class LevelElement : SerializableTransform
 	{}
 	
 	public void SetCollidersState(bool state)
-	{}
+	{
+		foreach (Collider elementCollider in colliders)
+			elementCollider.enabled = state;
+	}
 	
+	/// <summary>
+	/// Puts the element back where the level data places it.
+	/// </summary>
 	public void ResetTransformToDefault()
-	{}
+	{
+		TransformValue = elementSerializable.transformValue;
+	}
 	
 	/// <summary>
 	/// Performs reset of all values to default.
 	/// </summary>
 	public virtual void ResetObjectState()
-	{}
+	{
+		ResetTransformToDefault();
+		SetCollidersState(true);
+	}
 }
 
 /// <summary>

@@ -6,4 +6,10 @@ using System;
 public static class LevelEventController
 {
     public static event Action levelLoaded;
+
+    public static void OnLevelLoaded()
+    {
+        if (levelLoaded != null)
+            levelLoaded();
+    }
 }

@@ -24,11 +24,27 @@ public class LevelScore
     public bool isGold;
     public bool isHighscore;
     public bool isFirst;
+    public bool levelFinished;
 
     private int starCount;
 
     public LevelScore()
     {
+    }
+
+    /// <summary>
+    /// A star for every threshold the time is within. Example: thresholds 20, 30, 40 and 25
+    /// seconds give 2 stars; all of them make the run gold.
+    /// </summary>
+    public void CalculateStars(float time, float[] timeThresholds)
+    {
+        StarCount = 0;
+        foreach (float threshold in timeThresholds)
+        {
+            if (time <= threshold)
+                StarCount++;
+        }
+        isGold = timeThresholds.Length > 0 && StarCount == timeThresholds.Length;
     }
 
     /// <summary>

@@ -14,4 +14,13 @@ public class LevelScoreData
     public int starCount;
 
     public float time;
+
+    /// <summary>
+    /// The record as read from a score file; false where its state is no LevelState.
+    /// </summary>
+    public bool GetLevelScoreData(out LevelScoreData levelScoreData)
+    {
+        levelScoreData = this;
+        return Enum.IsDefined(typeof(LevelState), levelState);
+    }
 }

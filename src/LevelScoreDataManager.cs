@@ -29,6 +29,9 @@ public partial class LevelScoreDataManager
 
     public LevelScoreDataManager()
     {
+        scorePath = Application.persistentDataPath + "/LevelScores/";
+        fileExtension = ".xml";
+        scoresCache = new SerializableDictionary<ScoreCacheKey, List<SerializableDictionary<VehicleType, LevelScoreData>>>();
     }
 
     /// <summary>

@@ -3,9 +3,10 @@ using UnityEngine;
 public enum LevelState
 {
     /// <summary>
-    /// Values run Locked 0, Unlocked 1, Gold 2; Locked is the default.
+    /// Values run Locked 0, Unlocked 1, Gold 2, Completed 3; Locked is the default.
     /// </summary>
     Locked,
     Unlocked,
-    Gold
+    Gold,
+    Completed
 }

@@ -9,4 +9,6 @@ public class Menu : MonoBehaviour
 	/// The time scale while a menu is open.
 	/// </summary>
 	public static float MenuTimeScale = 1.0f;
+
+	public MenuType type;
 }

@@ -35,9 +35,9 @@ public class NestedLevelElement: SerializableTransform
 
     public NestedLevelElementSerializable ElementSerializable
 	{
-		// Reads from the serializable. TransformValue's setter copies this object's current
-		// transform into value.transformValue. The other fields are overwritten, and the Hashtable
-		// is shared by reference, not copied.
+		// Reads from the serializable: TransformValue's setter places this object as
+		// value.transformValue says. The other fields are overwritten, and the Hashtable is shared
+		// by reference, not copied.
 		set
 		{
 			TransformValue = value.transformValue;

@@ -6,6 +6,14 @@ public class PauseManager : MonoBehaviour
 
 	void Start ()
 	{
+		MenuManager.InstanceMenuOpen += HandleMenuManagerInstanceMenuOpen;
+		MenuManager.InstanceMenuClose += HandleMenuManagerInstanceMenuClose;
+	}
+
+	void OnDestroy ()
+	{
+		MenuManager.InstanceMenuOpen -= HandleMenuManagerInstanceMenuOpen;
+		MenuManager.InstanceMenuClose -= HandleMenuManagerInstanceMenuClose;
 	}
 
 	void Update ()
@@ -17,14 +25,24 @@ public class PauseManager : MonoBehaviour
 	/// </summary>
 	void OnApplicationPause (bool pause)
 	{
+		if (pause)
+			MenuManager.Instance.OpenMenuOnTop (menuName);
+		else
+			MenuManager.Instance.CloseMenu (menuName);
 	}
 
+	/// <summary>
+	/// The game pauses while the pause menu is open.
+	/// </summary>
 	protected virtual void HandleMenuManagerInstanceMenuOpen (Menu obj)
 	{
-        
+		if (obj.name == menuName)
+			GameManager.Instance.PauseLevel (true);
 	}
 
 	protected virtual void HandleMenuManagerInstanceMenuClose (Menu obj)
 	{
+		if (obj.name == menuName)
+			GameManager.Instance.PauseLevel (false);
 	}
 }

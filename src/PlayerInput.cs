@@ -23,6 +23,19 @@ public class PlayerInput : MonoBehaviour
 	public float inputTimeout = 5f;
 	
 	static PlayerInput instance;
+
+	/// <summary>
+	/// The player input of the loaded scene, found on first use.
+	/// </summary>
+	public static PlayerInput Instance
+	{
+		get
+		{
+			if (instance == null)
+				instance = FindObjectOfType<PlayerInput>();
+			return instance;
+		}
+	}
 	
 	float remoteSteer = 0;
 	float remoteThrottle = 0;
@@ -88,6 +101,7 @@ public class PlayerInput : MonoBehaviour
 
 	public float Steer
 	{
+		get { return this.remoteSteer; }
 		set
 		{
 			// Steering accumulates rather than replacing. For example, value 1, fixedDeltaTime
@@ -99,6 +113,7 @@ public class PlayerInput : MonoBehaviour
 
 	public float Throttle 
 	{
+		get { return this.remoteThrottle; }
 		set
 		{
 			// Throttle and the other axes below replace the stored value instead of adding to it.
@@ -107,6 +122,7 @@ public class PlayerInput : MonoBehaviour
 	}
     public float Brakes
 	{
+		get { return this.remoteBrakes; }
 		set
 		{
 			this.remoteBrakes = value;
@@ -115,6 +131,7 @@ public class PlayerInput : MonoBehaviour
 	
 	public float HandBrake
 	{
+		get { return this.remoteHandBrake; }
 		set
 		{
 			this.remoteHandBrake = value;

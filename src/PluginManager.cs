@@ -318,6 +318,8 @@ public class PluginManager : MonoBehaviour {
 	public string AppId = "-1";
 	public string AvocarrotId;
 	public string CentrixoId;
+	// Starts the names of the files the game saves, such as the level scores.
+	public string FileExtenstionCode;
 	public Dictionary<string, Dictionary<string, PMXmlValue>> XmlMap = new Dictionary<string, Dictionary<string, PMXmlValue>>();
 	public InappStore InappStore = new InappStore();
 #endregion

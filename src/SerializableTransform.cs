@@ -4,13 +4,13 @@ public class SerializableTransform : MonoBehaviour
 {
 	public TransformValue TransformValue
 	{
-		// Copies this transform into value, never the reverse. Rotation is stored as Euler angles
-		// and scale as local scale.
+		// Places this transform where value says. Rotation is stored as Euler angles and scale as
+		// local scale.
 		set
 		{
-			value.Position = transform.position;
-			value.Rotation = transform.eulerAngles;
-			value.Scale = transform.localScale;
+			transform.position = value.Position;
+			transform.eulerAngles = value.Rotation;
+			transform.localScale = value.Scale;
 		}
 	}
 }

@@ -18,16 +18,20 @@ public class TransformValue
 		scale = new float[3];
 	}
 
-	public TransformValue (Transform transform)
+	public TransformValue (Transform transform) : this (transform.position, transform.rotation, transform.localScale)
 	{
 	}
 
-	public TransformValue (Vector3 position, Quaternion rotation, Vector3 scale)
+	public TransformValue (Vector3 position, Quaternion rotation, Vector3 scale) : this ()
 	{
+		Position = position;
+		Rotation = rotation.eulerAngles;
+		Scale = scale;
 	}
 
 	public Vector3 Position
 	{
+		get { return new Vector3 (position [0], position [1], position [2]); }
 		set
 		{
 			position [0] = value.x;
@@ -38,6 +42,7 @@ public class TransformValue
 
 	public Vector3 Rotation
 	{
+		get { return new Vector3 (rotation [0], rotation [1], rotation [2]); }
 		set
 		{
 			// Holds Euler angles in degrees when filled from SerializableTransform.
@@ -49,6 +54,7 @@ public class TransformValue
 
 	public Vector3 Scale
 	{
+		get { return new Vector3 (scale [0], scale [1], scale [2]); }
 		set
 		{
 			scale [0] = value.x;

@@ -14,6 +14,11 @@ public class UnitySceneManager
 
     static readonly UnitySceneManager instance = new UnitySceneManager();
 
+    /// <summary>
+    /// The scene the levels are played in.
+    /// </summary>
+    public static readonly string level = "Level";
+
     public static string LastLoadedScene
     {
         get

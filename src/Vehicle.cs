@@ -39,21 +39,57 @@ public class Vehicle : MonoBehaviour {
     public float Velocity { get; private set; }
 
     private void Awake () {
+        waypointLayer = LayerMask.NameToLayer("Waypoint");
+        warningAreaLayer = LayerMask.NameToLayer("WarningArea");
+        endGameAreaLayer = LayerMask.NameToLayer("EndGameArea");
     }
 
     private void Start () {
     }
 
     private void FixedUpdate () {
+        Rigidbody body = GetComponent<Rigidbody>();
+        if (body != null) {
+            Velocity = body.velocity.magnitude;
+            DrivingDirection = Mathf.Sign(Vector3.Dot(body.velocity, transform.forward));
+        }
     }
 
+    /// <summary>
+    /// A waypoint's trigger visits it; the end zone counts the colliders in it, so entering
+    /// is raised for the first and exiting for the last.
+    /// </summary>
     public void OnTriggerEnter (Collider collider) {
+        int layer = collider.gameObject.layer;
+        if (layer == waypointLayer) {
+            Waypoint waypoint = collider.gameObject.GetComponentInSelfOrParents<Waypoint>();
+            if (waypoint != null) {
+                waypoint.VisitWaypoint();
+            }
+        } else if (layer == endGameAreaLayer) {
+            collidersInEndZone++;
+            if (collidersInEndZone == 1) {
+                OnEndGameTriggerEntered(collider.transform);
+            }
+        } else if (layer == warningAreaLayer) {
+            collidersInWarningArea++;
+        }
     }
 
     public void OnTriggerExit (Collider collider) {
+        int layer = collider.gameObject.layer;
+        if (layer == endGameAreaLayer) {
+            collidersInEndZone--;
+            if (collidersInEndZone == 0) {
+                OnEndGameTriggerExited(collider.transform);
+            }
+        } else if (layer == warningAreaLayer) {
+            collidersInWarningArea--;
+        }
     }
 
     public void OnCollisionEnter (Collision collision) {
+        HandleObstacleCollision(collision);
     }
 
     public virtual void StopEngine () {
@@ -63,6 +99,7 @@ public class Vehicle : MonoBehaviour {
     }
 
     private void HandleObstacleCollision (Collision collision) {
+        OnVehicleCollision(collision);
     }
 
     /// <summary>

@@ -50,8 +50,21 @@ public class VehiclePlacement : MonoBehaviour
 		}
 	}
 	
+	/// <summary>
+	/// Puts the placement's area, where it has one, on the placement.
+	/// </summary>
 	void SetupPlacement()
-	{}
+	{
+		if(stretchableArea == null)
+		{
+			return;
+		}
+		if(stretchableAreaInstance == null)
+		{
+			stretchableAreaInstance = (Instantiate(stretchableArea.gameObject) as GameObject).GetComponent<WaypointVisual>();
+		}
+		stretchableAreaInstance.Position = transform.position;
+	}
 	
 	void CreatePlacementTrigger(GameObject outlineObject, Bounds outlineBounds, string outlineTag)
 	{

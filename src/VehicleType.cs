@@ -6,5 +6,8 @@ public enum VehicleType {
 	AirPlane_concord = 93,
 	AirPlane_b2 = 94,
 	Airplnae_skyfire = 95,
-	AirPlane_searchPlane = 96
+	AirPlane_searchPlane = 96,
+	Van = 97,
+	Sports_Car = 98,
+	Delivery_Van = 99
 }

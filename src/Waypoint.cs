@@ -35,14 +35,20 @@ public class Waypoint : LevelElement
 
 	private void SetName ()
 	{
+		name = "Waypoint_" + index;
 	}
 
 	protected void Start ()
 	{
+		SetName ();
+		WaypointManager.Instance.RegisterClient (this);
 	}
 
 	protected override void OnDestroy ()
 	{
+		base.OnDestroy ();
+		if (WaypointManager.Instance != null)
+			WaypointManager.Instance.RemoveClient (this);
 	}
 
 	public void VisitWaypoint ()

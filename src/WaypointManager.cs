@@ -23,36 +23,77 @@ public class WaypointManager : MonoBehaviour
 	static WaypointManager instance;
 	bool isSizeChanged;
 
+	public static WaypointManager Instance
+	{
+		get { return instance; }
+	}
+
 	void Awake ()
 	{
+		instance = this;
+		waypoints = new Dictionary<Waypoint, bool> ();
+		GameManager.Instance.LevelLoaded += HandleLevelManagerInstanceLevelLoaded;
 	}
 
 	void Start ()
 	{
+		MarkActiveWaypoint ();
 	}
 
 	void OnDestroy ()
 	{
+		if (GameManager.Instance != null)
+			GameManager.Instance.LevelLoaded -= HandleLevelManagerInstanceLevelLoaded;
 	}
 
+	/// <summary>
+	/// A loaded level starts with none of its waypoints visited.
+	/// </summary>
 	private void HandleLevelManagerInstanceLevelLoaded ()
 	{
+		foreach (Waypoint waypoint in new List<Waypoint> (waypoints.Keys))
+			waypoints [waypoint] = false;
+		MarkActiveWaypoint ();
 	}
 
+	/// <summary>
+	/// The active waypoint is the unvisited one with the lowest index; with none left all are
+	/// visited.
+	/// </summary>
 	private void MarkActiveWaypoint ()
 	{
+		activeWaypointIndex = int.MaxValue;
+		foreach (KeyValuePair<Waypoint, bool> waypoint in waypoints)
+			if (!waypoint.Value && waypoint.Key.index < activeWaypointIndex)
+				activeWaypointIndex = waypoint.Key.index;
+		VisitedAll = activeWaypointIndex == int.MaxValue;
 	}
 
 	public void RegisterClient (Waypoint waypoint)
 	{
+		waypoints [waypoint] = false;
+		waypoint.WaypointVisited += HandleWaypointWaypointVisited;
+		MarkActiveWaypoint ();
 	}
 
 	public void RemoveClient (Waypoint waypoint)
 	{
+		waypoints.Remove (waypoint);
+		waypoint.WaypointVisited -= HandleWaypointWaypointVisited;
+		MarkActiveWaypoint ();
 	}
 
+	/// <summary>
+	/// Waypoints count only in their order: a visit to any other than the active one is ignored.
+	/// </summary>
 	private void HandleWaypointWaypointVisited (Waypoint obj)
 	{
+		if (obj.index != activeWaypointIndex || waypoints [obj])
+			return;
+		waypoints [obj] = true;
+		Debug.Log ("WaypointManager: waypoint " + obj.index + " visited");
+		MarkActiveWaypoint ();
+		OnWaypointVisited (obj);
 	}
 
 	private void OnWaypointVisited (Waypoint waypoint)

@@ -1,5 +1,6 @@
 // The scene builders: what each scene of the game holds (objects, components, inspector values).
 // No game logic lives here.
+using System;
 using Settings;
 using UnityEngine;
 
@@ -14,6 +15,19 @@ namespace Start
 		{
 			Engine.RegisterScene("Init", Init);
 			Engine.RegisterScene("MainMenu", MainMenu);
+			Engine.RegisterScene("Level", Level);
+			// The project's layers.
+			LayerMask.Define("Waypoint", 8);
+			LayerMask.Define("EndGameArea", 9);
+			LayerMask.Define("WarningArea", 10);
+			Engine.RegisterPrefab(LevelDataManager.vehiclePlacementID, VehiclePlacementPrefab);
+			Engine.RegisterPrefab("Elements/Waypoint", WaypointPrefab);
+			Engine.RegisterPrefab("Elements/EndZone", EndZonePrefab);
+			foreach (VehicleType type in Enum.GetValues(typeof(VehicleType)))
+			{
+				VehicleType vehicleType = type;
+				Engine.RegisterPrefab(LevelDataManager.carFolder + vehicleType, () => VehiclePrefab(vehicleType));
+			}
 		}
 
 		static GameObject Child(GameObject parent, string name, float x, float y)
@@ -69,6 +83,7 @@ namespace Start
 			P31PluginManager manager = pluginManager.AddComponent<P31PluginManager>();
 			manager.AppId = "-1";
 			manager.StoreType = Config.StoreType.GOOGLE;
+			manager.FileExtenstionCode = "Scores";
 
 			GameObject initialization = new GameObject("ApplicationInitialization");
 			initialization.AddComponent<ApplicationInitialization>();
@@ -123,16 +138,23 @@ namespace Start
 			slide.animationParameters = new GameObjectMovementAnimation.AnimationParamters { time = 0.5f, ease = Ease.EaseOutQuad };
 			ModeButton(modes, "ConcordMode", -3, -2, GameMode.AirPlane_Concord);
 			ModeButton(modes, "BoeingMode", 0, -2, GameMode.AirPlane_Boeing);
+			ModeButton(modes, "ClassicMode", 3, -2, GameMode.Classic);
 
 			GameObject vehicles = Child(menus, "VehicleMenu", 0, 0);
 			vehicles.AddComponent<Menu>();
 			VehicleButton(vehicles, "ConcordButton", -3, -4, VehicleType.AirPlane_concord);
 			VehicleButton(vehicles, "BoeingButton", 0, -4, VehicleType.AirPlane_boeing);
+			VehicleButton(vehicles, "VanButton", 3, -4, VehicleType.Van);
 
 			GameObject difficulties = Child(menus, "DifficultyMenu", 0, 0);
 			difficulties.AddComponent<Menu>();
 			DifficultyButton(difficulties, "NormalButton", 3, -2, GameDifficulty.Normal);
 			DifficultyButton(difficulties, "KidsButton", 3, -4, GameDifficulty.Kids);
+
+			GameObject levels = Child(menus, "LevelMenu", 0, 0);
+			levels.AddComponent<Menu>();
+			Command<LoadLevelCommand>(Button<Button>(levels, "Level1Button", -3, -2)).levelName = "Level1";
+			Command<LoadLevelCommand>(Button<Button>(levels, "Level2Button", 0, -2)).levelName = "Level2";
 
 			menus.AddComponent<MenuManager>().startMenu = "MainMenu";
 		}
@@ -155,7 +177,80 @@ namespace Start
 		{
 			Button button = Button<Button>(menu, name, x, y);
 			Command<SetGameDifficultyCommand>(button).gameDifficulty = difficulty;
-			Command<OpenMenuCommand>(button).menuName = "MainMenu";
+			Command<OpenMenuCommand>(button).menuName = "LevelMenu";
+		}
+
+		/// <summary>The scene a level is played in: the managers of the game, its menus and the player's input.</summary>
+		static void Level()
+		{
+			// The finish buttons wake before the menu manager closes their menu; the hint box after it.
+			GameObject menus = new GameObject("Menus");
+			GameObject finish = Child(menus, "FinishMenu", 0, 0);
+			finish.AddComponent<Menu>();
+			Command<LoadNextLevelCommand>(Button<Button>(finish, "NextButton", -3, -2));
+			Command<RetryLevelCommand>(Button<Button>(finish, "RetryButton", 0, -2));
+			Child(menus, "PauseMenu", 0, 0).AddComponent<Menu>();
+			menus.AddComponent<MenuManager>().startMenu = "HudMenu";
+			GameObject hud = Child(menus, "HudMenu", 0, 0);
+			hud.AddComponent<Menu>();
+			GameObject hint = Child(hud, "Hint", 0, 4);
+			HintsBox hints = hint.AddComponent<HintsBox>();
+			hints.hintFont = hint.AddComponent<exSpriteFont>();
+
+			GameObject game = new GameObject("GameManager");
+			GameManager manager = game.AddComponent<GameManager>();
+			manager.finishMenuName = "FinishMenu";
+			manager.levelURL = "http://127.0.0.1/start.php?level=";
+			game.AddComponent<WaypointManager>();
+			game.AddComponent<GameFinishMonitor>();
+			game.AddComponent<PauseManager>().menuName = "PauseMenu";
+			game.AddComponent<PlayerInput>();
+			game.AddComponent<ObserverTouchDispatcher>();
+		}
+
+		static GameObject VehiclePlacementPrefab()
+		{
+			GameObject placement = new GameObject("VehiclePlacement");
+			placement.AddComponent<LevelElement>();
+			placement.AddComponent<VehiclePlacement>();
+			return placement;
+		}
+
+		static GameObject WaypointPrefab()
+		{
+			GameObject waypoint = Trigger("Waypoint", "Waypoint", new Vector3(10, 10, 2));
+			waypoint.AddComponent<Waypoint>();
+			return waypoint;
+		}
+
+		static GameObject EndZonePrefab()
+		{
+			GameObject endZone = Trigger("EndZone", "EndGameArea", new Vector3(10, 10, 6));
+			endZone.AddComponent<LevelElement>();
+			return endZone;
+		}
+
+		static GameObject Trigger(string name, string layer, Vector3 size)
+		{
+			GameObject trigger = new GameObject(name);
+			trigger.layer = LayerMask.NameToLayer(layer);
+			BoxCollider box = trigger.AddComponent<BoxCollider>();
+			box.isTrigger = true;
+			box.size = size;
+			return trigger;
+		}
+
+		/// <summary>The vehicle the player drives: a car on the vehicle-physics package, driven by the input axes.</summary>
+		static GameObject VehiclePrefab(VehicleType type)
+		{
+			GameObject vehicle = new GameObject(type.ToString());
+			vehicle.AddComponent<Rigidbody>();
+			vehicle.AddComponent<BoxCollider>().size = new Vector3(2, 1.5f, 4);
+			vehicle.AddComponent<Drivetrain>();
+			vehicle.AddComponent<SoundController>();
+			vehicle.AddComponent<AxisCarController>();
+			vehicle.AddComponent<Car>();
+			return vehicle;
 		}
 	}
 }

@@ -41,13 +41,14 @@ namespace Settings
 		#region DynamicSettings
 		
 		/// <summary>
-		/// CurrentHint and LastActive can only be set from outside. Nothing shown reads them back.
+		/// LastActive can only be set from outside; CurrentHint is read back by the hints.
 		/// </summary>
 		private int currentHint = 0;
 		private DateTime lastActive = new DateTime() ;
 		
 		public int CurrentHint
 		{
+			get { return this.currentHint; }
 			set { this.currentHint = value; }
 		}
 		

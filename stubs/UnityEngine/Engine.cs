@@ -74,13 +74,13 @@ namespace UnityEngine
 		{
 			Func<GameObject> builder;
 			if (!prefabs.TryGetValue(path, out builder)) return null;
-			// A prefab is a template: it is never awake; its copies are.
+			// A prefab is a template outside the scene: it is never awake and gets no messages; its
+			// copies do.
 			List<Behaviour> outer = pendingWakes;
 			pendingWakes = new List<Behaviour>();
 			GameObject go = builder();
-			go.activeSelfFlag = false;
-			go.keepOnLoad = true;
 			pendingWakes = outer;
+			RemoveFromScene(go);
 			return go;
 		}
 
@@ -88,6 +88,12 @@ namespace UnityEngine
 		public static IEnumerable<GameObject> Objects { get { return objects.Where(o => !o.destroyed).ToList(); } }
 
 		internal static void Register(GameObject go) { objects.Add(go); }
+
+		static void RemoveFromScene(GameObject go)
+		{
+			objects.Remove(go);
+			foreach (Transform child in go.transform) RemoveFromScene(child.gameObject);
+		}
 
 		// ---------------------------------------------------------------- components and messages
 
@@ -406,14 +412,25 @@ namespace UnityEngine
 
 		internal static Object Instantiate(Object original)
 		{
-			if (original is Component comp) return Copy(comp.gameObject, null).GetComponent(comp.GetType());
-			GameObject source = (GameObject)original;
-			GameObject copy = Copy(source, null);
+			GameObject source = original is Component comp ? comp.gameObject : (GameObject)original;
+			Dictionary<Object, Object> copies = new Dictionary<Object, Object>();
+			GameObject copy = Copy(source, null, copies);
 			copy.name = source.name + "(Clone)";
-			return copy;
+			// References into the source hierarchy now point at the copy, as Unity's Instantiate does.
+			foreach (Object o in copies.Values)
+				if (o is Component c)
+					for (Type ty = c.GetType(); ty != typeof(Component) && ty != null; ty = ty.BaseType)
+						foreach (FieldInfo f in ty.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+						{
+							object value = f.GetValue(c);
+							Object mapped;
+							if (value is Object v && copies.TryGetValue(v, out mapped)) f.SetValue(c, mapped);
+						}
+			if (copy.activeInHierarchy) ActiveChanged(copy, true);
+			return original is Component ? copies[original] : copy;
 		}
 
-		static GameObject Copy(GameObject source, Transform parent)
+		static GameObject Copy(GameObject source, Transform parent, Dictionary<Object, Object> copies)
 		{
 			GameObject copy = new GameObject(source.name);
 			copy.tag = source.tag;
@@ -424,6 +441,8 @@ namespace UnityEngine
 			t.localRotation = source.transform.localRotation;
 			t.localScale = source.transform.localScale;
 			if (parent != null) t.SetParent(parent, false);
+			copies[source] = copy;
+			copies[source.transform] = t;
 			foreach (Component c in source.components.Skip(1))
 			{
 				Component n = (Component)Activator.CreateInstance(c.GetType(), true);
@@ -434,11 +453,10 @@ namespace UnityEngine
 				n.owner = copy;
 				n.destroyed = false;
 				copy.components.Add(n);
+				copies[c] = n;
 			}
-			foreach (Transform child in source.transform) Copy(child.gameObject, t);
-			// References to the source hierarchy now point at the copy, as Unity's Instantiate does.
+			foreach (Transform child in source.transform) Copy(child.gameObject, t, copies);
 			copy.activeSelfFlag = source.activeSelfFlag;
-			if (parent == null && copy.activeInHierarchy) ActiveChanged(copy, true);
 			return copy;
 		}
 
@@ -460,7 +478,8 @@ namespace UnityEngine
 			}
 			if (!additive)
 			{
-				foreach (GameObject go in objects.ToList())
+				// The newest objects go first, so those made at run time leave before the scene's own.
+				foreach (GameObject go in Enumerable.Reverse(objects.ToList()))
 					if (!go.destroyed && go.transform.parent == null && !go.keepOnLoad) DestroyNow(go);
 				Application.loadedLevelName = name;
 				Application.loadedLevel = sceneOrder.IndexOf(name);

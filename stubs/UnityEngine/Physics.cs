@@ -1,6 +1,8 @@
-// Stand-in for the Unity engine's physics: colliders are their bounds, a ray is tested against
-// them; it simulates nothing else yet.
+// Stand-in for the Unity engine's physics: rigidbodies move by their velocity each fixed step,
+// colliders are their bounds, trigger and collision messages come from bounds overlap, and a ray
+// is tested against the bounds.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
@@ -51,6 +53,16 @@ namespace UnityEngine
 
 	public class Collider : Component
 	{
+		internal Rigidbody GetComponentInParentBody()
+		{
+			for (Transform t = transform; t != null; t = t.parent)
+			{
+				Rigidbody body = t.GetComponent<Rigidbody>();
+				if (body != null) return body;
+			}
+			return null;
+		}
+
 		public bool enabled = true;
 		public bool isTrigger;
 		public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
@@ -75,9 +87,109 @@ namespace UnityEngine
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
 
+	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+
+	public sealed class Rigidbody : Component
+	{
+		public Vector3 velocity;
+		public float mass = 1f;
+		public bool isKinematic;
+		public bool useGravity;
+
+		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
+		{
+			switch (mode)
+			{
+				case ForceMode.Force: velocity += force / mass * Time.fixedDeltaTime * Time.timeScale; break;
+				case ForceMode.Acceleration: velocity += force * Time.fixedDeltaTime * Time.timeScale; break;
+				case ForceMode.Impulse: velocity += force / mass; break;
+				default: velocity += force; break;
+			}
+		}
+
+		public void AddRelativeForce(Vector3 force, ForceMode mode = ForceMode.Force) { AddForce(transform.rotation * force, mode); }
+	}
+
+	public class Collision
+	{
+		public Collider collider { get; internal set; }
+		public GameObject gameObject { get { return collider.gameObject; } }
+		public Transform transform { get { return collider.transform; } }
+		public Vector3 relativeVelocity { get; internal set; }
+	}
+
+	public struct LayerMask
+	{
+		static readonly List<string> names = new List<string> { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
+
+		/// <summary>The project's layers past Unity's own, as the host sets them.</summary>
+		public static void Define(string layerName, int layer)
+		{
+			while (names.Count <= layer) names.Add("");
+			names[layer] = layerName;
+		}
+
+		public static int NameToLayer(string layerName) { return names.IndexOf(layerName); }
+	}
+
 	public static class Physics
 	{
-		internal static void Step() { Engine.RunUpdate("FixedUpdate"); }
+		static readonly HashSet<KeyValuePair<Collider, Collider>> touching = new HashSet<KeyValuePair<Collider, Collider>>();
+
+		/// <summary>FixedUpdate, then the bodies move and the overlaps that begin or end send their messages.</summary>
+		internal static void Step()
+		{
+			Engine.RunUpdate("FixedUpdate");
+			List<Collider> colliders = new List<Collider>();
+			foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy))
+			{
+				Rigidbody body = go.GetComponent<Rigidbody>();
+				if (body != null && !body.isKinematic)
+				{
+					if (body.useGravity) body.velocity += new Vector3(0, -9.81f, 0) * Time.fixedDeltaTime * Time.timeScale;
+					go.transform.position += body.velocity * Time.fixedDeltaTime * Time.timeScale;
+				}
+				colliders.AddRange(go.GetComponents<Collider>().Where(c => c.enabled));
+			}
+			HashSet<KeyValuePair<Collider, Collider>> now = new HashSet<KeyValuePair<Collider, Collider>>();
+			for (int i = 0; i < colliders.Count; i++)
+				for (int j = i + 1; j < colliders.Count; j++)
+				{
+					Collider a = colliders[i], b = colliders[j];
+					// Parts of one body, or two static colliders, do not meet.
+					if (a.GetComponentInParentBody() == b.GetComponentInParentBody()) continue;
+					if (a.bounds.Intersects(b.bounds)) now.Add(new KeyValuePair<Collider, Collider>(a, b));
+				}
+			foreach (KeyValuePair<Collider, Collider> pair in now)
+				if (!touching.Contains(pair)) Contact(pair.Key, pair.Value, true);
+			foreach (KeyValuePair<Collider, Collider> pair in touching.ToList())
+				if (!now.Contains(pair) && pair.Key != null && pair.Value != null) Contact(pair.Key, pair.Value, false);
+			touching.Clear();
+			foreach (KeyValuePair<Collider, Collider> pair in now) touching.Add(pair);
+		}
+
+		static void Contact(Collider a, Collider b, bool enter)
+		{
+			if (a.isTrigger || b.isTrigger)
+			{
+				string message = enter ? "OnTriggerEnter" : "OnTriggerExit";
+				SendUp(a, message, b);
+				SendUp(b, message, a);
+			}
+			else if (enter)
+			{
+				SendUp(a, "OnCollisionEnter", new Collision { collider = b });
+				SendUp(b, "OnCollisionEnter", new Collision { collider = a });
+			}
+		}
+
+		/// <summary>To the collider's object and, for a body's child collider, to the body's object.</summary>
+		static void SendUp(Collider c, string message, object arg)
+		{
+			Engine.SendMessage(c.gameObject, message, arg);
+			Rigidbody body = c.GetComponentInParentBody();
+			if (body != null && body.gameObject != c.gameObject) Engine.SendMessage(body.gameObject, message, arg);
+		}
 
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, float.PositiveInfinity); }
 

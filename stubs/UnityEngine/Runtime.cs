@@ -167,6 +167,27 @@ namespace UnityEngine
 		public int width, height;
 	}
 
+	/// <summary>The state of one clip of an Animation; nothing plays.</summary>
+	public class AnimationState
+	{
+	}
+
+	public class Material : Object
+	{
+		public Color color = Color.white;
+		public int renderQueue;
+		public Vector2 mainTextureScale = Vector2.one;
+	}
+
+	/// <summary>Draws nothing; its bounds are its object's position and scale.</summary>
+	public class Renderer : Component
+	{
+		public bool enabled = true;
+		public Material sharedMaterial = new Material();
+		public Material material { get { return sharedMaterial; } set { sharedMaterial = value; } }
+		public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
+	}
+
 	/// <summary>Missing sound is a blank placeholder too.</summary>
 	public class AudioClip : Object
 	{
@@ -216,6 +237,15 @@ namespace UnityEngine
 			return o;
 		}
 		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
+
+		/// <summary>The text assets of a folder under Resources, by name.</summary>
+		public static Object[] LoadAll(string path)
+		{
+			string dir = Path.Combine(Application.dataPath, "Resources", path);
+			if (!Directory.Exists(dir)) return new Object[0];
+			return Directory.GetFiles(dir).OrderBy(f => f, StringComparer.Ordinal)
+				.Select(f => (Object)new TextAsset { name = Path.GetFileNameWithoutExtension(f), text = File.ReadAllText(f) }).ToArray();
+		}
 	}
 
 	/// <summary>Real HTTP (loopback only) and file:// reads, on a background task.</summary>

@@ -1,0 +1,8 @@
+/// <summary>
+/// What a menu is for.
+/// </summary>
+public enum MenuType
+{
+	Default,
+	LevelLoading
+}

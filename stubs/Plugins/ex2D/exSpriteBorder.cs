@@ -1,0 +1,13 @@
+// Stand-in for ex2D's bordered sprite and its utility (outside code that can't be had): a
+// component that draws nothing, and a random range.
+using UnityEngine;
+
+public class exSpriteBorder : MonoBehaviour
+{
+}
+
+public static class exUtility
+{
+	/// <summary>A whole number from min up to, not including, max.</summary>
+	public static int iRandomRange(int min, int max) { return Random.Range(min, max); }
+}

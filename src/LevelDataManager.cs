@@ -161,12 +161,11 @@ public class LevelDataManager
 			element.elementParameters = new Hashtable ();
 			Vector3 position = Vector3.zero, rotation = Vector3.zero, scale = Vector3.one;
 			foreach (XmlAttribute attribute in node.Attributes) {
-				float[] v = attribute.Name == "path" ? null : ReadFloats (attribute.Value);
 				switch (attribute.Name) {
 				case "path": break;
-				case "position": position = new Vector3 (v [0], v [1], v [2]); break;
-				case "rotation": rotation = new Vector3 (v [0], v [1], v [2]); break;
-				case "scale": scale = new Vector3 (v [0], v [1], v [2]); break;
+				case "position": position = ReadVector (attribute.Value); break;
+				case "rotation": rotation = ReadVector (attribute.Value); break;
+				case "scale": scale = ReadVector (attribute.Value); break;
 				default:
 					int number;
 					element.elementParameters [attribute.Name] = int.TryParse (attribute.Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out number) ? (object)number : attribute.Value;
@@ -180,6 +179,12 @@ public class LevelDataManager
 			data.elements [path].Add (element);
 		}
 		return data;
+	}
+
+	static Vector3 ReadVector (string text)
+	{
+		float[] v = ReadFloats (text);
+		return new Vector3 (v [0], v [1], v [2]);
 	}
 
 	static float[] ReadFloats (string text)

@@ -15,10 +15,6 @@ namespace UnityEngine
 		public float fieldOfView = 60f;
 		public float orthographicSize = 5f;
 		public bool orthographic;
-		public float nearClipPlane = 0.3f;
-		public float farClipPlane = 1000f;
-		public int cullingMask = -1;
-		public float depth;
 
 		/// <summary>Screen pixels (origin bottom left) and the depth in front of the camera.</summary>
 		public Vector3 WorldToScreenPoint(Vector3 world)

@@ -56,21 +56,16 @@ namespace UnityEngine
 			get { return platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.LinuxEditor; }
 		}
 
-		/// <summary>URLs and quits are logged, not followed.</summary>
-		public static readonly List<string> OpenedUrls = new List<string>();
-		public static bool QuitRequested { get; private set; }
-
 		internal static void Reset()
 		{
 			loadedLevelName = null;
 			loadedLevel = -1;
-			OpenedUrls.Clear();
-			QuitRequested = false;
 			PlayerPrefs.Forget();
 		}
 
-		public static void OpenURL(string url) { OpenedUrls.Add(url); Debug.Log("OpenURL: " + url); }
-		public static void Quit() { QuitRequested = true; Debug.Log("Application.Quit"); }
+		/// <summary>URLs and quits are logged, not followed.</summary>
+		public static void OpenURL(string url) { Debug.Log("OpenURL: " + url); }
+		public static void Quit() { Debug.Log("Application.Quit"); }
 		public static AsyncOperation LoadLevelAsync(string name) { Engine.RequestLoad(name, false); return new AsyncOperation(); }
 		public static AsyncOperation LoadLevelAdditiveAsync(string name) { Engine.RequestLoad(name, true); return new AsyncOperation(); }
 	}
@@ -199,7 +194,6 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1f;
 		public bool loop;
-		public bool mute;
 		public bool isPlaying { get; private set; }
 		/// <summary>The clips played as one-shots, oldest first.</summary>
 		public readonly List<AudioClip> OneShots = new List<AudioClip>();
@@ -304,24 +298,22 @@ namespace UnityEngine
 		static readonly HashSet<string> buttonsDown = new HashSet<string>();
 		public static Vector3 mousePosition;
 		public static Vector3 acceleration;
-		internal static bool mouseDown, mouseHeld, mouseUp;
+		internal static bool mouseDown, mouseUp;
 
-		internal static void Reset() { axes.Clear(); buttonsDown.Clear(); mouseDown = mouseHeld = mouseUp = false; acceleration = Vector3.zero; }
+		internal static void Reset() { axes.Clear(); buttonsDown.Clear(); mouseDown = mouseUp = false; acceleration = Vector3.zero; }
 
 		/// <summary>The host holds an axis at a value until it sets another.</summary>
 		public static void SetAxis(string name, float value) { axes[name] = value; }
 		/// <summary>The host presses a button for the next frame.</summary>
 		public static void PressButton(string name) { buttonsDown.Add(name); }
 		/// <summary>The host touches a screen point for one frame.</summary>
-		public static void Touch(Vector3 point) { mousePosition = point; mouseDown = mouseHeld = mouseUp = true; }
+		public static void Touch(Vector3 point) { mousePosition = point; mouseDown = mouseUp = true; }
 
-		internal static void EndFrame() { buttonsDown.Clear(); mouseDown = mouseHeld = mouseUp = false; }
+		internal static void EndFrame() { buttonsDown.Clear(); mouseDown = mouseUp = false; }
 
 		public static float GetAxis(string name) { float v; return axes.TryGetValue(name, out v) ? v : 0f; }
-		public static bool GetButton(string name) { return buttonsDown.Contains(name); }
 		public static bool GetButtonDown(string name) { return buttonsDown.Contains(name); }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
-		public static bool GetMouseButton(int button) { return button == 0 && mouseHeld; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && mouseUp; }
 	}
 

@@ -20,7 +20,7 @@ namespace Game.Tests
 		[Fact]
 		public void GameBootsThroughThePluginManagerIntoTheMainMenu()
 		{
-			string output = GameRun.Run("wait 60\nscreen\nquit\n");
+			string output = GameRun.Run("wait 60\nscreen\nprefs\nquit\n");
 
 			InOrder(output,
 				"PluginFactory: EditorPluginManager for OSXEditor",
@@ -32,6 +32,10 @@ namespace Game.Tests
 				"Engine: loaded scene MainMenu",
 				"scene: MainMenu");
 			Assert.DoesNotContain("Exception", output);
+			// The configuration's values are kept in the prefs.
+			Assert.Contains("pref adSequence = adm,12;sa,77;adm,13;sa,78;", output);
+			Assert.Contains("pref delayBetweenAds = 20", output);
+			Assert.Contains("pref doubleAdsOn = 0", output);
 		}
 
 		[Fact]
@@ -43,16 +47,6 @@ namespace Game.Tests
 			Assert.DoesNotContain("Plugin manager is ready", output);
 			Assert.DoesNotContain("Application initialized", output);
 			Assert.Contains("scene: Init", output);
-		}
-
-		[Fact]
-		public void ConfigValuesAreSavedToThePrefs()
-		{
-			string output = GameRun.Run("wait 60\nprefs\nquit\n");
-
-			Assert.Contains("pref adSequence = adm,12;sa,77;adm,13;sa,78;", output);
-			Assert.Contains("pref delayBetweenAds = 20", output);
-			Assert.Contains("pref doubleAdsOn = 0", output);
 		}
 	}
 }

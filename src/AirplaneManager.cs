@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 public class AirPlaneDestroyCollider : MonoBehaviour 
 {
-	public ColliderTypes colliderType = ColliderTypes.AirPlain;
+	public ColliderTypes colliderType = ColliderTypes.airPlane;
 }
 
 /// <summary>
@@ -55,14 +55,19 @@ public class AirplaneManager : MonoBehaviour
 
     protected void OnRespawnAirplane()
     {
+        if (RespawnAirplane != null)
+            RespawnAirplane();
     }
 
     protected void OnShowLandingPlace(bool show)
     {
+        if (ShowLandingPlace != null)
+            ShowLandingPlace(show);
     }
 
 	void Awake()
 	{
+		instance = this;
 	}
 
 	void Start()
@@ -71,6 +76,7 @@ public class AirplaneManager : MonoBehaviour
 
 	public void ShowLandingPlacee(bool show)
 	{
+		OnShowLandingPlace(show);
 	}
 
     private void HandleLevelLoaded()
@@ -79,6 +85,8 @@ public class AirplaneManager : MonoBehaviour
 
 	void OnDestroy()
 	{
+		if (instance == this)
+			instance = null;
 	}
 
     /// <summary>
@@ -106,30 +114,41 @@ public class AirplaneManager : MonoBehaviour
 	/// </summary>
 	public static void PlayExplosion()
 	{
+		if (instance != null)
+			instance.playExplosion();
 	}
 
 	private void playExplosion()
 	{
+		sound_explos.Play();
 	}
 
     public static void OnRespawnAirplane_call()
     {
+        if (instance != null)
+            instance.onRespawnAirplane_call();
     }
 
 	public static void PlayOverSpeedLandingWarning()
 	{
+		if (instance != null)
+			instance.playOverSpeedLandingWarning();
 	}
 
 	private void playOverSpeedLandingWarning()
 	{
+		sound_OverSpeed.Play();
 	}
 	
 	public static void PlayTerrainWarning()
 	{
+		if (instance != null)
+			instance.playTerrainWarning();
 	}
 
 	private void playTerrainWarning()
 	{
+		sound_terrain.Play();
 	}
 
 	/// <summary>
@@ -137,15 +156,22 @@ public class AirplaneManager : MonoBehaviour
 	/// </summary>
 	public void SaveAirplaneData(Vector3 pos, Vector3 rot, bool onLand)
 	{
+		airplaneSavedPosition2_before = airplaneSavedPosition;
+		airplaneSavedPosition = new AirplaneSavedPosition();
+		airplaneSavedPosition.wasOnLand = onLand;
+		saveAirplaneData = true;
+		savedTimeSinceLvlLoaded = Time.timeSinceLevelLoad;
 	}
 
 	private void onRespawnAirplane_call()
 	{
+		StartCoroutine(delayRespawnAnimation());
 	}
 
 	IEnumerator delayRespawnAnimation()
 	{
         // Yielding null resumes the coroutine on the next frame.
         yield return null;
+        OnRespawnAirplane();
 	}
 }

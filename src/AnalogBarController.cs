@@ -9,8 +9,7 @@ public class AnalogBarController : MonoBehaviour {
 	public AnalogBarControllerType type;
 
 	/// <summary>
-	/// Shared by every instance; Init reads it to decide which bar group it activates and then
-	/// hides again.
+	/// Shared by every instance; Init reads it to decide which bar group it shows.
 	/// </summary>
 	public static bool enableSteering = false;
 	public float sensitivity = 0.5f;
@@ -99,6 +98,7 @@ public class AnalogBarController : MonoBehaviour {
 	/// </summary>
 	private void HandleVehicleLoaded ()
 	{
+		rigid = GameManager.Instance.Vehicle.GetComponent<Rigidbody>();
 		ResetSlider();
 
 		Init();
@@ -128,8 +128,8 @@ public class AnalogBarController : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Bars are switched on only while child helpers are collected, because GetComponentsInChildren
-	/// skips inactive objects, then switched off again.
+	/// The bar group of the lever's kind is switched on, so GetComponentsInChildren finds its
+	/// helpers and touches can hit it; the other group stays off.
 	/// </summary>
 	private void Init () {
 
@@ -173,10 +173,10 @@ public class AnalogBarController : MonoBehaviour {
 		initialized				= true;
 		
 		if(enableSteering){
-			barRedParent.parent.gameObject.SetActive(false);
+			barGreenParent.parent.gameObject.SetActive(false);
 			Debug.LogWarning("_SteeringController: enableSteering");
 		}else{
-			barGreenParent.parent.gameObject.SetActive(false);
+			barRedParent.parent.gameObject.SetActive(false);
 			Debug.LogWarning("_SteeringController: throttle");
 		}
 

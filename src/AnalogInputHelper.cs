@@ -1,6 +1,15 @@
 using UnityEngine;
 
 public class AnalogInputHelper : InputControll {
+
+	/// <summary>
+	/// The lever broadcasts its value each time it is moved.
+	/// </summary>
+	void OnVelocityChanged(float value){
+
+		SetValue(value);
+
+	}
 	
 	/// <summary>
 	/// Maps a 0..1 value into the helper's angle range and pushes it as throttle, scaled by -1/90.

@@ -33,14 +33,33 @@ public class BoatController : MonoBehaviour {
 		
 	}
 	
+	/// <summary>
+	/// On the water the motor pushes the boat by the player's forward input and the rudder turns it.
+	/// </summary>
 	void FixedUpdate()
 	{
-		
+		if (!canControl || !onWaterSurface)
+			return;
+		PlayerInput.PlayerInputVector input = PlayerInput.Instance.GetPlayerInputVector();
+		rigidbody.AddRelativeForce(Vector3.forward * input.forwardBackInput * motorForce, ForceMode.Acceleration);
+		transform.Rotate(new Vector3(0, input.leftRightInput * steerSensivity * Time.fixedDeltaTime * Time.timeScale, 0));
 	}
 	
+	/// <summary>
+	/// The boat is on the water while it stays in a collider of the water surface's layer.
+	/// </summary>
 	void OnTriggerStay(Collider col)
 	{
-		
+		if (!waterSurfaceInitialized)
+		{
+			waterSurfaceLayer = LayerMask.NameToLayer("Water");
+			waterSurfaceInitialized = true;
+		}
+		if (col.gameObject.layer == waterSurfaceLayer)
+		{
+			waterSurface = col.GetComponent<WaterSurface>();
+			onWaterSurface = true;
+		}
 	}
 
 }

@@ -9,8 +9,14 @@ public class CubeCar : MonoBehaviour {
     private CubeCarController controller;
 
     private void Start () {
+        controller = GetComponent<CubeCarController>();
     }
 
+    /// <summary>
+    /// Throttle less brakes pushes the cube forwards, the steering turns it.
+    /// </summary>
     private void FixedUpdate () {
+        rigidbody.AddRelativeForce(Vector3.forward * (controller.throttle - controller.breaks) * maxForwardForce);
+        transform.Rotate(new Vector3(0, controller.steer * maxSteerForce * Time.fixedDeltaTime * Time.timeScale, 0));
     }
 }

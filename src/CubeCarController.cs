@@ -9,5 +9,8 @@ public class CubeCarController : MonoBehaviour {
     public float steer;
 
     private void Update () {
+        throttle = Input.GetAxis("Throttle");
+        breaks = Input.GetAxis("Brake");
+        steer = Input.GetAxis("Steering");
     }
 }

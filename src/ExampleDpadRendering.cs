@@ -11,5 +11,6 @@ public class ExampleDpadRendering : MonoBehaviour
 	/// </summary>
 	void Update ()
 	{
+		dpadKnob.transform.localPosition = new Vector3(dynamicDpad.Value.x, dynamicDpad.Value.y, 0);
 	}
 }

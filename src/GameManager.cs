@@ -397,6 +397,7 @@ public class GameManager : MonoBehaviour
 		{
 			VehicleLoaded();
 		}
+		LevelEventController.OnVehicleLoaded();
 	}
 	
 	void OnLevelPreload()
@@ -421,6 +422,7 @@ public class GameManager : MonoBehaviour
 		{
 			GameFinished();
 		}
+		LevelEventController.OnGameFinished();
 	}
 	
 	void OnGameStarted()

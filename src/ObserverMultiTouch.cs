@@ -25,7 +25,7 @@ public class ObserverMultiTouch
 	{
 		// Touch ids start at 1 while Touches is 0-based, so touch id 1 maps to Touches[0].
 		ModifiedTouchIdx = touchId - 1;
-		Touches[ ModifiedTouchIdx ].TouchId = touchId;
+		Touches[ ModifiedTouchIdx ].id = touchId;
 		// MultiStart is only requested until CreateMultiTouch sets Start.
 		if ( Start == false )
 			Observer.MultiStart( this );

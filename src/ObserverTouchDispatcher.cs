@@ -1,42 +1,53 @@
 using UnityEngine;
 
 /// <summary>
-/// Hands the screen touches to the buttons: the touch is cast through the main camera and the
-/// button whose collider it hits first gets it. Nothing is touched while the screen is locked.
+/// Hands the screen touches on: every touch to the observers of its down and up, and to the
+/// button whose collider the touch, cast through the main camera, hits first. Nothing is touched
+/// while the screen is locked.
 /// </summary>
 public class ObserverTouchDispatcher : MonoBehaviour
 {
+    public static event ObserverColliderTouchEventHandler onObserverTouchDown;
+    public static event ObserverColliderTouchEventHandler onObserverTouchUp;
+
     private Button touchedButton;
     private ObserverTouch touch;
     private int lastTouchId;
 
     void Update()
     {
-        if (Input.GetMouseButtonDown(0) && !Singleton<ScreenLocker>.Instance.IsLocked)
+        Camera camera = Camera.main;
+        if (Input.GetMouseButtonDown(0) && camera != null && !Singleton<ScreenLocker>.Instance.IsLocked)
         {
-            Camera camera = Camera.main;
+            touch = new ObserverTouch();
+            touch.id = ++lastTouchId;
+            touch.camera = camera;
+            touch.pressCurrentPos = Input.mousePosition;
+            if (onObserverTouchDown != null)
+                onObserverTouchDown(touch);
+
             RaycastHit hit;
-            if (camera != null && Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out hit))
+            touchedButton = null;
+            if (Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out hit))
             {
                 touchedButton = hit.collider.gameObject.GetComponentInSelfOrParents<Button>();
                 if (touchedButton != null && touchedButton.enabled)
-                {
-                    touch = new ObserverTouch();
-                    touch.id = ++lastTouchId;
-                    touch.camera = camera;
-                    touch.pressCurrentPos = Input.mousePosition;
                     touchedButton.HandleColliderBeginMove(touch);
-                }
                 else
                     touchedButton = null;
             }
         }
 
-        if (Input.GetMouseButtonUp(0) && touchedButton != null)
+        if (Input.GetMouseButtonUp(0) && touch != null)
         {
+            ObserverTouch ended = touch;
             Button button = touchedButton;
+            touch = null;
             touchedButton = null;
-            button.HandleColliderEndMove(touch);
+            if (button != null)
+                button.HandleColliderEndMove(ended);
+            if (onObserverTouchUp != null)
+                onObserverTouchUp(ended);
         }
     }
 }

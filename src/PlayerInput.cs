@@ -5,7 +5,25 @@ using Settings;
 
 public class PlayerInput : MonoBehaviour
 {
-	private delegate float InputMethod();
+	/// <summary>
+	/// How the player steers: the on-screen controls, or by tilting the device.
+	/// </summary>
+	public enum InputMethod
+	{
+		TouchInput,
+		TiltInput,
+	}
+
+	/// <summary>
+	/// The forward/back, left/right, special (hand brake) and clutch input of one moment.
+	/// </summary>
+	public struct PlayerInputVector
+	{
+		public float forwardBackInput;
+		public float leftRightInput;
+		public float specialInput;
+		public float clutchInput;
+	}
 	
 	private float steeringSensitivity;
 	
@@ -37,6 +55,11 @@ public class PlayerInput : MonoBehaviour
 		}
 	}
 	
+	/// <summary>
+	/// The saved steering type (PrefNamesInt.SteeringType), read when the input wakes.
+	/// </summary>
+	public InputMethod InputType { get; set; }
+
 	float remoteSteer = 0;
 	float remoteThrottle = 0;
 	float remoteBrakes = 0;
@@ -71,6 +94,54 @@ public class PlayerInput : MonoBehaviour
 	public event Action<InputActions, object[]> ActionInputRegistered;
 	public event Action InputSettingsLoaded;
 	
+	void Awake()
+	{
+		instance = this;
+		controlls = new Dictionary<string, InputControll>();
+		InputType = (InputMethod)PlayerPrefs.GetInt(PrefNamesInt.SteeringType.ToString(), (int)InputMethod.TouchInput);
+		Debug.Log("PlayerInput: " + InputType);
+	}
+
+	/// <summary>
+	/// Tilting steers when the player chose it: the device's sideways acceleration, one g for a full turn.
+	/// </summary>
+	void Update()
+	{
+		if (InputType == InputMethod.TiltInput)
+			this.remoteSteer = Mathf.Clamp(Input.acceleration.x, -1, 1);
+	}
+
+	/// <summary>
+	/// Throttle less brakes is the forward/back input; the steering and the tail rotor both turn.
+	/// </summary>
+	public PlayerInputVector GetPlayerInputVector()
+	{
+		PlayerInputVector vector = new PlayerInputVector();
+		vector.forwardBackInput = Mathf.Clamp(this.remoteThrottle - this.remoteBrakes, -1, 1);
+		vector.leftRightInput = Mathf.Clamp(this.remoteSteer + this.remoteTailRotor, -1, 1);
+		vector.specialInput = this.remoteHandBrake;
+		return vector;
+	}
+
+	public bool IsInputRegistered(InputActions action)
+	{
+		return controlls.ContainsKey(action.ToString());
+	}
+
+	public InputControll GetInput(InputActions action)
+	{
+		return controlls[action.ToString()];
+	}
+
+	/// <summary>
+	/// A control sets the axis it is for, by the name InputControll.Input gives it.
+	/// </summary>
+	public void ControllSet(string axis, float value)
+	{
+		if (axis == InputControll.Input.current.throttle)
+			Throttle = value;
+	}
+
 	public bool UseRemote
 	{
 		set

@@ -5,4 +5,5 @@ public static class StringNameSpace
 {
 	public const string debug_log = "DEBUG_LOG";
 	public const string colon = ":";
+	public const string obstacle_tag = "Obstacle";
 }

@@ -10,14 +10,14 @@ public class TouchScreenCarController : CarController
 		base.Start();
 		// Subscribed here and removed in OnDestroy. The null check there covers PlayerInput being
 		// destroyed first.
-		PlayerInput.Instance.InputActionInstanceAction += HandlePlayerInputInstanceActionInputRegistered;
+		PlayerInput.Instance.ActionInputRegistered += HandlePlayerInputInstanceActionInputRegistered;
 	}
 
 	protected void OnDestroy()
 	{
 		if (PlayerInput.Instance != null)
 		{
-			PlayerInput.Instance.InputActionInstanceAction -= HandlePlayerInputInstanceActionInputRegistered;
+			PlayerInput.Instance.ActionInputRegistered -= HandlePlayerInputInstanceActionInputRegistered;
 		}
 	}
 
@@ -49,8 +49,8 @@ public class TouchScreenCarController : CarController
 		clutchInput = inputVector.clutchInput;
 
 		// start engine input
-		if (PlayerInput.Instance.IsInputRegistered(PlayerInput.InputActions.StartEngine))
-			startEngineInput = PlayerInput.Instance.GetInput(PlayerInput.InputActions.StartEngine).FilterInputValue;	
+		if (PlayerInput.Instance.IsInputRegistered(PlayerInput.InputActions.Engine))
+			startEngineInput = PlayerInput.Instance.GetInput(PlayerInput.InputActions.Engine).FilterInputValue;	
 
 		// Gear requests are one-shot: cleared after being read, so a shift is passed on only once.
 		this.targetGear = 0;

@@ -25,11 +25,19 @@ public class VehicleStatsMeter : MonoBehaviour
 
 	private void Start()
 	{
+		vehicle = GetComponent<Vehicle>();
+		vehicle.VehicleCollision += HandleVehicleCollision;
 	}
 	
-	// Update is called once per frame
+	/// <summary>
+	/// The distance driven this frame counts forwards or in reverse by the driving direction.
+	/// </summary>
 	void Update()
     {
+        if (vehicle.DrivingDirection < 0)
+            distanceReverse += vehicle.Velocity * Time.deltaTime;
+        else
+            distance += vehicle.Velocity * Time.deltaTime;
         CheckForNotification(distance, ref lastSignaledDistanceForwards, OnDistanceThresholdReached);
         CheckForNotification(distanceReverse, ref lastSignaledDistanceReverse, OnReverseDistanceThresholdReached);
     }

@@ -35,5 +35,6 @@ public class leftAileron : MonoBehaviour {
 		{
 			sum = 0f;	
 		}
+		thisTrans.localRotation = Quaternion.Euler(sum, 0, 0);
 	}
 }

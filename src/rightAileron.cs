@@ -34,6 +34,7 @@ public class rightAileron : MonoBehaviour {
 		{
 			sum = 0f;	
 		}
+		thisTrans.localRotation = Quaternion.Euler(sum, 0, 0);
 
 	}
 }

@@ -9,9 +9,21 @@ public float updateInterval = 0.5F;
     private float timeleft; // Left time for current interval
 	// Use this for initialization
 	void Start () {
+		timeleft = updateInterval;
 	}
 	
-	// Update is called once per frame
+	/// <summary>
+	/// Every updateInterval seconds the thrust is taken again: the player's throttle in percent.
+	/// </summary>
 	void Update () {
+		timeleft -= Time.deltaTime;
+		if (timeleft <= 0.0f) {
+			thrust = Mathf.RoundToInt(PlayerInput.Instance.Throttle * 100);
+			timeleft = updateInterval;
+		}
+	}
+
+	void OnGUI () {
+		GUI.Label(new Rect(10, 10, 120, 20), "Thrust " + thrust);
 	}
 }

@@ -52,7 +52,8 @@ namespace Start
 					Frames(int.Parse(argument, CultureInfo.InvariantCulture));
 					break;
 				case "press":
-					Press(argument);
+					string[] press = argument.Split(' ');
+					Press(press[0], press.Length > 1 ? int.Parse(press[1], CultureInfo.InvariantCulture) : 1);
 					break;
 				case "click":
 					GUI.Click(argument);
@@ -60,8 +61,8 @@ namespace Start
 					if (GUI.UnmatchedClicks.Contains(argument)) output.WriteLine("host: no button '" + argument + "'");
 					break;
 				case "axis":
-					string[] axis = argument.Split(' ');
-					Input.SetAxis(axis[0], float.Parse(axis[1], CultureInfo.InvariantCulture));
+					int cut = argument.LastIndexOf(' ');
+					Input.SetAxis(argument.Substring(0, cut), float.Parse(argument.Substring(cut + 1), CultureInfo.InvariantCulture));
 					break;
 				case "button":
 					Input.PressButton(argument);
@@ -99,8 +100,8 @@ namespace Start
 			for (int i = 0; i < count; i++) Engine.Frame();
 		}
 
-		/// <summary>Touches the object's screen point through the main camera for one frame.</summary>
-		void Press(string name)
+		/// <summary>Touches the object's screen point through the main camera and holds it for the frames.</summary>
+		void Press(string name, int frames)
 		{
 			// Inactive objects too: whether a closed menu's button takes the touch is the game's to say.
 			GameObject target = Engine.Objects.FirstOrDefault(o => o.name == name);
@@ -111,8 +112,8 @@ namespace Start
 				Frames(1);
 				return;
 			}
-			Input.Touch(camera.WorldToScreenPoint(target.transform.position));
-			Frames(1);
+			Input.Touch(camera.WorldToScreenPoint(target.transform.position), frames);
+			Frames(frames);
 		}
 
 		void Screen()
@@ -122,7 +123,22 @@ namespace Start
 				output.WriteLine("menu: " + go.name + " at " + go.transform.position);
 			foreach (GameObject go in Engine.Objects.Where(o => o.transform.parent == null && o.activeInHierarchy))
 				output.WriteLine("object: " + Describe(go));
+			foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy && o.GetComponent<Vehicle>() != null))
+				output.WriteLine("vehicle: " + go.name + " at " + go.transform.position + " heading " + go.transform.eulerAngles.y.ToString("F0", CultureInfo.InvariantCulture) + Parts(go));
 			output.WriteLine("gui: " + string.Join(" ", GUI.LastFrameCaptions));
+		}
+
+		/// <summary>The vehicle's turned parts with their angles, and its emitters on or off.</summary>
+		static string Parts(GameObject vehicle)
+		{
+			List<string> parts = new List<string>();
+			foreach (Transform child in vehicle.transform)
+			{
+				ParticleEmitter emitter = child.GetComponent<ParticleEmitter>();
+				if (emitter != null) parts.Add(child.name + (emitter.enabled ? " on" : " off"));
+				else if (child.localRotation != Quaternion.identity) parts.Add(child.name + " " + child.localEulerAngles);
+			}
+			return parts.Count == 0 ? "" : " [" + string.Join(", ", parts) + "]";
 		}
 
 		static string Describe(GameObject go)

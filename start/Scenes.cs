@@ -131,6 +131,8 @@ namespace Start
 			GameObject settingsMenu = Child(menus, "SettingsMenu", 0, 0);
 			settingsMenu.AddComponent<Menu>();
 			Command<CloseMenuCommand>(Button<Button>(settingsMenu, "CloseSettingsButton", 3, 4)).menuName = "SettingsMenu";
+			PrefSwitch(settingsMenu, "TiltSwitch", -3, 4, PrefNamesInt.SteeringType);
+			PrefSwitch(settingsMenu, "LeftHandSwitch", 0, 4, PrefNamesInt.SteeringHand);
 
 			GameObject modes = Child(menus, "ModeMenu", 0, 0);
 			modes.AddComponent<Menu>();
@@ -145,6 +147,7 @@ namespace Start
 			VehicleButton(vehicles, "ConcordButton", -3, -4, VehicleType.AirPlane_concord);
 			VehicleButton(vehicles, "BoeingButton", 0, -4, VehicleType.AirPlane_boeing);
 			VehicleButton(vehicles, "VanButton", 3, -4, VehicleType.Van);
+			VehicleButton(vehicles, "SportsCarButton", -3, -1, VehicleType.Sports_Car);
 
 			GameObject difficulties = Child(menus, "DifficultyMenu", 0, 0);
 			difficulties.AddComponent<Menu>();
@@ -157,6 +160,14 @@ namespace Start
 			Command<LoadLevelCommand>(Button<Button>(levels, "Level2Button", 0, -2)).levelName = "Level2";
 
 			menus.AddComponent<MenuManager>().startMenu = "MainMenu";
+		}
+
+		/// <summary>A setting switch: on is 1 in the pref, off 0.</summary>
+		static void PrefSwitch(GameObject menu, string name, float x, float y, PrefNamesInt pref)
+		{
+			SwitchButton button = Button<SwitchButton>(menu, name, x, y);
+			button.state = false;
+			SwitchCommand<PrefSwitchButtonCommand>(button).pref = pref;
 		}
 
 		static void ModeButton(GameObject menu, string name, float x, float y, GameMode mode)
@@ -206,6 +217,47 @@ namespace Start
 			game.AddComponent<PauseManager>().menuName = "PauseMenu";
 			game.AddComponent<PlayerInput>();
 			game.AddComponent<ObserverTouchDispatcher>();
+			Controls();
+		}
+
+		/// <summary>
+		/// The on-screen controls of the level: the d-pad in the lower left (its markers lie at
+		/// offsets from its centre, a radius being 0.65 units) and the throttle lever on the right.
+		/// </summary>
+		static void Controls()
+		{
+			GameObject controls = new GameObject("Controls");
+			controls.AddComponent<ThrottleTailController>();
+			GameObject pad = Child(controls, "DPad", -5.365f, -1.745f);
+			DynamicDpad dpad = pad.AddComponent<DynamicDpad>();
+			dpad.guiCamera = Camera.main;
+			ExampleDpadRendering rendering = pad.AddComponent<ExampleDpadRendering>();
+			rendering.dynamicDpad = dpad;
+			rendering.dpad = pad;
+			rendering.dpadKnob = Child(pad, "DpadKnob", 0, 0);
+			Child(pad, "DpadUp", 0, 0.651f);
+			Child(pad, "DpadDown", 0, -0.651f);
+			Child(pad, "DpadUpRight", 0.456f, 0.456f);
+			Child(pad, "DpadUpLeft", -0.456f, 0.456f);
+			Child(pad, "DpadCentre", 0.03f, 0);
+
+			// The lever's bar is 3 units high: a touch dy above its middle gives 3.83 * dy, up to 1.
+			GameObject lever = Child(null, "Lever", 5.6f, -2.5f);
+			AnalogBarController bar = lever.AddComponent<AnalogBarController>();
+			bar.type = AnalogBarController.AnalogBarControllerType.vertical;
+			bar.leverTrans = Child(lever, "LeverHandle", 0, 0).transform;
+			bar.leverTrans_MAX = Child(lever, "LeverMax", 0, 0).transform;
+			bar.leverTrans_MAX.localRotation = Quaternion.Euler(0, 0, 23);
+			GameObject green = Child(Child(lever, "ThrottleBars", 0, 0), "GreenBar", 0, 0);
+			green.AddComponent<BoxCollider>().size = new Vector3(1, 3, 1);
+			bar.barGreenParent = green.transform;
+			bar.barRedParent = Child(Child(lever, "SteeringBars", 0, 0), "RedBar", 0, 0).transform;
+			Child(green, "LeverFull", 0, 1.2f);
+			Child(green, "LeverHalf", 0, 0.13f);
+			Child(green, "LeverBack", 0, -1.2f);
+			AnalogInputHelper helper = lever.AddComponent<AnalogInputHelper>();
+			helper.minAngle = 0;
+			helper.maxAngle = -90;
 		}
 
 		static GameObject VehiclePlacementPrefab()
@@ -240,17 +292,67 @@ namespace Start
 			return trigger;
 		}
 
-		/// <summary>The vehicle the player drives: a car on the vehicle-physics package, driven by the input axes.</summary>
+		/// <summary>
+		/// The vehicle the player drives, on the vehicle-physics package: the van by the input axes,
+		/// the other cars and the airplanes by the player's touch and tilt input. A car holds its
+		/// dynamics, axles, brake lights, shadow and meter; an airplane its ailerons, thrust, trail
+		/// and manager with its sounds.
+		/// </summary>
 		static GameObject VehiclePrefab(VehicleType type)
 		{
 			GameObject vehicle = new GameObject(type.ToString());
-			vehicle.AddComponent<Rigidbody>();
+			vehicle.AddComponent<Rigidbody>().mass = 1200;
 			vehicle.AddComponent<BoxCollider>().size = new Vector3(2, 1.5f, 4);
 			vehicle.AddComponent<Drivetrain>();
 			vehicle.AddComponent<SoundController>();
-			vehicle.AddComponent<AxisCarController>();
-			vehicle.AddComponent<Car>();
+			bool airplane = type < VehicleType.Van;
+			if (!airplane)
+			{
+				vehicle.AddComponent<CarDynamics>();
+				vehicle.AddComponent<AerodynamicResistance>();
+				vehicle.AddComponent<Arcader>();
+				Wheel[] wheels = new Wheel[4];
+				for (int i = 0; i < 4; i++)
+					wheels[i] = Child(vehicle, ((WheelPos)i).ToString(), i % 2 == 0 ? -1 : 1, -0.5f).AddComponent<Wheel>();
+				Axles axles = vehicle.AddComponent<Axles>();
+				axles.allWheels = wheels;
+				axles.frontAxle = new Axle { wheelLeft = wheels[0], wheelRight = wheels[1] };
+				axles.rearAxle = new Axle { wheelLeft = wheels[2], wheelRight = wheels[3] };
+				vehicle.AddComponent<BrakeLights>().brakeLights = new Material();
+				Child(vehicle, "BlobShadow", 0, -1).AddComponent<BlobShadowController>();
+			}
+			if (type == VehicleType.Van)
+				vehicle.AddComponent<AxisCarController>();
+			else
+				vehicle.AddComponent<TouchScreenCarController>();
+			if (airplane)
+			{
+				vehicle.AddComponent<Vehicle>();
+				AirplaneManager manager = vehicle.AddComponent<AirplaneManager>();
+				manager.airplane = vehicle;
+				manager.sound_OverSpeed = AudioPart(vehicle, "OverSpeedSound");
+				manager.sound_terrain = AudioPart(vehicle, "TerrainSound");
+				manager.sound_explos = AudioPart(vehicle, "ExplosionSound");
+				Child(vehicle, "LeftAileron", -2, 0).AddComponent<leftAileron>();
+				Child(vehicle, "RightAileron", 2, 0).AddComponent<rightAileron>();
+				Child(vehicle, "DestroyCollider", 0, 0).AddComponent<AirPlaneDestroyCollider>();
+				vehicle.AddComponent<thrustGUI>();
+				vehicle.AddComponent<activateTrails>();
+				Child(vehicle, "Trail", 0, 0).AddComponent<ParticleEmitter>();
+			}
+			else
+			{
+				vehicle.AddComponent<Car>();
+				vehicle.AddComponent<VehicleStatsMeter>();
+			}
 			return vehicle;
+		}
+
+		static AudioSource AudioPart(GameObject parent, string name)
+		{
+			AudioSource source = Child(parent, name, 0, 0).AddComponent<AudioSource>();
+			source.clip = new AudioClip { name = name };
+			return source;
 		}
 	}
 }

@@ -108,6 +108,7 @@ namespace UnityEngine
 			return default(T);
 		}
 		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
+		public Component[] GetComponentsInChildren(Type type) { return Array.FindAll(GetComponentsInChildren<Component>(), type.IsInstanceOfType); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive)
 		{
 			List<T> list = new List<T>();

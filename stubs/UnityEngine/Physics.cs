@@ -79,11 +79,21 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>Moves by what it is told; it does not collide.</summary>
+	public class CharacterController : Collider
+	{
+		public void Move(Vector3 motion) { transform.position += motion; }
+	}
+
+	public class PhysicMaterial : Object { }
+
 	public struct RaycastHit
 	{
 		public Collider collider;
 		public float distance;
 		public Vector3 point;
+		/// <summary>Where the point lies across the collider's bounds, (0, 0) at the lower left to (1, 1) at the upper right.</summary>
+		public Vector2 textureCoord;
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
 
@@ -205,7 +215,10 @@ namespace UnityEngine
 					if (!c.enabled || !c.bounds.IntersectRay(ray, out distance) || distance > maxDistance) continue;
 					if (hit && distance >= hitInfo.distance) continue;
 					hit = true;
-					hitInfo = new RaycastHit { collider = c, distance = distance, point = ray.GetPoint(distance) };
+					Bounds b = c.bounds;
+					Vector3 point = ray.GetPoint(distance);
+					hitInfo = new RaycastHit { collider = c, distance = distance, point = point,
+						textureCoord = new Vector2(b.size.x > 0 ? (point.x - b.min.x) / b.size.x : 0.5f, b.size.y > 0 ? (point.y - b.min.y) / b.size.y : 0.5f) };
 				}
 			return hit;
 		}

@@ -169,9 +169,15 @@ namespace UnityEngine
 
 	public class Material : Object
 	{
+		readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
+		readonly Dictionary<string, float> floats = new Dictionary<string, float>();
 		public Color color = Color.white;
 		public int renderQueue;
 		public Vector2 mainTextureScale = Vector2.one;
+		public Color GetColor(string propertyName) { Color c; return colors.TryGetValue(propertyName, out c) ? c : Color.black; }
+		public void SetColor(string propertyName, Color value) { colors[propertyName] = value; }
+		public float GetFloat(string propertyName) { float f; return floats.TryGetValue(propertyName, out f) ? f : 0f; }
+		public void SetFloat(string propertyName, float value) { floats[propertyName] = value; }
 	}
 
 	/// <summary>Draws nothing; its bounds are its object's position and scale.</summary>
@@ -181,6 +187,15 @@ namespace UnityEngine
 		public Material sharedMaterial = new Material();
 		public Material material { get { return sharedMaterial; } set { sharedMaterial = value; } }
 		public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
+	}
+
+	public class MeshRenderer : Renderer { }
+	public class SkinnedMeshRenderer : Renderer { }
+
+	/// <summary>The legacy particle emitter: it keeps whether it emits; nothing is drawn.</summary>
+	public class ParticleEmitter : Component
+	{
+		public bool enabled = true;
 	}
 
 	/// <summary>Missing sound is a blank placeholder too.</summary>
@@ -299,20 +314,35 @@ namespace UnityEngine
 		public static Vector3 mousePosition;
 		public static Vector3 acceleration;
 		internal static bool mouseDown, mouseUp;
+		/// <summary>The frames the touch is still held, this one included.</summary>
+		static int touchFrames;
 
-		internal static void Reset() { axes.Clear(); buttonsDown.Clear(); mouseDown = mouseUp = false; acceleration = Vector3.zero; }
+		internal static void Reset() { axes.Clear(); buttonsDown.Clear(); mouseDown = mouseUp = false; touchFrames = 0; acceleration = Vector3.zero; }
 
 		/// <summary>The host holds an axis at a value until it sets another.</summary>
 		public static void SetAxis(string name, float value) { axes[name] = value; }
 		/// <summary>The host presses a button for the next frame.</summary>
 		public static void PressButton(string name) { buttonsDown.Add(name); }
-		/// <summary>The host touches a screen point for one frame.</summary>
-		public static void Touch(Vector3 point) { mousePosition = point; mouseDown = mouseUp = true; }
+		/// <summary>The host touches a screen point and holds it for a number of frames: down in the first, up in the last.</summary>
+		public static void Touch(Vector3 point, int frames = 1)
+		{
+			mousePosition = point;
+			touchFrames = Math.Max(1, frames);
+			mouseDown = true;
+			mouseUp = touchFrames == 1;
+		}
 
-		internal static void EndFrame() { buttonsDown.Clear(); mouseDown = mouseUp = false; }
+		internal static void EndFrame()
+		{
+			buttonsDown.Clear();
+			mouseDown = mouseUp = false;
+			if (touchFrames > 0) touchFrames--;
+			mouseUp = touchFrames == 1;
+		}
 
 		public static float GetAxis(string name) { float v; return axes.TryGetValue(name, out v) ? v : 0f; }
 		public static bool GetButtonDown(string name) { return buttonsDown.Contains(name); }
+		public static bool GetMouseButton(int button) { return button == 0 && touchFrames > 0; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && mouseUp; }
 	}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The helicopter's controller; the helicopter sounds hold it.
+/// </summary>
+public class HeliController : MonoBehaviour
+{
+}

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's physics: rigidbodies move by their velocity each fixed step,
-// colliders are their bounds, trigger and collision messages come from bounds overlap, and a ray
-// is tested against the bounds.
+// colliders are their bounds (a character controller moves by what it is told), trigger and
+// collision messages come from bounds overlap, and a ray is tested against the bounds.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -10,10 +10,18 @@ public class Button : MonoBehaviour
     public event Action Down;
     public event Action<Button> Pressed;
 
+    protected virtual void Start()
+    {
+    }
+
     public virtual void HandleColliderBeginMove(ObserverTouch touch)
     {
         if (Down != null)
             Down();
+    }
+
+    public virtual void HandleColliderMoving(ObserverTouch touch)
+    {
     }
 
     public virtual void HandleColliderEndMove(ObserverTouch touch)

@@ -14,19 +14,22 @@ public class CabinCamera : MonoBehaviour {
 
     private void Awake () {
         LevelEventController.GameFinished += HandleGameFinished;
-        LevelEventController.CarLoaded += HandleCarLoaded;
+        LevelEventController.VehicleLoaded += HandleCarLoaded;
     }
 
     /// <summary>
-    /// Only unsubscribes itself after the first car load.
+    /// The first car loaded takes the cabin camera in, placed at the cabin sensor of the car
+    /// camera's settings.
     /// </summary>
     private void HandleCarLoaded () {
-        LevelEventController.CarLoaded -= HandleCarLoaded;
+        LevelEventController.VehicleLoaded -= HandleCarLoaded;
+        cabCam.SetParent(GameManager.Instance.Vehicle.transform, false);
+        PlaceCabinCamera(GetComponent<CarCameras>().cameraSettings);
     }
 
     public void PlaceCabinCamera(CarCameraSettings cameraPlacement) {
         if (cabCam != null)
-            cabCam.localPosition = cameraPlacement.cabCameraPlacement.cabSensorOffset.position;
+            cabCam.localPosition = cameraPlacement.cabCameraPlacement.cabSensorOffset.Position;
         // Turns off the cabin camera object when this component is disabled at placement time.
         if(enabled == false && cabCam != null)
             cabCam.GetComponent<Camera>().enabled = false;
@@ -34,7 +37,7 @@ public class CabinCamera : MonoBehaviour {
 
     private void HandleGameFinished () {
         LevelEventController.GameFinished -= HandleGameFinished;
-        LevelEventController.CarLoaded -= HandleCarLoaded;
+        LevelEventController.VehicleLoaded -= HandleCarLoaded;
     }
 
     private void FixedUpdate() {

@@ -24,7 +24,8 @@ public class CameraSettingsCollider : NestedLevelElement {
     private Collider currentCameraTrigger;
     private int carCounter;
 
-    private RelativePosition cameraEntrancePosition;
+    // The back view until a camera-settings trigger records where the camera came in.
+    private RelativePosition cameraEntrancePosition = RelativePosition.Back;
 
     private int carLayer;
     private int cameraLayer;

@@ -49,6 +49,14 @@ public class CameraSettingsManager : MonoBehaviour {
         instance = this;
     }
 
+    /// <summary>
+    /// The buttons are found once the menus have opened the HUD that holds them.
+    /// </summary>
+    private void Start () 
+    {
+        InitSettings();
+    }
+
     private void OnDestroy () {
         // Unsubscribes only when all eight buttons are registered; a partial set would throw on
         // lookup.
@@ -57,14 +65,14 @@ public class CameraSettingsManager : MonoBehaviour {
             return;
         }
 
-        buttons[RelativePosition.Back].StateChanged -= HandleButtonStateChange;
-        buttons[RelativePosition.LeftBack].StateChanged -= HandleButtonStateChange;
-        buttons[RelativePosition.RightBack].StateChanged -= HandleButtonStateChange;
-        buttons[RelativePosition.TopBack].StateChanged -= HandleButtonStateChange;
-        buttons[RelativePosition.TopLeftBack].StateChanged -= HandleButtonStateChange;
-        buttons[RelativePosition.TopRightBack].StateChanged -= HandleButtonStateChange;
-        buttons[RelativePosition.DnL].StateChanged -= HandleButtonStateChange;
-        buttons[RelativePosition.DnR].StateChanged -= HandleButtonStateChange;
+        buttons[RelativePosition.Back].StateChange -= HandleButtonStateChange;
+        buttons[RelativePosition.LeftBack].StateChange -= HandleButtonStateChange;
+        buttons[RelativePosition.RightBack].StateChange -= HandleButtonStateChange;
+        buttons[RelativePosition.TopBack].StateChange -= HandleButtonStateChange;
+        buttons[RelativePosition.TopLeftBack].StateChange -= HandleButtonStateChange;
+        buttons[RelativePosition.TopRightBack].StateChange -= HandleButtonStateChange;
+        buttons[RelativePosition.DnL].StateChange -= HandleButtonStateChange;
+        buttons[RelativePosition.DnR].StateChange -= HandleButtonStateChange;
     }
 
     private void Update () {
@@ -74,19 +82,31 @@ public class CameraSettingsManager : MonoBehaviour {
 
     private void InitButtonEvents () {
 
-        buttons[RelativePosition.Back].StateChanged += HandleButtonStateChange;
-        buttons[RelativePosition.LeftBack].StateChanged += HandleButtonStateChange;
-        buttons[RelativePosition.RightBack].StateChanged += HandleButtonStateChange;
-        buttons[RelativePosition.TopBack].StateChanged += HandleButtonStateChange;
-        buttons[RelativePosition.TopLeftBack].StateChanged += HandleButtonStateChange;
-        buttons[RelativePosition.TopRightBack].StateChanged += HandleButtonStateChange;
-        buttons[RelativePosition.DnL].StateChanged += HandleButtonStateChange;
-        buttons[RelativePosition.DnR].StateChanged += HandleButtonStateChange;
+        buttons[RelativePosition.Back].StateChange += HandleButtonStateChange;
+        buttons[RelativePosition.LeftBack].StateChange += HandleButtonStateChange;
+        buttons[RelativePosition.RightBack].StateChange += HandleButtonStateChange;
+        buttons[RelativePosition.TopBack].StateChange += HandleButtonStateChange;
+        buttons[RelativePosition.TopLeftBack].StateChange += HandleButtonStateChange;
+        buttons[RelativePosition.TopRightBack].StateChange += HandleButtonStateChange;
+        buttons[RelativePosition.DnL].StateChange += HandleButtonStateChange;
+        buttons[RelativePosition.DnR].StateChange += HandleButtonStateChange;
 
     }
 
+    /// <summary>
+    /// Finds the car camera and the eight position buttons, listens to them, and starts with the
+    /// back view.
+    /// </summary>
     private void InitSettings () {
-
+        CarCamera = FindObjectOfType<CarCameras>();
+        CabCamera = cabinCamera;
+        foreach (CameraPositionButton button in FindObjectsOfType<CameraPositionButton>()) {
+            buttons[button.relativePosition] = button;
+        }
+        InitButtonEvents();
+        SetButtonState();
+        currentPosition = RelativePosition.Back;
+        SetCameraPosition(RelativePosition.Back);
     }
 
     private void SetButtonState () {
@@ -133,7 +153,7 @@ public class CameraSettingsManager : MonoBehaviour {
         // Top view requests become outside view while blocked.
         if (cameraType == CameraType.TopType && blockTopView) {
                 
-                SetCameraType(CameraType.OutsideType);
+                SetCameraType(CameraType.Outside);
             }
             else
             SetCameraType(cameraType);

@@ -16,5 +16,14 @@ public class CameraSmoothFollow : UnityEngine.MonoBehaviour
 	/// </summary>
 	void FixedUpdate () 
 	{
+		if (target == null)
+			return;
+		UnityEngine.Vector3 wantedPosition = target.TransformPoint(new UnityEngine.Vector3(0, height, followBehind ? -distance : distance));
+		transform.position = UnityEngine.Vector3.Lerp(transform.position, wantedPosition, UnityEngine.Time.deltaTime * damping);
+		UnityEngine.Quaternion wantedRotation = UnityEngine.Quaternion.LookRotation(target.position - transform.position);
+		if (smoothRotation)
+			transform.rotation = UnityEngine.Quaternion.Slerp(transform.rotation, wantedRotation, UnityEngine.Time.deltaTime * rotationDamping);
+		else
+			transform.rotation = wantedRotation;
 	}
 }

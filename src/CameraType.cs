@@ -4,5 +4,7 @@
 public enum CameraType
 {
     Outside = 0,
-    Cabin = 1
+    Cabin = 1,
+    TopType = 2,
+    FreeType = 3
 }

@@ -18,6 +18,7 @@ public class EndGameAnimation : MonoBehaviour {
     public event Action AnimationStarted;
 
     void Start () {
+        carCamera = GetComponent<CarCameras>();
         LevelEventController.levelLoaded += HandleLevelLoaded;
         ObserverTouchDispatcher.onObserverTouchUp += HandleTouchUp;
         // A touch lift stops the orbit and cancels the pending end switch.

@@ -118,6 +118,7 @@ public class GameManager : MonoBehaviour
 	void Start()
 	{
 		FinishMonitor = FindObjectOfType<GameFinishMonitor>();
+		LevelCompletionController.OnGameManagerLoaded();
 		LoadLevel();
 	}
 	
@@ -277,6 +278,7 @@ public class GameManager : MonoBehaviour
 	public void PlayFinishAnimation(GameResult result)
 	{
 		Debug.Log("GameManager: " + result + " in " + ElapsedTime.ToString("F2") + " s with " + Score.StarCount + " stars");
+		FindObjectOfType<EndGameAnimation>().Play();
 		MenuManager.Instance.OpenMenu(finishMenuName);
 	}
 	

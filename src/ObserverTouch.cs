@@ -8,4 +8,5 @@ public class ObserverTouch
     public int id;
     public Camera camera;
     public Vector2 pressCurrentPos;
+    public Vector2 pressLastPos;
 }

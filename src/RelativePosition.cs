@@ -17,4 +17,12 @@ public enum RelativePosition
     Left = 0x0008,
     Center = 0x0010,// Only arrow, without image.
     Free = 0x0020,
+    // The camera views: behind, behind to a side, from above, and low on a side (down left, down right).
+    LeftBack = Left | Back,
+    RightBack = Right | Back,
+    TopBack = 0x0040 | Back,
+    TopLeftBack = 0x0040 | Left | Back,
+    TopRightBack = 0x0040 | Right | Back,
+    DnL = 0x0080 | Left,
+    DnR = 0x0080 | Right,
 };

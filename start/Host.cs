@@ -123,8 +123,15 @@ namespace Start
 				output.WriteLine("menu: " + go.name + " at " + go.transform.position);
 			foreach (GameObject go in Engine.Objects.Where(o => o.transform.parent == null && o.activeInHierarchy))
 				output.WriteLine("object: " + Describe(go));
+			GameObject vehicle = null;
 			foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy && o.GetComponent<Vehicle>() != null))
+			{
+				vehicle = go;
 				output.WriteLine("vehicle: " + go.name + " at " + go.transform.position + " heading " + go.transform.eulerAngles.y.ToString("F0", CultureInfo.InvariantCulture) + Parts(go));
+			}
+			// The scene's cameras but the GUI camera, from the vehicle.
+			foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy && o.GetComponent<Camera>() != null && o.GetComponent<Camera>().enabled && o.GetComponent<Camera>() != Camera.main))
+				output.WriteLine("camera: " + go.name + (vehicle == null ? " at " + go.transform.position : " at " + (go.transform.position - vehicle.transform.position) + " from the vehicle"));
 			output.WriteLine("gui: " + string.Join(" ", GUI.LastFrameCaptions));
 		}
 

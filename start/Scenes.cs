@@ -20,9 +20,12 @@ namespace Start
 			LayerMask.Define("Waypoint", 8);
 			LayerMask.Define("EndGameArea", 9);
 			LayerMask.Define("WarningArea", 10);
+			LayerMask.Define("Car", 11);
+			LayerMask.Define("CameraSettings", 12);
 			Engine.RegisterPrefab(LevelDataManager.vehiclePlacementID, VehiclePlacementPrefab);
 			Engine.RegisterPrefab("Elements/Waypoint", WaypointPrefab);
 			Engine.RegisterPrefab("Elements/EndZone", EndZonePrefab);
+			Engine.RegisterPrefab("Elements/CameraZone", CameraZonePrefab);
 			foreach (VehicleType type in Enum.GetValues(typeof(VehicleType)))
 			{
 				VehicleType vehicleType = type;
@@ -204,6 +207,7 @@ namespace Start
 			menus.AddComponent<MenuManager>().startMenu = "HudMenu";
 			GameObject hud = Child(menus, "HudMenu", 0, 0);
 			hud.AddComponent<Menu>();
+			CameraButtons(Child(hud, "CameraButtons", 0, 0));
 			GameObject hint = Child(hud, "Hint", 0, 4);
 			HintsBox hints = hint.AddComponent<HintsBox>();
 			hints.hintFont = hint.AddComponent<exSpriteFont>();
@@ -218,6 +222,76 @@ namespace Start
 			game.AddComponent<PlayerInput>();
 			game.AddComponent<ObserverTouchDispatcher>();
 			Controls();
+			CameraRig();
+		}
+
+		/// <summary>The eight camera buttons in two rows at the top: the back, top, free and cabin views.</summary>
+		static void CameraButtons(GameObject row)
+		{
+			CameraButton(row, "BackView", -4.5f, 4.5f, CameraType.Outside, RelativePosition.Back);
+			CameraButton(row, "LeftBackView", -1.5f, 4.5f, CameraType.Outside, RelativePosition.LeftBack);
+			CameraButton(row, "RightBackView", 1.5f, 4.5f, CameraType.Outside, RelativePosition.RightBack);
+			CameraButton(row, "TopView", 4.5f, 4.5f, CameraType.TopType, RelativePosition.TopBack);
+			CameraButton(row, "TopLeftView", -4.5f, 3.5f, CameraType.TopType, RelativePosition.TopLeftBack);
+			CameraButton(row, "TopRightView", -1.5f, 3.5f, CameraType.TopType, RelativePosition.TopRightBack);
+			CameraButton(row, "FreeView", 1.5f, 3.5f, CameraType.FreeType, RelativePosition.DnL);
+			CameraButton(row, "CabinView", 4.5f, 3.5f, CameraType.Cabin, RelativePosition.DnR);
+		}
+
+		static void CameraButton(GameObject row, string name, float x, float y, CameraType type, RelativePosition position)
+		{
+			CameraPositionButton button = Button<CameraPositionButton>(row, name, x, y);
+			button.cameraType = type;
+			button.relativePosition = position;
+		}
+
+		/// <summary>
+		/// The cameras of the level: the chase camera with its presets (a negative pitch looks down
+		/// from above), its cabin camera and finish fly-around, and a smooth follow camera that
+		/// turns off at the finish; the settings manager joins them to the camera buttons.
+		/// </summary>
+		static void CameraRig()
+		{
+			GameObject rig = new GameObject("CameraRig");
+			rig.AddComponent<CarCamerasController>();
+			GameObject chase = Child(rig, "ChaseCamera", 0, 5);
+			chase.AddComponent<Camera>();
+			CarCameras cameras = chase.AddComponent<CarCameras>();
+			cameras.cameraSettings = new CarCameraSettings
+			{
+				outsideCameraPositions = new[]
+				{
+					Preset(RelativePosition.Back, 0, 8, -20),
+					Preset(RelativePosition.LeftBack, 45, 8, -20),
+					Preset(RelativePosition.RightBack, -45, 8, -20),
+					Preset(RelativePosition.TopBack, 0, 10, -60),
+					Preset(RelativePosition.TopLeftBack, 45, 10, -60),
+					Preset(RelativePosition.TopRightBack, -45, 10, -60),
+					Preset(RelativePosition.DnL, 90, 6, -5),
+					Preset(RelativePosition.DnR, -90, 6, -5),
+				},
+				cabCameraPlacement = new CabCameraPlacement
+				{
+					cabSensorOffset = new TransformValue(new Vector3(0, 0.8f, 0.5f), Quaternion.identity, Vector3.one),
+					mirrorPlacement = new TransformValue(new Vector3(0, 0.8f, 1), Quaternion.identity, Vector3.one),
+				},
+			};
+			chase.AddComponent<EndGameAnimation>();
+			CabinCamera cabin = chase.AddComponent<CabinCamera>();
+			GameObject cabinCamera = Child(rig, "CabinCamera", 0, 0);
+			cabinCamera.AddComponent<Camera>().enabled = false;
+			cabin.cabCam = cabinCamera.transform;
+			cabin.mirrorCameras = new CabinCamera.MirrorCameras();
+			GameObject follow = Child(rig, "FollowCamera", 0, 5);
+			follow.AddComponent<Camera>();
+			follow.AddComponent<CameraSmoothFollow>();
+			follow.AddComponent<DisableCameraWhenFinished>();
+			rig.AddComponent<CameraSettingsManager>().cabinCamera = cabinCamera.GetComponent<Camera>();
+		}
+
+		static OutsideCameraSetting Preset(RelativePosition position, float yaw, float distance, float pitch)
+		{
+			return new OutsideCameraSetting(position) { yawAngle = yaw, distance = distance, pitchAngle = pitch };
 		}
 
 		/// <summary>
@@ -282,6 +356,19 @@ namespace Start
 			return endZone;
 		}
 
+		/// <summary>A zone that frames the camera closer and from higher up once the vehicle leaves it.</summary>
+		static GameObject CameraZonePrefab()
+		{
+			GameObject zone = Trigger("CameraZone", "Default", new Vector3(12, 10, 10));
+			zone.AddComponent<LevelElement>();
+			CameraSettingsCollider settings = zone.AddComponent<CameraSettingsCollider>();
+			settings.distanceMax = 5;
+			settings.pitchAngleMin = -60;
+			settings.pitchAngleMax = -50;
+			settings.heightMax = 8;
+			return zone;
+		}
+
 		static GameObject Trigger(string name, string layer, Vector3 size)
 		{
 			GameObject trigger = new GameObject(name);
@@ -301,6 +388,7 @@ namespace Start
 		static GameObject VehiclePrefab(VehicleType type)
 		{
 			GameObject vehicle = new GameObject(type.ToString());
+			vehicle.layer = LayerMask.NameToLayer("Car");
 			vehicle.AddComponent<Rigidbody>().mass = 1200;
 			vehicle.AddComponent<BoxCollider>().size = new Vector3(2, 1.5f, 4);
 			vehicle.AddComponent<Drivetrain>();

@@ -14,6 +14,7 @@ namespace UnityEngine
 	{
 		public float fieldOfView = 60f;
 		public float orthographicSize = 5f;
+		public float farClipPlane = 1000f;
 		public bool orthographic;
 
 		/// <summary>Screen pixels (origin bottom left) and the depth in front of the camera.</summary>

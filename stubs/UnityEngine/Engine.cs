@@ -398,6 +398,15 @@ namespace UnityEngine
 			return objects.FirstOrDefault(o => !o.destroyed && o.name == name && o.activeInHierarchy);
 		}
 
+		internal static Object[] FindObjectsOfType(Type type)
+		{
+			List<Object> found = new List<Object>();
+			foreach (GameObject go in objects.ToList())
+				if (!go.destroyed && go.activeInHierarchy)
+					found.AddRange(go.GetComponents<Component>().Where(c => !c.destroyed && type.IsInstanceOfType(c)));
+			return found.ToArray();
+		}
+
 		internal static object FindObjectOfType(Type type)
 		{
 			foreach (GameObject go in objects.ToList())

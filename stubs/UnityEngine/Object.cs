@@ -39,6 +39,7 @@ namespace UnityEngine
 		public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Instantiate(original); }
 		public static Object FindObjectOfType(Type type) { return Engine.FindObjectOfType(type) as Object; }
 		public static T FindObjectOfType<T>() where T : Object { return (T)Engine.FindObjectOfType(typeof(T)); }
+		public static T[] FindObjectsOfType<T>() where T : Object { return Array.ConvertAll(Engine.FindObjectsOfType(typeof(T)), o => (T)o); }
 	}
 
 	public sealed class GameObject : Object
@@ -141,6 +142,7 @@ namespace UnityEngine
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
+		public Camera camera { get { return GetComponent<Camera>(); } }
 
 		public T GetComponent<T>() { return owner.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return owner.GetComponent(type); }

@@ -189,6 +189,9 @@ namespace UnityEngine
 		public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
 	}
 
+	/// <summary>Hears nothing.</summary>
+	public class AudioListener : Behaviour { }
+
 	public class MeshRenderer : Renderer { }
 	public class SkinnedMeshRenderer : Renderer { }
 
@@ -373,6 +376,9 @@ namespace UnityEngine
 			return clicks.Remove(text);
 		}
 		public static void Label(Rect position, string text) { current.Add(text); }
+		/// <summary>Nobody drags a slider or types here: each keeps its value.</summary>
+		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue) { return value; }
+		public static string TextField(Rect position, string text) { current.Add(text); return text; }
 	}
 
 

@@ -18,7 +18,7 @@ namespace Game.Tests
 
 			BootTests.InOrder(output,
 				"LoadLevelCommand: Level2 is locked",
-				"LevelDataManager: level Level1 loaded with 4 elements",
+				"LevelDataManager: level Level1 loaded with 5 elements",
 				"LevelDataManager: vehicle Van placed at (0.0, 0.0, 0.0)",
 				"GameManager: paused at 1.48 s",
 				"GameManager: resumed at 1.48 s",

@@ -12,9 +12,17 @@ public class AnimatedObstacle : Obstacle
 	/// </summary>
 	protected override void Awake ()
 	{
+		base.Awake ();
+		animation = GetComponent<Animation> ();
 	}
 
+	/// <summary>
+	/// A hit from in front plays the forward animation, one from behind the backward one.
+	/// </summary>
 	public override void ReactToCollision (Collision collision)
 	{
+		base.ReactToCollision (collision);
+		Vector3 fromObstacle = collision.transform.position - transform.position;
+		animation.Play (Vector3.Dot (fromObstacle, transform.forward) >= 0 ? animationForward : animationBackward);
 	}
 }

@@ -10,9 +10,12 @@ public class BridgeTrigger : MonoBehaviour
 	[HideInInspector]
 	public Animation craneAnim;
 	
+	/// <summary>
+	/// The crane is the animation in the trigger's parent.
+	/// </summary>
 	void Start()
 	{
-	
+		craneAnim = transform.parent.GetComponent<Animation>();
 	}
 	
 	void OnTriggerEnter(Collider otherCollider)

@@ -4,6 +4,7 @@ public class DestroyOnGameManagerAwake : MonoBehaviour
 {
 	void Awake ()
 	{
+		GameManager.InstanceInit += HandleGameManagerAwake;
 	}
 
 	/// <summary>
@@ -11,9 +12,11 @@ public class DestroyOnGameManagerAwake : MonoBehaviour
 	/// </summary>
 	private void OnDestroy ()
 	{
+		GameManager.InstanceInit -= HandleGameManagerAwake;
 	}
 
 	void HandleGameManagerAwake ()
 	{
+		Destroy (gameObject);
 	}
 }

@@ -6,7 +6,23 @@ using UnityEngine;
 /// </summary>
 public class GameFinishMonitor : MonoBehaviour
 {
-	protected Vehicle gameVehicle;
+	/// <summary>
+	/// The level's vehicle, and its trailer where it tows one.
+	/// </summary>
+	protected Vehicle gameVehicle
+	{
+		get { return GameManager.Instance.Vehicle; }
+	}
+
+	protected Trailer gameTrailer;
+
+	/// <summary>
+	/// The result of the run being finished.
+	/// </summary>
+	protected LevelScore GameResult
+	{
+		get { return GameManager.Instance.Score; }
+	}
 
 	void Awake()
 	{
@@ -21,12 +37,17 @@ public class GameFinishMonitor : MonoBehaviour
 
 	void HandleVehicleLoaded()
 	{
-		gameVehicle = GameManager.Instance.Vehicle;
+		gameTrailer = gameVehicle.GetComponentInChildren<Trailer>();
 		gameVehicle.EndGameTriggerEntered += HandleEndGameTriggerEntered;
 	}
 
+	/// <summary>
+	/// A level with a placed finish (a parking zone) is ended by that finish, not by the end zone.
+	/// </summary>
 	void HandleEndGameTriggerEntered(Transform trigger)
 	{
+		if (GameManager.Instance.isFinishPlaced)
+			return;
 		if (HasReachedFinalWaypoint())
 			EndGame();
 		else
@@ -35,6 +56,11 @@ public class GameFinishMonitor : MonoBehaviour
 
 	protected virtual void Update()
 	{
+	}
+
+	protected void EndGameSuccess()
+	{
+		Debug.Log("GameFinishMonitor: parked with precision " + GameResult.ParkingPrecision.ToString("F0"));
 	}
 
 	protected virtual void EndGame()

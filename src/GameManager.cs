@@ -73,6 +73,15 @@ public class GameManager : MonoBehaviour
 	/// </summary>
 	public string finishMenuName;
 	/// <summary>
+	/// Set by a finish placed in the level (a parking zone), which then ends the level itself.
+	/// </summary>
+	[HideInInspector]
+	public bool isFinishPlaced;
+	/// <summary>
+	/// The time rules of the difficulties other than Normal.
+	/// </summary>
+	public LevelSettingsModifierManager levelSettingsModifier;
+	/// <summary>
 	/// The Vehicle isntance.
 	/// </summary>
 	/// <value>The vehicle.</value>
@@ -167,6 +176,7 @@ public class GameManager : MonoBehaviour
 		if(!string.IsNullOrEmpty(sceneryName))
 		{
 			UnitySceneManager.LoadUnitySceneAdditive(sceneryName);
+			SceneryDataManager.Instance.LoadScenery(sceneryName);
 		}
 		#endregion
 	}
@@ -203,6 +213,7 @@ public class GameManager : MonoBehaviour
 			return;
 		}
 		CurrentLevelSettings.gameDifficulty = gameDifficulty;
+		levelSettingsModifier.ApplyTimeLimits(CurrentLevelSettings);
 
 		Vehicle = LevelDataManager.Instance.LoadVehicle(vehicleType);
 		OnVehicleLoaded();
@@ -259,7 +270,8 @@ public class GameManager : MonoBehaviour
 	/// </param>
 	public void ApplyTimePenalty(float penalty)
 	{
-		// Only raises the event. ElapsedTime is not changed here.
+		ElapsedTime += penalty;
+		Debug.Log("GameManager: time penalty " + penalty.ToString("F1") + " s");
 		OnTimePenaltyApplied(penalty);
 	}
 	

@@ -100,6 +100,7 @@ public class LevelDataManager
 				LevelElement element = elementObject.GetComponent<LevelElement> ();
 				element.elementPath = elementList.Key;
 				element.ElementSerializable = elementList.Value [i];
+				element.ResetObjectState ();
 				currentLevelElements.Add (element);
 				elementInstances [elementList.Key + "#" + i] = element;
 				if (elementList.Key == vehiclePlacementID)
@@ -181,7 +182,7 @@ public class LevelDataManager
 		return data;
 	}
 
-	static Vector3 ReadVector (string text)
+	internal static Vector3 ReadVector (string text)
 	{
 		float[] v = ReadFloats (text);
 		return new Vector3 (v [0], v [1], v [2]);

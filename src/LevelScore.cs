@@ -25,6 +25,10 @@ public class LevelScore
     public bool isHighscore;
     public bool isFirst;
     public bool levelFinished;
+    /// <summary>
+    /// How close to its mark the vehicle parked, 0 to 100, on a parking level.
+    /// </summary>
+    public float ParkingPrecision;
 
     private int starCount;
 

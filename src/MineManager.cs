@@ -19,19 +19,47 @@ public class MineManager : MonoBehaviour
 		_instance = this;
 	}
 
-	void Start ()
+	public static MineManager Instance
 	{
+		get { return _instance; }
 	}
 
+	void Start ()
+	{
+		kolejka = new Queue<NcEffectsController> ();
+		AddMoreObjects ();
+	}
+
+	/// <summary>
+	/// One more explosion effect, off until a mine needs it.
+	/// </summary>
 	private void AddMoreObjects ()
 	{
+		GameObject effect = (GameObject)Instantiate (prefab);
+		effect.SetActive (false);
+		kolejka.Enqueue (effect.GetComponent<NcEffectsController> ());
 	}
 
 	private void ResetSettings (NcEffectsController obj)
 	{
+		obj.ResetAnimations ();
+		obj.gameObject.SetActive (false);
 	}
 
+	/// <summary>
+	/// The oldest effect plays at the mine and goes to the back of the queue; the target is pushed
+	/// away when forces are on.
+	/// </summary>
 	public void Explode (Vector3 explosionPosition, Rigidbody target, float explosionForceMultiplier, float explosionRadius, float upwardsModifier)
 	{
+		explosionParticle = kolejka.Dequeue ();
+		ResetSettings (explosionParticle);
+		explosionParticle.transform.position = explosionPosition;
+		explosionParticle.gameObject.SetActive (true);
+		explosionParticle.PlayParticleAnimations ();
+		kolejka.Enqueue (explosionParticle);
+		if (addForce && target != null)
+			target.AddExplosionForce (explosionForceMultiplier, explosionPosition, explosionRadius, upwardsModifier);
+		Debug.Log ("MineManager: explosion at " + explosionPosition);
 	}
 }

@@ -17,17 +17,35 @@ public class NcEffectsController : MonoBehaviour
 	/// </summary>
 	void Awake ()
 	{
+		ncCurveAnimations = GetComponentsInChildren<NcCurveAnimation> (true);
+		emittersControllers = GetComponentsInChildren<NcParticleSystem> (true);
+		ncCurveAnimationsTime = new float[ncCurveAnimations.Length];
+		emittersControllersTime = new float[emittersControllers.Length];
 	}
 
 	void Update ()
 	{
 	}
 
+	/// <summary>
+	/// Starts the effect's curve animations and emitters from now.
+	/// </summary>
 	public void PlayParticleAnimations ()
 	{
+		firstUpdate = true;
+		startTime = Time.time;
+		foreach (NcCurveAnimation curve in ncCurveAnimations)
+			curve.enabled = true;
+		foreach (NcParticleSystem emitter in emittersControllers)
+			emitter.enabled = true;
 	}
 
 	public void ResetAnimations ()
 	{
+		firstUpdate = false;
+		foreach (NcCurveAnimation curve in ncCurveAnimations)
+			curve.enabled = false;
+		foreach (NcParticleSystem emitter in emittersControllers)
+			emitter.enabled = false;
 	}
 }

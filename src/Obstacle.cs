@@ -9,5 +9,6 @@ public class Obstacle : LevelElement
 	/// </summary>
 	public virtual void ReactToCollision (Collision collision)
 	{
+		GameManager.Instance.ApplyTimePenalty (collisionPenalty);
 	}
 }

@@ -35,6 +35,7 @@ public class PreciseParkingFinish : GameFinishMonitor
 		GamePlacement.TrailerOutOfEndZone += TrailerOutOfEndZone;
 		
 		GameManager.Instance.VehicleLoaded += HandleVehicleLoaded;
+		GameManager.Instance.isFinishPlaced = true;
 	}
 	
 	protected override void Update ()
@@ -46,10 +47,21 @@ public class PreciseParkingFinish : GameFinishMonitor
 			// A null gameVehicle counts as stopped, so only the end-zone flag decides this.
 			InInFinishZoneStopped = isCarInEndZone && (gameVehicle != null ? gameVehicle.IsVehicleStopped() : true);
 			
-			// With no trailer, the trailer zone flag is not checked.
+			// With no trailer, the trailer zone flag is not checked. Parked, the run ends only when
+			// the vehicle stands close enough to its mark; otherwise the parking is refused until
+			// the vehicle comes into the zone again.
 			if((gameTrailer == null || isTrailerInEndZone) && InInFinishZoneStopped && canEndGame)
 			{
-				EndGame();
+				CalculateParkingPrecision();
+				startEndingGame = false;
+				if (ParkingPrecision >= RequiredPrecision)
+				{
+					EndGame();
+				}
+				else
+				{
+					Debug.Log("PreciseParkingFinish: parked at " + ParkingPrecision.ToString("F0") + "%, " + RequiredPrecision.ToString("F0") + "% needed");
+				}
 			}
 		}
 	}
@@ -121,6 +133,12 @@ public class PreciseParkingFinish : GameFinishMonitor
 		{
 			if(GamePlacement.EndZoneMode == EndZoneMode.Combined)
 			{
+				// One zone: the distance from its centre and the angle to its heading.
+				Vector3 offset = gameVehicle.transform.position - transform.position;
+				offset.y = 0;
+				gameVehicle.angle = includeAngleInCalculation ? Quaternion.Angle(transform.rotation, gameVehicle.transform.rotation) : 0;
+				float distance = Mathf.Max(offset.magnitude - (1 - gameVehicle.angle / maxApproachAngle), 0);
+				ParkingPrecision = Mathf.Clamp(100 - (distance / maxRewardedDistance) * 100, 0, 100);
 			}
 			else
 			{
@@ -177,12 +195,14 @@ public class PreciseParkingFinish : GameFinishMonitor
 		CalculateCanEndGame();
 		
 		CalculateParkingPrecision();
+		startEndingGame = canEndGame;
 	}
 	
 	void CarOutOfEndZone (Transform trigger)
 	{
-		// Leaving the zone only clears the flag. Precision keeps its last value.
+		// Leaving the zone only clears the flags. Precision keeps its last value.
 		isCarInEndZone = false;
+		startEndingGame = false;
 	}
 	
 	void TrailerInEndZone (Transform trigger)

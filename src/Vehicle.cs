@@ -38,6 +38,23 @@ public class Vehicle : MonoBehaviour {
 
     public float Velocity { get; private set; }
 
+    /// <summary>
+    /// The angle to its parking mark, as a parking finish measures it.
+    /// </summary>
+    [HideInInspector]
+    public float angle;
+
+    /// <summary>
+    /// The bounds of the vehicle's collider, which the end-zone triggers meet.
+    /// </summary>
+    public Bounds TriggerBounds {
+        get { return GetComponent<Collider>().bounds; }
+    }
+
+    public bool IsVehicleStopped () {
+        return Velocity < 0.1f;
+    }
+
     private void Awake () {
         waypointLayer = LayerMask.NameToLayer("Waypoint");
         warningAreaLayer = LayerMask.NameToLayer("WarningArea");
@@ -98,7 +115,14 @@ public class Vehicle : MonoBehaviour {
     public void RegisterSensor (CarProximitySensor sensor) {
     }
 
+    /// <summary>
+    /// An obstacle that is hit reacts to it.
+    /// </summary>
     private void HandleObstacleCollision (Collision collision) {
+        Obstacle obstacle = collision.gameObject.GetComponentInSelfOrParents<Obstacle>();
+        if (obstacle != null) {
+            obstacle.ReactToCollision(collision);
+        }
         OnVehicleCollision(collision);
     }
 
@@ -110,12 +134,15 @@ public class Vehicle : MonoBehaviour {
         if (EndGameTriggerEntered != null) {
             EndGameTriggerEntered(trigger);
         }
+        GamePlacement.EndZoneBounds = trigger.GetComponent<Collider>().bounds;
+        GamePlacement.OnCarInEndZone(trigger);
     }
 
     private void OnEndGameTriggerExited (Transform trigger) {
         if (EndGameTriggerExited != null) {
             EndGameTriggerExited(trigger);
         }
+        GamePlacement.OnCarOutOfEndZone(trigger);
     }
 
     public void OnVehicleCollision (Collision collision) {

@@ -53,7 +53,7 @@ public class WaypointArrow: MonoBehaviour
     private void HandleLevelLoaded()
     {
         // Once the finish is placed, the arrow points at the parking zone, if one is assigned.
-        if(GameManager.instance.isFinishPlaced)
+        if(GameManager.Instance.isFinishPlaced)
         {
             if(parkingZone != null)
             {
@@ -86,8 +86,8 @@ public class WaypointArrow: MonoBehaviour
         // The parent is taken as the car; the arrow is measured in the car's local frame.
         carParent = transform.parent;
         // Subscribes in Awake, so both managers' instances must already exist.
-        GameManager.instance.OnGameFinished += HandleGameFinished;
-        LevelLoadManager.instance.OnLevelLoaded += HandleLevelLoaded;
+        GameManager.Instance.GameFinished += HandleGameFinished;
+        GameManager.Instance.LevelLoaded += HandleLevelLoaded;
     }
 
     /// <summary>
@@ -96,8 +96,10 @@ public class WaypointArrow: MonoBehaviour
     void OnDestroy()
     {
         // Unsubscribing keeps the managers from calling into a destroyed object.
-        GameManager.instance.OnGameFinished -= HandleGameFinished;
-        LevelLoadManager.instance.OnLevelLoaded -= HandleLevelLoaded;
+        if (GameManager.Instance == null)
+            return;
+        GameManager.Instance.GameFinished -= HandleGameFinished;
+        GameManager.Instance.LevelLoaded -= HandleLevelLoaded;
     }
 	
     /// <summary>
@@ -105,6 +107,11 @@ public class WaypointArrow: MonoBehaviour
     /// </summary>
     void Update()
     {
+        // The next waypoint while one is left to reach.
+        if(WaypointManager.Instance.ActiveWaypoint != null)
+        {
+            target = WaypointManager.Instance.ActiveWaypoint.transform;
+        }
         if(target == null)
         {
             return;

@@ -23,6 +23,15 @@ public class WaypointManager : MonoBehaviour
 	static WaypointManager instance;
 	bool isSizeChanged;
 
+	/// <summary>
+	/// The waypoint to reach next, null once all are visited.
+	/// </summary>
+	public Waypoint ActiveWaypoint
+	{
+		private set;
+		get;
+	}
+
 	public static WaypointManager Instance
 	{
 		get { return instance; }
@@ -63,10 +72,20 @@ public class WaypointManager : MonoBehaviour
 	private void MarkActiveWaypoint ()
 	{
 		activeWaypointIndex = int.MaxValue;
+		ActiveWaypoint = null;
 		foreach (KeyValuePair<Waypoint, bool> waypoint in waypoints)
 			if (!waypoint.Value && waypoint.Key.index < activeWaypointIndex)
+			{
 				activeWaypointIndex = waypoint.Key.index;
+				ActiveWaypoint = waypoint.Key;
+			}
 		VisitedAll = activeWaypointIndex == int.MaxValue;
+		// The visual marks the waypoint to reach next.
+		if (activeWaypointVisuals != null) {
+			activeWaypointVisuals.Enabled = ActiveWaypoint != null;
+			if (ActiveWaypoint != null)
+				activeWaypointVisuals.Position = ActiveWaypoint.transform.position;
+		}
 	}
 
 	public void RegisterClient (Waypoint waypoint)

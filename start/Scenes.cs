@@ -16,6 +16,7 @@ namespace Start
 			Engine.RegisterScene("Init", Init);
 			Engine.RegisterScene("MainMenu", MainMenu);
 			Engine.RegisterScene("Level", Level);
+			Engine.RegisterScene("City", City);
 			// The project's layers.
 			LayerMask.Define("Waypoint", 8);
 			LayerMask.Define("EndGameArea", 9);
@@ -26,6 +27,13 @@ namespace Start
 			Engine.RegisterPrefab("Elements/Waypoint", WaypointPrefab);
 			Engine.RegisterPrefab("Elements/EndZone", EndZonePrefab);
 			Engine.RegisterPrefab("Elements/CameraZone", CameraZonePrefab);
+			Engine.RegisterPrefab("Elements/Obstacle", () => ObstaclePrefab<Obstacle>("Obstacle", 2).gameObject);
+			Engine.RegisterPrefab("Elements/Barrier", BarrierPrefab);
+			Engine.RegisterPrefab("Elements/Mine", MinePrefab);
+			Engine.RegisterPrefab("Elements/ParkingZone", ParkingZonePrefab);
+			Engine.RegisterPrefab("Elements/Bridge", BridgePrefab);
+			Engine.RegisterPrefab("Effects/MineExplosion", MineExplosionPrefab);
+			Engine.RegisterPrefab("Scenery/Building", BuildingPrefab);
 			foreach (VehicleType type in Enum.GetValues(typeof(VehicleType)))
 			{
 				VehicleType vehicleType = type;
@@ -161,6 +169,7 @@ namespace Start
 			levels.AddComponent<Menu>();
 			Command<LoadLevelCommand>(Button<Button>(levels, "Level1Button", -3, -2)).levelName = "Level1";
 			Command<LoadLevelCommand>(Button<Button>(levels, "Level2Button", 0, -2)).levelName = "Level2";
+			Command<LoadLevelCommand>(Button<Button>(levels, "Level3Button", 3, -2)).levelName = "Level3";
 
 			menus.AddComponent<MenuManager>().startMenu = "MainMenu";
 		}
@@ -216,7 +225,11 @@ namespace Start
 			GameManager manager = game.AddComponent<GameManager>();
 			manager.finishMenuName = "FinishMenu";
 			manager.levelURL = "http://127.0.0.1/start.php?level=";
-			game.AddComponent<WaypointManager>();
+			game.AddComponent<WaypointManager>().activeWaypointVisuals = WaypointMarker();
+			manager.levelSettingsModifier = new LevelSettingsModifierManager { kidsTimeMultiplier = 2, funTimeMultiplier = 1.5f, babyTimeMultiplier = 3 };
+			MineManager mines = game.AddComponent<MineManager>();
+			mines.prefab = (GameObject)Resources.Load("Effects/MineExplosion");
+			mines.addForce = true;
 			game.AddComponent<GameFinishMonitor>();
 			game.AddComponent<PauseManager>().menuName = "PauseMenu";
 			game.AddComponent<PlayerInput>();
@@ -349,6 +362,92 @@ namespace Start
 			return waypoint;
 		}
 
+		/// <summary>The marker over the waypoint to reach next.</summary>
+		static WaypointVisual WaypointMarker()
+		{
+			GameObject marker = new GameObject("NextWaypointMarker");
+			ParticleWaypointVisual visual = marker.AddComponent<ParticleWaypointVisual>();
+			visual.renderers = new Renderer[] { marker.AddComponent<Renderer>() };
+			return visual;
+		}
+
+		/// <summary>The scenery scene of the city: its ground; its buildings come from the scenery's data.</summary>
+		static void City()
+		{
+			new GameObject("CityGround").AddComponent<Road>();
+		}
+
+		static GameObject BuildingPrefab()
+		{
+			GameObject building = new GameObject("Building");
+			building.AddComponent<BoxCollider>().size = new Vector3(8, 10, 8);
+			building.AddComponent<NestedLevelElement>();
+			return building;
+		}
+
+		static T ObstaclePrefab<T>(string name, float penalty) where T : Obstacle
+		{
+			GameObject obstacle = new GameObject(name);
+			obstacle.AddComponent<BoxCollider>().size = new Vector3(2, 2, 1);
+			obstacle.AddComponent<T>().collisionPenalty = penalty;
+			return obstacle.GetComponent<T>();
+		}
+
+		/// <summary>A barrier that swings open forwards or backwards when it is hit.</summary>
+		static GameObject BarrierPrefab()
+		{
+			AnimatedObstacle barrier = ObstaclePrefab<AnimatedObstacle>("Barrier", 1);
+			barrier.gameObject.AddComponent<Animation>();
+			barrier.animationForward = "OpenForward";
+			barrier.animationBackward = "OpenBackward";
+			return barrier.gameObject;
+		}
+
+		static GameObject MinePrefab()
+		{
+			GameObject mine = Trigger("Mine", "Default", new Vector3(2, 2, 2));
+			Mine component = mine.AddComponent<Mine>();
+			component.explosionForceMultiplier = 5;
+			component.explosionRadius = 6;
+			component.upwardsModifier = 1;
+			return mine;
+		}
+
+		/// <summary>The explosion: an effect with its particles and curve animation (placeholders).</summary>
+		static GameObject MineExplosionPrefab()
+		{
+			GameObject explosion = new GameObject("MineExplosion");
+			Child(explosion, "Fire", 0, 0).AddComponent<NcParticleSystem>();
+			Child(explosion, "Flash", 0, 0).AddComponent<NcCurveAnimation>();
+			explosion.AddComponent<NcEffectsController>();
+			return explosion;
+		}
+
+		/// <summary>A parking place: a car parks in it within 30 degrees of its heading, the closer the better.</summary>
+		static GameObject ParkingZonePrefab()
+		{
+			GameObject zone = Trigger("ParkingZone", "EndGameArea", new Vector3(6, 4, 6));
+			zone.AddComponent<LevelElement>();
+			PreciseParkingFinish finish = zone.AddComponent<PreciseParkingFinish>();
+			finish.maxRewardedDistance = 5.5f;
+			finish.includeAngleInCalculation = true;
+			finish.maxApproachAngle = 30;
+			return zone;
+		}
+
+		/// <summary>A bridge whose crane lifts while a vehicle is on the trigger before it.</summary>
+		static GameObject BridgePrefab()
+		{
+			GameObject bridge = new GameObject("Bridge");
+			bridge.AddComponent<LevelElement>();
+			bridge.AddComponent<Animation>();
+			bridge.AddComponent<AudioSource>().clip = new AudioClip { name = "Crane" };
+			GameObject trigger = Trigger("BridgeTrigger", "Default", new Vector3(10, 4, 2));
+			trigger.transform.SetParent(bridge.transform, false);
+			trigger.AddComponent<BridgeTrigger>();
+			return bridge;
+		}
+
 		static GameObject EndZonePrefab()
 		{
 			GameObject endZone = Trigger("EndZone", "EndGameArea", new Vector3(10, 10, 6));
@@ -394,6 +493,8 @@ namespace Start
 			vehicle.AddComponent<Drivetrain>();
 			vehicle.AddComponent<SoundController>();
 			bool airplane = type < VehicleType.Van;
+			GameObject arrow = Child(vehicle, "WaypointArrow", 0, 1);
+			arrow.AddComponent<WaypointArrow>().ArrowTransform = arrow.transform;
 			if (!airplane)
 			{
 				vehicle.AddComponent<CarDynamics>();

@@ -118,6 +118,16 @@ namespace UnityEngine
 		}
 
 		public void AddRelativeForce(Vector3 force, ForceMode mode = ForceMode.Force) { AddForce(transform.rotation * force, mode); }
+
+		/// <summary>A push away from the explosion, less the farther the body is, nothing past the radius.</summary>
+		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier)
+		{
+			Vector3 away = transform.position - (explosionPosition - new Vector3(0, upwardsModifier, 0));
+			float distance = away.magnitude;
+			if (explosionRadius > 0 && distance > explosionRadius) return;
+			float falloff = explosionRadius > 0 ? 1f - distance / explosionRadius : 1f;
+			AddForce(away.normalized * explosionForce * falloff, ForceMode.Impulse);
+		}
 	}
 
 	public class Collision

@@ -165,7 +165,32 @@ namespace UnityEngine
 	/// <summary>The state of one clip of an Animation; nothing plays.</summary>
 	public class AnimationState
 	{
+		public string name;
+		public float speed = 1f;
+		public float normalizedTime;
 	}
+
+	/// <summary>Keeps its clips' states and the clip played last; a clip ends as soon as it is played.</summary>
+	public class Animation : Behaviour
+	{
+		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+		public string lastPlayed;
+		public bool isPlaying { get { return false; } }
+		public AnimationState this[string name]
+		{
+			get
+			{
+				AnimationState state;
+				if (!states.TryGetValue(name, out state)) states[name] = state = new AnimationState { name = name };
+				return state;
+			}
+		}
+		public bool Play() { lastPlayed = states.Keys.FirstOrDefault(); return lastPlayed != null; }
+		public bool Play(string animation) { lastPlayed = this[animation].name; return true; }
+	}
+
+	public enum LightmapsMode { NonDirectional, CombinedDirectional }
+	public enum ColorSpace { Uninitialized = -1, Gamma = 0, Linear = 1 }
 
 	public class Material : Object
 	{
@@ -234,7 +259,7 @@ namespace UnityEngine
 			GameObject prefab = Engine.BuildPrefab(path);
 			if (prefab != null) return prefab;
 			string dir = Path.Combine(Application.dataPath, "Resources");
-			foreach (string ext in new[] { ".xml", ".txt", ".bytes", ".json", "" })
+			foreach (string ext in new[] { ".xml", ".txt", ".bytes", ".json", ".dat", "" })
 			{
 				string file = Path.Combine(dir, path + ext);
 				if (File.Exists(file)) return new TextAsset { name = Path.GetFileName(path), text = File.ReadAllText(file) };

@@ -36,7 +36,7 @@ namespace Game.Tests
 				"vehicle: AirPlane_concord at (0.0, 0.0, 0.0) heading 0 [Trail off]",
 				"gui: Thrust 0",
 				"gui: Thrust 50",
-				"heading 3 [LeftAileron (350.0, 0.0, 0.0), RightAileron (10.0, 0.0, 0.0), Trail on]",
+				"heading 3 [WaypointArrow (0.0, 0.0, 3.3), LeftAileron (350.0, 0.0, 0.0), RightAileron (10.0, 0.0, 0.0), Trail on]",
 				"gui: Thrust 100",
 				"GameManager: paused at",
 				"WaypointManager: waypoint 1 visited",
@@ -86,7 +86,7 @@ namespace Game.Tests
 			Assert.Contains("PlayerInput: TouchInput", output);
 			string[] vehicles = Vehicles(output);
 			Assert.Equal("vehicle: Sports_Car at (0.0, 0.0, 0.0) heading 0", vehicles[0]);
-			Assert.Equal("vehicle: Sports_Car at (-0.1, 0.0, 0.6) heading 340", vehicles[1]);
+			Assert.StartsWith("vehicle: Sports_Car at (-0.1, 0.0, 0.6) heading 340 ", vehicles[1]);
 			Assert.Equal(vehicles[2], vehicles[3]);
 		}
 

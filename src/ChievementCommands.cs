@@ -8,6 +8,7 @@ public class OpenAchievementsCommand : ButtonCommand
     #region ButtonCommand
     protected override void HandlePressed(Button button)
     {
+        AchievementManager.ShowAchievements();
     }
     #endregion
 }
@@ -57,6 +58,7 @@ public class OpenLeaderbordsCommand : ButtonCommand
 
     protected override void HandlePressed(Button button)
     {
+        LeaderboardManager.Instance.ShowLeaderboard();
     }
     #endregion
 }

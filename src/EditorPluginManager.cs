@@ -60,29 +60,40 @@ public class EditorPluginManager : PlatformPluginManager
 
     public override void ShowLeaderboard(string leaderboardId, LeaderboardTimeScope timeScope)
     {
+        PluginHelper.DLog("Editor shows leaderboard " + leaderboardId + " (" + timeScope + ")");
     }
 
     public override void ShowLeaderboards(LeaderboardTimeScope timeScope)
     {
+        PluginHelper.DLog("Editor shows leaderboards (" + timeScope + ")");
     }
 
     /// <summary>
     /// The parameter name differs from the base signature's, which does not matter for an override.
+    /// An achievement reported at 100 percent is kept as reached.
     /// </summary>
     public override void ReportAchievement(string achevemenetId, float percent)
     {
+        PluginHelper.DLog("Editor reports achievement " + achevemenetId + " at " + percent + "%");
+        if (percent >= 100 && !IsAchievementReached(achevemenetId))
+        {
+            PlayerPrefs.SetString(reachedAchievementsKey, PlayerPrefs.GetString(reachedAchievementsKey) + achevemenetId + ";");
+        }
     }
 
     public override void ResetAchievements()
     {
+        PlayerPrefs.DeleteKey(reachedAchievementsKey);
     }
 
     public override void ShowAchievements()
     {
+        PluginHelper.DLog("Editor shows achievements: " + PlayerPrefs.GetString(reachedAchievementsKey));
     }
 
     public override void ReportScore(int score, string leaderboardId)
     {
+        PluginHelper.DLog("Editor reports score " + score + " to " + leaderboardId);
     }
 
     public override void GetWorldRank(string leaderboard)
@@ -146,9 +157,14 @@ public class EditorPluginManager : PlatformPluginManager
         return TryShowAd(ad);
     }
 
+    /// <summary>
+    /// The editor keeps the reached achievements in the player prefs.
+    /// </summary>
+    const string reachedAchievementsKey = "EditorReachedAchievements";
+
     public override bool IsAchievementReached(string achievementId)
     {
-        return false;
+        return System.Array.IndexOf(PlayerPrefs.GetString(reachedAchievementsKey).Split(';'), achievementId) >= 0;
     }
 
     public override string GetGameCenterPlayerName()

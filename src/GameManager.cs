@@ -385,6 +385,8 @@ public class GameManager : MonoBehaviour
 			stars += levelScore.starCount;
 		}
 		PlayerPrefs.SetInt(PrefNamesInt.StarCount.ToString(), stars);
+		LevelSettings played = GameSettings.Instance.loadedLevelSettings;
+		LeaderboardManager.Instance.RegisterScore(played.GameMode, played.GameDifficulty, played.VehicleType, CurrentLevelSettings.levelName, Score.StarCount);
 	}
 	
 	void OnLevelDataReloaded()

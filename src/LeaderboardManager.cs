@@ -30,6 +30,16 @@ public class LeaderboardManager{
 
     private static LeaderboardManager instance;
 
+    public static LeaderboardManager Instance
+    {
+        get
+        {
+            if (instance == null)
+                instance = new LeaderboardManager();
+            return instance;
+        }
+    }
+
     public void RegisterScore(GameMode gameMode, GameDifficulty gameDifficulty, VehicleType carType, string levelName, int score)
     {
         // Baby, Fun and Kids append "@" plus the difficulty name to the car total key. Normal and
@@ -52,13 +62,13 @@ public class LeaderboardManager{
             leaderboard = LeaderboardName.leaderboard_Normal;
         }
 
-        PluginManager.Instance().SetLeaderboardScore(score, leaderboard.ToString());
+        PluginManager.ReportScore(score, leaderboard.ToString());
     }
 
     public void ShowLeaderboard()
     {
         Notifications.Publish(StringNameSpace.debug_log + StringNameSpace.colon + " PluginManager.Instance().ShowLeaderboards();");
-        PluginManager.Instance().ShowLeaderboards();
+        PluginManager.ShowLeaderboards(LeaderboardTimeScope.all);
     }
 
     /// <summary>
@@ -77,11 +87,11 @@ public class LeaderboardManager{
         Storage.SetInt(gameMode, gameDifficulty, carType, PrefNamesInt.collected_coins, 0);
         Storage.SetInt(carType + appendMode + PrefNamesInt.total_coins, currentCarScore - currentModeScore);
 
-        PluginManager.Instance().ShowLeaderboards();
+        PluginManager.ShowLeaderboards(LeaderboardTimeScope.all);
     }
 
     public void ShowLeaderboard(string leaderboardID)
     {
-        PluginManager.Instance().ShowLeaderboards(leaderboardID);
+        PluginManager.ShowLeaderboard(leaderboardID);
     }
 }

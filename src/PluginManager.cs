@@ -554,6 +554,10 @@ public class PluginManager : MonoBehaviour {
 		platformPluginManager.ReportAchievement(achevemenetId, percent);
 	}
 
+	public static bool IsAchievementReached(string achievementId) {
+		return PluginManager.instance != null && PluginManager.instance.platformPluginManager.IsAchievementReached(achievementId);
+	}
+
 	public static void ResetAchievements() {
 		if (PluginManager.instance != null) PluginManager.instance.resetAchievements();
 	}
@@ -566,12 +570,79 @@ public class PluginManager : MonoBehaviour {
 		if (PluginManager.instance != null) PluginManager.instance.showAchievements();
 	}
 
-	/// <summary>
-	/// This opens the leaderboards screen with all. No separate achievements call is made
-	/// here.
-	/// </summary>
 	private void showAchievements() {
-		platformPluginManager.ShowLeaderboards(LeaderboardTimeScope.all);
+		platformPluginManager.ShowAchievements();
+	}
+#endregion
+
+#region Key store
+
+	/// <summary>
+	/// Values the game keeps across runs, under a map key and a value key, in the player prefs.
+	/// </summary>
+	public void SaveInt(string mapKey, int value, string valueKey) {
+		PlayerPrefs.SetInt(mapKey + "." + valueKey, value);
+	}
+
+	public void SaveInt(string key, int value) {
+		SaveInt(key, value, "value");
+	}
+
+	public bool LoadInt(string mapKey, string valueKey, out int value) {
+		value = PlayerPrefs.GetInt(mapKey + "." + valueKey);
+		return PlayerPrefs.HasKey(mapKey + "." + valueKey);
+	}
+
+	public bool LoadInt(string key, out int value) {
+		return LoadInt(key, "value", out value);
+	}
+
+	public void SaveDouble(string mapKey, double value, string valueKey) {
+		PlayerPrefs.SetString(mapKey + "." + valueKey, value.ToString("R", System.Globalization.CultureInfo.InvariantCulture));
+	}
+
+	public bool LoadDouble(string mapKey, string valueKey, out double value) {
+		return double.TryParse(PlayerPrefs.GetString(mapKey + "." + valueKey), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value);
+	}
+
+	/// <summary>
+	/// One kept run, under its index: the level, its difficulty, the vehicle, the score and whether
+	/// it was gold, a highscore and the first run.
+	/// </summary>
+	public void SaveHistoryItem(int index, string levelName, int difficulty, int car, int finalScore, bool gold, bool highscore, bool first) {
+		PlayerPrefs.SetString("history." + index, string.Join(";", new string[] { levelName, difficulty.ToString(), car.ToString(), finalScore.ToString(),
+			((int)(gold ? WinState.Win : WinState.Lose)).ToString(), (highscore ? 1 : 0).ToString(), (first ? 1 : 0).ToString() }));
+	}
+
+	/// <summary>
+	/// The kept runs in index order: the first call starts from the first, each next call reads the
+	/// one after; false once there is none.
+	/// </summary>
+	public bool LoadHistoryItem(bool first, out string levelName, out int difficulty, out int car, out int finalScore, out int gold, out int highscore, out int firstRun) {
+		historyCursor = first ? 0 : historyCursor + 1;
+		string[] item = PlayerPrefs.GetString("history." + historyCursor).Split(';');
+		bool found = item.Length == 7;
+		levelName = found ? item[0] : null;
+		difficulty = found ? int.Parse(item[1]) : 0;
+		car = found ? int.Parse(item[2]) : 0;
+		finalScore = found ? int.Parse(item[3]) : 0;
+		gold = found ? int.Parse(item[4]) : 0;
+		highscore = found ? int.Parse(item[5]) : 0;
+		firstRun = found ? int.Parse(item[6]) : 0;
+		return found;
+	}
+
+	int historyCursor;
+
+	/// <summary>
+	/// A global leaderboard keeps the highest value it was given: a higher one is reported.
+	/// </summary>
+	public void updateGlobalLeaderboardMax(string leaderboardId, int value) {
+		int best;
+		if (!LoadInt(leaderboardId, "max", out best) || value > best) {
+			SaveInt(leaderboardId, value, "max");
+			ReportScore(value, leaderboardId);
+		}
 	}
 #endregion
 

@@ -28,5 +28,7 @@ public enum PrefNamesInt
 	WasCrossPromoDisplayed,
 	SteeringHand,
 	SteeringType,
-	RateMeCompleted
+	RateMeCompleted,
+	collected_coins,
+	total_coins
 }

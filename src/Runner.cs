@@ -16,6 +16,14 @@ public class Runner
 	}
 
 	/// <summary>
+	/// True while a level scene, with its game manager, is loaded.
+	/// </summary>
+	public bool IsGameMode
+	{
+		get { return GameManager.Instance != null; }
+	}
+
+	/// <summary>
 	/// Subscribes the hub anew after a scene load. The hub has no subscriptions of its own yet.
 	/// </summary>
 	public void ReinitEvents()

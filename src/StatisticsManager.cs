@@ -2,6 +2,7 @@ using System;
 using System.Xml.Serialization;
 using System.Collections.Generic;
 using UnityEngine;
+using Settings;
 
 /// <summary>
 /// Collects distance, collision and star statistics and saves them through the plugin key store
@@ -153,12 +154,53 @@ public class StatisticsManager : MonoBehaviour
     public event Action LevelStatsRegistered;
 
     /// <summary>
-    /// Resets the time scale and records the start time.
+    /// The levels the statistics keep, one a level, difficulty and vehicle, in the order their
+    /// values are saved: "name|difficulty|vehicle;" each.
+    /// </summary>
+    const string levelsKey = "statistics.levels";
+
+    public static StatisticsManager Instance
+    {
+        get { return instance; }
+    }
+
+    public Statistics CurrentStatistics
+    {
+        get { return statistics; }
+    }
+
+    /// <summary>
+    /// The statistics start empty: a total for each car and for each level kept before, and follow
+    /// the levels that load and finish.
+    /// </summary>
+    private void Awake()
+    {
+        instance = this;
+        statistics = new Statistics();
+        statistics.gameStatTotal = new GameStatTotals();
+        statistics.levelHistory = new List<LevelHistoryData>();
+        statistics.carStats = new List<CarStats>();
+        foreach (VehicleType car in new[] { VehicleType.Van, VehicleType.Sports_Car, VehicleType.Delivery_Van })
+            statistics.carStats.Add(new CarStats { carType = car });
+        statistics.levelsStats = new List<LevelStatTotals>();
+        foreach (string level in PlayerPrefs.GetString(levelsKey).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+        {
+            string[] parts = level.Split('|');
+            statistics.levelsStats.Add(new LevelStatTotals { levelName = parts[0], gameMode = (GameDifficulty)int.Parse(parts[1]), vehicleType = (VehicleType)int.Parse(parts[2]) });
+        }
+        LevelEventController.levelLoaded += HandleLevelLoaded;
+        LevelEventController.GameFinished += HandleLevelFinished;
+    }
+
+    /// <summary>
+    /// Resets the time scale and records the start time; the saved statistics come from the plugin
+    /// manager, which has started by now.
     /// </summary>
     private void Start()
     {
         Time.timeScale = 1.0f;
         startTime = Time.time;
+        LoadStatistics();
     }
 
     /// <summary>
@@ -174,9 +216,26 @@ public class StatisticsManager : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// The meter of the loaded vehicle: its distances go on from the car's totals, its hits count,
+    /// and the totals of this level, difficulty and vehicle are the current ones.
+    /// </summary>
     public void RegisterCarMeter(VehicleStatsMeter statMeter)
     {
         this.carStatMeter = statMeter;
+        VehicleType vehicle = GameSettings.Instance.loadedLevelSettings.VehicleType;
+        statistics.currentCarStats = statistics.carStats.Find(car => car.carType == vehicle);
+        string levelName = GameManager.Instance.CurrentLevelSettings.levelName;
+        GameDifficulty difficulty = GameManager.Instance.CurrentLevelSettings.gameDifficulty;
+        statistics.currentLevelStats = statistics.levelsStats.Find(level => level.levelName == levelName && level.gameMode == difficulty && level.vehicleType == vehicle);
+        if (statistics.currentLevelStats == null)
+        {
+            statistics.currentLevelStats = new LevelStatTotals { levelName = levelName, gameMode = difficulty, vehicleType = vehicle };
+            statistics.levelsStats.Add(statistics.currentLevelStats);
+        }
+        statMeter.startDistance = statMeter.distance = statistics.currentCarStats.distance;
+        statMeter.startDistanceReverse = statMeter.distanceReverse = statistics.currentCarStats.distanceReverse;
+        statMeter.ObstacleCollision += HandleCarStatMeterObstacleCollision;
     }
 
     /// <summary>
@@ -480,12 +539,32 @@ public class StatisticsManager : MonoBehaviour
     /// The streak is moved to lastConsecutiveHits and reset before saving, so the saved value
     /// belongs to this level.
     /// </summary>
+    /// <summary>
+    /// A run of a vehicle without a meter (an airplane) is not counted.
+    /// </summary>
     private void HandleLevelFinished()
     {
+        if (statistics.currentLevelStats == null)
+            return;
         ++statistics.gameStatTotal.gamesFinished;
 		statistics.lastConsecutiveHits = statistics.maxConsecutiveHits;
 		statistics.maxConsecutiveHits = 0;
+        switch (GameManager.Instance.Score.StarCount)
+        {
+            case 0: ++statistics.currentLevelStats.starCount0Runs; break;
+            case 1: ++statistics.currentLevelStats.starCount1Runs; break;
+            case 2: ++statistics.currentLevelStats.starCount2Runs; break;
+            default: ++statistics.currentLevelStats.starCount3Runs; break;
+        }
+        Debug.Log("StatisticsManager: games finished " + statistics.gameStatTotal.gamesFinished + ", collisions " + statistics.gameStatTotal.collisions +
+            ", " + statistics.currentCarStats.carType + " distance " + statistics.currentCarStats.distance.ToString("F0") + " m, " +
+            statistics.currentLevelStats.levelName + " runs by stars " + statistics.currentLevelStats.starCount0Runs + "/" + statistics.currentLevelStats.starCount1Runs +
+            "/" + statistics.currentLevelStats.starCount2Runs + "/" + statistics.currentLevelStats.starCount3Runs);
         OnLevelStatsRegistered();
+        string levels = "";
+        foreach (LevelStatTotals level in statistics.levelsStats)
+            levels += level.levelName + "|" + (int)level.gameMode + "|" + (int)level.vehicleType + ";";
+        PlayerPrefs.SetString(levelsKey, levels);
         SaveStatistics();
     }
 

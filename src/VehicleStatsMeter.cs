@@ -27,6 +27,9 @@ public class VehicleStatsMeter : MonoBehaviour
 	{
 		vehicle = GetComponent<Vehicle>();
 		vehicle.VehicleCollision += HandleVehicleCollision;
+		registerStatistics = StatisticsManager.Instance != null;
+		if (registerStatistics)
+			StatisticsManager.Instance.RegisterCarMeter(this);
 	}
 	
 	/// <summary>

@@ -96,6 +96,12 @@ namespace Start
 			manager.StoreType = Config.StoreType.GOOGLE;
 			manager.FileExtenstionCode = "Scores";
 
+			GameObject statistics = new GameObject("GameStatistics");
+			statistics.AddComponent<DontDestroyOnLoad>();
+			statistics.AddComponent<StatisticsManager>();
+			statistics.AddComponent<AchievementManager>();
+			statistics.AddComponent<ApplicationStartsCounter>();
+
 			GameObject initialization = new GameObject("ApplicationInitialization");
 			initialization.AddComponent<ApplicationInitialization>();
 			initialization.AddComponent<LoadSceneAfterInit>().sceneName = "MainMenu";
@@ -144,6 +150,8 @@ namespace Start
 			Command<CloseMenuCommand>(Button<Button>(settingsMenu, "CloseSettingsButton", 3, 4)).menuName = "SettingsMenu";
 			PrefSwitch(settingsMenu, "TiltSwitch", -3, 4, PrefNamesInt.SteeringType);
 			PrefSwitch(settingsMenu, "LeftHandSwitch", 0, 4, PrefNamesInt.SteeringHand);
+			Command<OpenAchievementsCommand>(Button<Button>(settingsMenu, "AchievementsButton", -3, 3));
+			Command<OpenLeaderbordsCommand>(Button<Button>(settingsMenu, "LeaderboardsButton", 0, 3));
 
 			GameObject modes = Child(menus, "ModeMenu", 0, 0);
 			modes.AddComponent<Menu>();
@@ -388,6 +396,7 @@ namespace Start
 		static T ObstaclePrefab<T>(string name, float penalty) where T : Obstacle
 		{
 			GameObject obstacle = new GameObject(name);
+			obstacle.tag = StringNameSpace.obstacle_tag;
 			obstacle.AddComponent<BoxCollider>().size = new Vector3(2, 2, 1);
 			obstacle.AddComponent<T>().collisionPenalty = penalty;
 			return obstacle.GetComponent<T>();

@@ -34,6 +34,8 @@ namespace Game.Tests
 				"vehicle: Van at (0.0, 0.0, 32.2) heading 0 [WaypointArrow (0.0, 0.0, 343.0)]",
 				"PreciseParkingFinish: parked at 43%, 80% needed",
 				"GameFinishMonitor: parked with precision 100",
+				"StatisticsManager: games finished 3, collisions 2",
+				"AchievementManager: Achievement03 reached",
 				"GameManager: Finished in 13.15 s with 1 stars");
 			Assert.Single(Regex.Matches(output, "MineManager: explosion"));
 			Assert.Single(Regex.Matches(output, "GameManager: Finished in 13.15 s"));

@@ -13,8 +13,8 @@ public partial class AdManager : MonoBehaviour {
 	private static int bannerShowCount = 0;
 
 	void Awake(){
-		AdsPlugin.OnFullscreenAdFail += HandleFullscreenAdFail;
-		AdsPlugin.OnFullscreenAdEnded += HandleFullscreenAdEnded;
+		PluginManager.AdFailEvent += HandleFullscreenAdFail;
+		PluginManager.EndOfAdEvent += HandleFullscreenAdEnded;
 
 		if(Debug.isDebugBuild){
 			Notifications.Publish(StringNameSpace.debug_log + StringNameSpace.colon + "Admanager on awake");
@@ -35,13 +35,13 @@ public partial class AdManager : MonoBehaviour {
 		
 		StoreManager.Instance.InAppPurchuaseSuccess += HandleStoreManagerInstanceInAppPurchuaseSuccess;
 
-        BlockAllAds();
+		PluginManager.PluginManagerIsReadyEvent += Init;
 
 	}
 
     void OnDestroy(){
-		AdsPlugin.OnFullscreenAdFail -= HandleFullscreenAdFail;
-		AdsPlugin.OnFullscreenAdEnded -= HandleFullscreenAdEnded;
+		PluginManager.AdFailEvent -= HandleFullscreenAdFail;
+		PluginManager.EndOfAdEvent -= HandleFullscreenAdEnded;
 
 		MenuManager.InstanceMenuClose -= HandleMenuManagerInstanceMenuClose;
 		MenuManager.InstanceMenuOpen -= HandleMenuManagerInstanceMenuOpen;
@@ -57,9 +57,28 @@ public partial class AdManager : MonoBehaviour {
 		Runner.InstanceBackFromBackground -= HandleBackFromBackground;
 		
 		StoreManager.Instance.InAppPurchuaseSuccess -= HandleStoreManagerInstanceInAppPurchuaseSuccess;
+		PluginManager.PluginManagerIsReadyEvent -= Init;
 	}
 	
+	/// <summary>
+	/// Once the plugin manager is ready: the ads stay blocked where an item that locks them was
+	/// bought, in this run or one before.
+	/// </summary>
 	private void Init(){
+		foreach (IAPItemID item in AdManagerData.adLockingIAP)
+		{
+			if (Storage.GetInt(item.ToString()) == 1)
+				BlockAllAds();
+		}
+	}
+
+	// The plugin's own answers to a fullscreen ad; the game hears them through the runner.
+	void HandleFullscreenAdFail(){
+		Debug.Log("AdManager: fullscreen ad failed");
+	}
+
+	void HandleFullscreenAdEnded(){
+		Debug.Log("AdManager: fullscreen ad ended");
 	}
 
 	private IEnumerator ShowAdsAtStartDelayed(){
@@ -72,11 +91,11 @@ public partial class AdManager : MonoBehaviour {
 	}
 
 	void HandleEnableAllTouches(){
-		AdsPlugin.EnableAllTouches();
+		Singleton<ScreenLocker>.Instance.Unlock();
 	}
 	
 	void HandleDisableAllTouches(){
-		AdsPlugin.DisableAllTouches();
+		Singleton<ScreenLocker>.Instance.Lock();
 	}
 
 	private void HandleMenuManagerInstanceMenuClose(Menu menu){
@@ -115,11 +134,13 @@ public partial class AdManager : MonoBehaviour {
 
 	void HandleStoreManagerInstanceInAppPurchuaseSuccess(string obj)
 	{
+		if (System.Array.IndexOf(AdManagerData.adLockingIAP, (IAPItemID)System.Enum.Parse(typeof(IAPItemID), obj)) >= 0)
+			BlockAllAds();
 	}
 
     public static void BlockAllAds(){
 		#if !UNITY_EDITOR
-			AdsPlugin.Instance().BlockAllAds();
+			PluginManager.BlockAllAds();
 		#endif
 	}
 
@@ -127,7 +148,7 @@ public partial class AdManager : MonoBehaviour {
         if (PlayerPrefs.GetInt("finished_level_count_since_game_launched_without_atr_consent") > 0)
         {
             #if !UNITY_EDITOR
-                AdsPlugin.Instance().UnblockAllAds();
+                PluginManager.UnlockAllAds();
             #endif
         }
 	}
@@ -136,7 +157,7 @@ public partial class AdManager : MonoBehaviour {
         if (PlayerPrefs.GetInt("finished_level_count_since_game_launched_without_atr_consent") > 0)
         {
             #if !UNITY_EDITOR
-                AdsPlugin.Instance().ShowMoreGames();
+                PluginManager.ShowMoreGames();
             #endif
         }
     }
@@ -147,7 +168,7 @@ public partial class AdManager : MonoBehaviour {
         {
                 Notifications.Publish(StringNameSpace.debug_log + StringNameSpace.colon + "AdManageer.showFullScreen()");
 	#if !UNITY_EDITOR
-		AdsPlugin.Instance().ShowFullscreenAd();
+		PluginManager.ShowAdIfPossible();
 	#endif
         }
     }
@@ -156,7 +177,7 @@ public partial class AdManager : MonoBehaviour {
         if (PlayerPrefs.GetInt("finished_level_count_since_game_launched_without_atr_consent") > 0)
         {
 	#if !UNITY_EDITOR
-		AdsPlugin.Instance().ShowFullscreenAd(variant);
+		PluginManager.ShowAdWithVariant(variant);
 	#endif
         }
 	}
@@ -165,7 +186,7 @@ public partial class AdManager : MonoBehaviour {
 		if (PlayerPrefs.GetInt("finished_level_count_since_game_launched_without_atr_consent") > 0 || alwaysShow)
 		{
 			#if !UNITY_EDITOR
-			AdsPlugin.Instance().ShowFullscreenAd(variant);
+			PluginManager.ShowAdWithVariant(variant);
 			#endif
 		}
 	}
@@ -177,7 +198,7 @@ public partial class AdManager : MonoBehaviour {
 	#if UNITY_EDITOR
 			OnVideAdWatchingSuccess();
 	#else
-			AdsPlugin.Instance().ShowVideoAd(variant);
+			PluginManager.ShowVideoForCoin(variant);
 	#endif
         }
     }
@@ -191,7 +212,7 @@ public partial class AdManager : MonoBehaviour {
 	#if UNITY_EDITOR
 		Debug.Log("EDITOR: Bubble!");
 	#else
-		AdsPlugin.Instance().ShowFullbannerAd();
+		PluginManager.ShowInteractiveAd();
 	#endif
         }
     }
@@ -201,7 +222,7 @@ public partial class AdManager : MonoBehaviour {
         if (Storage.GetInt(PrefNamesInt.finished_level_count_since_game_launched_without_atr_consent) > 0)
         {
 	#if !UNITY_EDITOR
-		AdsPlugin.Instance().ShowBanner("game");
+		PluginManager.ShowBannerWithVariant("game");
 	#endif
         }
 	}
@@ -212,7 +233,7 @@ public partial class AdManager : MonoBehaviour {
         if (Storage.GetInt(PrefNamesInt.finished_level_count_since_game_launched_without_atr_consent) > 0)
         {
 #if !UNITY_EDITOR
-            AdsPlugin.Instance().ShowBanner(variant);
+            PluginManager.ShowBannerWithVariant(variant);
 #endif
         }
     }
@@ -221,7 +242,7 @@ public partial class AdManager : MonoBehaviour {
         Debug.LogError("HideBanner");
 
 	#if !UNITY_EDITOR
-		AdsPlugin.Instance().HideBanner();
+		PluginManager.HideBanner();
 	#endif 
 
 	}

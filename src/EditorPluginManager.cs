@@ -52,10 +52,13 @@ public class EditorPluginManager : PlatformPluginManager
 
     public override void BlockAllAds()
     {
+        base.BlockAllAds();
+        PluginHelper.DLog("Editor blocks all ads");
     }
 
     public override void UnlockAllAds()
     {
+        base.UnlockAllAds();
     }
 
     public override void ShowLeaderboard(string leaderboardId, LeaderboardTimeScope timeScope)
@@ -101,13 +104,20 @@ public class EditorPluginManager : PlatformPluginManager
 
     }
 
+    /// <summary>
+    /// The editor has no store: it takes the keys, and every purchase fails, as with a player who
+    /// does not pay.
+    /// </summary>
     public override void InitInapps(string[] keys)
     {
-        
+        PluginHelper.DLog("Editor store has the in-apps " + string.Join(", ", keys));
+        OnInitInappsSuccessfull();
     }
 
     public override void BuyInapp(string key)
     {
+        PluginHelper.DLog("Editor store takes no money: " + key + " is not bought");
+        OnPurchaseFail(key);
     }
 
     /// <summary>
@@ -121,12 +131,24 @@ public class EditorPluginManager : PlatformPluginManager
     public override void DisplayAppInStore(string appId)
     {
     }
+    /// <summary>
+    /// Nothing was bought, so nothing is restored.
+    /// </summary>
     public override void RestoreInapps()
     {
+        PluginHelper.DLog("Editor store restores nothing");
+        OnRestoreInappsSuccesssfull();
     }
 
+    /// <summary>
+    /// An alert that OnGUI draws until one of its buttons is clicked.
+    /// </summary>
     public override void ShowPopup(string title, string message, string[] buttons)
     {
+        this.title = title;
+        this.message = message;
+        this.buttons = buttons;
+        alertActive = true;
     }
 
     public override void ShowPrompt(string title, string message, string[] placeHolders, bool autocomplete)
@@ -274,6 +296,18 @@ public class EditorPluginManager : PlatformPluginManager
     /// </summary>
     void OnGUI()
     {
+        if (!alertActive)
+            return;
+        GUI.Label(new Rect(Screen.width / 4, Screen.height / 4, Screen.width / 2, 30), title);
+        GUI.Label(new Rect(Screen.width / 4, Screen.height / 4 + 40, Screen.width / 2, 60), message);
+        for (int i = 0; i < buttons.Length; i++)
+        {
+            if (GUI.Button(new Rect(Screen.width / 4 + i * 110, Screen.height / 2, 100, 30), buttons[i]))
+            {
+                alertActive = false;
+                OnPopupClick(buttons[i]);
+            }
+        }
     }
 
     /// <summary>

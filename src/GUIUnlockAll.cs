@@ -15,6 +15,7 @@ public class GUIUnlockAll : MonoBehaviour
 	{
 		if(GUI.Button(new Rect(10, 1060, 145, 20), "Unlock All"))
 		{
+			IAP.StoreManager.Instance.TryPurchuase(IAP.IAPItemID.iap_level_all, true);
 		}
 			
         

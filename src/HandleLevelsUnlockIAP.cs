@@ -9,12 +9,20 @@ public class HandleLevelsUnlockIAP : MonoBehaviour
     {
     }
 
+    /// <summary>
+    /// Follows the level list of its object, for the all-levels item.
+    /// </summary>
     void Awake()
     {
+        prefName = StoreManager.UnlockAllIBMSID;
+        GetComponent<LevelList>().LevelListInitialized += HandleLevelListInitialized;
     }
 
     void OnDestroy()
     {
+        LevelList levelList = GetComponent<LevelList>();
+        if (levelList != null)
+            levelList.LevelListInitialized -= HandleLevelListInitialized;
     }
 
     void HandleLevelListInitialized()

@@ -335,9 +335,65 @@ public class PluginManager : MonoBehaviour {
 		// calls throw a NullReferenceException instead of doing nothing.
 		PluginManager.instance.platformPluginManager = PluginFactory.GetInstance();
 		if ( PluginManager.instance.platformPluginManager != null ) PluginManager.instance.platformPluginManager.PluginManagerIsReadyEvent += OnPluginManagerIsReady;
+		if ( PluginManager.instance.platformPluginManager != null ) PluginManager.instance.RelayStoreEvents();
 		// Initialize runs only after the instance and its platform manager are both assigned, so
 		// callbacks raised from inside it can already reach the static entry points.
 		if ( PluginManager.instance.platformPluginManager != null ) PluginManager.instance.platformPluginManager.Initialize();
+	}
+
+	/// <summary>
+	/// The store's and the popups' answers of the platform reach the game through the static
+	/// events.
+	/// </summary>
+	void RelayStoreEvents() {
+		platformPluginManager.InitInappsSuccessfullEvent += OnInitInappsSuccessfull;
+		platformPluginManager.InitInappsFailEvent += OnInitInappsFail;
+		platformPluginManager.PurchaseSucesfullEvent += OnPurchaseSucesfull;
+		platformPluginManager.PurchaseFailEvent += OnPurchaseFail;
+		platformPluginManager.RestoreInappsSuccessfullEvent += OnRestoreInappsSuccesssfull;
+		platformPluginManager.RestoreInappsFailEvent += OnRestoreInappsFail;
+		platformPluginManager.PopupButtonClickEvent += OnPopupClick;
+		platformPluginManager.PopupCancelledEvent += OnPopupCancelled;
+	}
+
+#endregion
+
+#region In-app purchases of the game
+
+	/// <summary>
+	/// True once the plugin manager is started and ready.
+	/// </summary>
+	public bool IsPluginInited {
+		get { return platformPluginManager != null && platformPluginManager.IsPluginManagerReady; }
+	}
+
+	/// <summary>
+	/// Set once the game's store uses the plugin's in-app purchases.
+	/// </summary>
+	[HideInInspector]
+	public bool isPluginInapps;
+
+	/// <summary>
+	/// Remote switches of the game, such as the full version.
+	/// </summary>
+	public RemoteValuesHandler RemoteValuesHandler = new RemoteValuesHandler();
+
+	/// <summary>
+	/// The store's product id of an item: its name.
+	/// </summary>
+	public string GetIAPNameForID(IAP.IAPItemID iapID) {
+		return iapID.ToString();
+	}
+
+	/// <summary>
+	/// A purchase is confirmed in a popup first.
+	/// </summary>
+	public bool AreInapPopupsEnabled() {
+		return true;
+	}
+
+	public void ShowPopup(List<string> buttons, string message, string title, PopupType popupType, PopupPosition position) {
+		ShowPopup(title, message, buttons.ToArray());
 	}
 
 #endregion
@@ -693,6 +749,11 @@ public class PluginManager : MonoBehaviour {
 
 	public static void DisplayAppInStore(string appId, string banner) {
 		if (PluginManager.instance != null) PluginManager.instance.displayAppInStore(appId, banner);
+	}
+
+	public static string GetInappPrice(string key, bool getFormattedPrice, out string priceSymbol) {
+		priceSymbol = "";
+		return PluginManager.instance != null ? PluginManager.instance.platformPluginManager.GetInappPrice(key, getFormattedPrice, out priceSymbol) : "";
 	}
 
 	public static void RestoreInapps() {

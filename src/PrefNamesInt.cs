@@ -30,5 +30,6 @@ public enum PrefNamesInt
 	SteeringType,
 	RateMeCompleted,
 	collected_coins,
+	finished_level_count_since_game_launched_without_atr_consent,
 	total_coins
 }

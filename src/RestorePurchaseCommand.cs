@@ -8,19 +8,24 @@ public class RestorePurchaseCommand : ButtonCommand
     #region MonoBehaviour
     protected override void Awake()
     {
+        base.Awake();
+        IAP.StoreManager.Instance.InAppPurchuaseSuccess += HandleStoreManagerInstanceInAppPurchuaseSuccess;
     }
 
     private void OnDestroy()
     {
+        IAP.StoreManager.Instance.InAppPurchuaseSuccess -= HandleStoreManagerInstanceInAppPurchuaseSuccess;
     }
     #endregion
     #region ButtonCommand
 
     protected override void HandlePressed(Button button)
     {
+        IAP.StoreManager.Instance.Restore();
     }
     #endregion
     private void HandleStoreManagerInstanceInAppPurchuaseSuccess(string obj)
     {
+        Debug.Log("RestorePurchaseCommand: " + obj + " restored");
     }
 }

@@ -5,6 +5,14 @@ public class Runner
 {
 	private static Runner instance;
 
+	// The ad framework's answers, for the scripts that live across scene loads.
+	public static event System.Action InstanceVideoWatchingCaneceled;
+	public static event System.Action InstanceFailWhileWathchingVideo;
+	public static event System.Action<int> InstanceVideoWatchedWithSuccess;
+	public static event System.Action InstanceEndOfAd;
+	public static event System.Action InstanceAdFailed;
+	public static event System.Action InstanceBackFromBackground;
+
 	public static Runner Instance
 	{
 		get
@@ -24,9 +32,29 @@ public class Runner
 	}
 
 	/// <summary>
-	/// Subscribes the hub anew after a scene load. The hub has no subscriptions of its own yet.
+	/// Subscribes the hub anew after a scene load to the plugin manager's ad, video and background
+	/// answers, once each.
 	/// </summary>
 	public void ReinitEvents()
 	{
+		PluginManager.VideoWatchingCaneceledEvent -= HandleVideoWatchingCaneceled;
+		PluginManager.VideoWatchingCaneceledEvent += HandleVideoWatchingCaneceled;
+		PluginManager.FailWhileWathchingVideoEvent -= HandleFailWhileWathchingVideo;
+		PluginManager.FailWhileWathchingVideoEvent += HandleFailWhileWathchingVideo;
+		PluginManager.VideoWatchedWithSuccessEvent -= HandleVideoWatchedWithSuccess;
+		PluginManager.VideoWatchedWithSuccessEvent += HandleVideoWatchedWithSuccess;
+		PluginManager.EndOfAdEvent -= HandleEndOfAd;
+		PluginManager.EndOfAdEvent += HandleEndOfAd;
+		PluginManager.AdFailEvent -= HandleAdFailed;
+		PluginManager.AdFailEvent += HandleAdFailed;
+		PluginManager.BackFromBackgroundEvent -= HandleBackFromBackground;
+		PluginManager.BackFromBackgroundEvent += HandleBackFromBackground;
 	}
+
+	void HandleVideoWatchingCaneceled() { if (InstanceVideoWatchingCaneceled != null) InstanceVideoWatchingCaneceled(); }
+	void HandleFailWhileWathchingVideo() { if (InstanceFailWhileWathchingVideo != null) InstanceFailWhileWathchingVideo(); }
+	void HandleVideoWatchedWithSuccess(int value) { if (InstanceVideoWatchedWithSuccess != null) InstanceVideoWatchedWithSuccess(value); }
+	void HandleEndOfAd() { if (InstanceEndOfAd != null) InstanceEndOfAd(); }
+	void HandleAdFailed() { if (InstanceAdFailed != null) InstanceAdFailed(); }
+	void HandleBackFromBackground() { if (InstanceBackFromBackground != null) InstanceBackFromBackground(); }
 }

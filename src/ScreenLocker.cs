@@ -12,6 +12,11 @@ public class ScreenLocker : MonoBehaviour
 		IsLocked = true;
 	}
 
+	public void Unlock()
+	{
+		IsLocked = false;
+	}
+
 	void OnLevelWasLoaded(int level)
 	{
 		IsLocked = false;

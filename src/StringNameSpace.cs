@@ -6,6 +6,11 @@ public static class StringNameSpace
 	public const string debug_log = "DEBUG_LOG";
 	public const string colon = ":";
 	public const string obstacle_tag = "Obstacle";
+	// The buttons of the purchase popups; the positive one confirms.
+	public const string popup_yes = "Yes";
+	public const string popup_no = "No";
+	public const string popup_ok = "OK";
+	public const string popup_positive_event = popup_yes;
 	// The keys the statistics are kept under in the plugin manager's key store.
 	public const string statistics_mapKey_carDistance = "statistics.carDistance";
 	public const string statistics_valueKey_carDistance = "carDistance";

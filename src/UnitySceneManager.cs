@@ -19,6 +19,20 @@ public class UnitySceneManager
     /// </summary>
     public static readonly string level = "Level";
 
+    // The menu scenes, where the menu banner shows.
+    public static readonly string mainMenu = "MainMenu";
+    public static readonly string carLevelSelect = "CarLevelSelect";
+    public static readonly string leaderboard = "Leaderboard";
+    public static readonly string achievements = "Achievements";
+    public static readonly string selectSkin = "SelectSkin";
+    public static readonly string magazines = "Magazines";
+    public static readonly string selectDifficulty = "SelectDifficulty";
+
+    /// <summary>
+    /// The count of levels that purchases have redeemed, kept in the prefs.
+    /// </summary>
+    public static readonly string prefNameRedeemLevelCount = "RedeemLevelCount";
+
     public static string LastLoadedScene
     {
         get

@@ -101,6 +101,8 @@ namespace Start
 			statistics.AddComponent<StatisticsManager>();
 			statistics.AddComponent<AchievementManager>();
 			statistics.AddComponent<ApplicationStartsCounter>();
+			statistics.AddComponent<IAP.StoreManager>();
+			statistics.AddComponent<AdManager>();
 
 			GameObject initialization = new GameObject("ApplicationInitialization");
 			initialization.AddComponent<ApplicationInitialization>();
@@ -128,6 +130,7 @@ namespace Start
 			settings.menuName = "SettingsMenu";
 			settings.reactOnMenuOpen = true;
 			Command<OpenURLCommand>(Button<Button>(main, "MoreGamesButton", 3, 2)).url = "http://127.0.0.1/moregames";
+			Command<OpenMenuOnTopCommand>(Button<Button>(main, "ShopButton", 3, 0)).menuName = "ShopMenu";
 
 			SwitchButton sound = Button<SwitchButton>(main, "SoundSwitch", -3, 0);
 			SwitchObjectCommand soundIcon = SwitchCommand<SwitchObjectCommand>(sound);
@@ -153,6 +156,14 @@ namespace Start
 			Command<OpenAchievementsCommand>(Button<Button>(settingsMenu, "AchievementsButton", -3, 3));
 			Command<OpenLeaderbordsCommand>(Button<Button>(settingsMenu, "LeaderboardsButton", 0, 3));
 
+			// The shop: the debug control that buys all levels, and the restore of earlier purchases.
+			GameObject shop = Child(menus, "ShopMenu", 0, 0);
+			shop.AddComponent<Menu>();
+			Child(shop, "Unlock", 0, 0);
+			shop.AddComponent<GUIUnlockAll>();
+			Command<RestorePurchaseCommand>(Button<Button>(shop, "RestoreButton", 3, -2));
+			Command<CloseMenuCommand>(Button<Button>(shop, "CloseShopButton", 3, -4)).menuName = "ShopMenu";
+
 			GameObject modes = Child(menus, "ModeMenu", 0, 0);
 			modes.AddComponent<Menu>();
 			ScreenEdgeAnimation slide = modes.AddComponent<ScreenEdgeAnimation>();
@@ -175,6 +186,8 @@ namespace Start
 
 			GameObject levels = Child(menus, "LevelMenu", 0, 0);
 			levels.AddComponent<Menu>();
+			levels.AddComponent<LevelList>();
+			levels.AddComponent<HandleLevelsUnlockIAP>();
 			Command<LoadLevelCommand>(Button<Button>(levels, "Level1Button", -3, -2)).levelName = "Level1";
 			Command<LoadLevelCommand>(Button<Button>(levels, "Level2Button", 0, -2)).levelName = "Level2";
 			Command<LoadLevelCommand>(Button<Button>(levels, "Level3Button", 3, -2)).levelName = "Level3";

@@ -30,6 +30,27 @@ namespace IAP
         /// Empty title and message with no buttons, for serialization and defaults.
         /// </summary>
         public PopupContent() : this("", "", null) { }
+
+        public PopupType popupType;
+        public PopupPosition position;
+
+        public string popupTitle
+        {
+            get { return title; }
+            set { title = value; }
+        }
+
+        public string popupMessage
+        {
+            get { return message; }
+            set { message = value; }
+        }
+
+        public List<string> buttonStrings
+        {
+            get { return buttons == null ? new List<string>() : new List<string>(buttons); }
+            set { buttons = value.ToArray(); }
+        }
         
         // Разные варианты сообщений
         public static PopupContent contentPurchuaseQuery = null;            // Вопрос о том, можно ли покупать

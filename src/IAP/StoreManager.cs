@@ -67,18 +67,19 @@ namespace IAP
                 PluginManager.Instance().isPluginInapps = true;
                 currentStarCount = 50000;
 
-                PluginManager.OnInitInapps += HandlePluginManagerInitInappsSuccessfullEvent;
-                PluginManager.OnRestoreInappPurchases += HandlePluginManagerRestoreInappsSuccessfullEvent;
-                PluginManager.OnRestoreInappPurchasesFail += HandlePluginManagerRestoreInappsFailEvent;
+                PluginManager.InitInappsSuccessfullEvent += HandlePluginManagerInitInappsSuccessfullEvent;
+                PluginManager.RestoreInappsSuccessfullEvent += HandlePluginManagerRestoreInappsSuccessfullEvent;
+                PluginManager.RestoreInappsFailEvent += HandlePluginManagerRestoreInappsFailEvent;
 
-                PluginManager.OnPurchaseSucceded += HandlePluginManagerPurchaseInappSucesfullEvent;
-                PluginManager.OnPurchaseFailed += HandlePluginManagerPurchaseInappFailEvent;
+                PluginManager.PurchaseInappSucesfullEvent += HandlePluginManagerPurchaseInappSucesfullEvent;
+                PluginManager.PurchaseInappFailEvent += HandlePluginManagerPurchaseInappFailEvent;
             }
         }
 
         private void HandlePluginManagerInitInappsSuccessfullEvent()
         {
             IsInitialized = true;
+            KeepPrices();
         }
 
         private void HandlePluginManagerRestoreInappsSuccessfullEvent()
@@ -125,12 +126,12 @@ namespace IAP
         public void Restore()
         {
             LockScreen();
-            PluginManager.Instance().RestoreInappPurchases();
+            PluginManager.RestoreInapps();
         }
 
         public void TryPurchuase(IAPItemID iapID)
         {
-            TryPurchuase(PluginManager.Instance().GetIAPNameForID(iapID));
+            TryPurchuase(PluginManager.Instance().GetIAPNameForID(iapID), false);
         }
 
         public void TryPurchuase(IAPItemID iapID, bool informIfAlreadyPurchuased)
@@ -174,7 +175,7 @@ namespace IAP
                     currentPopupSuccess.position = PopupPosition.Automatic;
 
 
-                    PluginManager.OnPopupButtonClick += HandlePluginManagerPopupButtonClickEvent;
+                    PluginManager.PopupButtonClickEvent += HandlePluginManagerPopupButtonClickEvent;
                     ShowPopup(currentPopupQuestion);
                 }
                 else
@@ -184,7 +185,7 @@ namespace IAP
                 currentPurchuaseRequest = new PurchuaseReques(iapID, iapID);
                 if (showPurchuasePopups == false)
                 {
-                    PluginManager.Instance().MakeInappPurchase(iapID);
+                    PluginManager.BuyInapp(iapID);
                 }
 
             }
@@ -216,14 +217,14 @@ namespace IAP
 					currentPopupFail = popupFail;
 					currentPopupSuccess = popupSuccess;
 
-					PluginManager.OnPopupButtonClick += HandlePluginManagerPopupButtonClickEvent;
+					PluginManager.PopupButtonClickEvent += HandlePluginManagerPopupButtonClickEvent;
 					ShowPopup(popupQuestion);
 				}
                 
                 currentPurchuaseRequest = new PurchuaseReques(iapID, iapID);
                 if (showPurchuasePopups == false)
                 {
-                    PluginManager.Instance().MakeInappPurchase(iapID);
+                    PluginManager.BuyInapp(iapID);
                 }
 			}
 		}
@@ -232,10 +233,14 @@ namespace IAP
         {
             if (value == StringNameSpace.popup_positive_event)
             {
-                PluginManager.Instance().MakeInappPurchase(currentPurchuaseRequest.iapID);
+                PluginManager.BuyInapp(currentPurchuaseRequest.iapID);
 
             }
-            PluginManager.OnPopupButtonClick -= HandlePluginManagerPopupButtonClickEvent;
+            else
+            {
+                DisableScreenLockAfterPopup(value);
+            }
+            PluginManager.PopupButtonClickEvent -= HandlePluginManagerPopupButtonClickEvent;
         }
 
         public void UnlockAllLevels()
@@ -255,10 +260,12 @@ namespace IAP
 
         private void LockScreen()
         {
+            Singleton<ScreenLocker>.Instance.Lock();
         }
 
         private void UnlockScreen()
         {
+            Singleton<ScreenLocker>.Instance.Unlock();
         }
 
         #region Events

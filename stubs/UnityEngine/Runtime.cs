@@ -214,6 +214,9 @@ namespace UnityEngine
 		public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
 	}
 
+	/// <summary>The look of the GUI; nothing is drawn with it.</summary>
+	public class GUISkin : Object { }
+
 	/// <summary>Hears nothing.</summary>
 	public class AudioListener : Behaviour { }
 

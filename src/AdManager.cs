@@ -36,6 +36,8 @@ public partial class AdManager : MonoBehaviour {
 		StoreManager.Instance.InAppPurchuaseSuccess += HandleStoreManagerInstanceInAppPurchuaseSuccess;
 
 		PluginManager.PluginManagerIsReadyEvent += Init;
+		LevelEventController.levelLoaded += HandleLevelLoaded;
+		LevelEventController.GameFinished += HandleGameFinished;
 
 	}
 
@@ -58,6 +60,8 @@ public partial class AdManager : MonoBehaviour {
 		
 		StoreManager.Instance.InAppPurchuaseSuccess -= HandleStoreManagerInstanceInAppPurchuaseSuccess;
 		PluginManager.PluginManagerIsReadyEvent -= Init;
+		LevelEventController.levelLoaded -= HandleLevelLoaded;
+		LevelEventController.GameFinished -= HandleGameFinished;
 	}
 	
 	/// <summary>
@@ -70,6 +74,7 @@ public partial class AdManager : MonoBehaviour {
 			if (Storage.GetInt(item.ToString()) == 1)
 				BlockAllAds();
 		}
+		StartCoroutine(ShowAdsAtStartDelayed());
 	}
 
 	// The plugin's own answers to a fullscreen ad; the game hears them through the runner.
@@ -104,7 +109,12 @@ public partial class AdManager : MonoBehaviour {
 	private void HandleMenuManagerInstanceMenuOpen(Menu menu){
 	}
 
+	/// <summary>
+	/// The menus of a menu scene show the menu banner.
+	/// </summary>
 	private void HandleMenuManagerInstanceMenuOpened(Menu menu){
+		if (IsInMenu())
+			ShowProperBannerIfPossible();
 	}
 
 	//### CALLBACKS FOR VIDEO WATCHING ######### CALLBACK LISTENER
@@ -268,10 +278,20 @@ public partial class AdManager : MonoBehaviour {
         }
     }
 
+	/// <summary>
+	/// No banner while a level is played.
+	/// </summary>
 	void HandleLevelLoaded(){
+		HideBanner();
 	}
 
+	/// <summary>
+	/// A finished level counts, and the fullscreen ad of the sequence follows it.
+	/// </summary>
 	void HandleGameFinished(){
+		Storage.SetInt(PrefNamesInt.finished_level_count_since_game_launched_without_atr_consent.ToString(),
+			Storage.GetInt(PrefNamesInt.finished_level_count_since_game_launched_without_atr_consent) + 1);
+		ShowFullScreen();
 	}
 	
 	private void ShowCustomOrNormalBanner(){

@@ -37,17 +37,32 @@ public class EditorPluginManager : PlatformPluginManager
     }
 
 
+    /// <summary>
+    /// A banner goes through the banner sequence; the ad it picks is shown as a banner.
+    /// </summary>
     public override void ShowBanner(BannerParameters bannerParameters)
     {
+        bannerRequest = bannerParameters;
+        base.ShowBanner(bannerParameters);
+        bannerRequest = null;
     }
 
+    /// <summary>
+    /// The editor's networks have no banner placements: a variant's banner follows the sequence.
+    /// </summary>
     public override void ShowBannerWithVariant(string bannerVariant, BannerParameters bannerParameters)
     {
+        PluginHelper.DLog("Editor banner for " + bannerVariant);
+        ShowBanner(bannerParameters);
     }
 
 
     public override void HideBanner()
     {
+        IAdsProvider provider;
+        if (actualBanner != null && adsProviders.TryGetValue(actualBanner.provider, out provider))
+            provider.HideBanner();
+        actualBanner = null;
     }
 
     public override void BlockAllAds()
@@ -166,17 +181,48 @@ public class EditorPluginManager : PlatformPluginManager
 
     #region Editor answers
 
-    // The editor has no store, game service, mail or ad network: it shows no ad and owns nothing.
+    // The editor has no store, game service or mail: it owns nothing. Its ads come from the
+    // providers registered under the tags of its sequences.
 
+    /// <summary>
+    /// The banner being asked for while the banner sequence picks its ad.
+    /// </summary>
+    BannerParameters bannerRequest;
+
+    /// <summary>
+    /// The provider of the ad's tag shows it, as a banner while one is asked for; an ad whose tag
+    /// has no provider here is not shown, and the sequence goes on to its next entry.
+    /// </summary>
     protected override bool TryShowAd(Ad ad)
     {
-        PluginHelper.DLog("Editor shows no ad [" + ad.provider + "," + ad.variant + "]");
-        return false;
+        IAdsProvider provider;
+        if (!adsProviders.TryGetValue(ad.provider, out provider) || !provider.IsProviderEnable)
+        {
+            PluginHelper.DLog("Editor has no provider for [" + ad.provider + "," + ad.variant + "]");
+            return false;
+        }
+        if (bannerRequest != null)
+        {
+            if (!provider.ShowBanner(bannerRequest.position))
+                return false;
+            actualBanner = ad;
+            return true;
+        }
+        if (!provider.ShowAd())
+            return false;
+        actualAd = ad;
+        return true;
     }
 
     protected override bool TryShowMoreGames(Ad ad)
     {
-        return TryShowAd(ad);
+        IAdsProvider provider;
+        if (!adsProviders.TryGetValue(ad.provider, out provider) || !provider.ShowMoreGames())
+        {
+            PluginHelper.DLog("Editor has no more games of [" + ad.provider + "," + ad.variant + "]");
+            return false;
+        }
+        return true;
     }
 
     /// <summary>
@@ -254,16 +300,41 @@ public class EditorPluginManager : PlatformPluginManager
 
     }
 
+    /// <summary>
+    /// The editor shows its interstitials and banners through AdMob ("adm", "adb") and its
+    /// interstitials and more games through Chartboost ("cb").
+    /// </summary>
     protected override void InitAdProviders()
     {
+        // The editor's providers stay the same whatever config is read.
+        if (adsProviders != null)
+            return;
         adsProviders = new Dictionary<string, IAdsProvider>();
+        InitProvider("adm", ValvitixBanner.InterestitialProvider.AM, adsProviders);
+        adsProviders["adb"] = adsProviders["adm"];
+        InitProvider("cb", ValvitixBanner.InterestitialProvider.CB, adsProviders);
     }
 
     /// <summary>
-    /// Registers one provider under a tag into the shared dictionary.
+    /// Registers one provider under a tag into the shared dictionary; its answers are the
+    /// manager's.
     /// </summary>
     private void InitProvider(string tag, ValvitixBanner.InterestitialProvider providerName, Dictionary<string, IAdsProvider> adsProviders)
     {
+        ValvitixAdsProvider provider = gameObject.AddComponent<ValvitixAdsProvider>();
+        provider.ProviderName = providerName;
+        provider.Initialize(transform, new string[0]);
+        provider.EndOfAdEvent += OnAdHide;
+        provider.EndOfMoreGamesEvent += EndOfMoreGames;
+        provider.AdFailEvent += HandleProviderAdFail;
+        provider.BannerHideEvent += OnBannerHide;
+        provider.BannerIsNotShownEvent += OnBannerIsNotShown;
+        adsProviders[tag] = provider;
+    }
+
+    void HandleProviderAdFail()
+    {
+        OnAdFail("the provider failed");
     }
     #endregion
 

@@ -102,11 +102,23 @@ public class EmptyAdProvider : MonoBehaviour, IAdsProvider
     }
 
     /// <summary>
-    /// Write-only property whose setter body is empty.
+    /// The setter body is empty: the provider is never enabled.
     /// </summary>
     public bool IsProviderEnable
     {
+        get { return false; }
         set { }
     }
+
+    // The empty provider has and shows nothing.
+    public bool IsCached { get { return false; } }
+    public bool IsAdShowed { get { return false; } }
+    public bool IsBannerShowed { get { return false; } }
+    public AdType[] GetAdTypes() { return new AdType[0]; }
+    public bool ShowAd() { return false; }
+    public bool ShowAd(AdType type) { return false; }
+    public bool ShowMoreGames() { return false; }
+    public bool ShowBanner(BannerPosition bannerPosition) { return false; }
+    public bool HideBanner() { return false; }
     #endregion
 }

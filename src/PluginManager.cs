@@ -335,17 +335,17 @@ public class PluginManager : MonoBehaviour {
 		// calls throw a NullReferenceException instead of doing nothing.
 		PluginManager.instance.platformPluginManager = PluginFactory.GetInstance();
 		if ( PluginManager.instance.platformPluginManager != null ) PluginManager.instance.platformPluginManager.PluginManagerIsReadyEvent += OnPluginManagerIsReady;
-		if ( PluginManager.instance.platformPluginManager != null ) PluginManager.instance.RelayStoreEvents();
+		if ( PluginManager.instance.platformPluginManager != null ) PluginManager.instance.RelayEvents();
 		// Initialize runs only after the instance and its platform manager are both assigned, so
 		// callbacks raised from inside it can already reach the static entry points.
 		if ( PluginManager.instance.platformPluginManager != null ) PluginManager.instance.platformPluginManager.Initialize();
 	}
 
 	/// <summary>
-	/// The store's and the popups' answers of the platform reach the game through the static
-	/// events.
+	/// The platform's answers (the ads, the videos, the store and the popups) reach the game
+	/// through the static events.
 	/// </summary>
-	void RelayStoreEvents() {
+	void RelayEvents() {
 		platformPluginManager.InitInappsSuccessfullEvent += OnInitInappsSuccessfull;
 		platformPluginManager.InitInappsFailEvent += OnInitInappsFail;
 		platformPluginManager.PurchaseSucesfullEvent += OnPurchaseSucesfull;
@@ -354,6 +354,11 @@ public class PluginManager : MonoBehaviour {
 		platformPluginManager.RestoreInappsFailEvent += OnRestoreInappsFail;
 		platformPluginManager.PopupButtonClickEvent += OnPopupClick;
 		platformPluginManager.PopupCancelledEvent += OnPopupCancelled;
+		platformPluginManager.EndOfAdEvent += OnEndOfAd;
+		platformPluginManager.AdFailEvent += OnAdFail;
+		platformPluginManager.VideoWatchingCaneceledEvent += OnVideoWatchingCaneceled;
+		platformPluginManager.VideoWatchedWithSuccessEvent += OnVideoWatchedSuccess;
+		platformPluginManager.FailWhileWathchingVideoEvent += OnFailWhileWathchingVideo;
 	}
 
 #endregion

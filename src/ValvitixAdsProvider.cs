@@ -15,7 +15,7 @@ public class ValvitixAdsProvider : MonoBehaviour, IAdsProvider
 	public event AdAction BannerHideEvent;
 	public event AdAction BannerIsNotShownEvent;
 
-	ValvitixBanner.InterestitialProvider interestialPriovider=ValvitixBanner.InterestitialProvider.AdMob;
+	ValvitixBanner.InterestitialProvider interestialPriovider=ValvitixBanner.InterestitialProvider.AM;
 	public ValvitixBanner.InterestitialProvider ProviderName
 	{
 		set
@@ -42,8 +42,14 @@ public class ValvitixAdsProvider : MonoBehaviour, IAdsProvider
 		}
 	}
 
+	/// <summary>
+	/// Each provider answers for the ad and the more games it showed itself.
+	/// </summary>
 	private void OnEndOfAd()
 	{
+		if (!isAdShow)
+			return;
+		isAdShow = false;
 		
 		if (EndOfAdEvent != null)
 			EndOfAdEvent();
@@ -51,6 +57,9 @@ public class ValvitixAdsProvider : MonoBehaviour, IAdsProvider
 
 	private void OnEndOfMoreGames()
 	{
+		if (!isMoreGamesShow)
+			return;
+		isMoreGamesShow = false;
 		
 		if (EndOfMoreGamesEvent != null)
 			EndOfMoreGamesEvent();
@@ -79,13 +88,13 @@ public class ValvitixAdsProvider : MonoBehaviour, IAdsProvider
 	void InitEventHandlers()
 	{
 		switch (interestialPriovider) {
-		case ValvitixBanner.InterestitialProvider.AdMob:
+		case ValvitixBanner.InterestitialProvider.AM:
 				AdMobManager.fullScreenAdFailedToLoadEvent += OnAdFail;
 				AdMobManager.fullScreenAdDismissedEvent += OnEndOfAd;
 				CrossPromotion.onCloseEvent += OnEndOfMoreGames;
 			break;
 
-		case ValvitixBanner.InterestitialProvider.Chartboost:
+		case ValvitixBanner.InterestitialProvider.CB:
 				Chartboost.didFailToLoadInterstitialEvent += OnAdFail;
 				Chartboost.didDismissInterstitialEvent += OnEndOfAd;
 				CrossPromotion.onCloseEvent += OnEndOfMoreGames;
@@ -122,6 +131,10 @@ public class ValvitixAdsProvider : MonoBehaviour, IAdsProvider
 
 	public bool IsProviderEnable
 	{
+		get
+		{
+			return isProviderEnable;
+		}
 		set
 		{
 			isProviderEnable = value;
@@ -141,5 +154,76 @@ public class ValvitixAdsProvider : MonoBehaviour, IAdsProvider
 			}
 		}
 
+	}
+
+	bool isBannerShow = false;
+	bool isMoreGamesShow = false;
+
+	public bool IsCached { get { return isCached; } }
+	public bool IsAdShowed { get { return isAdShow; } }
+	public bool IsBannerShowed { get { return isBannerShow; } }
+
+	public AdType[] GetAdTypes()
+	{
+		return new AdType[] { AdType.fullscreen, AdType.small };
+	}
+
+	/// <summary>
+	/// The interstitial of the network this provider shows through.
+	/// </summary>
+	public bool ShowAd()
+	{
+		if (!isProviderEnable)
+			return false;
+		isAdShow = true;
+		switch (interestialPriovider) {
+		case ValvitixBanner.InterestitialProvider.AM:
+			AdMobManager.ShowInterstitial("interstitial");
+			return true;
+		case ValvitixBanner.InterestitialProvider.CB:
+			Chartboost.showInterstitial("interstitial");
+			return true;
+		}
+		isAdShow = false;
+		return false;
+	}
+
+	public bool ShowAd(AdType type)
+	{
+		return type == AdType.small ? ShowBanner(default(BannerPosition)) : ShowAd();
+	}
+
+	public bool ShowMoreGames()
+	{
+		if (!isProviderEnable)
+			return false;
+		isMoreGamesShow = true;
+		CrossPromotion.Show("moregames");
+		return true;
+	}
+
+	/// <summary>
+	/// Banners come from AdMob only.
+	/// </summary>
+	public bool ShowBanner(BannerPosition bannerPosition)
+	{
+		if (!isProviderEnable || interestialPriovider != ValvitixBanner.InterestitialProvider.AM)
+		{
+			OnBannerNotShown();
+			return false;
+		}
+		AdMobManager.ShowBanner(bannerPosition.ToString());
+		isBannerShow = true;
+		return true;
+	}
+
+	public bool HideBanner()
+	{
+		if (!isBannerShow)
+			return false;
+		AdMobManager.HideBanner();
+		isBannerShow = false;
+		OnBannerHide();
+		return true;
 	}
 }

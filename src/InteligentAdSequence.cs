@@ -17,7 +17,7 @@ public class InteligentAdSequence : AdSequenceReader {
 	/// <summary>
 	/// The dictionaries stay null here, and equalWeight is false.
 	/// </summary>
-	public InteligentAdSequence () {}
+	public InteligentAdSequence () : base("") {}
 
     #region Public Methods
 

@@ -922,7 +922,19 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
     /// Shows the video.
     /// </summary>
     /// <param name="variant">Variant.</param>
-    public virtual void ShowVideoForCoin(string variant, bool onlyManualCaching) { }
+    /// <summary>
+    /// The free points show the video of the variant; without them there is no video to show.
+    /// </summary>
+    public virtual void ShowVideoForCoin(string variant, bool onlyManualCaching)
+    {
+        if (freePoints == null)
+        {
+            PluginHelper.DLog("No video ads for " + variant);
+            OnFailWhileWathchingVideo();
+            return;
+        }
+        freePoints.ShowVideoForCoin(variant, onlyManualCaching);
+    }
 
     /// <summary>
     /// Caches video for variant

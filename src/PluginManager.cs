@@ -393,6 +393,20 @@ public class PluginManager : MonoBehaviour {
 	/// <summary>
 	/// A purchase is confirmed in a popup first.
 	/// </summary>
+	/// <summary>
+	/// The rate-me prompt, shown now.
+	/// </summary>
+	public void ShowForcedPrompt() {
+		platformPluginManager.ShowValvitixPrompt(true);
+	}
+
+	/// <summary>
+	/// The cross-promotion: the more games.
+	/// </summary>
+	public void ShowCDON() {
+		ShowMoreGames();
+	}
+
 	public bool AreInapPopupsEnabled() {
 		return true;
 	}

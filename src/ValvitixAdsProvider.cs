@@ -178,10 +178,10 @@ public class ValvitixAdsProvider : MonoBehaviour, IAdsProvider
 		isAdShow = true;
 		switch (interestialPriovider) {
 		case ValvitixBanner.InterestitialProvider.AM:
-			AdMobManager.ShowInterstitial("interstitial");
+			AdMobManager.ShowInterstitial("fullscreen");
 			return true;
 		case ValvitixBanner.InterestitialProvider.CB:
-			Chartboost.showInterstitial("interstitial");
+			Chartboost.showInterstitial("fullscreen");
 			return true;
 		}
 		isAdShow = false;

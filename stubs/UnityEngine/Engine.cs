@@ -48,8 +48,11 @@ namespace UnityEngine
 		public static int FrameCount { get; private set; }
 
 		/// <summary>Forgets every object, scene and prefab builder; the host calls it before a run.</summary>
+		/// <summary>A new world: the objects of the one before are destroyed, as at the end of an application.</summary>
 		public static void Reset()
 		{
+			foreach (GameObject go in objects.ToList())
+				if (!go.destroyed && go.transform.parent == null) DestroyNow(go);
 			objects.Clear(); awoken.Clear(); started.Clear(); toDestroy.Clear();
 			routines.Clear(); invocations.Clear(); scenes.Clear(); sceneOrder.Clear(); prefabs.Clear();
 			pendingLoads.Clear(); FrameCount = 0;

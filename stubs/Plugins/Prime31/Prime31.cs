@@ -1,5 +1,6 @@
 // Stand-in for the Prime31 plugin family (outside code that can't be had): the P31 namespaces
-// the scripts import, and StoreKit's product record. Only what the scripts use.
+// the scripts import, StoreKit's product record and Etcetera's activity view. Only what the
+// scripts use.
 namespace P31
 {
 	/// <summary>Marks the P31 namespace that the ad scripts import.</summary>
@@ -15,4 +16,22 @@ namespace P31.ThirdParty.SimpleJson
 /// <summary>A StoreKit product as the store returns it; the scripts only pass it on.</summary>
 public class StoreKitProduct
 {
+}
+
+/// <summary>Etcetera's native views: it keeps whether the activity view shows.</summary>
+public static class Etcetera
+{
+	public static bool IsActivityViewShowing { get; private set; }
+
+	public static void showActivityView()
+	{
+		IsActivityViewShowing = true;
+		UnityEngine.Debug.Log("Etcetera: activity view shown");
+	}
+
+	public static void hideActivityView()
+	{
+		IsActivityViewShowing = false;
+		UnityEngine.Debug.Log("Etcetera: activity view hidden");
+	}
 }

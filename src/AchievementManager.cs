@@ -5,14 +5,18 @@ public class AchievementManager : MonoBehaviour
 {
 	List<Achievement> achievements = new List<Achievement> ();
 
+	/// <summary>
+	/// The achievements are built once the plugin manager, which knows the reached ones, is ready.
+	/// </summary>
 	void Start ()
 	{
-		InitAchievements ();
+		PluginManager.PluginManagerIsReadyEvent += InitAchievements;
 		StatisticsManager.Instance.LevelStatsRegistered += HandleStatisticsManagerInstanceLevelStatsRegistered;
 	}
 
 	void OnDestroy ()
 	{
+		PluginManager.PluginManagerIsReadyEvent -= InitAchievements;
 		if (StatisticsManager.Instance != null)
 			StatisticsManager.Instance.LevelStatsRegistered -= HandleStatisticsManagerInstanceLevelStatsRegistered;
 	}
@@ -23,6 +27,7 @@ public class AchievementManager : MonoBehaviour
 	/// </summary>
 	void InitAchievements ()
 	{
+		achievements.Clear ();
 		RegisterAchievement (new Achievement (AchievementName.Achievement01, 1, GamesFinished));
 		RegisterAchievement (new Achievement (AchievementName.Achievement02, 3, GamesFinished));
 		RegisterAchievement (new Achievement (AchievementName.Achievement03, 1, Collisions));

@@ -12,7 +12,7 @@ namespace Game.Tests
 		[Fact]
 		public void FinishShowsTheSequencesInterstitialNotInsideTheDelayAndTheMenusShowTheNextBannerOnTheNextRun()
 		{
-			string script = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "start", "ads.txt"));
+			string script = GameRun.StartScript("ads.txt");
 			string data = GameRun.NewDataFolder();
 			string first = GameRun.Run(script, data: data);
 			string second = GameRun.Run(script, data: data);

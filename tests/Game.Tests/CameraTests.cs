@@ -11,7 +11,7 @@ namespace Game.Tests
 		[Fact]
 		public void CamerasFollowSwitchViewsReframeAfterTheZoneAndFlyAroundAtTheFinish()
 		{
-			string script = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "start", "cameras.txt"));
+			string script = GameRun.StartScript("cameras.txt");
 			string output = GameRun.Run(script);
 
 			BootTests.InOrder(output,

@@ -12,11 +12,6 @@ namespace Game.Tests
 		const string ConcordLevel = "press PlayButton\nwait 40\npress ConcordMode\npress ConcordButton\npress NormalButton\npress Level1Button\nwait 60\n";
 		const string SportsCarLevel = "press PlayButton\nwait 40\npress ClassicMode\npress SportsCarButton\npress NormalButton\npress Level1Button\nwait 60\n";
 
-		static string Script(string name)
-		{
-			return File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "start", name));
-		}
-
 		/// <summary>The vehicle lines of the screen commands, in order.</summary>
 		static string[] Vehicles(string output)
 		{
@@ -29,7 +24,7 @@ namespace Game.Tests
 		[Fact]
 		public void AirplaneFliesByTheLeverAndTiltWithItsPartsAnsweringAndStandsWhilePaused()
 		{
-			string output = GameRun.Run(Script("airplane.txt"));
+			string output = GameRun.Run(GameRun.StartScript("airplane.txt"));
 
 			BootTests.InOrder(output,
 				"PlayerInput: TiltInput",
@@ -54,7 +49,7 @@ namespace Game.Tests
 			string data = GameRun.NewDataFolder();
 			GameRun.Run(Boot + TiltOn + "quit\n", data: data);
 
-			string output = GameRun.Run(Script("car.txt"), data: data);
+			string output = GameRun.Run(GameRun.StartScript("car.txt"), data: data);
 
 			BootTests.InOrder(output,
 				"PlayerInput: TiltInput",

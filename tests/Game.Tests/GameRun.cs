@@ -17,6 +17,12 @@ namespace Game.Tests
 			return folder;
 		}
 
+		/// <summary>A script of start/, as the README runs it.</summary>
+		public static string StartScript(string name)
+		{
+			return File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "start", name));
+		}
+
 		public static string Run(string script, string platform = null, string data = null)
 		{
 			data = data ?? NewDataFolder();

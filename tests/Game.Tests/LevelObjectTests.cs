@@ -20,7 +20,7 @@ namespace Game.Tests
 		[Fact]
 		public void ParkingLevelLoadsItsSceneryPointsTheArrowCostsPenaltiesExplodesTheMineAndParks()
 		{
-			string script = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "start", "objects.txt"));
+			string script = GameRun.StartScript("objects.txt");
 			string output = GameRun.Run(script);
 
 			BootTests.InOrder(output,

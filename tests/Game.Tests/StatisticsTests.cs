@@ -12,7 +12,7 @@ namespace Game.Tests
 		[Fact]
 		public void FinishedLevelsCountReachAchievementsOnceAndGoOnFromTheSavedStatisticsButNotFromAQuitLevel()
 		{
-			string script = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "start", "statistics.txt"));
+			string script = GameRun.StartScript("statistics.txt");
 			string data = GameRun.NewDataFolder();
 			string first = GameRun.Run(script, data: data);
 			string quit = GameRun.Run(Level1 + "axis Throttle 1\nwait 100\nquit\n", data: data);

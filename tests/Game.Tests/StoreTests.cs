@@ -13,7 +13,7 @@ namespace Game.Tests
 		[Fact]
 		public void ShopPricesCancelRefusalAndRestoreLeaveTheLevelsLocked()
 		{
-			string script = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "start", "shop.txt"));
+			string script = GameRun.StartScript("shop.txt");
 			string output = GameRun.Run(script);
 
 			BootTests.InOrder(output,

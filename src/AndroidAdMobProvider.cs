@@ -94,7 +94,8 @@ public partial class AndroidAdMobProvider : MonoBehaviour, IAdsProvider
 	
 	void ShowBannerFail(string text)
 	{
-		
+		isBannerShow = false;
+		OnBannerNotShown();
 	}
 	
 	#endregion
@@ -186,9 +187,11 @@ public partial class AndroidAdMobProvider : MonoBehaviour, IAdsProvider
 		nativeInterstitial_Show ();	
 	}
 	
-	public void ShowBanner(BannerPosition position)
+	public bool ShowBanner(BannerPosition position)
 	{
 		showBanner (position);
+		isBannerShow = true;
+		return true;
 	}
 	
 	void showBanner(BannerPosition position)
@@ -225,9 +228,12 @@ public partial class AndroidAdMobProvider : MonoBehaviour, IAdsProvider
 		
 	}
 	
-	void HideBanner()
+	public bool HideBanner()
 	{
 		nativeBanner_Hide();
+		isBannerShow = false;
+		OnBannerHide();
+		return true;
 	}
 	
 	void disableProvider()
@@ -251,6 +257,10 @@ public partial class AndroidAdMobProvider : MonoBehaviour, IAdsProvider
 	
 	public bool IsProviderEnable
 	{
+		get
+		{
+			return isProviderEnable;
+		}
 		set
 		{
 			isProviderEnable = value;
@@ -262,17 +272,17 @@ public partial class AndroidAdMobProvider : MonoBehaviour, IAdsProvider
 	
 	void nativeBannerMake_Request (bool isIos)
 	{
-		
+		new AndroidJavaClass(PluginClass).CallStatic("bannerMakeRequest", isIos);
 	}
 	
 	void nativeInterstitialMake_Request (bool isIos)
 	{
-		
+		new AndroidJavaClass(PluginClass).CallStatic("interstitialMakeRequest", isIos);
 	}
 	
 	void nativeBannerLayer_Position (int position)
 	{
-		
+		new AndroidJavaClass(PluginClass).CallStatic("bannerLayerPosition", position);
 	}
 	
 	void nativeBannerMake_Request (string location)
@@ -292,7 +302,7 @@ public partial class AndroidAdMobProvider : MonoBehaviour, IAdsProvider
 	
 	void nativeInterstitial_Show ()
 	{
-		
+		new AndroidJavaClass(PluginClass).CallStatic("interstitialShow");
 	}
 	
 	void nativeMake_InterstitialWithLocation (string AdMobBannerID, string location)
@@ -302,12 +312,12 @@ public partial class AndroidAdMobProvider : MonoBehaviour, IAdsProvider
 	
 	void nativeMake_Interstitial (string AdMobBannerID)
 	{
-		
+		new AndroidJavaClass(PluginClass).CallStatic("makeInterstitial", gameObject.name, AdMobBannerID);
 	}
 	
 	void nativeMake_BannerLayer (string AdMobBannerID)
 	{
-		
+		new AndroidJavaClass(PluginClass).CallStatic("makeBannerLayer", gameObject.name, AdMobBannerID);
 	}
 	
 	void nativeMake_BannerLayerWithLocation (string AdMobBannerID, string location)
@@ -317,12 +327,12 @@ public partial class AndroidAdMobProvider : MonoBehaviour, IAdsProvider
 	
 	void nativeBanner_Hide ()
 	{
-		
+		new AndroidJavaClass(PluginClass).CallStatic("bannerHide");
 	}
 	
 	void nativeBanner_Show ()
 	{
-		
+		new AndroidJavaClass(PluginClass).CallStatic("bannerShow");
 	}
 	
 	void nativeMake_BannerLayer (string AdMobBannerID, string houceBannerID)

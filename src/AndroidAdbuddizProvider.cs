@@ -101,6 +101,7 @@ public partial class AndroidAdbuddizProvider : MonoBehaviour, IAdsProvider
 	
 	void didCacheInterstitialEvent (string location)
 	{
+		isCached = true;
 	}
 	
 	void didFailToLoadMoreAppsEvent ()
@@ -125,6 +126,15 @@ public partial class AndroidAdbuddizProvider : MonoBehaviour, IAdsProvider
 	public void Initialize(string[] ids)
 		
     {
+		// Ids come as name/value pairs after the provider name: {"adbuddiz","key","K"}.
+		string key = "";
+		for (int i = 1; i < ids.Length - 1; i += 2)
+		{
+			if (ids[i].ToLower().Equals("key"))
+				key = ids[i + 1];
+		}
+		nativeInitWithAppKey(key);
+		requestInterstitial();
     }
 	
 	public void ShowInterstitial()
@@ -157,6 +167,10 @@ public partial class AndroidAdbuddizProvider : MonoBehaviour, IAdsProvider
 	
 	public bool IsProviderEnable
 	{
+		get
+		{
+			return isProviderEnable;
+		}
 		set
 		{
 			isProviderEnable = value;
@@ -191,27 +205,28 @@ public partial class AndroidAdbuddizProvider : MonoBehaviour, IAdsProvider
 
     void nativeInitWithAppKey(string key)
     {
-	
+		new AndroidJavaClass(PluginClass).CallStatic("initWithAppKey", gameObject.name, key);
     }
 
     void nativeShowInterstitial()
     {
-		
+		new AndroidJavaClass(PluginClass).CallStatic("showInterstitial");
     }
 
     void nativeCacheInterstitial()
     {
-		
+		new AndroidJavaClass(PluginClass).CallStatic("cacheInterstitial");
     }
 
 	void showInterstitial() {
+		nativeShowInterstitial();
 	}
 
 	void nativePrefetchInterstitial() {
 	}
 	
 	void requestInterstitial() {
-	
+		nativeCacheInterstitial();
 	}
 
     #endregion // native

@@ -73,12 +73,10 @@ public partial class AndroidAppLovinProvider : MonoBehaviour, IAdsProvider
     #region IAdsProvider implementation
 
     /// <summary>
-    /// Display is reported as the end of the ad, so EndOfAdEvent and a pause fire when the ad
-    /// appears rather than when it closes.
+    /// Display only stores the start time; the end of the ad is reported when it is hidden.
     /// </summary>
     public void AdWasDisplayed(string text)
     {
-        OnEndOfAd();
         // Time.time counts from app start, unlike the level-relative clock used by the AdBuddiz
         // provider.
         startAdTime = Time.time;
@@ -87,6 +85,8 @@ public partial class AndroidAppLovinProvider : MonoBehaviour, IAdsProvider
 
     public void AdWasHidden(string text)
     {
+        isAdShow = false;
+        OnEndOfAd();
     }
 
     public void AdWasClicked(string text)
@@ -95,10 +95,14 @@ public partial class AndroidAppLovinProvider : MonoBehaviour, IAdsProvider
 
     public void AdDidFail(string text)
     {
+        isAdShow = false;
+        isCached = false;
+        OnAdFail();
     }
 
     public void AdDidLoad(string text)
     {
+        isCached = true;
     }
 
     public void Initialize(Transform parent = null, string[] ids = null)
@@ -108,6 +112,15 @@ public partial class AndroidAppLovinProvider : MonoBehaviour, IAdsProvider
 
     public void Initialize(string[] ids)
 	{
+		// Ids come as name/value pairs after the provider name: {"applovin","key","K"}.
+		string key = "";
+		for (int i = 1; i < ids.Length - 1; i += 2)
+		{
+			if (ids[i].ToLower().Equals("key"))
+				key = ids[i + 1];
+		}
+		nativeInitWithAppID(key);
+		requestInterstitial();
     }
 	
 	/// <summary>
@@ -128,11 +141,11 @@ public partial class AndroidAppLovinProvider : MonoBehaviour, IAdsProvider
 
 
     /// <summary>
-    /// Only requests an interstitial here; nothing in this method shows it.
+    /// Shows the interstitial the plugin has cached.
     /// </summary>
     public void ShowInterstitial()
     {
-            requestInterstitial();
+            showInterstitial();
     }
 	
 	void disableProvider()
@@ -151,6 +164,10 @@ public partial class AndroidAppLovinProvider : MonoBehaviour, IAdsProvider
 	
 	public bool IsProviderEnable
 	{
+		get
+		{
+			return isProviderEnable;
+		}
 		set
 		{
 			isProviderEnable = value;
@@ -174,27 +191,28 @@ public partial class AndroidAppLovinProvider : MonoBehaviour, IAdsProvider
 
     void nativeInitWithAppID(string appId)
     {
-		
+		new AndroidJavaClass(PluginClass).CallStatic("initWithAppID", gameObject.name, appId);
     }
 
     void nativeShowInterstitial()
     {
-		
+		new AndroidJavaClass(PluginClass).CallStatic("showInterstitial");
     }
 
     void nativeCacheInterstitial()
     {
-		
+		new AndroidJavaClass(PluginClass).CallStatic("cacheInterstitial");
     }
 
 	void showInterstitial() {
+		nativeShowInterstitial();
 	}
 
 	void requestInterstitial(Vector2 size) {
 	}
 	 
 	void requestInterstitial() {
-		
+		nativeCacheInterstitial();
 	}
 	#endregion // native
 

@@ -54,12 +54,14 @@ public partial class AndroidBurstlyProvider : MonoBehaviour, IAdsProvider
 			// the cache is marked empty.
 			case "Burstly Insterstitial Ad Failed to Load":
 			case "Burstly Interstitial Ad Failed to Show":
+				isAdShow = false;
 				OnAdFail();
 				isCached = false;
 				break;
 			// Dismissal ends the ad, and the cache is cleared so the next interstitial must be
 			// loaded again.
 			case "Burstly Interstitial Ad Dismissed":
+				isAdShow = false;
 				OnEndOfAd();
 				isCached = false;
 				break;
@@ -132,6 +134,8 @@ public partial class AndroidBurstlyProvider : MonoBehaviour, IAdsProvider
 		default:
 			return;		
 		}
+		nativeCreateBanner(idBanner, (int)position);
+		isCreatedBanner = true;
 	}
 	
 	private void CreateBanner(BannerPosition position, Vector2 size)
@@ -163,11 +167,25 @@ public partial class AndroidBurstlyProvider : MonoBehaviour, IAdsProvider
 	public void Initialize(string[] ids)
 	
     {
+		// Ids come as name/value pairs after the provider name:
+		// {"burstly","banner","B1","interstitial","I1"}.
+		this.ids = ids;
+		string idInterstitial = "";
+		for (int i = 1; i < ids.Length - 1; i += 2)
+		{
+			if (ids[i].ToLower().Equals("banner"))
+				idBanner = ids[i + 1];
+			if (ids[i].ToLower().Equals("interstitial"))
+				idInterstitial = ids[i + 1];
+		}
+		nativeInit(idInterstitial);
+		nativeCacheInterstitial();
     }
 
 	
 	public void ShowInterstitial()
 	{
+		showInterstitial();
 	}
 	
 	void disableProvider()
@@ -186,6 +204,10 @@ public partial class AndroidBurstlyProvider : MonoBehaviour, IAdsProvider
 	
 	public bool IsProviderEnable
 	{
+		get
+		{
+			return isProviderEnable;
+		}
 		set
 		{
 			isProviderEnable = value;

@@ -114,18 +114,22 @@ public partial class AndroidChartBoostProvider : MonoBehaviour, IAdsProvider
 			// Indexer assignment adds the location if it is new, but throws if haveCachedLocations
 			// has not been created.
 			haveCachedLocations[location] = true;
+			isCached = true;
 	}
 	
 	void didFailToLoadMoreAppsEvent ()
 	{
+		isAdShow = false;
+		OnAdFail ();
 	}
 	
 	/// <summary>
-	/// A finished more-apps screen only raises pause; EndOfMoreGamesEvent is not raised here.
+	/// A finished more-apps screen ends the more games, which also raises pause.
 	/// </summary>
 	void didFinishMoreAppsEvent (string param)
 	{
-		ProviderMakePauseEvent ();
+		isAdShow = false;
+		OnEndOfMoreGames ();
 	}
 	
 	void didCacheMoreAppsEvent ()
@@ -134,14 +138,44 @@ public partial class AndroidChartBoostProvider : MonoBehaviour, IAdsProvider
 	
 	public void Initialize(Transform parent = null, string[] ids = null)
 	{
+		Initialize(ids);
 	}
 	
+	/// <summary>
+	/// ids[0] is the provider's name, then name/value pairs: "appId" and "appSignature" for the
+	/// plugin, and "moregames" where the more-apps screen opens at a location. The interstitial
+	/// starts caching at once.
+	/// </summary>
 	public void Initialize(string[] ids)
 	{
+		string appId = "";
+		string appSignature = "";
+		haveCachedLocations = new Dictionary<string, bool>();
+		
+		for (int i = 1; i + 1 < ids.Length; i += 2)
+		{
+			switch (ids[i])
+			{
+			case "appId":
+				appId = ids[i + 1];
+				break;
+			case "appSignature":
+				appSignature = ids[i + 1];
+				break;
+			case "moregames":
+				moreGamesLocation = ids[i + 1];
+				getMoreGamesWithLocation = true;
+				break;
+			}
+		}
+		
+		new AndroidJavaClass(PluginClass).CallStatic("init", gameObject.name, appId, appSignature);
+		CacheInterstitial();
 	}
 	
 	public void ShowInterstitial()
 	{
+		new AndroidJavaClass(PluginClass).CallStatic("showInterstitial");
 	}
 
 	void disableProvider()
@@ -161,6 +195,10 @@ public partial class AndroidChartBoostProvider : MonoBehaviour, IAdsProvider
 	
 	public bool IsProviderEnable
 	{
+		get
+		{
+			return isProviderEnable;
+		}
 		set
 		{
             Debug.Log("IsProviderEnable "+value.ToString());

@@ -57,8 +57,11 @@ public class AndroidEtceteraProvider : MonoBehaviour
 	
 	#endregion
 	
+	const string PluginClass = "com.plugins.etcetera.EtceteraPlugin";
+	
 	public void Initialize(Transform parent)
 	{
+		transform.parent = parent;
 	}
 	
 	public void Initialize()
@@ -67,13 +70,16 @@ public class AndroidEtceteraProvider : MonoBehaviour
 	
 	public void ShowPopup(string title, string message, string[] buttons)
 	{
+		new AndroidJavaClass(PluginClass).CallStatic("showAlert", gameObject.name, title, message, buttons);
 	}
 	
 	public void ShowPrompt(string title, string message, string[] placeHolders, bool autocomplete)
 	{
+		new AndroidJavaClass(PluginClass).CallStatic("showPrompt", gameObject.name, title, message, placeHolders);
 	}
 	
 	public void ShowUpdatePopup(string actualVersion, string updateDescription)
 	{
+		new AndroidJavaClass(PluginClass).CallStatic("showUpdateAlert", gameObject.name, actualVersion, updateDescription);
 	}
 }

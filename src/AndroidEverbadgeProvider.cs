@@ -83,13 +83,20 @@ public partial class AndroidEverbadgeProvider : MonoBehaviour, IAdsProvider
 	public void Initialize(string[] ids)
 		
     {
-
+		// Ids come as name/value pairs after the provider name: {"everbadge","id","E1"}.
+		for (int i = 1; i < ids.Length - 1; i += 2)
+		{
+			if (ids[i].ToLower().Equals("id"))
+				everbadgeId = ids[i + 1];
+		}
+		new AndroidJavaClass(PluginClass).CallStatic("init", gameObject.name, everbadgeId);
     }
 
 	
 	
 	public void ShowEverbadge()
 	{
+		new AndroidJavaClass(PluginClass).CallStatic("showEverbadge");
 	}
 
 	
@@ -113,6 +120,10 @@ public partial class AndroidEverbadgeProvider : MonoBehaviour, IAdsProvider
 	
 	public bool IsProviderEnable
 	{
+		get
+		{
+			return isProviderEnable;
+		}
 		set
 		{
 			isProviderEnable = value;

@@ -1,4 +1,5 @@
 #define empty_test_OPTIMIZATION
+using System.Collections;
 using ex2D.util;
 using UnityEngine;
 
@@ -11,7 +12,7 @@ public class AndroidFastRevmobProvider : MonoBehaviour, IAdsProvider
 {
 	//Internal variables
 #region Internal
-	bool isProviderEnable = true;
+	bool isProviderEnable;
 	/// <summary>
 	/// Flags for what is on screen right now and whether a banner has arrived, kept apart so a
 	/// banner can be received before it is shown.
@@ -54,6 +55,9 @@ public class AndroidFastRevmobProvider : MonoBehaviour, IAdsProvider
 	//In the iOS RevMob allows you to create instances of advertisment. We should keep them and remove when its unable
 	//or disabled. I keep track of created touchpads and handle their DestroyTouchpad call in this manager.
 	protected RevMob revmob;
+	
+	//Revmob full-screen ad; its state tells when it has loaded and when the player has closed it.
+	protected RevMobFullscreen fullscreen;
 	
 	// The idea with this textures is that there may be at best 3 textures per ad: Main Fullscreen Ad (Texture 1),
 	// MoreGames Fullscreen Ad ( Texture 2 ) and Banner(Texture 3)
@@ -117,12 +121,29 @@ public class AndroidFastRevmobProvider : MonoBehaviour, IAdsProvider
 	private void DiscoverDeviceType() {}
 
 	//RevMod provider initializing.
-	public void Initialize(Transform parent, string[] ids) {}
+	public void Initialize(Transform parent, string[] ids) { Initialize(ids); }
 	/// <summary>
 	/// Overload without a parent Transform, for callers that do not need to place the provider in
-	/// the scene.
+	/// the scene. ids[0] is the provider's name, then name/value pairs; "appid" gives the RevMob
+	/// app id.
 	/// </summary>
-	public void Initialize(string[] ids) {}
+	public void Initialize(string[] ids)
+	{
+		string appId = "";
+		for(int i = 1; i + 1 < ids.Length; i += 2)
+		{
+			if(ids[i] == "appid")
+				appId = ids[i + 1];
+		}
+		
+		revmob = new RevMob();
+		revmob.CreateWithAppId(appId);
+		fullscreen = new RevMobFullscreen();
+		revmob.SetFullscreen(fullscreen);
+		banner = revmob.CreateBanner();
+		
+		LoadAd();
+	}
 	
 	//Sets TexCords, using on scaling.
 	private void SetTexCords() {}
@@ -135,7 +156,27 @@ public class AndroidFastRevmobProvider : MonoBehaviour, IAdsProvider
 	
 	// Simply starts a new coroutine ( read Unity Documentation on Coroutines ) that will load a new ad. This way
 	// the game doesn't really freeze while we create a new ad.
-	void LoadAd() {}
+	void LoadAd() { StartCoroutine(LoadFullscreen()); }
+	
+	//Waits while RevMob loads the full-screen ad; a loaded one is cached.
+	IEnumerator LoadFullscreen()
+	{
+		fullscreen.Load();
+		while(fullscreen.IsLoading)
+			yield return null;
+		isCached = fullscreen.IsLoaded;
+	}
+	
+	//Waits while the full-screen ad is on screen; the player's close ends the ad.
+	IEnumerator ShowFullscreen()
+	{
+		fullscreen.Show();
+		while(fullscreen.IsShowing)
+			yield return null;
+		isAdShow = false;
+		isCached = false;
+		OnEndOfAd();
+	}
 	
 	/// <summary>
 	/// Drops the loaded ad textures so a finished ad is not drawn again on the next OnGUI pass.
@@ -152,8 +193,54 @@ public class AndroidFastRevmobProvider : MonoBehaviour, IAdsProvider
 #endregion
 	
 	/// <summary>
-	/// Write-only switch that the manager uses to turn this provider on or off; nothing can read it
-	/// back.
+	/// Switch that the manager uses to turn this provider on or off, and reads back.
 	/// </summary>
-	public bool IsProviderEnable { set{} }
+	public bool IsProviderEnable { get{ return isProviderEnable; } set{ isProviderEnable = value; } }
+	
+	public bool IsCached { get{ return isCached; } }
+	public bool IsAdShowed { get{ return isAdShow; } }
+	public bool IsBannerShowed { get{ return isBannerShow; } }
+	
+	public AdType[] GetAdTypes() { return new AdType[] { AdType.fullscreen, AdType.small }; }
+	
+	public bool ShowAd() { return ShowAd(AdType.fullscreen); }
+	
+	/// <summary>
+	/// A loaded full-screen ad is shown; without one a new one is loaded and the ad is not taken.
+	/// </summary>
+	public bool ShowAd(AdType type)
+	{
+		if(type != AdType.fullscreen || !isProviderEnable)
+			return false;
+		if(!isCached)
+		{
+			LoadAd();
+			return false;
+		}
+		isAdShow = true;
+		StartCoroutine(ShowFullscreen());
+		return true;
+	}
+	
+	//No more-games call is made here, so the request is not taken.
+	public bool ShowMoreGames() { return false; }
+	
+	//The RevMob banner takes its own place; the position is not passed on.
+	public bool ShowBanner(BannerPosition bannerPosition)
+	{
+		if(!isProviderEnable)
+			return false;
+		banner.Show();
+		isBannerShow = true;
+		return true;
+	}
+	
+	public bool HideBanner()
+	{
+		if(!isBannerShow)
+			return false;
+		banner.Hide();
+		isBannerShow = false;
+		return true;
+	}
 }

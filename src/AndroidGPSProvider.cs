@@ -33,44 +33,124 @@ public class AndroidGPSProvider : MonoBehaviour
 	/// Fills the set of achievements already completed on this device, so those reports can be
 	/// skipped.
 	/// </summary>
-	private void GetAchievementList(List<GPGAchievementMetadata> achievementList) {}
+	private void GetAchievementList(List<GPGAchievementMetadata> achievementList)
+	{
+		foreach (GPGAchievementMetadata achievement in achievementList)
+			if (achievement.completed)
+				completeAchievements.Add(achievement.achievementId);
+	}
 
-	private void ResetAchievementsCompleted() {}
+	private void ResetAchievementsCompleted()
+	{
+		completeAchievements.Clear();
+	}
 
-	private void FailToReciveWorldRank(string error) {}
+	private void FailToReciveWorldRank(string error)
+	{
+		OnGetWorldRankFail();
+	}
 #endregion
 
 	//GPS Initializing.
-	public void Initialize(Transform parent, string[] ids){}
-	public void Initialize(string[] ids) {} 
+	public void Initialize(Transform parent, string[] ids)
+	{
+		transform.parent = parent;
+		Initialize(ids);
+	}
+	public void Initialize(string[] ids)
+	{
+		completeAchievements = new HashSet<string>();
+		GPGManager.authenticationSucceededEvent += serviceReadyHandler;
+		GPGManager.authenticationFailedEvent += serviceNotReadyHandler;
+		GPGManager.achievementsLoadedEvent += GetAchievementList;
+		GPGManager.achievementsResetEvent += ResetAchievementsCompleted;
+		GPGManager.loadScoresSucceededEvent += RecivedWorldRank;
+		GPGManager.loadScoresFailedEvent += FailToReciveWorldRank;
+		loginInProgress = true;
+		PlayGameServices.authenticate();
+	}
 
-	void RecivedWorldRank(List<GPGScore> scoreList) {}
+	/// <summary>
+	/// Whether the achievement is completed for the signed-in player.
+	/// </summary>
+	public bool IsAchievementReached(string achievementId)
+	{
+		return completeAchievements != null && completeAchievements.Contains(achievementId);
+	}
+
+	void RecivedWorldRank(List<GPGScore> scoreList)
+	{
+		if (scoreList.Count > 0)
+			OnGetWorldRankSucesfull(scoreList[0].rank.ToString());
+		else
+			OnGetWorldRankFail();
+	}
 
 	/// <summary>
 	/// Two-argument overload kept beside the one-argument handler, because callbacks arrive with
 	/// different parameter counts.
 	/// </summary>
-	void FailToReciveWorldRank(string error, string error2) {}
+	void FailToReciveWorldRank(string error, string error2)
+	{
+		FailToReciveWorldRank(error);
+	}
 
-	void serviceNotReadyHandler(string error) {}
+	void serviceNotReadyHandler(string error)
+	{
+		loginInProgress = false;
+	}
 
-	void serviceReadyHandler(string param) {}
+	void serviceReadyHandler(string param)
+	{
+		loginInProgress = false;
+		PlayGameServices.loadAchievements();
+	}
 
 
-	public void ShowLeaderboard(string leaderboardId, LeaderboardTimeScope timeScope) {}
+	public void ShowLeaderboard(string leaderboardId, LeaderboardTimeScope timeScope)
+	{
+		OnFalseBackFromBackground();
+		PlayGameServices.showLeaderboard(leaderboardId);
+	}
 	
 	
-	public void ReportScore(int score, string leaderboardId) {}
+	public void ReportScore(int score, string leaderboardId)
+	{
+		PlayGameServices.submitScore(leaderboardId, score);
+	}
 	
-	public void GetWorldRank(string leaderboardId) {}
+	public void GetWorldRank(string leaderboardId)
+	{
+		PlayGameServices.loadPlayerScore(leaderboardId);
+	}
 	
-	public void ShowLeaderboards(LeaderboardTimeScope timeScope) {}
+	public void ShowLeaderboards(LeaderboardTimeScope timeScope)
+	{
+		OnFalseBackFromBackground();
+		PlayGameServices.showLeaderboards();
+	}
 	
-	public void ReportAchievement (string achievementId, float percent) {}
+	/// <summary>
+	/// A completed achievement is unlocked once; reports of one already completed are skipped.
+	/// </summary>
+	public void ReportAchievement (string achievementId, float percent)
+	{
+		if (percent < 100 || completeAchievements.Contains(achievementId))
+			return;
+		completeAchievements.Add(achievementId);
+		PlayGameServices.unlockAchievement(achievementId);
+	}
 	
-	public void ResetAchievements() {}
+	public void ResetAchievements()
+	{
+		PlayGameServices.resetAchievements();
+	}
 	
-	public void ShowAchievements() {}
+	public void ShowAchievements()
+	{
+		OnFalseBackFromBackground();
+		PlayGameServices.showAchievements();
+	}
 
 
 	#region MonoBehaviour lifecircle
@@ -79,6 +159,10 @@ public class AndroidGPSProvider : MonoBehaviour
    	/// Raises FalseBackFromBackground so the game does not treat a return from the sign-in or
    	/// leaderboard UI as a real resume.
    	/// </summary>
-   	void OnApplicationPause(bool pause) {}
+   	void OnApplicationPause(bool pause)
+   	{
+   		if (pause && loginInProgress)
+   			OnFalseBackFromBackground();
+   	}
 	#endregion
 }

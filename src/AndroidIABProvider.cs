@@ -51,25 +51,53 @@ public class AndroidIABProvider : MonoBehaviour
 
 	#region Interface members
 
-	private void PurchaseFail(string inapp) {}
+	private void PurchaseFail(string inapp)
+	{
+		purchaseInProgress = false;
+		OnPurchaseFail(inapp);
+	}
 
 	// Active this event when any error appears.
-	private void RestoreFail(string info) {}
+	private void RestoreFail(string info)
+	{
+		restoreInProgress = false;
+		OnRestoreInappsFail();
+	}
 	
 	/// <summary>
 	/// Raised when [restore successfull].
 	/// </summary>
-	private void RestoreSuccessfull(){}
+	private void RestoreSuccessfull()
+	{
+		restoreInProgress = false;
+		OnRestoreInappsSuccesssfull();
+	}
 	#endregion
 #endregion
 	
-	public void Initialize(Transform parent, string[] ids) {}
-	public void Initialize(string[] ids) {}
+	const string PluginClass = "com.plugins.billing.BillingPlugin";
+
+	public void Initialize(Transform parent, string[] ids)
+	{
+		transform.parent = parent;
+		Initialize(ids);
+	}
+	/// <summary>
+	/// The first id is the app's billing key.
+	/// </summary>
+	public void Initialize(string[] ids)
+	{
+		new AndroidJavaClass(PluginClass).CallStatic("init", gameObject.name, ids.Length > 0 ? ids[0] : "");
+	}
 	/// <summary>
 	/// Must run before BuyInapp or RestoreInapps; InitInappsSuccessfullEvent reports when billing
 	/// is ready.
 	/// </summary>
-	public void InitInapps(string[] keys) {}
+	public void InitInapps(string[] keys)
+	{
+		inapps = keys;
+		new AndroidJavaClass(PluginClass).CallStatic("queryInventory", (object)keys);
+	}
 	
 	/// <summary>
 	/// Buies the inapp.
@@ -77,12 +105,21 @@ public class AndroidIABProvider : MonoBehaviour
 	/// <param name='key'>
 	/// Key.
 	/// </param>
-	public void BuyInapp(string key) {}
+	public void BuyInapp(string key)
+	{
+		purchaseInProgress = true;
+		OnFalseBackFromBackground();
+		new AndroidJavaClass(PluginClass).CallStatic("purchase", key);
+	}
 	
 	/// <summary>
 	/// Restores the inapps.
 	/// </summary>
-	public void RestoreInapps() {}
+	public void RestoreInapps()
+	{
+		restoreInProgress = true;
+		new AndroidJavaClass(PluginClass).CallStatic("restore");
+	}
 	
 	void OnApplicationPause(bool pause) {}
 }

@@ -20,6 +20,8 @@ public class AndroidMopubProvider : MonoBehaviour, IAdsProvider
 	protected string _interstitialAdUnitId;
 
 	bool isCached = false;
+
+	const string PluginClass = "com.plugins.mopub.MoPubPlugin";
 #endregion
 
 #region AdsProvider Members
@@ -50,11 +52,98 @@ public class AndroidMopubProvider : MonoBehaviour, IAdsProvider
 	/// The plugin sends an error text here, which is dropped; listeners only learn that the banner
 	/// did not show.
 	/// </summary>
-	private void ShowBannerFail(string text) { if(BannerIsNotShownEvent != null) BannerIsNotShownEvent(); }
+	private void ShowBannerFail(string text) { isBannerShow = false; if(BannerIsNotShownEvent != null) BannerIsNotShownEvent(); }
 
-	public void Initialize(Transform parent, string[] ids) {}
-	public void Initialize(string[] ids) {}
+	public void Initialize(Transform parent, string[] ids) { Initialize(ids); }
+	/// <summary>
+	/// ids: the provider's name, then name/value pairs: "banner", B1, "interstitial", I1.
+	/// </summary>
+	public void Initialize(string[] ids)
+	{
+		for(int i = 1; i + 1 < ids.Length; i += 2)
+		{
+			if(ids[i].ToLower().Equals("banner"))
+				_bannerAdUnitId = ids[i+1];
+			if(ids[i].ToLower().Equals("interstitial"))
+				_interstitialAdUnitId = ids[i+1];
+		}
+		
+		new AndroidJavaClass(PluginClass).CallStatic("init", gameObject.name);
+		new AndroidJavaClass(PluginClass).CallStatic("requestInterstitial", _interstitialAdUnitId);
+	}
+#endregion
+
+#region Plugin callbacks
+	private void InterstitialLoaded(string adUnitId) { isCached = true; }
+	private void InterstitialFailedToLoad(string adUnitId)
+	{
+		isCached = false;
+		OnAdFail();
+	}
+	private void InterstitialDismissed(string adUnitId)
+	{
+		isAdShow = false;
+		isCached = false;
+		OnEndOfAd();
+	}
+#endregion
+
+#region IAdsProvider methods
+	public bool IsCached { get{ return isCached; } }
+	public bool IsAdShowed { get{ return isAdShow; } }
+	public bool IsBannerShowed { get{ return isBannerShow; } }
+
+	public AdType[] GetAdTypes()
+	{
+		return new AdType[] { AdType.fullscreen, AdType.small };
+	}
+
+	public bool ShowAd()
+	{
+		return ShowAd(AdType.fullscreen);
+	}
+
+	/// <summary>
+	/// Shows the loaded interstitial; without one a new one is requested and the request is not
+	/// taken.
+	/// </summary>
+	public bool ShowAd(AdType type)
+	{
+		if(!isProviderEnable || type != AdType.fullscreen)
+			return false;
+		if(!isCached)
+		{
+			new AndroidJavaClass(PluginClass).CallStatic("requestInterstitial", _interstitialAdUnitId);
+			return false;
+		}
+		new AndroidJavaClass(PluginClass).CallStatic("showInterstitial");
+		isAdShow = true;
+		OnShowAd();
+		return true;
+	}
+
+	public bool ShowMoreGames()
+	{
+		return false;
+	}
+
+	public bool ShowBanner(BannerPosition bannerPosition)
+	{
+		if(!isProviderEnable)
+			return false;
+		new AndroidJavaClass(PluginClass).CallStatic("showBanner", _bannerAdUnitId, (int)bannerPosition);
+		isBannerShow = true;
+		return true;
+	}
+
+	public bool HideBanner()
+	{
+		new AndroidJavaClass(PluginClass).CallStatic("hideBanner");
+		isBannerShow = false;
+		OnBannerHide();
+		return true;
+	}
 #endregion
 	
-	public bool IsProviderEnable { set{} }
+	public bool IsProviderEnable { get{ return isProviderEnable; } set{ isProviderEnable = value; } }
 }

@@ -14,6 +14,11 @@ public class AndroidPlayHavenProvider : MonoBehaviour, IAdsProvider
 	/// Marks that a placement is already loaded, so the next show does not have to wait for it.
 	/// </summary>
 	bool isCached;
+	
+	//Placement names.
+	protected string interstitialPlacement, moreGamesPlacement;
+	
+	const string PluginClass = "com.plugins.playhaven.PlayHavenPlugin";
 #endregion
 
 #region AdsProvider Members
@@ -42,9 +47,93 @@ public class AndroidPlayHavenProvider : MonoBehaviour, IAdsProvider
 #endregion
 	
 #region Initialize method
-	public void Initialize(Transform parent, string[] ids) {}
-	public void Initialize(string[] ids) {}
+	public void Initialize(Transform parent, string[] ids) { Initialize(ids); }
+	/// <summary>
+	/// ids: the provider's name, then name/value pairs: "interstitial", P1, "moregames", P2.
+	/// </summary>
+	public void Initialize(string[] ids)
+	{
+		for(int i = 1; i + 1 < ids.Length; i += 2)
+		{
+			if(ids[i].ToLower().Equals("interstitial"))
+				interstitialPlacement = ids[i+1];
+			if(ids[i].ToLower().Equals("moregames"))
+				moreGamesPlacement = ids[i+1];
+		}
+		
+		new AndroidJavaClass(PluginClass).CallStatic("init", gameObject.name);
+		new AndroidJavaClass(PluginClass).CallStatic("cacheInterstitial", interstitialPlacement);
+	}
+#endregion
+
+#region Plugin callbacks
+	private void InterstitialCached(string placement) { isCached = true; }
+	private void InterstitialFailedToLoad(string placement)
+	{
+		isCached = false;
+		OnAdFail();
+	}
+	private void InterstitialDismissed(string placement)
+	{
+		isAdShow = false;
+		isCached = false;
+		OnEndOfAd();
+	}
+	private void MoreGamesFailedToLoad(string placement) { OnAdFail(); }
+	private void MoreGamesDismissed(string placement) { OnEndOfMoreGames(); }
+#endregion
+
+#region IAdsProvider methods
+	public bool IsCached { get{ return isCached; } }
+	public bool IsAdShowed { get{ return isAdShow; } }
+	public bool IsBannerShowed { get{ return false; } }
+
+	public AdType[] GetAdTypes()
+	{
+		return new AdType[] { AdType.fullscreen };
+	}
+
+	public bool ShowAd()
+	{
+		return ShowAd(AdType.fullscreen);
+	}
+
+	/// <summary>
+	/// Shows the cached interstitial placement; without it the placement is cached again and the
+	/// request is not taken.
+	/// </summary>
+	public bool ShowAd(AdType type)
+	{
+		if(!isProviderEnable || type != AdType.fullscreen)
+			return false;
+		if(!isCached)
+		{
+			new AndroidJavaClass(PluginClass).CallStatic("cacheInterstitial", interstitialPlacement);
+			return false;
+		}
+		new AndroidJavaClass(PluginClass).CallStatic("showInterstitial", interstitialPlacement);
+		isAdShow = true;
+		return true;
+	}
+
+	public bool ShowMoreGames()
+	{
+		if(!isProviderEnable)
+			return false;
+		new AndroidJavaClass(PluginClass).CallStatic("showMoreGames", moreGamesPlacement);
+		return true;
+	}
+
+	public bool ShowBanner(BannerPosition bannerPosition)
+	{
+		return false;
+	}
+
+	public bool HideBanner()
+	{
+		return false;
+	}
 #endregion
 	
-	public bool IsProviderEnable { set{} }
+	public bool IsProviderEnable { get{ return isProviderEnable; } set{ isProviderEnable = value; } }
 }

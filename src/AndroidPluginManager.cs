@@ -39,26 +39,58 @@ public class AndroidPluginManager : PlatformPluginManager
 	/// Polls every frame, so any work added here must stay cheap.
 	/// </summary>
 	private void Update() {}
-	public override void Initialize() {}
-	public override void ShowBanner(BannerParameters bannerParameters) {}
+	public override void Initialize()
+	{
+		backgroundSemafor = new Semafor();
+		appId = PluginManager.Instance().AppId;
+		isLandscape = Screen.width > Screen.height;
+		base.Initialize();
+	}
+
+	public override void ShowBanner(BannerParameters bannerParameters)
+	{
+		bannerRequest = bannerParameters;
+		base.ShowBanner(bannerParameters);
+		bannerRequest = null;
+	}
 	
-	public override void ShowBannerWithVariant(string bannerVariant, BannerParameters bannerParameters) {}
+	/// <summary>
+	/// A variant names the game's place for the banner (mainMenu, game), which the networks do not
+	/// know: its banner follows the banner sequence.
+	/// </summary>
+	public override void ShowBannerWithVariant(string bannerVariant, BannerParameters bannerParameters)
+	{
+		ShowBanner(bannerParameters);
+	}
 	
 	/////// Banner methods
 	/// <summary>
 	/// Hides the banner.
 	/// </summary>
-	public override void HideBanner() {}
+	public override void HideBanner()
+	{
+		IAdsProvider provider;
+		if (actualBanner != null && adsProviders.TryGetValue(actualBanner.provider, out provider))
+			provider.HideBanner();
+		actualBanner = null;
+	}
 	
 	/// <summary>
 	/// Lock work any adse;
 	/// </summary>
-	public override void BlockAllAds() {}
+	public override void BlockAllAds()
+	{
+		base.BlockAllAds();
+		HideBanner();
+	}
 	
 	/// <summary>
 	/// Unlocks work any ads.
 	/// </summary>
-	public override void UnlockAllAds() {}
+	public override void UnlockAllAds()
+	{
+		base.UnlockAllAds();
+	}
 	
 	/// <summary>
 	/// Gps manager functions.
@@ -66,22 +98,43 @@ public class AndroidPluginManager : PlatformPluginManager
 	/// <param name='leaderboardId'>
 	/// Leaderboard identifier.
 	/// </param>
-	public override void ShowLeaderboard(string leaderboardId, LeaderboardTimeScope timeScope) {}
+	public override void ShowLeaderboard(string leaderboardId, LeaderboardTimeScope timeScope)
+	{
+		gameCenter.ShowLeaderboard(leaderboardId, timeScope);
+	}
 	
-	public override void ShowLeaderboards(LeaderboardTimeScope timeScope) {}
+	public override void ShowLeaderboards(LeaderboardTimeScope timeScope)
+	{
+		gameCenter.ShowLeaderboards(timeScope);
+	}
 
-	public override void ReportAchievement (string achievementId, float percent) {}
+	public override void ReportAchievement (string achievementId, float percent)
+	{
+		gameCenter.ReportAchievement(achievementId, percent);
+	}
 
-	public override void ResetAchievements() {}
+	public override void ResetAchievements()
+	{
+		gameCenter.ResetAchievements();
+	}
 
-	public override void ShowAchievements() {}
+	public override void ShowAchievements()
+	{
+		gameCenter.ShowAchievements();
+	}
 
 	//Same implementation for all platforms.
-	public override void ReportScore (int score, string leaderboardId) {}
+	public override void ReportScore (int score, string leaderboardId)
+	{
+		gameCenter.ReportScore(score, leaderboardId);
+	}
 	/// <summary>
 	/// The answer comes later through the GPS provider's rank events, not as a return value.
 	/// </summary>
-	public override void GetWorldRank(string leaderboard) {}
+	public override void GetWorldRank(string leaderboard)
+	{
+		gameCenter.GetWorldRank(leaderboard);
+	}
 
 	/// <summary>
 	/// Inits the inapps.
@@ -89,7 +142,10 @@ public class AndroidPluginManager : PlatformPluginManager
 	/// <param name='keys'>
 	/// Keys.
 	/// </param>
-	public override void InitInapps(string[] keys) {}
+	public override void InitInapps(string[] keys)
+	{
+		storeKit.InitInapps(keys);
+	}
 	
 	/// <summary>
 	/// Buies the inapp.
@@ -97,7 +153,10 @@ public class AndroidPluginManager : PlatformPluginManager
 	/// <param name='key'>
 	/// Product ID.
 	/// </param>
-	public override void BuyInapp(string key) {}
+	public override void BuyInapp(string key)
+	{
+		storeKit.BuyInapp(key);
+	}
 	
 	/// <summary>
 	/// Opens specified app in app store.
@@ -105,18 +164,33 @@ public class AndroidPluginManager : PlatformPluginManager
 	/// <param name='appId'>
 	/// Id of an app.
 	/// </param>
-	public override void DisplayAppInStore(string appId) {}
+	public override void DisplayAppInStore(string appId)
+	{
+		Application.OpenURL("market://details?id=" + appId);
+	}
 
 	/// <summary>
 	/// Restores the inapps.
 	/// </summary>
-	public override void RestoreInapps() {}
+	public override void RestoreInapps()
+	{
+		storeKit.RestoreInapps();
+	}
 
-    public override void ShowPopup(string title, string message, string[] buttons) { }
+    public override void ShowPopup(string title, string message, string[] buttons)
+    {
+        etcetera.ShowPopup(title, message, buttons);
+    }
 
-    public override void ShowPrompt(string title, string message, string[] placeHolders, bool autocomplete) { }
+    public override void ShowPrompt(string title, string message, string[] placeHolders, bool autocomplete)
+    {
+        etcetera.ShowPrompt(title, message, placeHolders, autocomplete);
+    }
 
-    public override void ShowUpdatePopup() { }
+    public override void ShowUpdatePopup()
+    {
+        etcetera.ShowUpdatePopup(actualVersionOnAppstore, updateString);
+    }
 
     /// <summary>
     /// An empty body on Android; it exists only to satisfy the base class.
@@ -125,20 +199,123 @@ public class AndroidPluginManager : PlatformPluginManager
 
 //events.
 #region Banner events
-	public void OnBannerHide() {}
+	public void OnBannerHide()
+	{
+		bannerIsVisible = false;
+	}
 	/// <summary>
 	/// Forwarded from the current banner provider, so the game can fill or free the space kept for
 	/// the banner.
 	/// </summary>
-	public void OnBannerIsNotShown() {}
+	public void OnBannerIsNotShown()
+	{
+		bannerIsVisible = false;
+		actualBanner = null;
+	}
 #endregion
 #region Launch methods
 	/// <summary>
 	/// Utility providers without IAdsProvider (etcetera, GPS, billing) start here, separately from
 	/// the ad providers.
 	/// </summary>
-	protected override void InitUtilityProviders() {}
-	protected override void InitAdProviders() {}
+	protected override void InitUtilityProviders()
+	{
+		etcetera = CreateProvider<AndroidEtceteraProvider>();
+		etcetera.Initialize(transform);
+		etcetera.FalseBackFromBackgroundEvent += BlockBackFromBackground;
+		etcetera.PopupButtonClickEvent += OnPopupClick;
+		etcetera.PopupCancelledEvent += OnPopupCancelled;
+		etcetera.PromptWithOneFieldFinishedEvent += OnPomptFinished;
+		etcetera.PromptWithTwoFieldFinishedEvent += OnPomptFinished;
+		etcetera.PromptCancelledEvent += OnPomptCancelled;
+		etcetera.UpdatePopupFinnishedEvent += OnUpdatePopupFinnished;
+
+		gameCenter = CreateProvider<AndroidGPSProvider>();
+		gameCenter.FalseBackFromBackgroundEvent += BlockBackFromBackground;
+		gameCenter.GetWorldRankSucesfullEvent += OnGetWorldRankSucesfull;
+		gameCenter.GetWorldRankFailEvent += OnGetWorldRankFail;
+		gameCenter.Initialize(transform, new string[0]);
+
+		storeKit = CreateProvider<AndroidIABProvider>();
+		storeKit.FalseBackFromBackgroundEvent += BlockBackFromBackground;
+		storeKit.InitInappsSuccessfullEvent += OnInitInappsSuccessfull;
+		storeKit.PurchaseSucesfullEvent += OnPurchaseSucesfull;
+		storeKit.PurchaseFailEvent += OnPurchaseFail;
+		storeKit.RestoreInappsSuccessfullEvent += OnRestoreInappsSuccesssfull;
+		storeKit.RestoreInappsFailEvent += OnRestoreInappsFail;
+	}
+
+	/// <summary>
+	/// Reads the provider keys of the config (tag = comma-separated ids, the provider's name first),
+	/// starts billing and analytics with theirs, and registers every ad provider under its tag; one
+	/// without keys stays disabled.
+	/// </summary>
+	protected override void InitAdProviders()
+	{
+		// The providers stay the same whatever config is read later.
+		if (adsProviders != null)
+			return;
+		providerKey = new Dictionary<string, string[]>();
+		PMXmlValue keys;
+		if (localXML.TryGetValue("providerKeys", out keys))
+			foreach (KeyValuePair<string, PMXmlValue> pair in (Dictionary<string, PMXmlValue>)keys.value)
+				providerKey[pair.Key] = pair.Value.ToString().Split(',');
+
+		if (providerKey.ContainsKey("iab"))
+			storeKit.Initialize(transform, providerKey["iab"]);
+		if (providerKey.ContainsKey("flurry"))
+			CreateProvider<AndroidFlurryProvider>().Initialize(providerKey["flurry"]);
+
+		adsProviders = new Dictionary<string, IAdsProvider>();
+		InitProvider<AndroidAdMobProvider>("adm");
+		adsProviders["adb"] = adsProviders["adm"];
+		InitProvider<AndroidAdbuddizProvider>("abz");
+		InitProvider<AndroidAppLovinProvider>("apl");
+		InitProvider<AndroidBurstlyProvider>("bst");
+		InitProvider<AndroidChartBoostProvider>("cb");
+		InitProvider<AndroidEverbadgeProvider>("evb");
+		InitProvider<AndroidFastRevmobProvider>("frm");
+		InitProvider<AndroidLinkPopupProvider>("lnk");
+		InitProvider<AndroidMdotMProvider>("mdm");
+		InitProvider<AndroidMopubProvider>("mp");
+		InitProvider<AndroidPlayHavenProvider>("ph");
+		InitProvider<AndroidRevmobProvider>("rm");
+	}
+
+	/// <summary>
+	/// Each provider lives on its own child object, named after it, where the plugin's answers are
+	/// sent.
+	/// </summary>
+	private T CreateProvider<T>() where T : MonoBehaviour
+	{
+		GameObject providerObject = new GameObject(typeof(T).Name);
+		providerObject.transform.parent = transform;
+		return providerObject.AddComponent<T>();
+	}
+
+	private void InitProvider<T>(string tag) where T : MonoBehaviour, IAdsProvider
+	{
+		T provider = CreateProvider<T>();
+		provider.EndOfAdEvent += OnAdHide;
+		provider.EndOfMoreGamesEvent += EndOfMoreGames;
+		provider.AdFailEvent += HandleProviderAdFail;
+		provider.BannerHideEvent += OnBannerHide;
+		provider.BannerIsNotShownEvent += OnBannerIsNotShown;
+		provider.FalseBackFromBackgroundEvent += BlockBackFromBackground;
+		string[] keys;
+		if (providerKey.TryGetValue(tag, out keys))
+		{
+			provider.Initialize(keys);
+			provider.IsProviderEnable = true;
+		}
+		PluginHelper.DLog("Android provider " + tag + ": " + typeof(T).Name + (provider.IsProviderEnable ? "" : ", no keys, disabled"));
+		adsProviders[tag] = provider;
+	}
+
+	void HandleProviderAdFail()
+	{
+		OnAdFail("the provider failed");
+	}
 #endregion
 
 #region Overrided parent methods
@@ -146,8 +323,101 @@ public class AndroidPluginManager : PlatformPluginManager
 	/// Marks the next return from the background as caused by our own native screen, so it does not
 	/// count as a resume.
 	/// </summary>
-	private void BlockBackFromBackground() {}
+	private void BlockBackFromBackground()
+	{
+		backgroundSemafor.Block();
+	}
+
+	/// <summary>
+	/// A return from one of our own native screens is not a resume from the background.
+	/// </summary>
+	public override void OnApplicationPause(bool pause)
+	{
+		if (!pause && backgroundSemafor.IsBlocked())
+		{
+			backgroundSemafor.Unblock();
+			return;
+		}
+		base.OnApplicationPause(pause);
+	}
 
     private void InitPlist() { }
+#endregion
+
+#region Routing
+	/// <summary>
+	/// The provider of the ad's tag shows it, as a banner while one is asked for; an ad whose tag
+	/// has no enabled provider is not shown, and the sequence goes on to its next entry.
+	/// </summary>
+	protected override bool TryShowAd(Ad ad)
+	{
+		if (!ShowByProvider(ad, bannerRequest))
+			return false;
+		if (bannerRequest != null)
+			actualBanner = ad;
+		else
+			actualAd = ad;
+		return true;
+	}
+
+	protected override bool TryShowMoreGames(Ad ad)
+	{
+		if (!ShowMoreGamesByProvider(ad))
+			return false;
+		actualMoreGames = ad;
+		return true;
+	}
+
+	public override bool IsAchievementReached(string achievementId)
+	{
+		return gameCenter.IsAchievementReached(achievementId);
+	}
+
+	public override string GetGameCenterPlayerName()
+	{
+		return "";
+	}
+
+	public override bool IsInappBought(string key)
+	{
+		return false;
+	}
+
+	public override bool ShowMailComposer(string toAddress, string subject, string text, bool isHTML = true)
+	{
+		return false;
+	}
+
+	public override bool ShowMailComposerWithAttachment(string filePathToAttachment, string attachmentMimeType,
+		string attachmentFilename, string toAddress, string subject, string body, bool isHTML = true)
+	{
+		return false;
+	}
+
+	public override string GetInappPrice(string key, bool getFormattedPrice, out string priceSymbol)
+	{
+		priceSymbol = "";
+		return "";
+	}
+
+	public override string GetAppLink()
+	{
+		return "market://details?id=" + Application.identifier;
+	}
+
+	public override bool IsSocialGamingSignedIn()
+	{
+		return false;
+	}
+
+	public override bool LaunchPropeller()
+	{
+		return false;
+	}
+
+	public override bool LaunchPropellerAferMatch(int score)
+	{
+		return false;
+	}
 #endregion
 }

@@ -9,97 +9,109 @@ public class AndroidRevmobProvider : MonoBehaviour, IAdsProvider, ICustomAdsProv
 {
     #region Events
     /// <summary>
-    /// Every event accessor here has an empty body, so a handler added from outside is never stored
-    /// and never raised by this class.
+    /// Every event accessor here stores the handler in its backing delegate at the end of the class,
+    /// which the On* methods raise.
     /// </summary>
     public event AdAction FalseBackFromBackgroundEvent
     {
-        add { }
-        remove { }
+        add { falseBackFromBackgroundEvent += value; }
+        remove { falseBackFromBackgroundEvent -= value; }
     }
     public event AdAction ProviderMakePauseEvent
     {
-        add { }
-        remove { }
+        add { providerMakePauseEvent += value; }
+        remove { providerMakePauseEvent -= value; }
     }
     public event AdAction AdFailEvent
     {
-        add { }
-        remove { }
+        add { adFailEvent += value; }
+        remove { adFailEvent -= value; }
     }
     public event AdAction EndOfAdEvent
     {
-        add { }
-        remove { }
+        add { endOfAdEvent += value; }
+        remove { endOfAdEvent -= value; }
     }
     public event AdAction EndOfMoreGamesEvent
     {
-        add { }
-        remove { }
+        add { endOfMoreGamesEvent += value; }
+        remove { endOfMoreGamesEvent -= value; }
     }
     public event AdAction BannerHideEvent
     {
-        add { }
-        remove { }
+        add { bannerHideEvent += value; }
+        remove { bannerHideEvent -= value; }
     }
     public event AdAction BannerIsNotShownEvent
     {
-        add { }
-        remove { }
+        add { bannerIsNotShownEvent += value; }
+        remove { bannerIsNotShownEvent -= value; }
     }
     /// <summary>
     /// Custom ad events pass a string, unlike the plain ad events.
     /// </summary>
     public event AdActionString CompletePrepareCustomAdEvent
     {
-        add { }
-        remove { }
+        add { completePrepareCustomAdEvent += value; }
+        remove { completePrepareCustomAdEvent -= value; }
     }
     public event AdActionString FailPrepareCustomAdEvent
     {
-        add { }
-        remove { }
+        add { failPrepareCustomAdEvent += value; }
+        remove { failPrepareCustomAdEvent -= value; }
     }
     public event AdAction CompleteShowCustomAdEvent
     {
-        add { }
-        remove { }
+        add { completeShowCustomAdEvent += value; }
+        remove { completeShowCustomAdEvent -= value; }
     }
     public event AdAction FailShowCustomAdEvent
     {
-        add { }
-        remove { }
+        add { failShowCustomAdEvent += value; }
+        remove { failShowCustomAdEvent -= value; }
     }
     #endregion
 
     #region Event Callbacks
     private void OnFalseBackFromBackground()
     {
+        if (falseBackFromBackgroundEvent != null)
+            falseBackFromBackgroundEvent();
     }
 
     private void OnAdFail()
     {
+        if (adFailEvent != null)
+            adFailEvent();
     }
 
     private void OnEndOfAd()
     {
+        if (endOfAdEvent != null)
+            endOfAdEvent();
     }
 
     private void OnEndOfMoreGames()
     {
+        if (endOfMoreGamesEvent != null)
+            endOfMoreGamesEvent();
     }
 
     private void OnBannerHide()
     {
+        if (bannerHideEvent != null)
+            bannerHideEvent();
     }
 
     private void OnBannerNotShown()
     {
+        if (bannerIsNotShownEvent != null)
+            bannerIsNotShownEvent();
     }
     #endregion
 
     /// <summary>
-    /// State flags are only declared here; no method body shown reads or writes them.
+    /// State flags read by the IAdsProvider members and kept up to date by the RevMob callbacks.
     /// </summary>
     private bool isProviderEnable;
     private bool isAdShow;
@@ -110,19 +122,47 @@ public class AndroidRevmobProvider : MonoBehaviour, IAdsProvider, ICustomAdsProv
     #region RevMob Callback
 
     /// <summary>
-    /// RevMob listener callbacks; each receives the ad type as a string and does nothing in its
-    /// current body.
+    /// RevMob listener callbacks; each receives the ad type as a string.
     /// </summary>
     public void AdDidReceive(string revMobAdType)
     {
+        switch (revMobAdType)
+        {
+            case "REVMOB_FULLSCREEN":
+                isCached = true;
+                if (completePrepareCustomAdEvent != null)
+                    completePrepareCustomAdEvent(revMobAdType);
+                break;
+
+            case "REVMOB_BANNER":
+                isBannerRecived = true;
+                break;
+        }
     }
 
     public void AdDidFail(string revMobAdType)
     {
+        switch (revMobAdType)
+        {
+            case "REVMOB_FULLSCREEN":
+                isCached = false;
+                if (failPrepareCustomAdEvent != null)
+                    failPrepareCustomAdEvent(revMobAdType);
+                break;
+        }
     }
 
+    /// <summary>
+    /// A displayed full-screen ad is used up, so a new one has to be received.
+    /// </summary>
     public void AdDisplayed(string revMobAdType)
     {
+        switch (revMobAdType)
+        {
+            case "REVMOB_FULLSCREEN":
+                isCached = false;
+                break;
+        }
     }
 
     public void UserClickedInTheAd(string revMobAdType)
@@ -130,6 +170,18 @@ public class AndroidRevmobProvider : MonoBehaviour, IAdsProvider, ICustomAdsProv
     }
     public void UserClosedTheAd(string revMobAdType)
     {
+        switch (revMobAdType)
+        {
+            case "REVMOB_BANNER":
+                isBannerShow = false;
+                OnBannerHide();
+                break;
+
+            case "REVMOB_FULLSCREEN":
+                isAdShow = false;
+                OnEndOfAd();
+                break;
+        }
     }
 
     /// <summary>
@@ -148,6 +200,8 @@ public class AndroidRevmobProvider : MonoBehaviour, IAdsProvider, ICustomAdsProv
 
     private RevMob revmob;
 
+    private RevMobFullscreen fullscreen;
+
     #region IAdsProvider methods
 
     private void DiscoverDeviceType()
@@ -159,20 +213,139 @@ public class AndroidRevmobProvider : MonoBehaviour, IAdsProvider, ICustomAdsProv
     /// </summary>
     public void Initialize(Transform parent, string[] ids)
     {
+        Initialize(ids);
     }
 
     private bool isCached;
 
+    /// <summary>
+    /// ids[0] is the provider's name, then name/value pairs; "appid" gives the RevMob app id. The
+    /// full-screen ad starts loading at once.
+    /// </summary>
     public void Initialize(string[] ids)
     {
+        string appId = "";
+        for (int i = 1; i + 1 < ids.Length; i += 2)
+        {
+            if (ids[i] == "appid")
+                appId = ids[i + 1];
+        }
+
+        fullscreen = new RevMobFullscreen();
+        fullscreen.SetAdListener(this);
+
+        revmob = new RevMob();
+        revmob.CreateWithAppId(appId);
+        revmob.SetFullscreen(fullscreen);
+
+        fullscreen.Load();
     }
     /// <summary>
-    /// The property has only a setter and its body is empty, so callers cannot read the enabled
-    /// state back.
+    /// The manager switches the provider on through this property and can read the state back.
     /// </summary>
     public bool IsProviderEnable
     {
-        set { }
+        get { return isProviderEnable; }
+        set { isProviderEnable = value; }
+    }
+
+    public bool IsCached
+    {
+        get { return isCached; }
+    }
+
+    public bool IsAdShowed
+    {
+        get { return isAdShow; }
+    }
+
+    public bool IsBannerShowed
+    {
+        get { return isBannerShow; }
+    }
+
+    public AdType[] GetAdTypes()
+    {
+        return new AdType[] { AdType.fullscreen };
+    }
+
+    public bool ShowAd()
+    {
+        return ShowAd(AdType.fullscreen);
+    }
+
+    /// <summary>
+    /// A received full-screen ad is shown; without one a new one is loaded and the ad is not taken.
+    /// </summary>
+    public bool ShowAd(AdType type)
+    {
+        if (type != AdType.fullscreen || !isProviderEnable)
+            return false;
+        if (!isCached)
+        {
+            fullscreen.Load();
+            return false;
+        }
+        fullscreen.Show();
+        isAdShow = true;
+        return true;
+    }
+
+    /// <summary>
+    /// No more-games screen or banner is called for on Android, so those requests are not taken.
+    /// </summary>
+    public bool ShowMoreGames()
+    {
+        return false;
+    }
+
+    public bool ShowBanner(BannerPosition bannerPosition)
+    {
+        return false;
+    }
+
+    public bool HideBanner()
+    {
+        return false;
+    }
+    #endregion
+
+    #region ICustomAdsProvider methods
+
+    /// <summary>
+    /// The custom ad is the full-screen ad; RevMob has no locations, so the location is not used.
+    /// </summary>
+    public bool PrepareCustomAd()
+    {
+        if (!isProviderEnable)
+            return false;
+        fullscreen.Load();
+        return true;
+    }
+
+    public bool HavePreparedCustomAd()
+    {
+        return isCached;
+    }
+
+    public bool ShowCustomAd()
+    {
+        return ShowAd(AdType.fullscreen);
+    }
+
+    public bool PrepareCustomAd(string location)
+    {
+        return PrepareCustomAd();
+    }
+
+    public bool HavePreparedCustomAd(string location)
+    {
+        return HavePreparedCustomAd();
+    }
+
+    public bool ShowCustomAd(string location)
+    {
+        return ShowCustomAd();
     }
     #endregion
 
@@ -184,8 +357,7 @@ public class AndroidRevmobProvider : MonoBehaviour, IAdsProvider, ICustomAdsProv
     }
 
     /// <summary>
-    /// Backing delegates for the events above; since the accessors ignore them, they always stay
-    /// null.
+    /// Backing delegates for the events above; each stays null until a handler is added.
     /// </summary>
     private AdAction falseBackFromBackgroundEvent;
     private AdAction providerMakePauseEvent;

@@ -8,5 +8,13 @@ public enum BannerPosition
     bottom_right = 2,
     up_left = 3,
     up_center = 4,
-    up_right = 5
+    up_right = 5,
+
+    // The names the Android providers use for the same places.
+    Bottom_Left = bottom_left,
+    Bottom_Center = bottom_center,
+    Bottom_Right = bottom_right,
+    Top_Left = up_left,
+    Top_Center = up_center,
+    Top_Right = up_right
 }

@@ -8,49 +8,49 @@ public class BurstlyProvider : MonoBehaviour, IAdsProvider
 {
     #region Events
     /// <summary>
-    /// Event accessors are empty, so subscribers are never stored.
+    /// Event accessors store subscribers in the backing fields; the On* methods raise them.
     /// </summary>
     private AdAction falseBackFromBackgroundEvent;
     public event AdAction FalseBackFromBackgroundEvent
     {
-        add { }
-        remove { }
+        add { falseBackFromBackgroundEvent += value; }
+        remove { falseBackFromBackgroundEvent -= value; }
     }
     private AdAction providerMakePauseEvent;
     public event AdAction ProviderMakePauseEvent
     {
-        add { }
-        remove { }
+        add { providerMakePauseEvent += value; }
+        remove { providerMakePauseEvent -= value; }
     }
     private AdAction adFailEvent;
     public event AdAction AdFailEvent
     {
-        add { }
-        remove { }
+        add { adFailEvent += value; }
+        remove { adFailEvent -= value; }
     }
     private AdAction endOfAdEvent;
     public event AdAction EndOfAdEvent
     {
-        add { }
-        remove { }
+        add { endOfAdEvent += value; }
+        remove { endOfAdEvent -= value; }
     }
     private AdAction endOfMoreGamesEvent;
     public event AdAction EndOfMoreGamesEvent
     {
-        add { }
-        remove { }
+        add { endOfMoreGamesEvent += value; }
+        remove { endOfMoreGamesEvent -= value; }
     }
     private AdAction bannerHideEvent;
     public event AdAction BannerHideEvent
     {
-        add { }
-        remove { }
+        add { bannerHideEvent += value; }
+        remove { bannerHideEvent -= value; }
     }
     private AdAction bannerIsNotShownEvent;
     public event AdAction BannerIsNotShownEvent
     {
-        add { }
-        remove { }
+        add { bannerIsNotShownEvent += value; }
+        remove { bannerIsNotShownEvent -= value; }
     }
     #endregion
 
@@ -75,26 +75,38 @@ public class BurstlyProvider : MonoBehaviour, IAdsProvider
 
     private void OnFalseBackFromBackground()
     {
+        if (falseBackFromBackgroundEvent != null)
+            falseBackFromBackgroundEvent();
     }
 
     private void OnAdFail()
     {
+        if (adFailEvent != null)
+            adFailEvent();
     }
 
     private void OnEndOfAd()
     {
+        if (endOfAdEvent != null)
+            endOfAdEvent();
     }
 
     private void OnEndOfMoreGames()
     {
+        if (endOfMoreGamesEvent != null)
+            endOfMoreGamesEvent();
     }
 
     private void OnBannerHide()
     {
+        if (bannerHideEvent != null)
+            bannerHideEvent();
     }
 
     private void OnBannerNotShown()
     {
+        if (bannerIsNotShownEvent != null)
+            bannerIsNotShownEvent();
     }
     #endregion
 
@@ -135,12 +147,30 @@ public class BurstlyProvider : MonoBehaviour, IAdsProvider
     {
     }
 
-    /// <summary>
-    /// Write-only property with an empty setter.
-    /// </summary>
     public bool IsProviderEnable
     {
-        set { }
+        get { return isProviderEnable; }
+        set { isProviderEnable = value; }
     }
+
+    public bool IsCached { get { return isCached; } }
+    public bool IsAdShowed { get { return isAdShow; } }
+    public bool IsBannerShowed { get { return isBannerShow; } }
+
+    public AdType[] GetAdTypes()
+    {
+        return new AdType[] { AdType.fullscreen, AdType.small };
+    }
+
+    public bool ShowAd()
+    {
+        return ShowAd(AdType.fullscreen);
+    }
+
+    // No call into the SDK is written here, so no request is taken.
+    public bool ShowAd(AdType type) { return false; }
+    public bool ShowMoreGames() { return false; }
+    public bool ShowBanner(BannerPosition bannerPosition) { return false; }
+    public bool HideBanner() { return false; }
     #endregion
 }

@@ -185,44 +185,23 @@ public class EditorPluginManager : PlatformPluginManager
     // providers registered under the tags of its sequences.
 
     /// <summary>
-    /// The banner being asked for while the banner sequence picks its ad.
-    /// </summary>
-    BannerParameters bannerRequest;
-
-    /// <summary>
     /// The provider of the ad's tag shows it, as a banner while one is asked for; an ad whose tag
     /// has no provider here is not shown, and the sequence goes on to its next entry.
     /// </summary>
     protected override bool TryShowAd(Ad ad)
     {
-        IAdsProvider provider;
-        if (!adsProviders.TryGetValue(ad.provider, out provider) || !provider.IsProviderEnable)
-        {
-            PluginHelper.DLog("Editor has no provider for [" + ad.provider + "," + ad.variant + "]");
+        if (!ShowByProvider(ad, bannerRequest))
             return false;
-        }
         if (bannerRequest != null)
-        {
-            if (!provider.ShowBanner(bannerRequest.position))
-                return false;
             actualBanner = ad;
-            return true;
-        }
-        if (!provider.ShowAd())
-            return false;
-        actualAd = ad;
+        else
+            actualAd = ad;
         return true;
     }
 
     protected override bool TryShowMoreGames(Ad ad)
     {
-        IAdsProvider provider;
-        if (!adsProviders.TryGetValue(ad.provider, out provider) || !provider.ShowMoreGames())
-        {
-            PluginHelper.DLog("Editor has no more games of [" + ad.provider + "," + ad.variant + "]");
-            return false;
-        }
-        return true;
+        return ShowMoreGamesByProvider(ad);
     }
 
     /// <summary>

@@ -41,6 +41,37 @@ public abstract partial class PlatformPluginManager
         AdFail();
     }
 
+    /// <summary>
+    /// The banner being asked for while the banner sequence picks its ad.
+    /// </summary>
+    protected BannerParameters bannerRequest;
+
+    /// <summary>
+    /// The enabled provider registered under the ad's tag shows it, as a banner when one is asked
+    /// for; without one the ad is not shown.
+    /// </summary>
+    protected bool ShowByProvider(Ad ad, BannerParameters banner)
+    {
+        IAdsProvider provider;
+        if (!adsProviders.TryGetValue(ad.provider, out provider) || !provider.IsProviderEnable)
+        {
+            PluginHelper.DLog("No provider for [" + ad.provider + "," + ad.variant + "]");
+            return false;
+        }
+        return banner != null ? provider.ShowBanner(banner.position) : provider.ShowAd();
+    }
+
+    protected bool ShowMoreGamesByProvider(Ad ad)
+    {
+        IAdsProvider provider;
+        if (!adsProviders.TryGetValue(ad.provider, out provider) || !provider.ShowMoreGames())
+        {
+            PluginHelper.DLog("No more games of [" + ad.provider + "," + ad.variant + "]");
+            return false;
+        }
+        return true;
+    }
+
     #endregion
 
     #region Config

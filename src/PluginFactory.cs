@@ -13,6 +13,11 @@ public static class PluginFactory
 			PluginHelper.DLog("PluginFactory: EditorPluginManager for " + Application.platform);
 			return Create<EditorPluginManager>();
 		}
+		if (Application.platform == RuntimePlatform.Android)
+		{
+			PluginHelper.DLog("PluginFactory: AndroidPluginManager");
+			return Create<AndroidPluginManager>();
+		}
 		PluginHelper.DLog("PluginFactory: no plugin manager for " + Application.platform);
 		return null;
 	}

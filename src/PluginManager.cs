@@ -359,6 +359,7 @@ public class PluginManager : MonoBehaviour {
 		platformPluginManager.VideoWatchingCaneceledEvent += OnVideoWatchingCaneceled;
 		platformPluginManager.VideoWatchedWithSuccessEvent += OnVideoWatchedSuccess;
 		platformPluginManager.FailWhileWathchingVideoEvent += OnFailWhileWathchingVideo;
+		platformPluginManager.BackFromBackgroundEvent += OnBackFromBackground;
 	}
 
 #endregion

@@ -53,7 +53,7 @@ namespace Game.Tests
 				"Etcetera: activity view shown",
 				"PM: No video ads for video",
 				"Etcetera: activity view hidden",
-				"PM: Editor has no provider for [video_alternative,]",
+				"PM: No provider for [video_alternative,]",
 				"CrossPromotion: more games moregames shown");
 		}
 	}

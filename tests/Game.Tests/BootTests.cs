@@ -41,9 +41,9 @@ namespace Game.Tests
 		[Fact]
 		public void PlatformWithoutAManagerNeverGetsReadyAndStaysInTheFirstScene()
 		{
-			string output = GameRun.Run("wait 60\nscreen\nquit\n", "Android");
+			string output = GameRun.Run("wait 60\nscreen\nquit\n", "LinuxPlayer");
 
-			Assert.Contains("PluginFactory: no plugin manager for Android", output);
+			Assert.Contains("PluginFactory: no plugin manager for LinuxPlayer", output);
 			Assert.DoesNotContain("Plugin manager is ready", output);
 			Assert.DoesNotContain("Application initialized", output);
 			Assert.Contains("scene: Init", output);

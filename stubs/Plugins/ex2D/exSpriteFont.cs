@@ -12,3 +12,9 @@ public class exSpriteFont : MonoBehaviour
 		set { text = value; }
 	}
 }
+
+namespace ex2D.util
+{
+	/// <summary>Marks the namespace of ex2D's helpers, which the plugin scripts import.</summary>
+	internal static class Namespace { }
+}

@@ -58,6 +58,7 @@ namespace UnityEngine
 
 		internal static void Reset()
 		{
+			platform = RuntimePlatform.OSXEditor;
 			loadedLevelName = null;
 			loadedLevel = -1;
 			PlayerPrefs.Forget();

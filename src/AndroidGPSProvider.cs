@@ -60,14 +60,14 @@ public class AndroidGPSProvider : MonoBehaviour
 	public void Initialize(string[] ids)
 	{
 		completeAchievements = new HashSet<string>();
-		GPGManager.authenticationSucceededEvent += serviceReadyHandler;
-		GPGManager.authenticationFailedEvent += serviceNotReadyHandler;
-		GPGManager.achievementsLoadedEvent += GetAchievementList;
-		GPGManager.achievementsResetEvent += ResetAchievementsCompleted;
-		GPGManager.loadScoresSucceededEvent += RecivedWorldRank;
-		GPGManager.loadScoresFailedEvent += FailToReciveWorldRank;
+		GPGEvents.SignedInEvent += serviceReadyHandler;
+		GPGEvents.SignInFailedEvent += serviceNotReadyHandler;
+		GPGEvents.AchievementsLoadedEvent += GetAchievementList;
+		GPGEvents.AchievementsResetEvent += ResetAchievementsCompleted;
+		GPGEvents.ScoresLoadedEvent += RecivedWorldRank;
+		GPGEvents.ScoresFailedEvent += FailToReciveWorldRank;
 		loginInProgress = true;
-		PlayGameServices.authenticate();
+		GPGPlugin.SignIn();
 	}
 
 	/// <summary>
@@ -103,31 +103,31 @@ public class AndroidGPSProvider : MonoBehaviour
 	void serviceReadyHandler(string param)
 	{
 		loginInProgress = false;
-		PlayGameServices.loadAchievements();
+		GPGPlugin.LoadAchievements();
 	}
 
 
 	public void ShowLeaderboard(string leaderboardId, LeaderboardTimeScope timeScope)
 	{
 		OnFalseBackFromBackground();
-		PlayGameServices.showLeaderboard(leaderboardId);
+		GPGPlugin.ShowLeaderboard(leaderboardId);
 	}
 	
 	
 	public void ReportScore(int score, string leaderboardId)
 	{
-		PlayGameServices.submitScore(leaderboardId, score);
+		GPGPlugin.SubmitScore(leaderboardId, score);
 	}
 	
 	public void GetWorldRank(string leaderboardId)
 	{
-		PlayGameServices.loadPlayerScore(leaderboardId);
+		GPGPlugin.LoadPlayerScore(leaderboardId);
 	}
 	
 	public void ShowLeaderboards(LeaderboardTimeScope timeScope)
 	{
 		OnFalseBackFromBackground();
-		PlayGameServices.showLeaderboards();
+		GPGPlugin.ShowLeaderboards();
 	}
 	
 	/// <summary>
@@ -138,18 +138,18 @@ public class AndroidGPSProvider : MonoBehaviour
 		if (percent < 100 || completeAchievements.Contains(achievementId))
 			return;
 		completeAchievements.Add(achievementId);
-		PlayGameServices.unlockAchievement(achievementId);
+		GPGPlugin.UnlockAchievement(achievementId);
 	}
 	
 	public void ResetAchievements()
 	{
-		PlayGameServices.resetAchievements();
+		GPGPlugin.ResetAchievements();
 	}
 	
 	public void ShowAchievements()
 	{
 		OnFalseBackFromBackground();
-		PlayGameServices.showAchievements();
+		GPGPlugin.ShowAchievements();
 	}
 
 

@@ -255,11 +255,7 @@ public class AndroidPluginManager : PlatformPluginManager
 		// The providers stay the same whatever config is read later.
 		if (adsProviders != null)
 			return;
-		providerKey = new Dictionary<string, string[]>();
-		PMXmlValue keys;
-		if (localXML.TryGetValue("providerKeys", out keys))
-			foreach (KeyValuePair<string, PMXmlValue> pair in (Dictionary<string, PMXmlValue>)keys.value)
-				providerKey[pair.Key] = pair.Value.ToString().Split(',');
+		providerKey = ReadProviderKeys();
 
 		if (providerKey.ContainsKey("iab"))
 			storeKit.Initialize(transform, providerKey["iab"]);
@@ -282,39 +278,9 @@ public class AndroidPluginManager : PlatformPluginManager
 		InitProvider<AndroidRevmobProvider>("rm");
 	}
 
-	/// <summary>
-	/// Each provider lives on its own child object, named after it, where the plugin's answers are
-	/// sent.
-	/// </summary>
-	private T CreateProvider<T>() where T : MonoBehaviour
-	{
-		GameObject providerObject = new GameObject(typeof(T).Name);
-		providerObject.transform.parent = transform;
-		return providerObject.AddComponent<T>();
-	}
-
 	private void InitProvider<T>(string tag) where T : MonoBehaviour, IAdsProvider
 	{
-		T provider = CreateProvider<T>();
-		provider.EndOfAdEvent += OnAdHide;
-		provider.EndOfMoreGamesEvent += EndOfMoreGames;
-		provider.AdFailEvent += HandleProviderAdFail;
-		provider.BannerHideEvent += OnBannerHide;
-		provider.BannerIsNotShownEvent += OnBannerIsNotShown;
-		provider.FalseBackFromBackgroundEvent += BlockBackFromBackground;
-		string[] keys;
-		if (providerKey.TryGetValue(tag, out keys))
-		{
-			provider.Initialize(keys);
-			provider.IsProviderEnable = true;
-		}
-		PluginHelper.DLog("Android provider " + tag + ": " + typeof(T).Name + (provider.IsProviderEnable ? "" : ", no keys, disabled"));
-		adsProviders[tag] = provider;
-	}
-
-	void HandleProviderAdFail()
-	{
-		OnAdFail("the provider failed");
+		InitProvider<T>(tag, providerKey, OnBannerHide, OnBannerIsNotShown, BlockBackFromBackground);
 	}
 #endregion
 

@@ -202,6 +202,7 @@ public partial class IOSAdMobProvider : MonoBehaviour, IAdsProvider, IKillShowed
 	/// </summary>
 	void ShowBannerFail(string text)
 	{
+		isBannerShow = false;
 		OnBannerNotShown();
 		tmProDebag.Log(text, MessageTypeDebag.ADS);
 	}
@@ -229,12 +230,36 @@ public partial class IOSAdMobProvider : MonoBehaviour, IAdsProvider, IKillShowed
 		isProviderEnable = true;
 	}
 
+	/// <summary>
+	/// ids[0] is the provider's name, then name/value pairs: "banner", "interstitial",
+	/// "houseBanner" and "houseInterstitial" with their ids, in any case. A name in the last slot
+	/// has no value and is skipped.
+	/// </summary>
 	public void Initialize(string[] ids)
 	{
+		for (int i = 1; i + 1 < ids.Length; i += 2)
+		{
+			string name = ids[i].ToLower();
+			if (name == "banner")
+				bannerId = ids[i + 1];
+			else if (name == "interstitial")
+				interestitalId = ids[i + 1];
+			else if (name == "housebanner")
+				houseBannerId = ids[i + 1];
+			else if (name == "houseinterstitial")
+				houseInterestitialId = ids[i + 1];
+		}
+
+		StartCoroutine(CacheInterestitial());
+		StartCoroutine(CacheBanner());
 	}
 
 	public bool IsProviderEnable
 	{
+		get
+		{
+			return isProviderEnable;
+		}
 		set
 		{
 			isProviderEnable = value;

@@ -3,8 +3,8 @@ using System;
 using System.Collections;
 
 /// <summary>
-/// iOS AppLovin adapter; besides the shared ad events it raises rewarded-video events, and the
-/// reward event carries the points amount.
+/// iOS AppLovin adapter on AppLovin's binding: interstitials, and rewarded videos whose reward
+/// event carries the points amount.
 /// </summary>
 public class IOSAppLovinProvider : MonoBehaviour, IAdsProvider, IKillShowedAd, IVideoAds
 {
@@ -235,6 +235,9 @@ public class IOSAppLovinProvider : MonoBehaviour, IAdsProvider, IKillShowedAd, I
 
 	public void AdWasHidden(string text)
 	{
+		isAdShow = false;
+		isCached = false;
+		OnEndOfAd();
 	}
 
 	public void AdWasClicked(string text)
@@ -242,8 +245,7 @@ public class IOSAppLovinProvider : MonoBehaviour, IAdsProvider, IKillShowedAd, I
 	}
 
 	/// <summary>
-	/// Only failure is forwarded to listeners here; the other callbacks in this group take the text
-	/// argument and ignore it.
+	/// The callbacks take the text argument and ignore it, except VideoPlaybackEnd's reward.
 	/// </summary>
 	public void AdDidFail(string text)
 	{
@@ -256,42 +258,154 @@ public class IOSAppLovinProvider : MonoBehaviour, IAdsProvider, IKillShowedAd, I
 
 	public void InterestitalDidLoad(string text)
 	{
+		isCached = true;
 	}
 	
 	public void AdDidLoad(string text)
 	{
 	}
 
+	/// <summary>
+	/// Only a caching asked for by CacheVideoForCoin reports through the caching events.
+	/// </summary>
 	public void VideoAdDidFail(string text)
 	{
+		isVideoAdCached = false;
+		if (cacheForCoin)
+		{
+			cacheForCoin = false;
+			OnFailWhileVideoCaching();
+		}
 	}
 
 	public void VideoAdDidLoad(string text)
 	{
+		isVideoAdCached = true;
+		if (cacheForCoin)
+		{
+			cacheForCoin = false;
+			OnSuccessWhileVideoCaching();
+		}
 	}
 
 	public void VideoPlaybackBegin(string text)
 	{
 	}
 
+	/// <summary>
+	/// The text is the reward of a video watched to its end, empty for a video closed before.
+	/// </summary>
 	public void VideoPlaybackEnd(string text)
 	{
+		videoForCoinShowed = false;
+		isVideoAdCached = false;
+		if (text == "")
+			OnVideoWatchingCaneceled();
+		else
+			OnVideoWatchedWithSuccess(int.Parse(text));
 	}
 	
 	public void Initialize(Transform parent, string[] ids)
 	{
+		Initialize(ids);
 	}
 
+	/// <summary>
+	/// ids: the provider's name, then name/value pairs: "key", K and "points", N (the reward of a
+	/// watched video, which AppLovin's binding is given).
+	/// </summary>
 	public void Initialize(string[] ids)
 	{
+		string key = "";
+		int points = 0;
+		for (int i = 1; i + 1 < ids.Length; i += 2)
+		{
+			if (ids[i].ToLower().Equals("key"))
+				key = ids[i + 1];
+			if (ids[i].ToLower().Equals("points"))
+				points = int.Parse(ids[i + 1]);
+		}
+		AppLovinBinding.Init(gameObject.name, key, points);
+		AppLovinBinding.CacheInterstitial();
 	}
 	
 	public bool IsProviderEnable
 	{
+		get
+		{
+			return isProviderEnable;
+		}
 		set
 		{
 			isProviderEnable = value;
 		}
+	}
+
+	public bool IsCached
+	{
+		get
+		{
+			return isCached;
+		}
+	}
+
+	public bool IsAdShowed
+	{
+		get
+		{
+			return isAdShow;
+		}
+	}
+
+	public bool IsBannerShowed
+	{
+		get
+		{
+			return isBannerShow;
+		}
+	}
+
+	public AdType[] GetAdTypes()
+	{
+		return new AdType[] { AdType.fullscreen };
+	}
+
+	public bool ShowAd()
+	{
+		return ShowAd(AdType.fullscreen);
+	}
+
+	/// <summary>
+	/// An interstitial is shown once AppLovin has loaded one; until then a new one is asked for and
+	/// the ad is not taken.
+	/// </summary>
+	public bool ShowAd(AdType type)
+	{
+		if (type != AdType.fullscreen || !isProviderEnable)
+			return false;
+		if (!isCached)
+		{
+			AppLovinBinding.CacheInterstitial();
+			return false;
+		}
+		AppLovinBinding.ShowInterstitial();
+		isAdShow = true;
+		return true;
+	}
+
+	public bool ShowMoreGames()
+	{
+		return false;
+	}
+
+	public bool ShowBanner(BannerPosition bannerPosition)
+	{
+		return false;
+	}
+
+	public bool HideBanner()
+	{
+		return false;
 	}
 
 	#endregion
@@ -307,22 +421,63 @@ public class IOSAppLovinProvider : MonoBehaviour, IAdsProvider, IKillShowedAd, I
 	}
 
 	/// <summary>
-	/// The flag is set before the wait, so the loop normally runs once and ends after 120 seconds
-	/// unless isVideoAdCached is cleared during that wait.
+	/// Asks AppLovin for a video every 120 seconds until VideoAdDidLoad marks one cached.
 	/// </summary>
 	IEnumerator CacheVideoAds()
 	{
 		while(!isVideoAdCached)
 		{
-			isVideoAdCached = true;
+			AppLovinBinding.CacheVideo();
 			yield return new WaitForSeconds(120f);
 		}
 	}
 
+	public void InitVideoAds(AdAction successCache, AdAction failCache, AdActionInt watchSuccess, AdAction watchCancelled, AdAction watchFail)
+	{
+		SuccessWhileVideoCachingEvent += successCache;
+		FailWhileVideoCachingEvent += failCache;
+		VideoWatchedWithSuccessEvent += watchSuccess;
+		VideoWatchingCaneceledEvent += watchCancelled;
+		FailWhileWathchingVideoEvent += watchFail;
+	}
+
+	/// <summary>
+	/// AppLovin has no placements: every placement is its one video.
+	/// </summary>
+	bool IVideoAds.IsCached(string placementId)
+	{
+		return isVideoAdCached;
+	}
+
+	public void Cache(string placementId)
+	{
+		CacheVideoForCoin();
+	}
+
+	public void ShowVideo(string placementId)
+	{
+		ShowVideoForCoin();
+	}
+
+	public bool CanCached()
+	{
+		return isVideoAdCached;
+	}
+
+	public bool IsVideoCached()
+	{
+		return isVideoAdCached;
+	}
+
 	#endregion
 	
+	/// <summary>
+	/// Closes a shown interstitial; AppLovin answers through AdWasHidden.
+	/// </summary>
 	public void KillShowedAd()
 	{
+		if (isAdShow)
+			AppLovinBinding.HideInterstitial();
 	}
 
 	/// <summary>
@@ -348,6 +503,12 @@ public class IOSAppLovinProvider : MonoBehaviour, IAdsProvider, IKillShowedAd, I
 			failWhileWathchingVideoEvent();
 	}
 	
+	void OnVideoWatchingCaneceled()
+	{
+		if (videoWatchingCaneceledEvent != null)
+			videoWatchingCaneceledEvent();
+	}
+	
 	void OnFailWhileVideoCaching()
 	{
 		if (failWhileVideoCachingEvent != null)
@@ -361,19 +522,25 @@ public class IOSAppLovinProvider : MonoBehaviour, IAdsProvider, IKillShowedAd, I
 	}
 
 	/// <summary>
-	/// Only records the request; nothing is loaded here.
+	/// Records the request, so the load or failure is reported, and loads a video.
 	/// </summary>
 	public void CacheVideoForCoin()
 	{
 		cacheForCoin = true;
+		CacheVideoAd();
 	}
 	
 	/// <summary>
-	/// Show video
+	/// Show video; without a cached one the watching fails.
 	/// </summary>
 	public void ShowVideoForCoin()
 	{
-		// Only marks the video as shown; this method plays nothing.
+		if (!isVideoAdCached)
+		{
+			OnFailWhileWathchingVideo();
+			return;
+		}
 		videoForCoinShowed = true;
+		AppLovinBinding.ShowVideo();
 	}
 }

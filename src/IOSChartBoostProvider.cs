@@ -330,37 +330,210 @@ public class IOSChartBoostProvider : MonoBehaviour, IAdsProvider, ICustomAdsProv
 
 	public void Initialize(Transform parent, string[] ids)
 	{
+		Initialize(ids);
 	}
 	
+	/// <summary>
+	/// ids[0] is the provider's name, then name/value pairs: "appId" and "appSignature" for the
+	/// SDK, and "moregames" where the more-apps screen opens at a location. The default location
+	/// starts caching at once.
+	/// </summary>
 	public void Initialize(string[] ids)
 	{
+		string appId = "";
+		string appSignature = "";
+		
+		for (int i = 1; i + 1 < ids.Length; i += 2)
+		{
+			switch (ids[i])
+			{
+			case "appId":
+				appId = ids[i + 1];
+				break;
+			case "appSignature":
+				appSignature = ids[i + 1];
+				break;
+			case "moregames":
+				moreGamesLocation = ids[i + 1];
+				getMoreGamesWithLocation = true;
+				break;
+			}
+		}
+		
+		InitEventHandlers();
+		ChartboostBinding.Inst.Init(appId, appSignature);
+		ChartboostBinding.Inst.CacheInterstitial(CBLocation.Default.ToString());
 	}
 	
 	public bool IsProviderEnable
 	{
+		get
+		{
+			return isProviderEnable;
+		}
 		set
 		{
 			isProviderEnable = value;
 		}
 	}
+	
+	public bool IsCached
+	{
+		get
+		{
+			return isCached;
+		}
+	}
+	
+	public bool IsAdShowed
+	{
+		get
+		{
+			return isAdShow;
+		}
+	}
+	
+	/// <summary>
+	/// Chartboost shows no banners.
+	/// </summary>
+	public bool IsBannerShowed
+	{
+		get
+		{
+			return false;
+		}
+	}
+	
+	public AdType[] GetAdTypes()
+	{
+		return new AdType[] { AdType.fullscreen };
+	}
+	
+	public bool ShowAd()
+	{
+		return ShowAd(AdType.fullscreen);
+	}
+	
+	public bool ShowAd(AdType type)
+	{
+		if (type != AdType.fullscreen)
+			return false;
+		return ShowAdWithLocation(CBLocation.Default.ToString());
+	}
+	
+	/// <summary>
+	/// The more-apps screen opens at its location where the config names one.
+	/// </summary>
+	public bool ShowMoreGames()
+	{
+		return ShowMoreGamesWithLocation(getMoreGamesWithLocation ? moreGamesLocation : CBLocation.Default.ToString());
+	}
+	
+	public bool ShowBanner(BannerPosition bannerPosition)
+	{
+		return false;
+	}
+	
+	public bool HideBanner()
+	{
+		return false;
+	}
 
+	#endregion
+	
+	#region ILocationAdsProvider implementation
+	
+	/// <summary>
+	/// Shows the location's interstitial; with withoutCache set one not cached there loads at once,
+	/// else a cache is asked for and the ad is not taken.
+	/// </summary>
+	public bool ShowAdWithLocation(string location)
+	{
+		if (!isProviderEnable)
+			return false;
+		if (!withoutCache && !haveCachedLocations[CBLocation.FromName(location)])
+		{
+			ChartboostBinding.Inst.CacheInterstitial(location);
+			return false;
+		}
+		ChartboostBinding.Inst.ShowInterstitial(location);
+		isAdShow = true;
+		return true;
+	}
+	
+	public bool ShowMoreGamesWithLocation(string location)
+	{
+		if (!isProviderEnable)
+			return false;
+		ChartboostBinding.Inst.ShowMoreApps(location);
+		isAdShow = true;
+		return true;
+	}
+	
 	#endregion
 
 	#region custom ads
+	
+	/// <summary>
+	/// The custom ads are the SDK's in-play ads; the SDK keeps which locations have one.
+	/// </summary>
+	public bool PrepareCustomAd()
+	{
+		return PrepareCustomAd(CBLocation.Default.ToString());
+	}
+	
+	public bool PrepareCustomAd(string location)
+	{
+		if (!isProviderEnable)
+			return false;
+		ChartboostBinding.Inst.CacheInPlay(location);
+		return true;
+	}
+	
+	public bool HavePreparedCustomAd()
+	{
+		return HavePreparedCustomAd(CBLocation.Default.ToString());
+	}
+	
+	public bool HavePreparedCustomAd(string location)
+	{
+		return ChartboostBinding.Inst.HasInPlay(location);
+	}
+	
+	public bool ShowCustomAd()
+	{
+		return ShowCustomAd(CBLocation.Default.ToString());
+	}
+	
+	public bool ShowCustomAd(string location)
+	{
+		if (!isProviderEnable || !HavePreparedCustomAd(location))
+			return false;
+		ChartboostBinding.Inst.ShowInPlay(location);
+		return true;
+	}
+	
+	/// <summary>
+	/// The SDK names the cached in-play ad by its location.
+	/// </summary>
 	private void didCacheInPlayInterestitial(string ad)
 	{
+		OnCompletePreparedCustomAd(ad);
 	}
 	
 	private void failToCacheInPlayInterestitial(string location)
 	{
+		OnFailPrepareCustomAd(location);
 	}
 	
 	private void didShowInPlayInterestitial(string link)
 	{
+		OnCompleteShowCustomAd();
 	}
 	
 	private void failToShowInPlayInterestitial()
 	{
+		OnFailShowCustomAd();
 	}
 	
 	/// <summary>

@@ -7,5 +7,10 @@ public enum IOSDeviceType
     iphone4 = 1,
     iphone3 = 2,
     ipad = 3,
-    ipad3 = 4
+    ipad3 = 4,
+
+    // The device families the RevMob provider tells apart by model name.
+    IPHONE = 5,
+    IPAD = 6,
+    IPOD = 7
 }

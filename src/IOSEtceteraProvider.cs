@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Relays native popup, prompt, update-notice and mail-composer results to game listeners through
-/// events; the show methods here do nothing.
+/// Shows native popups, prompts and the update notice, and relays their and the mail composer's
+/// results to game listeners through events.
 /// </summary>
 public class IOSEtceteraProvider : MonoBehaviour
 {
@@ -171,6 +171,7 @@ public class IOSEtceteraProvider : MonoBehaviour
 
 	public void Initialize(Transform parent)
 	{
+		transform.parent = parent;
 	}
 
 	public void Initialize()
@@ -179,13 +180,16 @@ public class IOSEtceteraProvider : MonoBehaviour
 
 	public void ShowPopup(string title, string message, string[] buttons)
 	{
+		EtceteraPlugin.showAlert(gameObject.name, title, message, buttons);
 	}
 
 	public void ShowPrompt(string title, string message, string[] placeHolders, bool autocomplete)
 	{
+		EtceteraPlugin.showPrompt(gameObject.name, title, message, placeHolders);
 	}
 
 	public void ShowUpdatePopup(string actualVersion, string updateDescription)
 	{
+		EtceteraPlugin.showUpdateAlert(gameObject.name, actualVersion, updateDescription);
 	}
 }

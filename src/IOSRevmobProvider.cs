@@ -97,6 +97,7 @@ public partial class IOSRevmobProvider : MonoBehaviour, IAdsProvider, ICustomAds
 			break;
 				
 		case "REVMOB_FULLSCREEN":
+			isAdShow = false;
 			OnEndOfAd();
 			break;
 		}
@@ -127,29 +128,42 @@ public partial class IOSRevmobProvider : MonoBehaviour, IAdsProvider, ICustomAds
 	}
 	
 	public void Initialize( Transform parent, string[] ids ) {
+		Initialize( ids );
+	}
+	
+	public void Initialize( string[] ids ) {
 		DiscoverDeviceType();
 		
-		// The full-screen object is created before Initialize(ids) because SetFullscreen hands it
-		// to the new RevMob instance.
+		// The full-screen object is created before the RevMob instance because SetFullscreen
+		// hands it to that instance.
 		fullscreen = new RevMobFullscreen();
 		fullscreen.SetDeviceType( deviceType );
 		fullscreen.SetAdListener( this );
 		fullscreen.SetStatusBar( true );
 		
-		Initialize( ids );
-	}
-	
-	public void Initialize( string[] ids ) {
+		// ids[0] is the provider's name, then name/value pairs; "appid" gives the RevMob app id.
+		string appId = "";
+		for ( int i = 1; i + 1 < ids.Length; i += 2 ) {
+			if ( ids[i] == "appid" ) {
+				appId = ids[i + 1];
+			}
+		}
+		
 		revmob = new RevMob();
-		// Only the first id is used. Throws if ids is empty or null.
-		revmob.CreateWithAppId( ids[0] );
+		revmob.CreateWithAppId( appId );
 		revmob.PrintEnvironmentInformation();
 		
 		revmob.SetFullscreen( fullscreen );
 		revmob.SetAdvertisingDisabled( 0 );
+		
+		banner = revmob.CreateBanner();
+		fullscreen.Load();
 	}
 	
 	public bool IsProviderEnable {
+		get {
+			return isProviderEnable;
+		}
 		set {
 			isProviderEnable = value;
 		}

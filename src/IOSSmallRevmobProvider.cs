@@ -27,13 +27,71 @@ public class IOSSmallRevmobProvider : MonoBehaviour, IAdsProvider {
 		revmobProvider = transform.GetComponent<IOSRevmobProvider>();
 	}
 	
+	/// <summary>
+	/// The ids are not read: RevMob runs on the RevMob provider's own keys. The manager keeps that
+	/// provider on an object of its own, so it is looked up in the scene and has to exist already.
+	/// </summary>
 	public void Initialize( string[] ids ) {
-		
+		revmobProvider = FindObjectOfType<IOSRevmobProvider>();
 	}
 	
 	public bool IsProviderEnable {
+		get {
+			return isProviderEnable;
+		}
 		set {
 			isProviderEnable = value;
 		}
+	}
+	
+	// The state and the ads are the RevMob provider's; its events reach whoever listens to it.
+	public bool IsCached {
+		get {
+			return revmobProvider.IsCached;
+		}
+	}
+	
+	public bool IsAdShowed {
+		get {
+			return revmobProvider.IsAdShowed;
+		}
+	}
+	
+	public bool IsBannerShowed {
+		get {
+			return revmobProvider.IsBannerShowed;
+		}
+	}
+	
+	public AdType[] GetAdTypes() {
+		return revmobProvider.GetAdTypes();
+	}
+	
+	public bool ShowAd() {
+		return ShowAd( AdType.fullscreen );
+	}
+	
+	public bool ShowAd( AdType type ) {
+		if ( !isProviderEnable ) {
+			return false;
+		}
+		
+		return revmobProvider.ShowAd( type );
+	}
+	
+	public bool ShowMoreGames() {
+		return revmobProvider.ShowMoreGames();
+	}
+	
+	public bool ShowBanner( BannerPosition bannerPosition ) {
+		if ( !isProviderEnable ) {
+			return false;
+		}
+		
+		return revmobProvider.ShowBanner( bannerPosition );
+	}
+	
+	public bool HideBanner() {
+		return revmobProvider.HideBanner();
 	}
 }

@@ -35,10 +35,13 @@ public partial class IOSSuperSonicProvider : MonoBehaviour, IAdsProvider, IVideo
 	}
 	
 	public void Initialize( string[] ids ) {
-		
+		StartCoroutine( StartInitialize( ids ) );
 	}
 	
 	public bool IsProviderEnable {
+		get {
+			return isProviderEnable;
+		}
 		set {
 			isProviderEnable = value;
 		}
@@ -57,15 +60,12 @@ public partial class IOSSuperSonicProvider : MonoBehaviour, IAdsProvider, IVideo
 	
 	private void OnSuccessWhileVideoCaching() { Debug.Log( "OnSuccessWhileVideoCaching" ); AdUtils.SafeInvoke( SuccessWhileVideoCachingEvent, gameObject ); }
 
-	/// <summary>
-	/// Empty, so no caching event ever fires from this call.
-	/// </summary>
 	public void CacheVideoForCoin() {
-		
+		Cache( "" );
 	}
 	
 	public void ShowVideoForCoin() {
-		
+		ShowVideo( "" );
 	}
 	
 	private void OnSupersonicOfferwallInitSuccess( Dictionary<string, object> dict ) {

@@ -90,11 +90,89 @@ public class IOSTapForTapProvider : MonoBehaviour, IAdsProvider, ITapForTapAdVie
 		TFTBinding.SetAdViewListener( this );
 		TFTBinding.SetAppWallListener( this );
 		TFTBinding.SetInterstitialListener( this );
+		
+		// ids[0] is the provider's name, then name/value pairs: "key" gives the API key. The
+		// interstitial is prepared at once.
+		string apiKey = "";
+		for ( int i = 1; i + 1 < ids.Length; i += 2 ) {
+			if ( ids[i] == "key" )
+				apiKey = ids[i + 1];
+		}
+		TFTBinding.Initialize( apiKey );
+		TFTBinding.PrepareInterstitial();
 	}
 	
 	public bool IsProviderEnable {
+		get {
+			return isProviderEnable;
+		}
 		set {
 			isProviderEnable = value;
 		}
+	}
+	
+	public bool IsCached {
+		get {
+			return isCached;
+		}
+	}
+	
+	public bool IsAdShowed {
+		get {
+			return isAdShow;
+		}
+	}
+	
+	public bool IsBannerShowed {
+		get {
+			return isBannerShow;
+		}
+	}
+	
+	public AdType[] GetAdTypes() {
+		return new AdType[] { AdType.fullscreen, AdType.small };
+	}
+	
+	public bool ShowAd() {
+		return ShowAd( AdType.fullscreen );
+	}
+	
+	// A received interstitial is shown and used up; without one a new one is prepared and the ad
+	// is not taken.
+	public bool ShowAd( AdType type ) {
+		if ( type != AdType.fullscreen || !isProviderEnable )
+			return false;
+		if ( !isCached ) {
+			TFTBinding.PrepareInterstitial();
+			return false;
+		}
+		isCached = false;
+		TFTBinding.ShowInterstitial();
+		isAdShow = true;
+		return true;
+	}
+	
+	// The app wall is the more games.
+	public bool ShowMoreGames() {
+		if ( !isProviderEnable )
+			return false;
+		TFTBinding.ShowAppWall();
+		isMoreGamesShow = true;
+		return true;
+	}
+	
+	public bool ShowBanner( BannerPosition bannerPosition ) {
+		if ( !isProviderEnable )
+			return false;
+		TFTBinding.ShowAdView( bannerPosition.ToString() );
+		isBannerShow = true;
+		return true;
+	}
+	
+	public bool HideBanner() {
+		TFTBinding.HideAdView();
+		isBannerShow = false;
+		OnBannerHide();
+		return true;
 	}
 }

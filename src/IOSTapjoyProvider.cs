@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// Adapter that reports ad, rewarded-video and offer-wall outcomes to the game through events;
-/// Initialize, ShowVideoForCoin and CacheVideoForCoin do nothing here.
+/// the Tapjoy SDK answers its video and offer-wall calls through the callbacks below.
 /// </summary>
 public class IOSTapjoyProvider : MonoBehaviour, IAdsProvider, IOfferWallProvider, IVideoAds
 {
@@ -12,6 +12,8 @@ public class IOSTapjoyProvider : MonoBehaviour, IAdsProvider, IOfferWallProvider
     private bool isOfferWallDisplayed;
     private int spentPoints;
     private bool cache;
+    private string videoPlacement;
+    private int pointsForVideo;
     private AdAction endOfAd;
     private AdAction providerMakePause;
     private AdAction adFail;
@@ -315,21 +317,103 @@ public class IOSTapjoyProvider : MonoBehaviour, IAdsProvider, IOfferWallProvider
 
     public void Initialize(Transform parent, string[] ids)
     {
-    }
-
-    public void Initialize(string[] ids)
-    {
+        this.Initialize(ids);
     }
 
     /// <summary>
-    /// Write-only property; nothing in this class reads isProviderEnable back.
+    /// ids: the provider's name, then name/value pairs: "appId", A, "video", the default video
+    /// placement, "points", the points a watched video earns. The default placement is cached
+    /// straight away.
     /// </summary>
+    public void Initialize(string[] ids)
+    {
+        string appId = "";
+        for (int i = 1; i + 1 < ids.Length; i += 2)
+        {
+            if (ids[i].ToLower().Equals("appid"))
+            {
+                appId = ids[i + 1];
+            }
+            if (ids[i].ToLower().Equals("video"))
+            {
+                this.videoPlacement = ids[i + 1];
+            }
+            if (ids[i].ToLower().Equals("points"))
+            {
+                this.pointsForVideo = int.Parse(ids[i + 1]);
+            }
+        }
+        TapjoyBinding.Connect(this.gameObject.name, appId);
+        this.CacheVideoForCoin();
+    }
+
     public bool IsProviderEnable
     {
+        get
+        {
+            return this.isProviderEnable;
+        }
         set
         {
             this.isProviderEnable = value;
         }
+    }
+
+    public bool IsCached
+    {
+        get
+        {
+            return this.cache;
+        }
+    }
+
+    public bool IsAdShowed
+    {
+        get
+        {
+            return this.isVideoDisplayed || this.isOfferWallDisplayed;
+        }
+    }
+
+    public bool IsBannerShowed
+    {
+        get
+        {
+            return false;
+        }
+    }
+
+    /// <summary>
+    /// Tapjoy serves rewarded videos and the offer wall only: no interstitial, banner or more games.
+    /// </summary>
+    public AdType[] GetAdTypes()
+    {
+        return new AdType[0];
+    }
+
+    public bool ShowAd()
+    {
+        return this.ShowAd(AdType.fullscreen);
+    }
+
+    public bool ShowAd(AdType type)
+    {
+        return false;
+    }
+
+    public bool ShowMoreGames()
+    {
+        return false;
+    }
+
+    public bool ShowBanner(BannerPosition bannerPosition)
+    {
+        return false;
+    }
+
+    public bool HideBanner()
+    {
+        return false;
     }
 
     private void OnVideoWatchingCaneceled()
@@ -377,12 +461,114 @@ public class IOSTapjoyProvider : MonoBehaviour, IAdsProvider, IOfferWallProvider
         }
     }
 
+    /// <summary>
+    /// The SDK's answers, by the placement's name: a video loaded or not, watched to the end or
+    /// closed early; the offer wall closed with the points earned on it, or not shown.
+    /// </summary>
+    private void ContentIsReady(string placement)
+    {
+        this.cache = true;
+        this.OnSuccessWhileVideoCaching();
+    }
+
+    private void ContentRequestFailed(string placement)
+    {
+        this.cache = false;
+        this.OnFailWhileVideoCaching();
+    }
+
+    private void VideoDidComplete(string placement)
+    {
+        this.isVideoDisplayed = false;
+        this.OnVideoWatchedWithSuccess(this.pointsForVideo);
+    }
+
+    private void VideoDidClose(string placement)
+    {
+        this.isVideoDisplayed = false;
+        this.OnVideoWatchingCaneceled();
+    }
+
+    private void OffersDidClose(string points)
+    {
+        this.isOfferWallDisplayed = false;
+        this.OnEndOfOfferWall(int.Parse(points));
+    }
+
+    private void OffersDidFail(string error)
+    {
+        this.isOfferWallDisplayed = false;
+        this.OnFailWhileOfferWall();
+    }
+
     public void CacheVideoForCoin()
     {
+        this.Cache(this.videoPlacement);
     }
 
     public void ShowVideoForCoin()
     {
+        this.ShowVideo(this.videoPlacement);
+    }
+
+    public void InitVideoAds(AdAction successCache, AdAction failCache, AdActionInt watchSuccess, AdAction watchCancelled, AdAction watchFail)
+    {
+        this.SuccessWhileVideoCachingEvent += successCache;
+        this.FailWhileVideoCachingEvent += failCache;
+        this.VideoWatchedWithSuccessEvent += watchSuccess;
+        this.VideoWatchingCaneceledEvent += watchCancelled;
+        this.FailWhileWathchingVideoEvent += watchFail;
+    }
+
+    public bool CanCached()
+    {
+        return this.cache;
+    }
+
+    public bool IsVideoCached()
+    {
+        return this.cache;
+    }
+
+    /// <summary>
+    /// Implemented explicitly, as IsCached is also the ad provider's property.
+    /// </summary>
+    bool IVideoAds.IsCached(string placementId)
+    {
+        return this.cache;
+    }
+
+    /// <summary>
+    /// An empty placement stands for the default one from the ids.
+    /// </summary>
+    public void Cache(string placementId)
+    {
+        if (string.IsNullOrEmpty(placementId))
+        {
+            placementId = this.videoPlacement;
+        }
+        this.cache = false;
+        TapjoyBinding.RequestContent(placementId);
+    }
+
+    /// <summary>
+    /// Shows the cached video; without one the video is cached again and the watching fails.
+    /// </summary>
+    public void ShowVideo(string placementId)
+    {
+        if (string.IsNullOrEmpty(placementId))
+        {
+            placementId = this.videoPlacement;
+        }
+        if (!this.cache)
+        {
+            this.Cache(placementId);
+            this.OnFailWhileWathchingVideo();
+            return;
+        }
+        this.cache = false;
+        this.isVideoDisplayed = true;
+        TapjoyBinding.ShowContent(placementId);
     }
 
     /// <summary>
@@ -418,10 +604,31 @@ public class IOSTapjoyProvider : MonoBehaviour, IAdsProvider, IOfferWallProvider
     }
 
     /// <summary>
-    /// Only logs; neither EndOfOfferWallEvent nor FailWhileOfferWallEvent fires from this call.
+    /// Opens the offer wall; its close reports the earned points through EndOfOfferWallEvent.
     /// </summary>
     public void ShowOfferWall()
     {
         QL.Log(" ShowOfferWall ");
+        this.isOfferWallDisplayed = true;
+        TapjoyBinding.ShowOffers();
+    }
+
+    public void InitOfferWall(AdActionInt success, AdAction fail)
+    {
+        this.EndOfOfferWallEvent += success;
+        this.FailWhileOfferWallEvent += fail;
+    }
+
+    /// <summary>
+    /// Tapjoy has one offer wall, so the placement is not needed; a provider without keys fails.
+    /// </summary>
+    public void ShowOfferWall(string placementId)
+    {
+        if (!this.isProviderEnable)
+        {
+            this.OnFailWhileOfferWall();
+            return;
+        }
+        this.ShowOfferWall();
     }
 }

@@ -2,8 +2,8 @@ using System.Runtime.CompilerServices;
 using UnityEngine;
 
 /// <summary>
-/// Adapter with the common ad event set; it holds no video-specific events and its Initialize
-/// methods do nothing.
+/// Adapter with the common ad event set that shows AppLovin's rewarded video as a fullscreen ad,
+/// through an IOSAppLovinProvider of its own on its object.
 /// </summary>
 public class IOSVideoAppLovinProvider : MonoBehaviour, IAdsProvider
 {
@@ -173,20 +173,118 @@ public class IOSVideoAppLovinProvider : MonoBehaviour, IAdsProvider
 
     public void Initialize(Transform parent, string[] ids)
     {
-    }
-
-    public void Initialize(string[] ids)
-    {
+        this.Initialize(ids);
     }
 
     /// <summary>
-    /// Write-only; the stored flag is not read anywhere in this class.
+    /// ids as IOSAppLovinProvider reads them: the provider's name, then "key", K and "points", N.
+    /// A video is cached at once.
     /// </summary>
+    public void Initialize(string[] ids)
+    {
+        this.appLovin = this.gameObject.AddComponent<IOSAppLovinProvider>();
+        this.appLovin.SuccessWhileVideoCachingEvent += this.OnVideoCached;
+        this.appLovin.VideoWatchedWithSuccessEvent += this.OnVideoWatched;
+        this.appLovin.VideoWatchingCaneceledEvent += this.OnEndOfAd;
+        this.appLovin.FailWhileWathchingVideoEvent += this.OnAdFail;
+        this.appLovin.Initialize(ids);
+        this.appLovin.CacheVideoForCoin();
+    }
+
+    private void OnVideoCached()
+    {
+        this.isCached = true;
+    }
+
+    /// <summary>
+    /// The reward is not this provider's: a watched video is the end of the ad.
+    /// </summary>
+    private void OnVideoWatched(int points)
+    {
+        this.OnEndOfAd();
+    }
+
     public bool IsProviderEnable
     {
+        get
+        {
+            return this.isProviderEnable;
+        }
         set
         {
             this.isProviderEnable = value;
         }
+    }
+
+    public bool IsCached
+    {
+        get
+        {
+            return this.isCached;
+        }
+    }
+
+    /// <summary>
+    /// The provider keeps no flag of a shown ad.
+    /// </summary>
+    public bool IsAdShowed
+    {
+        get
+        {
+            return false;
+        }
+    }
+
+    public bool IsBannerShowed
+    {
+        get
+        {
+            return false;
+        }
+    }
+
+    public AdType[] GetAdTypes()
+    {
+        return new AdType[] { AdType.fullscreen };
+    }
+
+    public bool ShowAd()
+    {
+        return this.ShowAd(AdType.fullscreen);
+    }
+
+    /// <summary>
+    /// A cached video is shown as the ad; without one a new one is asked for and the ad is not
+    /// taken.
+    /// </summary>
+    public bool ShowAd(AdType type)
+    {
+        if (type != AdType.fullscreen || !this.isProviderEnable)
+        {
+            return false;
+        }
+        if (!this.isCached)
+        {
+            this.appLovin.CacheVideoForCoin();
+            return false;
+        }
+        this.isCached = false;
+        this.appLovin.ShowVideoForCoin();
+        return true;
+    }
+
+    public bool ShowMoreGames()
+    {
+        return false;
+    }
+
+    public bool ShowBanner(BannerPosition bannerPosition)
+    {
+        return false;
+    }
+
+    public bool HideBanner()
+    {
+        return false;
     }
 }

@@ -333,22 +333,99 @@ public class IOSVungleProvider : MonoBehaviour, IAdsProvider, IKillShowedAd, IVi
 
     public void Initialize(Transform parent, string[] ids)
     {
+        this.Initialize(ids);
     }
 
+    /// <summary>
+    /// ids: the provider's name, then name/value pairs: "appId", A. The app's video is cached
+    /// straight away.
+    /// </summary>
     public void Initialize(string[] ids)
     {
+        string appId = "";
+        for (int i = 1; i + 1 < ids.Length; i += 2)
+        {
+            if (ids[i].ToLower().Equals("appid"))
+            {
+                appId = ids[i + 1];
+            }
+        }
+        VungleBinding.Start(this.gameObject.name, appId);
+        this.CacheVideoAd();
     }
 
     public bool IsProviderEnable
     {
+        get
+        {
+            return this.isProviderEnable;
+        }
         set
         {
             this.isProviderEnable = value;
         }
     }
 
+    public bool IsCached
+    {
+        get
+        {
+            return this.isCached;
+        }
+    }
+
+    public bool IsAdShowed
+    {
+        get
+        {
+            return this.isAdShow;
+        }
+    }
+
+    public bool IsBannerShowed
+    {
+        get
+        {
+            return this.isBannerShow;
+        }
+    }
+
+    /// <summary>
+    /// Vungle serves rewarded videos only: no interstitial, banner or more games.
+    /// </summary>
+    public AdType[] GetAdTypes()
+    {
+        return new AdType[0];
+    }
+
+    public bool ShowAd()
+    {
+        return this.ShowAd(AdType.fullscreen);
+    }
+
+    public bool ShowAd(AdType type)
+    {
+        return false;
+    }
+
+    public bool ShowMoreGames()
+    {
+        return false;
+    }
+
+    public bool ShowBanner(BannerPosition bannerPosition)
+    {
+        return false;
+    }
+
+    public bool HideBanner()
+    {
+        return false;
+    }
+
     public void CacheVideoAd()
     {
+        VungleBinding.CacheVideo();
     }
 
     /// <summary>
@@ -405,10 +482,59 @@ public class IOSVungleProvider : MonoBehaviour, IAdsProvider, IKillShowedAd, IVi
 
     public void CacheVideoForCoin()
     {
+        this.CacheVideoAd();
     }
 
     public void ShowVideoForCoin()
     {
+        VungleBinding.PlayAd();
+    }
+
+    public void InitVideoAds(AdAction successCache, AdAction failCache, AdActionInt watchSuccess, AdAction watchCancelled, AdAction watchFail)
+    {
+        this.SuccessWhileVideoCachingEvent += successCache;
+        this.FailWhileVideoCachingEvent += failCache;
+        this.VideoWatchedWithSuccessEvent += watchSuccess;
+        this.VideoWatchingCaneceledEvent += watchCancelled;
+        this.FailWhileWathchingVideoEvent += watchFail;
+    }
+
+    public bool CanCached()
+    {
+        return this.isVideoAdCached;
+    }
+
+    public bool IsVideoCached()
+    {
+        return this.isVideoAdCached;
+    }
+
+    /// <summary>
+    /// Vungle plays the app's video, so the placement is not needed here and below. Implemented
+    /// explicitly, as IsCached is also the ad provider's property.
+    /// </summary>
+    bool IVideoAds.IsCached(string placementId)
+    {
+        return this.isVideoAdCached;
+    }
+
+    public void Cache(string placementId)
+    {
+        this.CacheVideoForCoin();
+    }
+
+    /// <summary>
+    /// Plays the cached video; without one the video is cached again and the watching fails.
+    /// </summary>
+    public void ShowVideo(string placementId)
+    {
+        if (!this.isVideoAdCached)
+        {
+            this.CacheVideoAd();
+            this.OnFailWhileWathchingVideo();
+            return;
+        }
+        this.ShowVideoForCoin();
     }
 
     /// <summary>

@@ -253,22 +253,120 @@ public class IOSiAdProvider : MonoBehaviour, IAdsProvider
         this.OnShowAd();
     }
 
-    public void Initialize(Transform parent, string[] ids)
+    /// <summary>
+    /// The player closed the interstitial; it is used up, so the next one has to be loaded.
+    /// </summary>
+    private void FinishInterestitial(string param)
     {
+        QL.Log("FinishInterestitial: '" + param + "' ");
+        this.isAdShow = false;
+        this.isCached = false;
+        this.OnEndOfAd();
     }
 
-    public void Initialize(string[] ids)
+    public void Initialize(Transform parent, string[] ids)
     {
+        this.Initialize(ids);
     }
 
     /// <summary>
-    /// Write-only, so a later successful interstitial load can override a false set here.
+    /// iAd takes no ids: ids holds only the provider's name. The first interstitial starts loading.
+    /// </summary>
+    public void Initialize(string[] ids)
+    {
+        IAdBinding.Init(this.gameObject.name);
+        IAdBinding.CacheInterstitial();
+    }
+
+    /// <summary>
+    /// A later successful interstitial load can override a false set here.
     /// </summary>
     public bool IsProviderEnable
     {
+        get
+        {
+            return this.isProviderEnable;
+        }
         set
         {
             this.isProviderEnable = value;
         }
+    }
+
+    public bool IsCached
+    {
+        get
+        {
+            return this.isCached;
+        }
+    }
+
+    public bool IsAdShowed
+    {
+        get
+        {
+            return this.isAdShow;
+        }
+    }
+
+    public bool IsBannerShowed
+    {
+        get
+        {
+            return this.isBannerShow;
+        }
+    }
+
+    public AdType[] GetAdTypes()
+    {
+        return new AdType[] { AdType.fullscreen, AdType.small };
+    }
+
+    public bool ShowAd()
+    {
+        return this.ShowAd(AdType.fullscreen);
+    }
+
+    /// <summary>
+    /// A loaded interstitial is shown; without one a new one is loaded and the ad is not taken.
+    /// </summary>
+    public bool ShowAd(AdType type)
+    {
+        if (type != AdType.fullscreen || !this.isProviderEnable)
+        {
+            return false;
+        }
+        if (!this.isCached)
+        {
+            IAdBinding.CacheInterstitial();
+            return false;
+        }
+        IAdBinding.ShowInterstitial();
+        this.isAdShow = true;
+        return true;
+    }
+
+    public bool ShowMoreGames()
+    {
+        return false;
+    }
+
+    public bool ShowBanner(BannerPosition bannerPosition)
+    {
+        if (!this.isProviderEnable)
+        {
+            return false;
+        }
+        IAdBinding.ShowBanner((int)bannerPosition);
+        this.isBannerShow = true;
+        return true;
+    }
+
+    public bool HideBanner()
+    {
+        IAdBinding.HideBanner();
+        this.isBannerShow = false;
+        this.OnBannerHide();
+        return true;
     }
 }

@@ -9,8 +9,15 @@ public partial class PMFreePointsEarning
     {
     }
 
+    /// <summary>
+    /// One retry of the cancelled video: its provider caches it again, and the next request shows
+    /// it once it is there.
+    /// </summary>
     private void ManualCaching()
     {
+        manualCacheCounter--;
+        manualCacheInProgress = true;
+        videoAdsProviders[actualVideo.provider].Cache(actualVideo.variant);
     }
 
     public void CheckTodayVisit()

@@ -61,6 +61,72 @@ public abstract partial class PlatformPluginManager
         return banner != null ? provider.ShowBanner(banner.position) : provider.ShowAd();
     }
 
+    /// <summary>
+    /// The provider keys of the config: under each provider's tag, the comma-separated ids it
+    /// starts with, its name first.
+    /// </summary>
+    protected Dictionary<string, string[]> ReadProviderKeys()
+    {
+        Dictionary<string, string[]> providerKeys = new Dictionary<string, string[]>();
+        PMXmlValue keys;
+        if (localXML.TryGetValue("providerKeys", out keys))
+            foreach (KeyValuePair<string, PMXmlValue> pair in (Dictionary<string, PMXmlValue>)keys.value)
+                providerKeys[pair.Key] = pair.Value.ToString().Split(',');
+        return providerKeys;
+    }
+
+    /// <summary>
+    /// Each provider lives on its own child object, named after it, where the plugin's answers are
+    /// sent.
+    /// </summary>
+    protected T CreateProvider<T>() where T : MonoBehaviour
+    {
+        GameObject providerObject = new GameObject(typeof(T).Name);
+        providerObject.transform.parent = transform;
+        return providerObject.AddComponent<T>();
+    }
+
+    /// <summary>
+    /// Creates the ad provider of a tag and registers it under the tag; it is initialised and
+    /// enabled only where the keys have its ids. Its answers are the manager's.
+    /// </summary>
+    protected void InitProvider<T>(string tag, Dictionary<string, string[]> providerKeys, AdAction bannerHide, AdAction bannerIsNotShown, AdAction falseBackFromBackground) where T : MonoBehaviour, IAdsProvider
+    {
+        T provider = CreateProvider<T>();
+        provider.EndOfAdEvent += OnAdHide;
+        provider.EndOfMoreGamesEvent += EndOfMoreGames;
+        provider.AdFailEvent += () => OnAdFail("the provider failed");
+        provider.BannerHideEvent += bannerHide;
+        provider.BannerIsNotShownEvent += bannerIsNotShown;
+        provider.FalseBackFromBackgroundEvent += falseBackFromBackground;
+        string[] keys;
+        if (providerKeys.TryGetValue(tag, out keys))
+        {
+            provider.Initialize(keys);
+            provider.IsProviderEnable = true;
+        }
+        PluginHelper.DLog("Provider " + tag + ": " + typeof(T).Name + (provider.IsProviderEnable ? "" : ", no keys, disabled"));
+        adsProviders[tag] = provider;
+    }
+
+    /// <summary>
+    /// The free points show the rewarded videos of the video providers by the config's video
+    /// sequences (variant = sequence) and their answers are the manager's.
+    /// </summary>
+    protected void InitFreePoints()
+    {
+        freePoints = gameObject.AddComponent<PMFreePointsEarning>();
+        freePoints.Initialize();
+        freePoints.InitProviders(adsProviders);
+        PMXmlValue sequences;
+        if (localXML.TryGetValue("videoAdsSequences", out sequences))
+            foreach (KeyValuePair<string, PMXmlValue> pair in (Dictionary<string, PMXmlValue>)sequences.value)
+                freePoints.AddVideoAdsSequence(pair.Key, pair.Value.ToString());
+        freePoints.VideoWatchedWithSuccessEvent += OnVideoWatchedSuccess;
+        freePoints.VideoWatchingCaneceledEvent += OnVideoWatchingCaneceled;
+        freePoints.FailWhileWathchingVideoEvent += OnFailWhileWathchingVideo;
+    }
+
     protected bool ShowMoreGamesByProvider(Ad ad)
     {
         IAdsProvider provider;

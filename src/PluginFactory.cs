@@ -18,6 +18,11 @@ public static class PluginFactory
 			PluginHelper.DLog("PluginFactory: AndroidPluginManager");
 			return Create<AndroidPluginManager>();
 		}
+		if (Application.platform == RuntimePlatform.IPhonePlayer)
+		{
+			PluginHelper.DLog("PluginFactory: IosPluginManager");
+			return Create<IosPluginManager>();
+		}
 		PluginHelper.DLog("PluginFactory: no plugin manager for " + Application.platform);
 		return null;
 	}

@@ -1,4 +1,3 @@
-#if UNITY_IPHONE
 using UnityEngine;
 using System.Collections.Generic;
 
@@ -40,66 +39,119 @@ public class StoreKitProvider : MonoBehaviour
 	/* 
 	 * Store is open
 	 */
-	public void StoreIsOpen (string appid){}
+	public void StoreIsOpen (string appid)
+	{
+		if (StoreIsOpenEvent != null)
+			StoreIsOpenEvent(appid);
+	}
 
 	/* 
 	 * Open store failed
 	 */
-	public void StoreFailToOpen (string appid){}
+	public void StoreFailToOpen (string appid)
+	{
+		if (StoreFailToOpenEvent != null)
+			StoreFailToOpenEvent(appid);
+	}
 
 	/* 
 	 * Store was closed
 	 */
-	public void StoreWasClosed (string appid){}
+	public void StoreWasClosed (string appid)
+	{
+		if (StoreWasClosedEvent != null)
+			StoreWasClosedEvent(appid);
+	}
 	#endregion
 
 	#region PRIVATE METHODS
 	#region CALLBACKS
-	private void OnDisableAllTouches(){}
-	private void OnEnableAllTouches(){}
+	private void OnDisableAllTouches(){ if (DisableAllTouchesEvent != null) DisableAllTouchesEvent(); }
+	private void OnEnableAllTouches(){ if (EnableAllTouchesEvent != null) EnableAllTouchesEvent(); }
 
-	private void OnInitInappsSuccessfull(){}
-	private void OnInitInappsFail(){}
+	private void OnInitInappsSuccessfull(){ if (InitInappsSuccessfullEvent != null) InitInappsSuccessfullEvent(); }
+	private void OnInitInappsFail(){ if (InitInappsFailEvent != null) InitInappsFailEvent(); }
 
-	private void OnFalseBackFromBackground(){}
+	private void OnFalseBackFromBackground(){ if (FalseBackFromBackgroundEvent != null) FalseBackFromBackgroundEvent(); }
 
-	protected void OnPurchaseSucesfull(string key){}
+	protected void OnPurchaseSucesfull(string key){ if (PurchaseSucesfullEvent != null) PurchaseSucesfullEvent(key); }
 
-	protected void OnPurchaseFail(string key){}
+	protected void OnPurchaseFail(string key){ if (PurchaseFailEvent != null) PurchaseFailEvent(key); }
 
-	protected void OnRestoreInappsSuccesssfull(){}
+	protected void OnRestoreInappsSuccesssfull(){ if (RestoreInappsSuccessfullEvent != null) RestoreInappsSuccessfullEvent(); }
 
-	protected void OnRestoreInappsFail(){}
+	protected void OnRestoreInappsFail(){ if (RestoreInappsFailEvent != null) RestoreInappsFailEvent(); }
 	#endregion
 
 	#region STORE_KIT_CALLBACK
-	private void PurchaseSuccessfull (StoreKitTransaction transaction){}
+	private void PurchaseSuccessfull (StoreKitTransaction transaction)
+	{
+		purchaseInProgress = false;
+		OnEnableAllTouches();
+		OnPurchaseSucesfull(transaction.productIdentifier);
+	}
 
-	private void PurchaseFail(string inapp){}
+	private void PurchaseFail(string inapp)
+	{
+		purchaseInProgress = false;
+		OnEnableAllTouches();
+		OnPurchaseFail(inapp);
+	}
 
-	private void RestoreFail(string info){}
+	private void RestoreFail(string info)
+	{
+		restoreInProgress = false;
+		OnEnableAllTouches();
+		OnRestoreInappsFail();
+	}
 
-	private void RestoreSuccessfull(){}
+	private void RestoreSuccessfull()
+	{
+		restoreInProgress = false;
+		OnEnableAllTouches();
+		OnRestoreInappsSuccesssfull();
+	}
 
-	private void RecivedProductList (List<StoreKitProduct> storeKitProducts){}
+	private void RecivedProductList (List<StoreKitProduct> storeKitProducts)
+	{
+		OnInitInappsSuccessfull();
+	}
 	#endregion
 	#endregion
 
 	#region PUBLIC METHODS
 	public void Initialize (Transform parent)
 	{
+		transform.parent = parent;
+		Initialize();
 	}
 
+	/// <summary>
+	/// The store's answers come to the callbacks above; a purchase is asked in the pre-purchase
+	/// popup first.
+	/// </summary>
 	public void Initialize ()
 	{
+		StoreKitPlugin.ProductListReceived += RecivedProductList;
+		StoreKitPlugin.PurchaseSucceeded += PurchaseSuccessfull;
+		StoreKitPlugin.PurchaseFailed += PurchaseFail;
+		StoreKitPlugin.RestoreSucceeded += RestoreSuccessfull;
+		StoreKitPlugin.RestoreFailed += RestoreFail;
+
+		prePopup = gameObject.AddComponent<PreIAPPopup>();
+		prePopup.Initialize(transform.parent);
+		prePopup.BuyInappEvent += PurchaseInapp;
+		prePopup.CancelBuyInappEvent += OnPurchaseFail;
 	}
 
 	public void InitInapps (string[] keys)
 	{
+		StoreKitPlugin.RequestProductData(keys);
 	}
 
 	public void BuyInapp (string key)
 	{
+		prePopup.ShowPopup(key, key, "", "");
 	}
 
 	public void UnlockInapp (string key)
@@ -112,6 +164,7 @@ public class StoreKitProvider : MonoBehaviour
 
 	public void RestoreInapps ()
 	{
+		RestoreInapp();
 	}
 
 	public void DisplayAppInStore (string appId)
@@ -131,6 +184,10 @@ public class StoreKitProvider : MonoBehaviour
 	 */
 	private void PurchaseInapp (string param)
 	{
+		purchaseInProgress = true;
+		OnDisableAllTouches();
+		OnFalseBackFromBackground();
+		StoreKitPlugin.PurchaseInapp(param);
 	}
 
 	/*
@@ -138,6 +195,10 @@ public class StoreKitProvider : MonoBehaviour
 	 */
 	private void RestoreInapp ()
 	{
+		restoreInProgress = true;
+		OnDisableAllTouches();
+		OnFalseBackFromBackground();
+		StoreKitPlugin.RestoreInapps();
 	}
 
 	/*
@@ -148,4 +209,3 @@ public class StoreKitProvider : MonoBehaviour
 	}
 	#endregion
 }
-#endif

@@ -95,6 +95,7 @@ namespace Start
 			manager.AppId = "-1";
 			manager.StoreType = Config.StoreType.GOOGLE;
 			manager.FileExtenstionCode = "Scores";
+			pluginManager.AddComponent<RespawnLabel>();
 
 			GameObject statistics = new GameObject("GameStatistics");
 			statistics.AddComponent<DontDestroyOnLoad>();

@@ -31,6 +31,14 @@ namespace UnityEngine
 		public Vector4(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 	}
 
+	/// <summary>Only the scale matrices the GUI scripts make.</summary>
+	public struct Matrix4x4
+	{
+		public float m00, m01, m02, m03, m10, m11, m12, m13, m20, m21, m22, m23, m30, m31, m32, m33;
+		public static Matrix4x4 identity { get { return Scale(new Vector3(1, 1, 1)); } }
+		public static Matrix4x4 Scale(Vector3 v) { return new Matrix4x4 { m00 = v.x, m11 = v.y, m22 = v.z, m33 = 1 }; }
+	}
+
 	public struct Vector3
 	{
 		public float x, y, z;
@@ -167,6 +175,7 @@ namespace UnityEngine
 	{
 		public const float PI = (float)Math.PI;
 		public const float Deg2Rad = PI / 180f;
+		public const float Epsilon = float.Epsilon;
 		public const float Rad2Deg = 180f / PI;
 		public const float Infinity = float.PositiveInfinity;
 		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }

@@ -216,7 +216,17 @@ namespace UnityEngine
 	}
 
 	/// <summary>The look of the GUI; nothing is drawn with it.</summary>
-	public class GUISkin : Object { }
+	/// <summary>A skin's styles keep their font sizes; nothing is drawn.</summary>
+	public class GUISkin : Object
+	{
+		public GUIStyle label = new GUIStyle();
+		public GUIStyle button = new GUIStyle();
+	}
+
+	public class GUIStyle
+	{
+		public int fontSize;
+	}
 
 	/// <summary>Hears nothing.</summary>
 	public class AudioListener : Behaviour { }
@@ -275,6 +285,7 @@ namespace UnityEngine
 			Object o = Load(path);
 			if (o == null && typeof(Texture).IsAssignableFrom(type)) return new Texture2D(1, 1) { name = Path.GetFileName(path) };
 			if (o == null && type == typeof(AudioClip)) return new AudioClip { name = Path.GetFileName(path) };
+			if (o == null && type == typeof(GUISkin)) return new GUISkin { name = Path.GetFileName(path) };
 			return o;
 		}
 		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
@@ -330,6 +341,8 @@ namespace UnityEngine
 		}
 		public string text { get { return task.IsCompleted && !task.IsFaulted ? task.Result : ""; } }
 		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(text); } }
+		/// <summary>An image is not decoded: a loaded one is a blank texture.</summary>
+		public Texture2D texture { get { return isDone && error == null ? new Texture2D(1, 1) { name = url } : null; } }
 		public void Dispose() { }
 	}
 
@@ -389,6 +402,10 @@ namespace UnityEngine
 		/// <summary>The host's clicks of the last frame that no button took.</summary>
 		public static IList<string> UnmatchedClicks { get; private set; } = new List<string>();
 
+		/// <summary>Kept for the scripts that scale their layout and skin it; nothing is drawn.</summary>
+		public static Matrix4x4 matrix = Matrix4x4.identity;
+		public static GUISkin skin = new GUISkin();
+
 		internal static void Reset() { current.Clear(); clicks.Clear(); pendingClicks.Clear(); LastFrameCaptions = new List<string>(); }
 		public static void Click(string caption) { pendingClicks.Add(caption); }
 		internal static void BeginFrame() { current.Clear(); clicks = pendingClicks; pendingClicks = new List<string>(); }
@@ -405,6 +422,8 @@ namespace UnityEngine
 			return clicks.Remove(text);
 		}
 		public static void Label(Rect position, string text) { current.Add(text); }
+		public static void Label(Rect position, Texture image) { }
+		public static void Box(Rect position, string text) { if (text != "") current.Add(text); }
 		/// <summary>Nobody drags a slider or types here: each keeps its value.</summary>
 		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue) { return value; }
 		public static string TextField(Rect position, string text) { current.Add(text); return text; }

@@ -17,8 +17,8 @@ namespace Game.Tests
 
 			BootTests.InOrder(first,
 				"PM: PluginFactory: AndroidPluginManager",
-				"PM: Android provider adm: AndroidAdMobProvider",
-				"PM: Android provider mp: AndroidMopubProvider, no keys, disabled",
+				"PM: Provider adm: AndroidAdMobProvider",
+				"PM: Provider mp: AndroidMopubProvider, no keys, disabled",
 				"PM: Plugin manager is ready",
 				"PlayGameServices: achievements shown",
 				"PlayGameServices: leaderboards shown",

@@ -19,51 +19,51 @@ public class GPGAchievementMetadata
 	public bool completed;
 }
 
-public static class GPGManager
+public static class GPGEvents
 {
-	public static event Action<string> authenticationSucceededEvent;
-	public static event Action<string> authenticationFailedEvent;
-	public static event Action<List<GPGAchievementMetadata>> achievementsLoadedEvent;
-	public static event Action achievementsResetEvent;
-	public static event Action<List<GPGScore>> loadScoresSucceededEvent;
-	public static event Action<string, string> loadScoresFailedEvent;
+	public static event Action<string> SignedInEvent;
+	public static event Action<string> SignInFailedEvent;
+	public static event Action<List<GPGAchievementMetadata>> AchievementsLoadedEvent;
+	public static event Action AchievementsResetEvent;
+	public static event Action<List<GPGScore>> ScoresLoadedEvent;
+	public static event Action<string, string> ScoresFailedEvent;
 
 	internal static void Answer(Action answer)
 	{
 		SdkAnswers.Later(answer);
 	}
 
-	internal static void SignedIn() { if (authenticationSucceededEvent != null) authenticationSucceededEvent("player"); }
-	internal static void AchievementsLoaded(List<GPGAchievementMetadata> list) { if (achievementsLoadedEvent != null) achievementsLoadedEvent(list); }
-	internal static void AchievementsReset() { if (achievementsResetEvent != null) achievementsResetEvent(); }
-	internal static void ScoresLoaded(List<GPGScore> list) { if (loadScoresSucceededEvent != null) loadScoresSucceededEvent(list); }
-	internal static void ScoresFailed(string leaderboardId, string error) { if (loadScoresFailedEvent != null) loadScoresFailedEvent(leaderboardId, error); }
+	internal static void SignedIn() { if (SignedInEvent != null) SignedInEvent("player"); }
+	internal static void AchievementsLoaded(List<GPGAchievementMetadata> list) { if (AchievementsLoadedEvent != null) AchievementsLoadedEvent(list); }
+	internal static void AchievementsReset() { if (AchievementsResetEvent != null) AchievementsResetEvent(); }
+	internal static void ScoresLoaded(List<GPGScore> list) { if (ScoresLoadedEvent != null) ScoresLoadedEvent(list); }
+	internal static void ScoresFailed(string leaderboardId, string error) { if (ScoresFailedEvent != null) ScoresFailedEvent(leaderboardId, error); }
 }
 
-public static class PlayGameServices
+public static class GPGPlugin
 {
 	static Dictionary<string, long> bestScores;
 	static HashSet<string> unlocked;
 
-	public static void authenticate()
+	public static void SignIn()
 	{
 		bestScores = new Dictionary<string, long>();
 		foreach (string entry in PlayerPrefs.GetString("PlayGameServices.scores").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
 			bestScores[entry.Substring(0, entry.LastIndexOf('='))] = long.Parse(entry.Substring(entry.LastIndexOf('=') + 1));
 		unlocked = new HashSet<string>(PlayerPrefs.GetString("PlayGameServices.achievements").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries));
 		Debug.Log("PlayGameServices: signed in");
-		GPGManager.Answer(GPGManager.SignedIn);
+		GPGEvents.Answer(GPGEvents.SignedIn);
 	}
 
-	public static void loadAchievements()
+	public static void LoadAchievements()
 	{
 		List<GPGAchievementMetadata> list = new List<GPGAchievementMetadata>();
 		foreach (string id in unlocked)
 			list.Add(new GPGAchievementMetadata { achievementId = id, completed = true });
-		GPGManager.Answer(() => GPGManager.AchievementsLoaded(list));
+		GPGEvents.Answer(() => GPGEvents.AchievementsLoaded(list));
 	}
 
-	public static void submitScore(string leaderboardId, long score)
+	public static void SubmitScore(string leaderboardId, long score)
 	{
 		long best;
 		if (!bestScores.TryGetValue(leaderboardId, out best) || score > best)
@@ -73,39 +73,39 @@ public static class PlayGameServices
 	}
 
 	/// <summary>The player is the only one on the service's boards, so a kept score ranks first.</summary>
-	public static void loadPlayerScore(string leaderboardId)
+	public static void LoadPlayerScore(string leaderboardId)
 	{
 		long best;
 		if (bestScores.TryGetValue(leaderboardId, out best))
-			GPGManager.Answer(() => GPGManager.ScoresLoaded(new List<GPGScore> { new GPGScore { leaderboardId = leaderboardId, value = best, rank = 1 } }));
+			GPGEvents.Answer(() => GPGEvents.ScoresLoaded(new List<GPGScore> { new GPGScore { leaderboardId = leaderboardId, value = best, rank = 1 } }));
 		else
-			GPGManager.Answer(() => GPGManager.ScoresFailed(leaderboardId, "no score"));
+			GPGEvents.Answer(() => GPGEvents.ScoresFailed(leaderboardId, "no score"));
 	}
 
-	public static void showLeaderboard(string leaderboardId)
+	public static void ShowLeaderboard(string leaderboardId)
 	{
 		long best;
 		bestScores.TryGetValue(leaderboardId, out best);
 		Debug.Log("PlayGameServices: leaderboard " + leaderboardId + " shown, best " + best);
 	}
 
-	public static void showLeaderboards()
+	public static void ShowLeaderboards()
 	{
 		Debug.Log("PlayGameServices: leaderboards shown (" + bestScores.Count + " with scores)");
 	}
 
-	public static void unlockAchievement(string achievementId)
+	public static void UnlockAchievement(string achievementId)
 	{
 		unlocked.Add(achievementId);
 		Save();
 		Debug.Log("PlayGameServices: achievement " + achievementId + " unlocked");
 	}
 
-	public static void resetAchievements()
+	public static void ResetAchievements()
 	{
 		unlocked.Clear();
 		Save();
-		GPGManager.Answer(GPGManager.AchievementsReset);
+		GPGEvents.Answer(GPGEvents.AchievementsReset);
 	}
 
 	static void Save()
@@ -117,7 +117,7 @@ public static class PlayGameServices
 		PlayerPrefs.SetString("PlayGameServices.achievements", string.Join(";", unlocked));
 	}
 
-	public static void showAchievements()
+	public static void ShowAchievements()
 	{
 		Debug.Log("PlayGameServices: achievements shown (" + unlocked.Count + " unlocked)");
 	}

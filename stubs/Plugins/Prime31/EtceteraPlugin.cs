@@ -1,6 +1,6 @@
-// Stand-in for the Etcetera Java plugin's native dialogs (outside code that can't be had): an
-// alert, a prompt or the update alert stays on screen as OnGUI buttons until the player clicks
-// one, then the adapter's object hears which.
+// Stand-in for the Etcetera plugin's native dialogs, its Java side on Android and its binding on
+// iOS (outside code that can't be had): an alert, a prompt or the update alert stays on screen as
+// OnGUI buttons until the player clicks one, then the adapter's object hears which.
 using UnityEngine;
 
 [JavaClass("com.plugins.etcetera.EtceteraPlugin")]
@@ -21,6 +21,14 @@ public static class EtceteraPlugin
 	public static void showUpdateAlert(string objectName, string actualVersion, string updateDescription)
 	{
 		Open(objectName, "Version " + actualVersion, updateDescription, new[] { "OK" }, null).update = true;
+	}
+
+	/// <summary>The other apps on the device; none unless a test installs one.</summary>
+	public static readonly System.Collections.Generic.HashSet<string> installedApps = new System.Collections.Generic.HashSet<string>();
+
+	public static bool isAppInstalled(string appId)
+	{
+		return installedApps.Contains(appId);
 	}
 
 	static EtceteraDialog Open(string objectName, string title, string message, string[] buttons, string answer)

@@ -16,6 +16,7 @@ namespace P31.ThirdParty.SimpleJson
 /// <summary>A StoreKit product as the store returns it; the scripts only pass it on.</summary>
 public class StoreKitProduct
 {
+	public string productIdentifier;
 }
 
 /// <summary>Etcetera's native views: it keeps whether the activity view shows.</summary>

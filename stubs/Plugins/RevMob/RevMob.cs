@@ -2,7 +2,9 @@
 // script holds in a field, and the session, full-screen ad and banner the RevMob providers call.
 // It keeps the app id, whether the full-screen ad is loading, loaded or on screen and whether the
 // banner shows, and answers the ad's listener a frame later: an ad loads for a non-empty app id
-// and fails for an empty one; the player closes a shown full-screen ad.
+// and fails for an empty one; the player closes a shown full-screen ad, unless the app has hidden
+// it first. The iOS session's settings (device type, status bar, advertising switch) are kept and
+// logged only.
 using UnityEngine;
 
 /// <summary>What the SDK tells about its ads; the ad type comes as "REVMOB_FULLSCREEN" or "REVMOB_BANNER".</summary>
@@ -20,11 +22,24 @@ public interface IRevMobListener
 public class RevMob : MonoBehaviour
 {
 	string appId;
+	int advertisingDisabled;
 
 	public void CreateWithAppId(string appId)
 	{
 		this.appId = appId;
 		Debug.Log("RevMob: session for app " + appId);
+	}
+
+	public void PrintEnvironmentInformation()
+	{
+		Debug.Log("RevMob: environment: app " + appId + ", advertising disabled " + advertisingDisabled);
+	}
+
+	/// <summary>0 leaves the ads on.</summary>
+	public void SetAdvertisingDisabled(int disabled)
+	{
+		advertisingDisabled = disabled;
+		Debug.Log("RevMob: advertising disabled " + disabled);
 	}
 
 	/// <summary>The full-screen ad loads and shows for this session's app.</summary>
@@ -45,6 +60,8 @@ public class RevMobFullscreen
 
 	internal string appId;
 	IRevMobListener listener;
+	string deviceType;
+	bool showStatusBar;
 
 	public bool IsLoading { get; private set; }
 	public bool IsLoaded { get; private set; }
@@ -53,6 +70,18 @@ public class RevMobFullscreen
 	public void SetAdListener(IRevMobListener listener)
 	{
 		this.listener = listener;
+	}
+
+	/// <summary>The game's own device type enum (iPhone, iPad, iPod).</summary>
+	public void SetDeviceType(System.Enum deviceType)
+	{
+		this.deviceType = deviceType.ToString();
+		Debug.Log("RevMob: full-screen ad for " + this.deviceType);
+	}
+
+	public void SetStatusBar(bool show)
+	{
+		showStatusBar = show;
 	}
 
 	public void Load()
@@ -83,11 +112,20 @@ public class RevMobFullscreen
 			if (listener != null) listener.AdDisplayed(FullscreenType);
 			SdkAnswers.Later(() =>
 			{
+				if (!IsShowing)
+					return;
 				IsShowing = false;
 				Debug.Log("RevMob: full-screen ad closed");
 				if (listener != null) listener.UserClosedTheAd(FullscreenType);
 			});
 		});
+	}
+
+	/// <summary>The app takes the ad off the screen; the listener hears no close.</summary>
+	public void Hide()
+	{
+		IsShowing = false;
+		Debug.Log("RevMob: full-screen ad hidden");
 	}
 }
 

@@ -1,0 +1,7 @@
+/// <summary>
+/// Kinds of tmProDebag messages.
+/// </summary>
+public enum MessageTypeDebag
+{
+	ADS
+}

@@ -3,8 +3,8 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// Every leaderboard, achievement and rank call returns at once. Callers never get GetWorldRank
-/// success or fail events from this class as shown.
+/// Amazon GameCircle wrapper for leaderboards, achievements and world rank; its results come back
+/// as events.
 /// </summary>
 public class AmazonGameCircleProvider : MonoBehaviour
 {
@@ -18,7 +18,8 @@ public class AmazonGameCircleProvider : MonoBehaviour
 
 	private void OnFalseBackFromBackground()
 	{
-		return;
+		if(FalseBackFromBackgroundEvent != null)
+			FalseBackFromBackgroundEvent();
 	}
 	
 
@@ -39,83 +40,110 @@ public class AmazonGameCircleProvider : MonoBehaviour
 
 	private void GetAchievementList(List<AGSAchievement> achievementList)
 	{
-		return;
+		foreach (AGSAchievement achievement in achievementList)
+			if (achievement.isUnlocked)
+				completeAchievements.Add(achievement.id);
 	}
 	
 	private void ResetAchievementsCompleted()
 	{
-		return;
+		completeAchievements.Clear();
 	}
 	
 	private void RecivedWorldRank(string leaderboardId, int rank, long score)
 	{
-		return;
+		OnGetWorldRankSucesfull(rank.ToString());
 	}
 	
 	private void FailToReciveWorldRank(string error, string error2)
 	{
-		return;
+		OnGetWorldRankFail();
 	}
 
 	public void Initialize(Transform parent)
 	{
-		return;
+		transform.parent = parent;
+		Initialize();
 	}
 
 	private void serviceNotReadyHandler(string error)
 	{
-		return;
+		loginInProgress = false;
 	}
 	
 	private void serviceReadyHandler()
 	{
-		return;
+		loginInProgress = false;
+		GameCircleClient.RequestAchievements();
 	}
 
 	public void Initialize()
 	{
-		return;
+		completeAchievements = new HashSet<String>();
+		GameCircleClient.ServiceReadyEvent += serviceReadyHandler;
+		GameCircleClient.ServiceNotReadyEvent += serviceNotReadyHandler;
+		GameCircleClient.AchievementsLoadedEvent += GetAchievementList;
+		GameCircleClient.AchievementsResetEvent += ResetAchievementsCompleted;
+		GameCircleClient.LocalPlayerScoreLoadedEvent += RecivedWorldRank;
+		GameCircleClient.LocalPlayerScoreFailedEvent += FailToReciveWorldRank;
+		loginInProgress = true;
+		GameCircleClient.Init();
 	}
 
 	public void ShowLeaderboard(string leaderboardId, LeaderboardTimeScope timeScope)
 	{
-		return ;	
+		OnFalseBackFromBackground();
+		GameCircleClient.ShowLeaderboard(leaderboardId);
 	}
 	
 	public void ReportScore(int score, string leaderboardId)
 	{
-		return ;
+		GameCircleClient.SubmitScore(leaderboardId, score);
 	}
 	
 	public void GetWorldRank(string leaderboardId)
 	{
-		return;
+		GameCircleClient.RequestLocalPlayerScore(leaderboardId);
 	}
 	
 	public void ShowLeaderboards(LeaderboardTimeScope timeScope)
 	{
-		return ;	
+		OnFalseBackFromBackground();
+		GameCircleClient.ShowLeaderboards();
 	}
 	
+	/// <summary>
+	/// Reports of an achievement already completed are skipped; one reported at 100 percent is
+	/// completed.
+	/// </summary>
 	public void ReportAchievement(string achevemenetId, float percent)
 	{
-		return ;
+		if (completeAchievements.Contains(achevemenetId))
+			return ;
+		if (percent >= 100)
+			completeAchievements.Add(achevemenetId);
+		GameCircleClient.UpdateAchievementProgress(achevemenetId, percent);
 	}
 	
 	public void ResetAchievements()
 	{
-		return ;
+		GameCircleClient.ResetAchievements();
 	}
 	
 	public void ShowAchievements()
 	{
-		return ;	
+		OnFalseBackFromBackground();
+		GameCircleClient.ShowAchievements();
 	}
 	
 	
 	 
+	/// <summary>
+	/// A pause while signing in is the sign-in screen's, not a real trip to the background.
+	/// </summary>
 	void OnApplicationPause(bool pause)
 	{
-		return;
+		if (pause && loginInProgress)
+			OnFalseBackFromBackground();
 	}
 }

@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Purchase, restore and setup calls return at once. Only PurchaseFail forwards anything, and it
-/// has no caller here.
+/// Amazon in-app purchasing wrapper; the item list, purchase and restore results reach the game
+/// through events.
 /// </summary>
 public class AmazonIAPProvider : MonoBehaviour
 {
@@ -19,12 +19,14 @@ public class AmazonIAPProvider : MonoBehaviour
 
 	private void OnFalseBackFromBackground()
 	{
-		return;
+		if (FalseBackFromBackgroundEvent != null)
+			FalseBackFromBackgroundEvent();
 	}
 
 	private void OnInitInappsSuccessfull(List<string> stringList, List<AmazonItem> receiptList)
 	{
-		return;
+		if (InitInappsSuccessfullEvent != null)
+			InitInappsSuccessfullEvent();
 	}
 	
 
@@ -54,42 +56,49 @@ public class AmazonIAPProvider : MonoBehaviour
 
 	private void PurchaseFail(string inapp)
 	{
-		
-		
-		
+		purchaseInProgress = false;
 		OnPurchaseFail(inapp);
 	}
 
 	private void RestoreFail(string info)
 	{
-		
+		restoreInProgress = false;
+		OnRestoreInappsFail();
 	}
 
 	private void RestoreSuccessfull()
 	{
-		
+		restoreInProgress = false;
+		OnRestoreInappsSuccesssfull();
 	}
 
 	public void Initialize(Transform parent)
 	{
-		return;
+		transform.parent = parent;
+		AmazonIAPClient.ItemDataLoadedEvent += OnInitInappsSuccessfull;
+		AmazonIAPClient.PurchaseFailedEvent += PurchaseFail;
+		AmazonIAPClient.RestoreSucceededEvent += RestoreSuccessfull;
+		AmazonIAPClient.RestoreFailedEvent += RestoreFail;
 	}
 
 
 
 	public void InitInapps(string[] keys)
 	{
-		return;
+		AmazonIAPClient.RequestItemData(keys);
 	}
 
 	public void BuyInapp(string key)
 	{
-		return ;
+		purchaseInProgress = true;
+		OnFalseBackFromBackground();
+		AmazonIAPClient.Purchase(key);
 	}
 
 	public void RestoreInapps()
 	{
-		return ;
+		restoreInProgress = true;
+		AmazonIAPClient.Restore();
 	}
 
 

@@ -88,11 +88,18 @@ public class AmazonPluginManager : PlatformPluginManager
 		{
 			Debug.Log("MasterProvider: "+ValvitixBanner.masterProvider);
 		}
+
+		// Reads the config, which brings the keyed providers, and makes the manager ready.
+		appId = PluginManager.Instance().AppId;
+		isLandscape = Screen.width > Screen.height;
+		base.Initialize();
 	}
 
 	public override void ShowBanner(BannerParameters bannerParameters)
 	{
+		bannerRequest = bannerParameters;
 		base.ShowBanner(bannerParameters);
+		bannerRequest = null;
 		
 		// Keeps the banner's Ad so HideBanner can clear it.
 		actualBanner = bannerParameters.ad;
@@ -100,7 +107,9 @@ public class AmazonPluginManager : PlatformPluginManager
 	
 	public override void ShowBannerWithVariant(string bannerVariant, BannerParameters bannerParameters)
 	{
+		bannerRequest = bannerParameters;
 		base.ShowBannerWithVariant(bannerVariant, bannerParameters);
+		bannerRequest = null;
 		
 		actualBanner = bannerParameters.ad;
 	}
@@ -162,45 +171,48 @@ public class AmazonPluginManager : PlatformPluginManager
 	
 	public override void GetWorldRank(string leaderboard)
 	{
-		// Even when gameCenter exists, no request is made and no rank events fire.
+		// The rank comes back through GameCircle's rank events.
 		if (gameCenter)
 		{
+			gameCenter.GetWorldRank(leaderboard);
 		}
 	}
 
 	/// <summary>
-	/// The in-app calls only use the base behaviour; storeKit is never used.
+	/// The in-app calls go to Amazon's store, storeKit.
 	/// </summary>
 	public override void InitInapps(string[] keys)
 	{
-		base.InitInapps(keys);
+		storeKit.InitInapps(keys);
 		return;
 	}
 	
 	public override void BuyInapp(string key)
 	{
-		base.BuyInapp(key);
+		storeKit.BuyInapp(key);
         return;
 	}
 	
 	public override void RestoreInapps()
 	{
-		base.RestoreInapps();
+		storeKit.RestoreInapps();
         return;
 	}
 
 	public override void DisplayAppInStore(string appId)
 	{
-		
+		Application.OpenURL("amzn://apps/android?p=" + appId);
 	}
 
 	public override void ShowPopup(string title, string message, string[] buttons)
 	{
+		etcetera.ShowPopup(title, message, buttons);
 		return;
 	}
 	
 	public override void ShowPrompt(string title, string message, string[] placeHolders, bool autocomplete)
 	{
+		etcetera.ShowPrompt(title, message, placeHolders, autocomplete);
        return;
 	}
 	
@@ -218,26 +230,112 @@ public class AmazonPluginManager : PlatformPluginManager
 	
 	public void OnBannerHide()
 	{
+		bannerIsVisible = false;
 	}
 	
 	public void OnBannerIsNotShown()
 	{
+		bannerIsVisible = false;
+		actualBanner = null;
 	}
 	
 	// VALVITIX PLUGIN
    	protected override void InitUtilityProviders()
 	{
 		base.InitUtilityProviders();
-		
+		etcetera = CreateProvider<AndroidEtceteraProvider>();
+		etcetera.Initialize(transform);
+		etcetera.FalseBackFromBackgroundEvent += BlockBackFromBackground;
+		etcetera.PopupButtonClickEvent += OnPopupClick;
+		etcetera.PopupCancelledEvent += OnPopupCancelled;
+		etcetera.PromptWithOneFieldFinishedEvent += OnPomptFinished;
+		etcetera.PromptWithTwoFieldFinishedEvent += OnPomptFinished;
+		etcetera.PromptCancelledEvent += OnPomptCancelled;
+
+		gameCenter = CreateProvider<AmazonGameCircleProvider>();
+		gameCenter.FalseBackFromBackgroundEvent += BlockBackFromBackground;
+		gameCenter.GetWorldRankSucesfullEvent += OnGetWorldRankSucesfull;
+		gameCenter.GetWorldRankFailEvent += OnGetWorldRankFail;
+		gameCenter.Initialize(transform);
+
+		storeKit = CreateProvider<AmazonIAPProvider>();
+		storeKit.FalseBackFromBackgroundEvent += BlockBackFromBackground;
+		storeKit.InitInappsSuccessfullEvent += OnInitInappsSuccessfull;
+		storeKit.PurchaseSucesfullEvent += OnPurchaseSucesfull;
+		storeKit.PurchaseFailEvent += OnPurchaseFail;
+		storeKit.RestoreInappsSuccessfullEvent += OnRestoreInappsSuccesssfull;
+		storeKit.RestoreInappsFailEvent += OnRestoreInappsFail;
+		storeKit.Initialize(transform);
 	}
 
+	/// <summary>
+	/// Called first from Initialize, for the Valvitix banner's networks, which need no keys; then,
+	/// once the config is read, for the providers of its keys.
+	/// </summary>
 	protected override void InitAdProviders()
 	{
-		base.InitAdProviders();
+		if (adsProviders == null)
+		{
+			base.InitAdProviders();
+			ValvitixBanner.adMobProvider = InitValvitixProvider("adm", ValvitixBanner.InterestitialProvider.AM);
+			adsProviders["adb"] = ValvitixBanner.adMobProvider;
+			ValvitixBanner.chartboostProvider = InitValvitixProvider("cb", ValvitixBanner.InterestitialProvider.CB);
+			ValvitixBanner.amazonAdsProvider = InitValvitixProvider("vb", ValvitixBanner.InterestitialProvider.AM);
+			return;
+		}
+		if (providerKey != null)
+			return;
+		providerKey = ReadProviderKeys();
+		InitProvider<AmazonAdsProvider>("amz", providerKey, OnBannerHide, OnBannerIsNotShown, BlockBackFromBackground);
 	}
 
 	void BlockBackFromBackground()
 	{
+		backgroundSemafor.Block();
+	}
+
+	/// <summary>
+	/// A return from one of our own native screens is not a resume from the background.
+	/// </summary>
+	public override void OnApplicationPause(bool pause)
+	{
+		if (!IsReturnFromNativeScreen(pause, backgroundSemafor))
+			base.OnApplicationPause(pause);
+	}
+
+	/// <summary>
+	/// The provider of the ad's tag shows it; a banner's ad is kept in its request.
+	/// </summary>
+	protected override bool TryShowAd(Ad ad)
+	{
+		if (!ShowByProvider(ad, bannerRequest))
+			return false;
+		if (bannerRequest != null)
+			bannerRequest.ad = ad;
+		else
+			actualAd = ad;
+		return true;
+	}
+
+	protected override bool TryShowMoreGames(Ad ad)
+	{
+		if (!ShowMoreGamesByProvider(ad))
+			return false;
+		actualMoreGames = ad;
+		return true;
+	}
+
+	/// <summary>
+	/// Achievements are not reported on Amazon, so none is reached.
+	/// </summary>
+	public override bool IsAchievementReached(string achievementId)
+	{
+		return false;
+	}
+
+	public override string GetAppLink()
+	{
+		return "amzn://apps/android?p=" + Application.identifier;
 	}
 
 	/// <summary>

@@ -299,12 +299,8 @@ public class AndroidPluginManager : PlatformPluginManager
 	/// </summary>
 	public override void OnApplicationPause(bool pause)
 	{
-		if (!pause && backgroundSemafor.IsBlocked())
-		{
-			backgroundSemafor.Unblock();
-			return;
-		}
-		base.OnApplicationPause(pause);
+		if (!IsReturnFromNativeScreen(pause, backgroundSemafor))
+			base.OnApplicationPause(pause);
 	}
 
     private void InitPlist() { }
@@ -339,51 +335,10 @@ public class AndroidPluginManager : PlatformPluginManager
 		return gameCenter.IsAchievementReached(achievementId);
 	}
 
-	public override string GetGameCenterPlayerName()
-	{
-		return "";
-	}
-
-	public override bool IsInappBought(string key)
-	{
-		return false;
-	}
-
-	public override bool ShowMailComposer(string toAddress, string subject, string text, bool isHTML = true)
-	{
-		return false;
-	}
-
-	public override bool ShowMailComposerWithAttachment(string filePathToAttachment, string attachmentMimeType,
-		string attachmentFilename, string toAddress, string subject, string body, bool isHTML = true)
-	{
-		return false;
-	}
-
-	public override string GetInappPrice(string key, bool getFormattedPrice, out string priceSymbol)
-	{
-		priceSymbol = "";
-		return "";
-	}
-
 	public override string GetAppLink()
 	{
 		return "market://details?id=" + Application.identifier;
 	}
 
-	public override bool IsSocialGamingSignedIn()
-	{
-		return false;
-	}
-
-	public override bool LaunchPropeller()
-	{
-		return false;
-	}
-
-	public override bool LaunchPropellerAferMatch(int score)
-	{
-		return false;
-	}
 #endregion
 }

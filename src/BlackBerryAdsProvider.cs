@@ -20,56 +20,55 @@ public class BlackBerryAdsProvider : MonoBehaviour, IAdsProvider
     #region Events
 
     /// <summary>
-    /// Each event has a private backing delegate, but the add and remove accessors are empty, so
-    /// subscribers are dropped.
+    /// Each event keeps its subscribers in its private backing delegate.
     /// </summary>
     private AdAction falseBackFromBackgroundEvent;
     public event AdAction FalseBackFromBackgroundEvent
     {
-        add { }
-        remove { }
+        add { falseBackFromBackgroundEvent += value; }
+        remove { falseBackFromBackgroundEvent -= value; }
     }
     private AdAction providerMakePauseEvent;
     public event AdAction ProviderMakePauseEvent
     {
-        add { }
-        remove { }
+        add { providerMakePauseEvent += value; }
+        remove { providerMakePauseEvent -= value; }
     }
     private AdAction adFailEvent;
     public event AdAction AdFailEvent
     {
-        add { }
-        remove { }
+        add { adFailEvent += value; }
+        remove { adFailEvent -= value; }
     }
     private AdAction endOfAdEvent;
     public event AdAction EndOfAdEvent
     {
-        add { }
-        remove { }
+        add { endOfAdEvent += value; }
+        remove { endOfAdEvent -= value; }
     }
     private AdAction endOfMoreGamesEvent;
     public event AdAction EndOfMoreGamesEvent
     {
-        add { }
-        remove { }
+        add { endOfMoreGamesEvent += value; }
+        remove { endOfMoreGamesEvent -= value; }
     }
     private AdAction bannerHideEvent;
     public event AdAction BannerHideEvent
     {
-        add { }
-        remove { }
+        add { bannerHideEvent += value; }
+        remove { bannerHideEvent -= value; }
     }
     private AdAction bannerIsNotShownEvent;
     public event AdAction BannerIsNotShownEvent
     {
-        add { }
-        remove { }
+        add { bannerIsNotShownEvent += value; }
+        remove { bannerIsNotShownEvent -= value; }
     }
 
     #endregion
     /// <summary>
     /// Public fields that can be set in the Unity inspector; the zone ID default is a literal
-    /// string that has to be replaced.
+    /// string that the "zone" id replaces.
     /// </summary>
     public bool BlackBerryTestingMode = false;
     public string BlackBerryZoneID = "YOUR_BLACKBERRY_ZONE_ID";
@@ -78,26 +77,38 @@ public class BlackBerryAdsProvider : MonoBehaviour, IAdsProvider
 
     private void OnFalseBackFromBackground()
     {
+        if (falseBackFromBackgroundEvent != null)
+            falseBackFromBackgroundEvent();
     }
 
     private void OnAdFail()
     {
+        if (adFailEvent != null)
+            adFailEvent();
     }
 
     private void OnEndOfAd()
     {
+        if (endOfAdEvent != null)
+            endOfAdEvent();
     }
 
     private void OnEndOfMoreGames()
     {
+        if (endOfMoreGamesEvent != null)
+            endOfMoreGamesEvent();
     }
 
     private void OnBannerHide()
     {
+        if (bannerHideEvent != null)
+            bannerHideEvent();
     }
 
     private void OnBannerNotShown()
     {
+        if (bannerIsNotShownEvent != null)
+            bannerIsNotShownEvent();
     }
 
     #endregion
@@ -126,6 +137,7 @@ public class BlackBerryAdsProvider : MonoBehaviour, IAdsProvider
 
     public void AdDisplayed(string revMobAdType)
     {
+        isCached = false;
     }
 
     public void UserClickedInTheAd(string revMobAdType)
@@ -134,6 +146,8 @@ public class BlackBerryAdsProvider : MonoBehaviour, IAdsProvider
 
     public void UserClosedTheAd(string revMobAdType)
     {
+        isAdShow = false;
+        OnEndOfAd();
     }
 
     public void InstallDidReceive(string message)
@@ -149,6 +163,8 @@ public class BlackBerryAdsProvider : MonoBehaviour, IAdsProvider
 
     public void Initialize(Transform parent, string[] ids)
     {
+        transform.parent = parent;
+        Initialize(ids);
     }
 
     private bool isCached;
@@ -158,18 +174,91 @@ public class BlackBerryAdsProvider : MonoBehaviour, IAdsProvider
     /// </summary>
     private void adCreatedCallback(bool succeeded)
     {
-    }
-
-    public void Initialize(string[] ids)
-    {
+        isCached = succeeded;
+        if (!succeeded)
+            OnAdFail();
     }
 
     /// <summary>
-    /// Write-only property whose setter body is empty.
+    /// ids: the provider's name, then name/value pairs: "zone", Z (the BlackBerry zone ID) and
+    /// "testing", "true" or "false" (the testing mode).
     /// </summary>
+    public void Initialize(string[] ids)
+    {
+        for (int i = 1; i + 1 < ids.Length; i += 2)
+        {
+            if (ids[i].ToLower().Equals("zone"))
+                BlackBerryZoneID = ids[i + 1];
+            if (ids[i].ToLower().Equals("testing"))
+                BlackBerryTestingMode = ids[i + 1].ToLower().Equals("true");
+        }
+        InterstitialController.Create(BlackBerryZoneID, BlackBerryTestingMode, gameObject.name, adCreatedCallback);
+    }
+
     public bool IsProviderEnable
     {
-        set { }
+        get { return isProviderEnable; }
+        set { isProviderEnable = value; }
+    }
+
+    public bool IsCached
+    {
+        get { return isCached; }
+    }
+
+    public bool IsAdShowed
+    {
+        get { return isAdShow; }
+    }
+
+    public bool IsBannerShowed
+    {
+        get { return isBannerShow; }
+    }
+
+    public AdType[] GetAdTypes()
+    {
+        return new AdType[] { AdType.fullscreen };
+    }
+
+    public bool ShowAd()
+    {
+        return ShowAd(AdType.fullscreen);
+    }
+
+    /// <summary>
+    /// Shows the created interstitial; without one a new one is created and the request is not
+    /// taken.
+    /// </summary>
+    public bool ShowAd(AdType type)
+    {
+        if (!isProviderEnable || type != AdType.fullscreen)
+            return false;
+        if (!isCached)
+        {
+            InterstitialController.Create(BlackBerryZoneID, BlackBerryTestingMode, gameObject.name, adCreatedCallback);
+            return false;
+        }
+        InterstitialController.Show();
+        isAdShow = true;
+        return true;
+    }
+
+    // The BlackBerry ads here have no more games and no banner call, so these requests are not
+    // taken.
+    public bool ShowMoreGames()
+    {
+        return false;
+    }
+
+    public bool ShowBanner(BannerPosition bannerPosition)
+    {
+        return false;
+    }
+
+    public bool HideBanner()
+    {
+        return false;
     }
 
     #endregion

@@ -18,38 +18,38 @@ public class BlackBerryInappProvider : MonoBehaviour
     private AdActionString purchaseSucesfullEvent;
     public event AdActionString PurchaseSucesfullEvent
     {
-        add { }
-        remove { }
+        add { purchaseSucesfullEvent += value; }
+        remove { purchaseSucesfullEvent -= value; }
     }
     private AdActionString purchaseFailEvent;
     public event AdActionString PurchaseFailEvent
     {
-        add { }
-        remove { }
+        add { purchaseFailEvent += value; }
+        remove { purchaseFailEvent -= value; }
     }
     private AdAction restoreInappsSuccessfullEvent;
     public event AdAction RestoreInappsSuccessfullEvent
     {
-        add { }
-        remove { }
+        add { restoreInappsSuccessfullEvent += value; }
+        remove { restoreInappsSuccessfullEvent -= value; }
     }
     private AdAction restoreInappsFailEvent;
     public event AdAction RestoreInappsFailEvent
     {
-        add { }
-        remove { }
+        add { restoreInappsFailEvent += value; }
+        remove { restoreInappsFailEvent -= value; }
     }
     private AdAction falseBackFromBackgroundEvent;
     public event AdAction FalseBackFromBackgroundEvent
     {
-        add { }
-        remove { }
+        add { falseBackFromBackgroundEvent += value; }
+        remove { falseBackFromBackgroundEvent -= value; }
     }
     private AdAction initInappsSuccessfullEvent;
     public event AdAction InitInappsSuccessfullEvent
     {
-        add { }
-        remove { }
+        add { initInappsSuccessfullEvent += value; }
+        remove { initInappsSuccessfullEvent -= value; }
     }
     #endregion
 
@@ -62,7 +62,8 @@ public class BlackBerryInappProvider : MonoBehaviour
     private const string ITEM_3_SKU = "Item3";
 
     /// <summary>
-    /// Flags for operations in progress; none of the shown code sets them.
+    /// Flags for operations in progress; a purchase and a restore set theirs until the store
+    /// answers.
     /// </summary>
     private bool purchaseInProgress;
     private bool restoreInProgress;
@@ -71,17 +72,21 @@ public class BlackBerryInappProvider : MonoBehaviour
     private string message;
 
     /// <summary>
-    /// Keys passed to InitInapps would be kept here.
+    /// Keys passed to InitInapps are kept here.
     /// </summary>
     private string[] inapps;
 
     #region Event callbacks
     private void OnInitInappsSuccessfull()
     {
+        if (initInappsSuccessfullEvent != null)
+            initInappsSuccessfullEvent();
     }
 
     private void OnFalseBackFromBackground()
     {
+        if (falseBackFromBackgroundEvent != null)
+            falseBackFromBackgroundEvent();
     }
 
     /// <summary>
@@ -89,18 +94,26 @@ public class BlackBerryInappProvider : MonoBehaviour
     /// </summary>
     protected void OnPurchaseSucesfull(string key)
     {
+        if (purchaseSucesfullEvent != null)
+            purchaseSucesfullEvent(key);
     }
 
     protected void OnPurchaseFail(string key)
     {
+        if (purchaseFailEvent != null)
+            purchaseFailEvent(key);
     }
 
     protected void OnRestoreInappsSuccesssfull()
     {
+        if (restoreInappsSuccessfullEvent != null)
+            restoreInappsSuccessfullEvent();
     }
 
     protected void OnRestoreInappsFail()
     {
+        if (restoreInappsFailEvent != null)
+            restoreInappsFailEvent();
     }
     #endregion
 
@@ -111,10 +124,34 @@ public class BlackBerryInappProvider : MonoBehaviour
     /// </summary>
     private void RestoreFail(string info)
     {
+        restoreInProgress = false;
+        OnRestoreInappsFail();
     }
 
     private void RestoreSuccessfull()
     {
+        restoreInProgress = false;
+        OnRestoreInappsSuccesssfull();
+    }
+
+    /// <summary>
+    /// The store lists the goods asked for, so the items are ready to be bought.
+    /// </summary>
+    private void GoodsReceived(DigitalGood[] goods)
+    {
+        OnInitInappsSuccessfull();
+    }
+
+    private void PurchaseSucesfull(string key)
+    {
+        purchaseInProgress = false;
+        OnPurchaseSucesfull(key);
+    }
+
+    private void PurchaseFail(string key)
+    {
+        purchaseInProgress = false;
+        OnPurchaseFail(key);
     }
     #endregion
 
@@ -122,10 +159,20 @@ public class BlackBerryInappProvider : MonoBehaviour
 
     public void Initialize(Transform parent, string[] ids)
     {
+        transform.parent = parent;
+        Initialize(ids);
     }
 
+    /// <summary>
+    /// Listens to the payment service's answers; the service needs no id, so the ids are not read.
+    /// </summary>
     public void Initialize(string[] ids)
     {
+        PaymentEvents.GoodsReceived += GoodsReceived;
+        PaymentEvents.PurchaseSucceeded += PurchaseSucesfull;
+        PaymentEvents.PurchaseFailed += PurchaseFail;
+        PaymentEvents.RestoreSucceeded += RestoreSuccessfull;
+        PaymentEvents.RestoreFailed += RestoreFail;
     }
 
     /// <summary>
@@ -133,18 +180,24 @@ public class BlackBerryInappProvider : MonoBehaviour
     /// </summary>
     public void InitInapps(string[] keys)
     {
+        inapps = keys;
+        PaymentController.RequestGoods(keys);
     }
 
     public void BuyInapp(string key)
     {
+        purchaseInProgress = true;
+        OnFalseBackFromBackground();
+        PaymentController.Purchase(key);
     }
 
     /// <summary>
-    /// Restore results are reported through the restore events, which currently drop their
-    /// handlers.
+    /// Restore results are reported through the restore events.
     /// </summary>
     public void RestoreInapps()
     {
+        restoreInProgress = true;
+        PaymentController.RestorePurchases();
     }
     #endregion
 
@@ -156,9 +209,15 @@ public class BlackBerryInappProvider : MonoBehaviour
     }
 
     /// <summary>
-    /// Unity calls this when the component is destroyed.
+    /// Unity calls this when the component is destroyed; the payment service's answers no longer
+    /// reach it.
     /// </summary>
     private void OnDestroy()
     {
+        PaymentEvents.GoodsReceived -= GoodsReceived;
+        PaymentEvents.PurchaseSucceeded -= PurchaseSucesfull;
+        PaymentEvents.PurchaseFailed -= PurchaseFail;
+        PaymentEvents.RestoreSucceeded -= RestoreSuccessfull;
+        PaymentEvents.RestoreFailed -= RestoreFail;
     }
 }

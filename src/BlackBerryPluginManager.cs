@@ -50,23 +50,36 @@ public class BlackBerryPluginManager : PlatformPluginManager
     /// </summary>
     public override void Initialize()
     {
+        backgroundSemafor = new Semafor();
+        appId = PluginManager.Instance().AppId;
+        isLandscape = Screen.width > Screen.height;
+        base.Initialize();
     }
 
 
     public override void ShowBanner(BannerParameters bannerParameters)
     {
+        bannerRequest = bannerParameters;
+        base.ShowBanner(bannerParameters);
+        bannerRequest = null;
     }
 
     /// <summary>
-    /// Banner call that also takes a variant name.
+    /// Banner call that also takes a variant name; the variant names the game's place, which the
+    /// networks do not know, so its banner follows the banner sequence.
     /// </summary>
     public override void ShowBannerWithVariant(string bannerVariant, BannerParameters bannerParameters)
     {
+        ShowBanner(bannerParameters);
     }
 
 
     public override void HideBanner()
     {
+        IAdsProvider provider;
+        if (actualBanner != null && adsProviders.TryGetValue(actualBanner.provider, out provider))
+            provider.HideBanner();
+        actualBanner = null;
     }
 
     /// <summary>
@@ -74,39 +87,49 @@ public class BlackBerryPluginManager : PlatformPluginManager
     /// </summary>
     public override void BlockAllAds()
     {
+        base.BlockAllAds();
+        HideBanner();
     }
 
     public override void UnlockAllAds()
     {
+        base.UnlockAllAds();
     }
 
     public override void ShowLeaderboard(string leaderboardId, LeaderboardTimeScope timeScope)
     {
+        gameCenter.ShowLeaderboard(leaderboardId, timeScope);
     }
 
     public override void ShowLeaderboards(LeaderboardTimeScope timeScope)
     {
+        gameCenter.ShowLeaderboards(timeScope);
     }
 
     public override void ReportAchievement(string achievementId, float percent)
     {
+        gameCenter.ReportAchievement(achievementId, percent);
     }
 
     public override void ResetAchievements()
     {
+        gameCenter.ResetAchievements();
     }
 
     public override void ShowAchievements()
     {
+        gameCenter.ShowAchievements();
     }
 
     public override void ReportScore(int score, string leaderboardId)
     {
+        gameCenter.ReportScore(score, leaderboardId);
     }
 
 
     public override void GetWorldRank(string leaderboard)
     {
+        gameCenter.GetWorldRank(leaderboard);
     }
 
     /// <summary>
@@ -114,18 +137,22 @@ public class BlackBerryPluginManager : PlatformPluginManager
     /// </summary>
     public override void InitInapps(string[] keys)
     {
+        storeKit.InitInapps(keys);
     }
 
     public override void BuyInapp(string key)
     {
+        storeKit.BuyInapp(key);
     }
 
     public override void DisplayAppInStore(string appId)
     {
+        Application.OpenURL("appworld://content/" + appId);
     }
 
     public override void RestoreInapps()
     {
+        storeKit.RestoreInapps();
     }
 
     /// <summary>
@@ -133,14 +160,17 @@ public class BlackBerryPluginManager : PlatformPluginManager
     /// </summary>
     public override void ShowPopup(string title, string message, string[] buttons)
     {
+        etcetera.ShowPopup(title, message, buttons);
     }
 
     public override void ShowPrompt(string title, string message, string[] placeHolders, bool autocomplete)
     {
+        etcetera.ShowPrompt(title, message, placeHolders, autocomplete);
     }
 
     public override void ShowUpdatePopup()
     {
+        etcetera.ShowUpdatePopup(actualVersionOnAppstore, updateString);
     }
 
     public override void GetChallengeCounts()
@@ -151,10 +181,13 @@ public class BlackBerryPluginManager : PlatformPluginManager
     #region Event Callback
     public void OnBannerHide()
     {
+        bannerIsVisible = false;
     }
 
     public void OnBannerIsNotShown()
     {
+        bannerIsVisible = false;
+        actualBanner = null;
     }
     #endregion
 
@@ -162,10 +195,40 @@ public class BlackBerryPluginManager : PlatformPluginManager
 
     protected override void InitUtilityProviders()
     {
+        etcetera = CreateProvider<AndroidEtceteraProvider>();
+        etcetera.Initialize(transform);
+        etcetera.FalseBackFromBackgroundEvent += BlockBackFromBackground;
+        etcetera.PopupButtonClickEvent += OnPopupClick;
+        etcetera.PopupCancelledEvent += OnPopupCancelled;
+        etcetera.PromptWithOneFieldFinishedEvent += OnPomptFinished;
+        etcetera.PromptWithTwoFieldFinishedEvent += OnPomptFinished;
+        etcetera.PromptCancelledEvent += OnPomptCancelled;
+        etcetera.UpdatePopupFinnishedEvent += OnUpdatePopupFinnished;
+
+        gameCenter = CreateProvider<AndroidGPSProvider>();
+        gameCenter.FalseBackFromBackgroundEvent += BlockBackFromBackground;
+        gameCenter.GetWorldRankSucesfullEvent += OnGetWorldRankSucesfull;
+        gameCenter.GetWorldRankFailEvent += OnGetWorldRankFail;
+        gameCenter.Initialize(transform, new string[0]);
+
+        storeKit = CreateProvider<BlackBerryInappProvider>();
+        storeKit.FalseBackFromBackgroundEvent += BlockBackFromBackground;
+        storeKit.InitInappsSuccessfullEvent += OnInitInappsSuccessfull;
+        storeKit.PurchaseSucesfullEvent += OnPurchaseSucesfull;
+        storeKit.PurchaseFailEvent += OnPurchaseFail;
+        storeKit.RestoreInappsSuccessfullEvent += OnRestoreInappsSuccesssfull;
+        storeKit.RestoreInappsFailEvent += OnRestoreInappsFail;
+        storeKit.Initialize(transform, new string[0]);
     }
 
     protected override void InitAdProviders()
     {
+        // The providers stay the same whatever config is read later.
+        if (adsProviders != null)
+            return;
+        providerKey = ReadProviderKeys();
+        adsProviders = new Dictionary<string, IAdsProvider>();
+        InitProvider<BlackBerryAdsProvider>("bb", providerKey, OnBannerHide, OnBannerIsNotShown, BlockBackFromBackground);
     }
     #endregion
 
@@ -175,10 +238,55 @@ public class BlackBerryPluginManager : PlatformPluginManager
     /// </summary>
     private void BlockBackFromBackground()
     {
+        backgroundSemafor.Block();
     }
 
     private void InitPlist()
     {
     }
+
+    /// <summary>
+    /// A return from one of our own native screens is not a resume from the background.
+    /// </summary>
+    public override void OnApplicationPause(bool pause)
+    {
+        if (!IsReturnFromNativeScreen(pause, backgroundSemafor))
+            base.OnApplicationPause(pause);
+    }
+    #endregion
+
+    #region Routing
+    /// <summary>
+    /// The provider of the ad's tag shows it, as a banner while one is asked for.
+    /// </summary>
+    protected override bool TryShowAd(Ad ad)
+    {
+        if (!ShowByProvider(ad, bannerRequest))
+            return false;
+        if (bannerRequest != null)
+            actualBanner = ad;
+        else
+            actualAd = ad;
+        return true;
+    }
+
+    protected override bool TryShowMoreGames(Ad ad)
+    {
+        if (!ShowMoreGamesByProvider(ad))
+            return false;
+        actualMoreGames = ad;
+        return true;
+    }
+
+    public override bool IsAchievementReached(string achievementId)
+    {
+        return gameCenter.IsAchievementReached(achievementId);
+    }
+
+    public override string GetAppLink()
+    {
+        return "appworld://content/" + appId;
+    }
+
     #endregion
 }

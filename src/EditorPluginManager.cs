@@ -214,52 +214,11 @@ public class EditorPluginManager : PlatformPluginManager
         return System.Array.IndexOf(PlayerPrefs.GetString(reachedAchievementsKey).Split(';'), achievementId) >= 0;
     }
 
-    public override string GetGameCenterPlayerName()
-    {
-        return "";
-    }
-
-    public override bool IsInappBought(string key)
-    {
-        return false;
-    }
-
-    public override bool ShowMailComposer(string toAddress, string subject, string text, bool isHTML = true)
-    {
-        return false;
-    }
-
-    public override bool ShowMailComposerWithAttachment(string filePathToAttachment, string attachmentMimeType,
-        string attachmentFilename, string toAddress, string subject, string body, bool isHTML = true)
-    {
-        return false;
-    }
-
-    public override string GetInappPrice(string key, bool getFormattedPrice, out string priceSymbol)
-    {
-        priceSymbol = "";
-        return "";
-    }
-
     public override string GetAppLink()
     {
         return "";
     }
 
-    public override bool IsSocialGamingSignedIn()
-    {
-        return false;
-    }
-
-    public override bool LaunchPropeller()
-    {
-        return false;
-    }
-
-    public override bool LaunchPropellerAferMatch(int score)
-    {
-        return false;
-    }
     #endregion
 
     #region Event Callback
@@ -289,31 +248,9 @@ public class EditorPluginManager : PlatformPluginManager
         if (adsProviders != null)
             return;
         adsProviders = new Dictionary<string, IAdsProvider>();
-        InitProvider("adm", ValvitixBanner.InterestitialProvider.AM, adsProviders);
+        InitValvitixProvider("adm", ValvitixBanner.InterestitialProvider.AM);
         adsProviders["adb"] = adsProviders["adm"];
-        InitProvider("cb", ValvitixBanner.InterestitialProvider.CB, adsProviders);
-    }
-
-    /// <summary>
-    /// Registers one provider under a tag into the shared dictionary; its answers are the
-    /// manager's.
-    /// </summary>
-    private void InitProvider(string tag, ValvitixBanner.InterestitialProvider providerName, Dictionary<string, IAdsProvider> adsProviders)
-    {
-        ValvitixAdsProvider provider = gameObject.AddComponent<ValvitixAdsProvider>();
-        provider.ProviderName = providerName;
-        provider.Initialize(transform, new string[0]);
-        provider.EndOfAdEvent += OnAdHide;
-        provider.EndOfMoreGamesEvent += EndOfMoreGames;
-        provider.AdFailEvent += HandleProviderAdFail;
-        provider.BannerHideEvent += OnBannerHide;
-        provider.BannerIsNotShownEvent += OnBannerIsNotShown;
-        adsProviders[tag] = provider;
-    }
-
-    void HandleProviderAdFail()
-    {
-        OnAdFail("the provider failed");
+        InitValvitixProvider("cb", ValvitixBanner.InterestitialProvider.CB);
     }
     #endregion
 

@@ -458,20 +458,22 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
     public abstract void ShowAchievements();
     public abstract void ReportScore(int score, string leaderboardId);
     public abstract void GetWorldRank(string leaderboard);
-    public abstract string GetGameCenterPlayerName();
+    // A platform without the service answers these plainly: no player, nothing bought, no mail,
+    // no price, not signed in, no Propeller.
+    public virtual string GetGameCenterPlayerName() { return ""; }
     public abstract void InitInapps(string[] keys);
     public abstract void BuyInapp(string key);
-    public abstract bool IsInappBought(string key);
+    public virtual bool IsInappBought(string key) { return false; }
     public abstract void DisplayAppInStore(string appId);
     public abstract void RestoreInapps();
     public abstract void ShowPopup(string title, string message, string[] buttons);
     public abstract void ShowPrompt(string title, string message, string[] placeHolders, bool autocomplete);
     public abstract void ShowUpdatePopup();
-    public abstract bool ShowMailComposer(string toAddress, string subject, string text, bool isHTML = true);
-    public abstract bool ShowMailComposerWithAttachment(string filePathToAttachment, string attachmentMimeType,
-        string attachmentFilename, string toAddress, string subject, string body, bool isHTML = true);
+    public virtual bool ShowMailComposer(string toAddress, string subject, string text, bool isHTML = true) { return false; }
+    public virtual bool ShowMailComposerWithAttachment(string filePathToAttachment, string attachmentMimeType,
+        string attachmentFilename, string toAddress, string subject, string body, bool isHTML = true) { return false; }
 
-    public abstract string GetInappPrice(string key,bool getFormattedPrice,out string priceSymbol);
+    public virtual string GetInappPrice(string key,bool getFormattedPrice,out string priceSymbol) { priceSymbol = ""; return ""; }
 
     /// <summary>
     /// Returns app link depending on current OS and AppId(must be defined in initApp)
@@ -479,17 +481,24 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
     /// </summary>
     /// <returns>App link depending on current OS</returns>
     public abstract string GetAppLink();
-    public abstract bool IsSocialGamingSignedIn();
+    public virtual bool IsSocialGamingSignedIn() { return false; }
 
-    public abstract bool LaunchPropeller();
-    public abstract bool LaunchPropellerAferMatch(int score);
-    public abstract void GetChallengeCounts();
+    public virtual bool LaunchPropeller() { return false; }
+    public virtual bool LaunchPropellerAferMatch(int score) { return false; }
+    public virtual void GetChallengeCounts() { }
 
     protected abstract bool TryShowAd(Ad ad);
     protected abstract bool TryShowMoreGames(Ad ad);
 
-    protected abstract void InitAdProviders();
-    protected abstract void InitUtilityProviders();
+    /// <summary>
+    /// A platform without ad providers of its own shows no ads: every ad of a sequence fails.
+    /// </summary>
+    protected virtual void InitAdProviders()
+    {
+        if (adsProviders == null)
+            adsProviders = new Dictionary<string, IAdsProvider>();
+    }
+    protected virtual void InitUtilityProviders() { }
 
     #region Interface realization
 
@@ -1833,6 +1842,10 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
                 if (!(plarform == "wp" || plarform == "amazon" || plarform == "apple"))
                     return;
                 break;
+            case "blackberry":
+                if (Application.platform != RuntimePlatform.BlackBerryPlayer)
+                    return;
+                break;
         }
 
         // The config's orientation must match the app's, otherwise it is skipped.
@@ -1892,6 +1905,12 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
                 xmlName = config["name"].value.ToString();
             else
                 return;
+        }
+        else if (Application.platform == RuntimePlatform.BlackBerryPlayer)
+        {
+            if (plarform != "blackberry")
+                return;
+            xmlName = config["name"].value.ToString();
         }
         else if ((Application.isEditor) && (plarform != "wp"))
         {

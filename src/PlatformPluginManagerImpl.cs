@@ -42,6 +42,12 @@ public abstract partial class PlatformPluginManager
     }
 
     /// <summary>
+    /// The platform's social-gaming provider, where it has one, and its utility providers.
+    /// </summary>
+    protected MonoBehaviour socProvider;
+    protected IUtilityProvider[] utilityProviders;
+
+    /// <summary>
     /// The banner being asked for while the banner sequence picks its ad.
     /// </summary>
     protected BannerParameters bannerRequest;
@@ -110,6 +116,22 @@ public abstract partial class PlatformPluginManager
     }
 
     /// <summary>
+    /// A Valvitix provider that shows its ads through one network, registered under a tag; its
+    /// answers are the manager's.
+    /// </summary>
+    protected ValvitixAdsProvider InitValvitixProvider(string tag, ValvitixBanner.InterestitialProvider providerName)
+    {
+        ValvitixAdsProvider provider = gameObject.AddComponent<ValvitixAdsProvider>();
+        provider.ProviderName = providerName;
+        provider.Initialize(transform, new string[0]);
+        provider.EndOfAdEvent += OnAdHide;
+        provider.EndOfMoreGamesEvent += EndOfMoreGames;
+        provider.AdFailEvent += () => OnAdFail("the provider failed");
+        adsProviders[tag] = provider;
+        return provider;
+    }
+
+    /// <summary>
     /// The free points show the rewarded videos of the video providers by the config's video
     /// sequences (variant = sequence) and their answers are the manager's.
     /// </summary>
@@ -125,6 +147,18 @@ public abstract partial class PlatformPluginManager
         freePoints.VideoWatchedWithSuccessEvent += OnVideoWatchedSuccess;
         freePoints.VideoWatchingCaneceledEvent += OnVideoWatchingCaneceled;
         freePoints.FailWhileWathchingVideoEvent += OnFailWhileWathchingVideo;
+    }
+
+    /// <summary>
+    /// A return from one of the platform's own native screens, counted in the semafor, is not a
+    /// resume from the background: it is taken off the count instead.
+    /// </summary>
+    protected bool IsReturnFromNativeScreen(bool pause, Semafor nativeScreens)
+    {
+        if (pause || !nativeScreens.IsBlocked())
+            return false;
+        nativeScreens.Unblock();
+        return true;
     }
 
     protected bool ShowMoreGamesByProvider(Ad ad)

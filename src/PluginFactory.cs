@@ -13,10 +13,25 @@ public static class PluginFactory
 			PluginHelper.DLog("PluginFactory: EditorPluginManager for " + Application.platform);
 			return Create<EditorPluginManager>();
 		}
+		if (Application.platform == RuntimePlatform.Android && PluginManager.Instance().StoreType == Config.StoreType.AMAZON)
+		{
+			PluginHelper.DLog("PluginFactory: AmazonPluginManager");
+			return Create<AmazonPluginManager>();
+		}
 		if (Application.platform == RuntimePlatform.Android)
 		{
 			PluginHelper.DLog("PluginFactory: AndroidPluginManager");
 			return Create<AndroidPluginManager>();
+		}
+		if (Application.platform == RuntimePlatform.BlackBerryPlayer)
+		{
+			PluginHelper.DLog("PluginFactory: BlackBerryPluginManager");
+			return Create<BlackBerryPluginManager>();
+		}
+		if (Application.platform == RuntimePlatform.WP8Player)
+		{
+			PluginHelper.DLog("PluginFactory: WPPluginManager");
+			return Create<WPPluginManager>();
 		}
 		if (Application.platform == RuntimePlatform.IPhonePlayer)
 		{

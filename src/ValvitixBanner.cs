@@ -7,7 +7,7 @@ using UnityEngine;
 /// Ad component whose Awake points the shared static instance at the scene object named
 /// ValvitixSingleton, which may be a different component than this one.
 /// </summary>
-public class ValvitixBanner : MonoBehaviour {
+public partial class ValvitixBanner : MonoBehaviour {
 	public enum InterestitialProvider {
 		AM,
 		RM,
@@ -18,7 +18,11 @@ public class ValvitixBanner : MonoBehaviour {
 		MM,
 		BP,
 		AL,
-		whatever
+		whatever,
+		Amazon,
+		// The names the Amazon manager uses for AM and CB.
+		AdMob = AM,
+		Chartboost = CB
 	}
 	public InterestitialProvider interestitialProvider;
 

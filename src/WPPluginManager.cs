@@ -87,4 +87,20 @@ public class WPPluginManager : PlatformPluginManager
             base.InitAdProviders();
         }
     }
+
+    /// <summary>
+    /// Ads go to the provider of the ad's tag; without the platform's providers none is shown.
+    /// </summary>
+    protected override bool TryShowAd(Ad ad)
+    {
+        return ShowByProvider(ad, null);
+    }
+
+    protected override bool TryShowMoreGames(Ad ad)
+    {
+        return ShowMoreGamesByProvider(ad);
+    }
+
+    public override bool IsAchievementReached(string achievementId) { return false; }
+    public override string GetAppLink() { return ""; }
 }

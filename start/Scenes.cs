@@ -8,6 +8,9 @@ namespace Start
 {
 	public static class Scenes
 	{
+		/// <summary>The store the Init scene's plugin manager sells through (its inspector value).</summary>
+		public static Config.StoreType StoreType = Config.StoreType.GOOGLE;
+
 		/// <summary>The scene the game starts with.</summary>
 		public const string First = "Init";
 
@@ -93,7 +96,7 @@ namespace Start
 			pluginManager.AddComponent<DontDestroyOnLoad>();
 			P31PluginManager manager = pluginManager.AddComponent<P31PluginManager>();
 			manager.AppId = "-1";
-			manager.StoreType = Config.StoreType.GOOGLE;
+			manager.StoreType = StoreType;
 			manager.FileExtenstionCode = "Scores";
 			pluginManager.AddComponent<RespawnLabel>();
 

@@ -23,7 +23,7 @@ namespace Game.Tests
 			return File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "start", name));
 		}
 
-		public static string Run(string script, string platform = null, string data = null)
+		public static string Run(string script, string platform = null, string data = null, string store = null)
 		{
 			data = data ?? NewDataFolder();
 			string scriptFile = Path.Combine(data, "script.txt");
@@ -39,6 +39,11 @@ namespace Game.Tests
 			{
 				start.ArgumentList.Add("--platform");
 				start.ArgumentList.Add(platform);
+			}
+			if (store != null)
+			{
+				start.ArgumentList.Add("--store");
+				start.ArgumentList.Add(store);
 			}
 			start.ArgumentList.Add("--data");
 			start.ArgumentList.Add(data);

@@ -1,0 +1,88 @@
+using System.IO;
+using Start;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// The Amazon, BlackBerry and Windows Phone managers boot from their config blocks and route to
+	/// their providers.
+	/// </summary>
+	public class PlatformTests
+	{
+		[Fact]
+		public void AmazonStoreRefusesThePurchaseAndItsAdNetworkShowsTheFirstInterstitial()
+		{
+			string output = GameRun.Run(GameRun.StartScript("stores.txt"), "Android", store: "AMAZON");
+
+			BootTests.InOrder(output,
+				"PM: PluginFactory: AmazonPluginManager",
+				"PM: Provider amz: AmazonAdsProvider",
+				"PM: Plugin manager is ready",
+				"Etcetera: Yes clicked",
+				"AmazonIAP: iap_level_all not paid",
+				"Etcetera: Buying iap_level_all [OK]",
+				"PM: Ad Will be [amz,1]",
+				"AmazonAds: interstitial shown",
+				"AmazonAds: interstitial closed",
+				"PM: EndOfAd");
+			Assert.DoesNotContain("leaderboards shown", output);
+		}
+
+		[Fact]
+		public void AmazonRankIsAskedOfGameCircle()
+		{
+			StringWriter output = new StringWriter();
+			Scenes.StoreType = Config.StoreType.AMAZON;
+			try
+			{
+				Host host = new Host(output, "Android", GameRun.NewDataFolder());
+				host.Run(new[] { "wait 60" });
+				PluginManager.GetWorldRank("leaderboard_Normal");
+				host.Run(new[] { "wait 2", "quit" });
+			}
+			finally
+			{
+				Scenes.StoreType = Config.StoreType.GOOGLE;
+			}
+
+			BootTests.InOrder(output.ToString(),
+				"GameCircle: signed in",
+				"GameCircle: no score on leaderboard_Normal");
+		}
+
+		[Fact]
+		public void BlackBerryGameServicesStoreAndAdNetworkServeTheGame()
+		{
+			string output = GameRun.Run(GameRun.StartScript("stores.txt"), "BlackBerryPlayer");
+
+			BootTests.InOrder(output,
+				"PM: PluginFactory: BlackBerryPluginManager",
+				"PM: !!!!!XML NAME = blackberry",
+				"PM: Provider bb: BlackBerryAdsProvider",
+				"PM: Plugin manager is ready",
+				"PlayGameServices: leaderboards shown",
+				"Etcetera: Yes clicked",
+				"BlackBerry Payment: iap_level_all not paid",
+				"PlayGameServices: score 3 submitted to leaderboard_Normal",
+				"PM: Ad Will be [bb,1]",
+				"BlackBerry Ads: interstitial bb-zone-1 shown",
+				"BlackBerry Ads: interstitial closed",
+				"PM: EndOfAd");
+		}
+
+		[Fact]
+		public void WindowsPhoneHasNoProvidersSoItsInterstitialFails()
+		{
+			string output = GameRun.Run(GameRun.StartScript("wp.txt"), "WP8Player");
+
+			BootTests.InOrder(output,
+				"PM: PluginFactory: WPPluginManager",
+				"PM: !!!!!XML NAME = wp",
+				"PM: Plugin manager is ready",
+				"PM: Ad Will be [adm,12]",
+				"PM: No provider for [adm,12]",
+				"PM: Ad fail: there is no ad");
+		}
+	}
+}

@@ -55,7 +55,8 @@ public class BubbleAd : MonoBehaviour {
 
 	public void Init(string tagAd, Texture2D tex)
     {
-
+		this.tagAd = tagAd;
+		icon.renderer.material.mainTexture = tex;
 	}
 	
 	// Update is called once per frame
@@ -115,7 +116,9 @@ public class BubbleAd : MonoBehaviour {
 	/// </summary>
 	public void ClickBubble()
     {
-		
+		clicked = true;
+		Debug.Log("BubbleAd: " + name + " (" + tagAd + ") touched");
+		OnEndOfBubble(this);
 	}
 	
 	/// <summary>
@@ -141,11 +144,14 @@ public class BubbleAd : MonoBehaviour {
 
 	public void ShowBubble()
     {
-		
+		show = true;
+		gameObject.SetActive(true);
+		Debug.Log("BubbleAd: " + name + " shows " + tagAd);
 	}
 	
 	public void HideBubble(){
-		
+		show = false;
+		gameObject.SetActive(false);
 	}
 	
 }

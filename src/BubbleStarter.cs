@@ -37,13 +37,18 @@ public class BubbleStarter : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-
-
+		instance = this;
+		bubbleCamera = Camera.main;
+		WaitForPluginManager();
 	}
 
 	private void WaitForPluginManager()
 	{
-
+		// The starter takes touches once the plugin manager can show the bubbles.
+		if (PluginManager.Instance() != null && PluginManager.Instance().IsPluginInited)
+			ShowStarter();
+		else
+			Invoke("WaitForPluginManager", 1f);
 	}
 
     private void SpawnNewBubble(Texture2D tex)
@@ -53,17 +58,31 @@ public class BubbleStarter : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-
+		if (!isShowed || !Input.GetMouseButtonDown(0))
+			return;
+		myray = bubbleCamera.ScreenPointToRay(Input.mousePosition);
+		if (Physics.Raycast(myray, out hitField) && hitField.collider.gameObject == gameObject)
+		{
+			if (starterActive)
+				DeactivateStarter();
+			else
+				ActivateStarter();
+		}
 	}
 
     private void ActivateStarter()
     {
-
+		starterActive = true;
+		Debug.Log("BubbleStarter: starts the bubbles");
+		((BubblesManager)FindObjectOfType(typeof(BubblesManager))).SpawPoint = spawnPoint;
+		PluginManager.ShowInteractiveAd();
 	}
 
     private void DeactivateStarter()
     {
-
+		starterActive = false;
+		Debug.Log("BubbleStarter: hides the bubbles");
+		PluginManager.HideInteractiveAd();
 	}
 	
 	void OnGUI()

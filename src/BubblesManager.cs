@@ -91,20 +91,27 @@ public class BubblesManager : MonoBehaviour {
 
     public void InitParameters(int bubblesCount, Queue<string> tagsSequence)
     {
-
+		maxBubbles = bubblesCount;
+		tags = tagsSequence;
+		collisionArray = new bool[bubblesCount, bubblesCount];
 	}
 
     public void StartBubbles()
     {
-
+		bubblesActive = true;
+		spawnTicket = 0;
+		TrySpawnNewBubble();
 	}
 
 	/// <summary>
-	/// destroys all bubbles
+	/// hides all bubbles
 	/// </summary>
     public void EndBubbles()
     {
-
+		bubblesActive = false;
+		foreach (BubbleAd bubble in bubbles)
+			bubble.HideBubble();
+		Debug.Log("BubblesManager: bubbles hidden");
 	}
 
     private void  OnWasFinished()
@@ -116,7 +123,7 @@ public class BubblesManager : MonoBehaviour {
 
     private void EndOfBubble(BubbleAd bubble)
     {
-
+		ResetParams(bubble);
 	}
 
 	private void SpawnNewBubble(string tag){
@@ -130,7 +137,13 @@ public class BubblesManager : MonoBehaviour {
 	/// <param name="tag">ad tag</param>
 	private void SpawnNewBubble(string tag, bool adCached)
 	{
-
+		BubbleAd bubble = bubbles.Find(b => !b.gameObject.activeSelf);
+		bubble.Init(tag, (Texture2D)Resources.Load(tag, typeof(Texture2D)));
+		bool left = spawnPoint == BubbleCorner.left_top || spawnPoint == BubbleCorner.left_bottom;
+		bool bottom = spawnPoint == BubbleCorner.left_bottom || spawnPoint == BubbleCorner.right_bottom;
+		bubble.transform.position = bubbleCamera.ViewportToWorldPoint(new Vector3(left ? 0.1f : 0.9f, bottom ? 0.1f : 0.9f,
+			transform.position.z - bubbleCamera.transform.position.z));
+		bubble.ShowBubble();
 	}
 
     /// <summary>
@@ -144,11 +157,16 @@ public class BubblesManager : MonoBehaviour {
 	/// <param name="bubble"></param>
 	private void ResetParams(BubbleAd bubble)
 	{
-
+		bubble.HideBubble();
 	}
 
     private void TrySpawnNewBubble() {
-
+		// A new bubble comes only while fewer than maxBubbles are shown; the tags take turns.
+		if (bubbles.FindAll(b => b.gameObject.activeSelf).Count >= maxBubbles)
+			return;
+		string tag = tags.Dequeue();
+		tags.Enqueue(tag);
+		SpawnNewBubble(tag);
 	}
 
     private void SpawnNewBubbleIfCached()
@@ -158,13 +176,13 @@ public class BubblesManager : MonoBehaviour {
 
 	// Use this for initialization
 	void Awake () {
-
-		
+		foreach (BubbleAd bubble in bubbles)
+			bubble.EndOfbubbleEvent += EndOfBubble;
 	}
 	
 	public void BubbleHitted(BubbleAd bubble)
 	{
-
+		bubble.ClickBubble();
 	}
 	
 	private void ShakeBubbles() {
@@ -173,7 +191,14 @@ public class BubblesManager : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-
+		if (!bubblesActive)
+			return;
+		GetInput();
+		if (++spawnTicket >= spawnAfterTicket)
+		{
+			spawnTicket = 0;
+			TrySpawnNewBubble();
+		}
 	}
 	
 	private void CheckBubbleCollision(BubbleAd bubble, int bubbleNumber)
@@ -192,7 +217,16 @@ public class BubblesManager : MonoBehaviour {
 
     private void GetInput()
     {
-
+		if (Input.GetMouseButtonDown(0))
+		{
+			touchStartTime = Time.time;
+			CreateRayCastOnBubbles();
+		}
+		if (Input.GetMouseButtonUp(0) && bubbleHitted)
+		{
+			bubbleHitted = false;
+			BubbleHitted(bubbleHit);
+		}
 	}
 
     private void AdCached(string tag) {
@@ -204,7 +238,10 @@ public class BubblesManager : MonoBehaviour {
 
     private void CreateRayCastOnBubbles()
     {
-
+		RaycastHit hit;
+		bubbleHitted = Physics.Raycast(bubbleCamera.ScreenPointToRay(Input.mousePosition), out hit, Mathf.Infinity, 1 << bubbleLayer);
+		if (bubbleHitted)
+			bubbleHit = hit.collider.GetComponent<BubbleAd>();
 	}
 
 

@@ -9,6 +9,10 @@ public class Button : MonoBehaviour
 {
     public event Action Down;
     public event Action<Button> Pressed;
+    /// <summary>
+    /// The press of a touch held on the button, for the screens that take it by this name.
+    /// </summary>
+    public event Action<Button> HoldButtonEvent;
 
     protected virtual void Start()
     {
@@ -33,5 +37,7 @@ public class Button : MonoBehaviour
     {
         if (Pressed != null)
             Pressed(this);
+        if (HoldButtonEvent != null)
+            HoldButtonEvent(this);
     }
 }

@@ -11,6 +11,16 @@ public class CustomPluginAgent : MonoBehaviour {
     void Awake()
     {
         MenuManager.InstanceMenuOpened += HandleMenuOpened;
+        LevelEventController.GameFinished += HandleGameFinished;
+    }
+
+    /// <summary>
+    /// A finished level is the end of a match: Propeller is launched with its score, the stars
+    /// that the leaderboards get too.
+    /// </summary>
+    private void HandleGameFinished()
+    {
+        PluginManager.LaunchPropellerAferMatch(GameManager.Instance.Score.StarCount);
     }
 
     private void HandleMenuOpened(Menu obj)

@@ -15,6 +15,11 @@ public class EditorPluginManager : PlatformPluginManager
     /// </summary>
     protected Ad actualAd;
     protected Ad actualBanner;
+
+    /// <summary>
+    /// Propeller's tournaments are launched through this provider.
+    /// </summary>
+    protected PropellerSDKProvider propeller;
     #endregion
 
     #region Monobehaviour metods
@@ -145,6 +150,7 @@ public class EditorPluginManager : PlatformPluginManager
 
     public override void DisplayAppInStore(string appId)
     {
+        PluginHelper.DLog("Editor shows app " + appId + " in store");
     }
     /// <summary>
     /// Nothing was bought, so nothing is restored.
@@ -176,6 +182,26 @@ public class EditorPluginManager : PlatformPluginManager
 
     public override void GetChallengeCounts()
     {
+    }
+
+    public override bool LaunchPropeller()
+    {
+        return propeller.Launch();
+    }
+
+    public override bool LaunchPropellerAferMatch(int score)
+    {
+        return propeller.LaunchAfterMatch(score);
+    }
+
+    /// <summary>
+    /// The editor shows the house prompts in its OnGUI icon popup.
+    /// </summary>
+    public override bool ShowValvitixPrompt(string variant, bool now)
+    {
+        if (newValvitixPrompt == null)
+            newValvitixPrompt = CreateValvitixPrompt<EditorPopupWithIcon>();
+        return newValvitixPrompt.ShowPrompt(variant, now);
     }
     #endregion
 
@@ -219,6 +245,22 @@ public class EditorPluginManager : PlatformPluginManager
         return "";
     }
 
+    /// <summary>
+    /// The editor's device holds the apps that the config names in installedApps: the answer is
+    /// the apps asked about that are not installed.
+    /// </summary>
+    public override void CheckThatAppsAreInstalled(string[] appIds)
+    {
+        PMXmlValue installedApps;
+        string[] installed = localXML.TryGetValue("installedApps", out installedApps) ? installedApps.ToString().Split(',') : new string[0];
+        List<string> notInstalled = new List<string>();
+        foreach (string appId in appIds)
+            if (System.Array.IndexOf(installed, appId) < 0)
+                notInstalled.Add(appId);
+        PluginHelper.DLog("Editor has installed " + string.Join(", ", installed) + "; not installed: " + string.Join(", ", notInstalled.ToArray()));
+        OnCheckAppsInstalled(notInstalled.ToArray());
+    }
+
     #endregion
 
     #region Event Callback
@@ -235,7 +277,13 @@ public class EditorPluginManager : PlatformPluginManager
 
     protected override void InitUtilityProviders()
     {
-
+        propeller = CreateProvider<PropellerSDKProvider>();
+        propeller.FailEvent += OnPropellerFail;
+        propeller.EndGUIEvent += OnPropellerEndGUI;
+        propeller.StartMatchEvent += OnPropellerStartMatch;
+        propeller.UpdateChallengeCountEvent += OnPropellerUpdateChallengeCount;
+        propeller.FalseBackFromBackgroundEvent += OnFalseBackFromBackground;
+        propeller.Initialize(transform);
     }
 
     /// <summary>

@@ -55,11 +55,26 @@ public class IABubbles : MonoBehaviour, IInteractiveAd
 
     #region IInteractiveAd methods
 
+    public bool InProgress
+    {
+        get { return bubblesOn; }
+    }
+
     /// <summary>
     /// Init takes only the parent Transform.
     /// </summary>
     public void Init(Transform parent)
     {
+        transform.parent = parent;
+        sequnece = new AdSequenceReader(PlayerPrefs.GetString("bubblesSequence"));
+    }
+
+    public bool StartAd()
+    {
+        PrepareBubbleManager();
+        bubblesManager.StartBubbles();
+        bubblesOn = true;
+        return true;
     }
 
     /// <summary>
@@ -67,6 +82,8 @@ public class IABubbles : MonoBehaviour, IInteractiveAd
     /// </summary>
     public void EndAd()
     {
+        bubblesManager.EndBubbles();
+        bubblesOn = false;
     }
 
     #endregion
@@ -81,6 +98,12 @@ public class IABubbles : MonoBehaviour, IInteractiveAd
 
     private void PrepareBubbleManager()
     {
+        // The bubbles float in the scene's bubbles manager, one tag after the other of the sequence.
+        bubblesManager = (BubblesManager)FindObjectOfType(typeof(BubblesManager));
+        Queue<string> tags = new Queue<string>();
+        for (int i = 1; i <= sequnece.Size(); i++)
+            tags.Enqueue(sequnece.Ad(i).provider);
+        bubblesManager.InitParameters(tags);
     }
 
     #region Default bubbles logic

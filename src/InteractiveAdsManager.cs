@@ -35,11 +35,16 @@ public class InteractiveAdsManager : MonoBehaviour
 
     public void Initialize(Transform parent)
     {
+        interactiveAds = new Dictionary<string, IInteractiveAd>();
+        InitInteractiveAds();
+        foreach (IInteractiveAd ad in interactiveAds.Values)
+            ad.Init(parent);
+        ReadInteractiveAdsSequnece();
     }
 
     private void InitInteractiveAds()
     {
-
+        interactiveAds.Add("bubbles", new GameObject("IABubbles").AddComponent<IABubbles>());
     }
 
     /// <summary>
@@ -47,6 +52,7 @@ public class InteractiveAdsManager : MonoBehaviour
     /// </summary>
     private void ReadInteractiveAdsSequnece()
     {
+        interactiveAdsSequence = new AdSequenceReader(PlayerPrefs.GetString("interactiveAdsSequence"));
     }
 
     /// <summary>
@@ -58,6 +64,17 @@ public class InteractiveAdsManager : MonoBehaviour
 
     private void FinishActualAd()
     {
+        interactiveAds[actualAd.provider].EndAd();
+        actualAd = null;
+    }
+
+    /// <summary>
+    /// Shows the next interactive ad of the sequence; false when it does not start.
+    /// </summary>
+    public bool ShowInteractive()
+    {
+        actualAd = interactiveAdsSequence.GetAd();
+        return interactiveAds[actualAd.provider].StartAd();
     }
 
     /// <summary>
@@ -65,9 +82,12 @@ public class InteractiveAdsManager : MonoBehaviour
     /// </summary>
     public void ShowInteractive(Ad ad)
     {
+        actualAd = ad;
+        interactiveAds[actualAd.provider].StartAd();
     }
 
     public void HideInteractive()
     {
+        FinishActualAd();
     }
 }

@@ -32,18 +32,40 @@ public class MoreGamesXmlValue : PMXmlValue {
     #endregion
 
     #region Parsing methods
+    /// <summary>
+    /// The node is one entry of the config's more games: its name is the variant, its app children
+    /// the games.
+    /// </summary>
     public override void Parse(XmlNode node) {
-
+		LoadFromXml(node);
 	}
 
+    /// <summary>
+    /// Each app holds its store id, title and text, and an icon url where it has an icon.
+    /// </summary>
     void LoadFromXml(XmlNode node) {
-
+		variant = node.Name;
+		apps = new List<MGApp>();
+		foreach (XmlNode app in node.SelectNodes("app")) {
+			string appid = app["appid"].InnerText;
+			string title = app["title"].InnerText;
+			string text = app["text"].InnerText;
+			if (app["iconUrl"] != null)
+				apps.Add(new MGApp(appid, title, text, true, app["iconUrl"].InnerText));
+			else
+				apps.Add(new MGApp(appid, title, text));
+		}
 	}
     #endregion
 
     #region Textures loading
+    /// <summary>
+    /// The list is drawn as OnGUI captions without icons, so no icon is waited for and the games
+    /// are ready at once.
+    /// </summary>
     void PrepareResources() {
-
+		loadingInProgress = true;
+		AllResourcesReady();
 	}
 	
 	private void OnResourceLoaded(UnityEngine.Object obj, string tag) {
@@ -55,15 +77,18 @@ public class MoreGamesXmlValue : PMXmlValue {
 	}
 	
 	private void AllResourcesReady() {
-
+		loadingInProgress = false;
+		OnMoreGamesLoaded(apps);
 	}
 
     public void LoadResources() {
-
+		if (!loadingInProgress)
+			PrepareResources();
 	}
 
     public void ReleaseResources() {
-
+		loadingResources.Clear();
+		loadingInProgress = false;
 	}
 	#endregion
 
@@ -78,17 +103,34 @@ public class MGApp {
 	
 	string appid;
 	string title;
+	string text;
 	string iconUrl;
 
     #region Constructors
 
-    public MGApp(string appid, string title, string text){}
-	public MGApp(string appid, string title, string text, bool useIcon){}
-	public MGApp(string appid, string title, string text, bool useIcon, bool getIconFromItunes){}
-	public MGApp(string appid, string title, string text, bool useIcon, string iconUrl){}
+    /// <summary>
+    /// The app's tag is its store id. An icon is taken only from its url: one from iTunes comes
+    /// through IconUrl once it is known.
+    /// </summary>
+    public MGApp(string appid, string title, string text){
+		this.tag = appid;
+		this.appid = appid;
+		this.title = title;
+		this.text = text;
+	}
+	public MGApp(string appid, string title, string text, bool useIcon) : this(appid, title, text){}
+	public MGApp(string appid, string title, string text, bool useIcon, bool getIconFromItunes) : this(appid, title, text, useIcon){}
+	public MGApp(string appid, string title, string text, bool useIcon, string iconUrl) : this(appid, title, text, useIcon){
+		if (useIcon)
+			this.iconUrl = iconUrl;
+	}
     #endregion
     /// <summary>
     /// Write-only; the value cannot be read back through this property.
     /// </summary>
-    public string IconUrl { set{}}
+    public string IconUrl { set{ iconUrl = value; }}
+
+	public string AppId { get { return appid; } }
+	public string Title { get { return title; } }
+	public string Text { get { return text; } }
 }

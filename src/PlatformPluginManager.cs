@@ -685,9 +685,15 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
                 PluginHelper.DLog("more games inhouse games are shown");
                 // This is the in-house list fallback. Touches are disabled only on device; the
                 // editor keeps its input.
-                new GameObject("MoreGamesUI").AddComponent<MoreGamesUI>().MoreGamesData = moreGames;
+                // Its close ends the more games as a provider's does, and gives the touches back.
+                MoreGamesUI moreGamesUI = new GameObject("MoreGamesUI").AddComponent<MoreGamesUI>();
+                moreGamesUI.MoreGamesData = moreGames;
+                moreGamesUI.EndOfMoreGamesEvent += EndOfMoreGames;
                 if (!Application.isEditor)
+                {
                     OnDisableAllTouches();
+                    moreGamesUI.EndOfMoreGamesEvent += OnEnableAllTouches;
+                }
                 OnAdShow();
             }
             else
@@ -780,6 +786,7 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
         if (!isInteractiveAdActive)
         {
             interactiveAdsManager = new InteractiveAdsManager();
+            interactiveAdsManager.Initialize(transform);
             isInteractiveAdActive = true;
         }
 

@@ -218,6 +218,47 @@ public abstract partial class PlatformPluginManager
             xmlUpdateIntervalHours = (float)value.value;
         if (localXML.TryGetValue("doubleAdsOn", out value))
             doubleAdsOn = (bool)value.value;
+        ReadMoreGames();
+        ReadPrompts();
+    }
+
+    /// <summary>
+    /// The config's house prompts: each entry of prompts, under its variant, is read again from
+    /// its own XML.
+    /// </summary>
+    private void ReadPrompts()
+    {
+        newPrompts = new Dictionary<string, ValvitixPromptXmlValue>();
+        PMXmlValue entries;
+        if (!localXML.TryGetValue("prompts", out entries))
+            return;
+        foreach (KeyValuePair<string, PMXmlValue> pair in Main.Map(entries))
+        {
+            System.Xml.XmlDocument entry = new System.Xml.XmlDocument();
+            entry.LoadXml(System.Text.Encoding.UTF8.GetString(pair.Value.data));
+            ValvitixPromptXmlValue prompt = new ValvitixPromptXmlValue();
+            prompt.Parse(entry.DocumentElement);
+            newPrompts[pair.Key] = prompt;
+        }
+    }
+
+    /// <summary>
+    /// The config's in-house more games: each entry of moreGames is read again from its own XML.
+    /// </summary>
+    private void ReadMoreGames()
+    {
+        moreGames = new Dictionary<string, MoreGamesXmlValue>();
+        PMXmlValue entries;
+        if (!localXML.TryGetValue("moreGames", out entries))
+            return;
+        foreach (KeyValuePair<string, PMXmlValue> pair in Main.Map(entries))
+        {
+            System.Xml.XmlDocument entry = new System.Xml.XmlDocument();
+            entry.LoadXml(System.Text.Encoding.UTF8.GetString(pair.Value.data));
+            MoreGamesXmlValue games = new MoreGamesXmlValue();
+            games.Parse(entry.DocumentElement);
+            moreGames[pair.Key] = games;
+        }
     }
 
     protected string getEditorConfig()
@@ -245,9 +286,50 @@ public abstract partial class PlatformPluginManager
     }
 
     public virtual bool IsOptimizationOn() { return false; }
-    public virtual bool ShowInteractiveAd() { return false; }
-    public virtual bool ShowValvitixPrompt(bool now) { return false; }
+
+    /// <summary>
+    /// The next interactive ad of the config's sequence, through the manager that
+    /// ShowInteractiveAdWithVariant would create.
+    /// </summary>
+    public virtual bool ShowInteractiveAd()
+    {
+        if (!isInteractiveAdActive)
+        {
+            interactiveAdsManager = new InteractiveAdsManager();
+            interactiveAdsManager.Initialize(transform);
+            isInteractiveAdActive = true;
+        }
+        return interactiveAdsManager.ShowInteractive();
+    }
+
     public virtual bool ShowValvitixPrompt(string variant, bool now) { return false; }
+
+    /// <summary>
+    /// The first variant of the config's prompts that shows.
+    /// </summary>
+    public virtual bool ShowValvitixPrompt(bool now)
+    {
+        if (!isXMLReaded)
+            return false;
+        foreach (string variant in newPrompts.Keys)
+            if (ShowValvitixPrompt(variant, now))
+                return true;
+        return false;
+    }
+
+    /// <summary>
+    /// The house prompts of the config on their own child object, shown through the platform's
+    /// icon popup T beside them; the prompt's touches are the manager's.
+    /// </summary>
+    protected NewValvitixPrompt CreateValvitixPrompt<T>() where T : MonoBehaviour, IPopupWithIcon
+    {
+        NewValvitixPrompt prompt = CreateProvider<NewValvitixPrompt>();
+        prompt.gameObject.AddComponent<T>();
+        prompt.Initialize(transform, newPrompts);
+        prompt.DisableAllTouchesEvent += OnDisableAllTouches;
+        prompt.EnableAllTouchesEvent += OnEnableAllTouches;
+        return prompt;
+    }
     public virtual bool InappBoughtForRealMoney(string key) { return IsInappBought(key); }
     public virtual bool IsInappLock(string key) { return !IsInappBought(key); }
     public virtual bool IsInReview() { return false; }

@@ -360,6 +360,11 @@ public class PluginManager : MonoBehaviour {
 		platformPluginManager.VideoWatchedWithSuccessEvent += OnVideoWatchedSuccess;
 		platformPluginManager.FailWhileWathchingVideoEvent += OnFailWhileWathchingVideo;
 		platformPluginManager.BackFromBackgroundEvent += OnBackFromBackground;
+		platformPluginManager.CheckAppsInstalledEvent += OnCheckAppsInstalled;
+		platformPluginManager.PropellerFailEvent += OnPropellerFail;
+		platformPluginManager.PropellerEndGUIEvent += OnPropellerEndGUI;
+		platformPluginManager.PropellerStartMatchEvent += OnPropellerStartMatch;
+		platformPluginManager.PropellerUpdateChallengeCountEvent += OnPropellerUpdateChallengeCount;
 	}
 
 #endregion
@@ -580,6 +585,20 @@ public class PluginManager : MonoBehaviour {
 
 	private void unlockAllAds() {
 		platformPluginManager.UnlockAllAds();
+	}
+#endregion
+
+#region Propeller
+	/// <summary>
+	/// Propeller's tournaments, and its screen with the result after a match; false where the
+	/// platform has no Propeller.
+	/// </summary>
+	public static bool LaunchPropeller() {
+		return PluginManager.instance != null && PluginManager.instance.platformPluginManager.LaunchPropeller();
+	}
+
+	public static bool LaunchPropellerAferMatch(int score) {
+		return PluginManager.instance != null && PluginManager.instance.platformPluginManager.LaunchPropellerAferMatch(score);
 	}
 #endregion
 
@@ -989,6 +1008,20 @@ public class PluginManager : MonoBehaviour {
 	
 	private void checkThatAppsAreInstalled(string[] appIds) {
 		platformPluginManager.CheckThatAppsAreInstalled(appIds);
+	}
+
+	/// <summary>
+	/// The partner apps the game checks, and the first of them that is not installed.
+	/// </summary>
+	public InstalledAppsBase InstalledAppsBase {
+		get { return InstalledAppsBase.Instance; }
+	}
+
+	/// <summary>
+	/// A promoted app is opened at its page in the store.
+	/// </summary>
+	public void RunApplication(string appId) {
+		platformPluginManager.DisplayAppInStore(appId);
 	}
 	
 #region VideoForCoin

@@ -31,5 +31,10 @@ public enum PrefNamesInt
 	RateMeCompleted,
 	collected_coins,
 	finished_level_count_since_game_launched_without_atr_consent,
-	total_coins
+	total_coins,
+	number_of_games_to_show_new_game_promo,
+	promo_modulo,
+	finished_levels_in_a_row,
+	age_gate_passed,
+	level_played
 }

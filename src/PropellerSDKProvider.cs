@@ -30,15 +30,35 @@ public class PropellerSDKProvider : MonoBehaviour
 	#endregion
 
 	#region PRIVATE METHODS
-	private void OnFail(){}
+	private void OnFail()
+	{
+		if (FailEvent != null)
+			FailEvent();
+	}
 
-	private void OnEndGUI(){}
+	private void OnEndGUI()
+	{
+		if (EndGUIEvent != null)
+			EndGUIEvent();
+	}
 
-	private void OnStartMatch(){}
+	private void OnStartMatch()
+	{
+		if (StartMatchEvent != null)
+			StartMatchEvent();
+	}
 
-	private void OnUpdateChallengeCount(int count){}
+	private void OnUpdateChallengeCount(int count)
+	{
+		if (UpdateChallengeCountEvent != null)
+			UpdateChallengeCountEvent(count);
+	}
 	
-	private void OnFalseBackFromBackground(){}
+	private void OnFalseBackFromBackground()
+	{
+		if (FalseBackFromBackgroundEvent != null)
+			FalseBackFromBackgroundEvent();
+	}
 	#endregion
 	
 	#region PUBLIC METHODS
@@ -47,6 +67,8 @@ public class PropellerSDKProvider : MonoBehaviour
 	/// </summary>
 	public void Initialize (Transform parent)
 	{
+		transform.parent = parent;
+		Initialize();
 	}
 
 	/// <summary>
@@ -54,12 +76,54 @@ public class PropellerSDKProvider : MonoBehaviour
 	/// </summary>
 	private void SetEvents ()
 	{
+		propellerListener = new PropellerListener();
+		propellerListener.CompletedWithMatchEvent += SdkCompletedWithMatch;
+		propellerListener.CompletedWithExitEvent += SdkCompletedWithExit;
+		propellerListener.FailedEvent += SdkFailed;
+		propellerListener.SocialLoginEvent += SdkSocialLogin;
+		propellerListener.SocialInviteEvent += SdkSocialInvite;
+		propellerListener.SocialShareEvent += SdkSocialShare;
 	}
 	
 	/*
 	 * Initial Propeller SDK
 	 */
-	public void Initialize (){}
+	public void Initialize ()
+	{
+		SetEvents();
+		PropellerSDK.Instance().Initialize(propellerListener);
+	}
+
+	/*
+	 * Launch Propeller
+	 */
+	public bool Launch ()
+	{
+		Debug.Log("PropellerSDKProvider: launching Propeller");
+		OnFalseBackFromBackground();
+		PropellerSDK.Instance().Launch();
+		return true;
+	}
+
+	/*
+	 * Launch Propeller with the result of the match
+	 */
+	public bool LaunchAfterMatch (int score)
+	{
+		Debug.Log("PropellerSDKProvider: launching Propeller after the match, score " + score);
+		// The match Propeller started, where one is being played.
+		Dictionary<string, object> matchResult = new Dictionary<string, object>();
+		if (matchIsActive)
+		{
+			matchResult["tournamentid"] = tournamentId;
+			matchResult["matchid"] = matchId;
+		}
+		matchResult["score"] = score;
+		matchIsActive = false;
+		OnFalseBackFromBackground();
+		PropellerSDK.Instance().LaunchWithMatchResult(matchResult);
+		return true;
+	}
 
 	/*
 	 * Get Propeller Challenge Count
@@ -84,21 +148,39 @@ public class PropellerSDKProvider : MonoBehaviour
 	/*
 	 * SDK Completed With Exit
 	 */
-	public void SdkCompletedWithExit(){}
+	public void SdkCompletedWithExit()
+	{
+		Debug.Log("PropellerSDKProvider: Propeller closed");
+		OnEndGUI();
+	}
 
 	/*
 	 * SDK Completed With Match
 	 */
-	public void SdkCompletedWithMatch(Dictionary<string, string> matchInfo){}
+	public void SdkCompletedWithMatch(Dictionary<string, string> matchInfo)
+	{
+		tournamentId = matchInfo["tournamentid"];
+		matchId = matchInfo["matchid"];
+		matchIsActive = true;
+		Debug.Log("PropellerSDKProvider: match " + matchId + " of " + tournamentId + " starts");
+		OnStartMatch();
+	}
 
 	/*
 	 * SDK Failed
 	 */
-	public void SdkFailed(string reason){}
+	public void SdkFailed(string reason)
+	{
+		Debug.Log("PropellerSDKProvider: Propeller failed: " + reason);
+		OnFail();
+	}
 
 	/*
 	 * Challenge Count Updated
 	 */
-	public void ChallengeCountUpdated(int count){}
+	public void ChallengeCountUpdated(int count)
+	{
+		OnUpdateChallengeCount(count);
+	}
 	#endregion
 }

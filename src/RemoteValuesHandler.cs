@@ -15,4 +15,13 @@ public class RemoteValuesHandler
 		PlayerPrefs.SetInt(fullVersionKey, 1);
 		Debug.Log("RemoteValuesHandler: full version");
 	}
+
+	/// <summary>
+	/// A remote value by its key, kept in the player prefs like the full version; empty where
+	/// none was given.
+	/// </summary>
+	public string GetValue(string key)
+	{
+		return PlayerPrefs.GetString(key);
+	}
 }

@@ -52,7 +52,7 @@ public class ShowInMode : MonoBehaviour{
 
     private void HandleTouchUp(ObserverTouch touch)
     {
-        PluginManager.Instance().RunApplication(touch.appID);
+        PluginManager.Instance().RunApplication(currentObject.appID);
         ShowElement();
     }
 

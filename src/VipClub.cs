@@ -30,8 +30,8 @@ public class VipClub : MonoBehaviour
     public float maxTextWidth;          // Ограничение шрифта на максималку - чтоб дальше него не улетал
     
     // Вспомогателные переменные для работы
-    private readonly string vipCheckUrl = "http://vip.example/files/ads-supplements/vip.php";
-    private readonly string url = "http://vip.example/files/ads-supplements/vip_mailer_listener.php?confirm=1&jkid=";                          // Урл отсылки емеила
+    public string vipCheckUrl = "http://vip.example/files/ads-supplements/vip.php";
+    public string url = "http://vip.example/files/ads-supplements/vip_mailer_listener.php?confirm=1&jkid=";                          // Урл отсылки емеила
     private readonly string xmlVipKey = "usermail";     // Обозначение этого поля в XML, чтоб разделить с IncentLandManager
     private readonly string tooLongAppendix = "...";    // Расширение для полей ввода
     private TouchScreenKeyboard keyboard;
@@ -49,9 +49,9 @@ public class VipClub : MonoBehaviour
     
     void Awake()
     {
-        // Если не инициализировано - инициализируем
+        // Если не инициализировано - инициализируем; "inited" или уже введённый емеил - закрываем
         string savedValue = PlayerPrefs.GetString(xmlVipKey);
-        if (savedValue == "inited")
+        if (!string.IsNullOrEmpty(savedValue))
         {
             ((ElvoVik.IncentsLander.IncentLandManager) transform.parent.parent.GetComponent("IncentLandManager")).HandleThanksClosePressed();
         }
@@ -100,6 +100,84 @@ public class VipClub : MonoBehaviour
     /// </summary>
     private void Init()
     {
+        realText = "";
+        ShowText();
+        DisableSendButton();
+
+        textField.HoldButtonEvent += HandleSkipButtonButtonPressed;
+        sendButton.HoldButtonEvent += HandleSendButtonButtonPressed;
+        skipButton.HoldButtonEvent += HandleSkipButtonButtonPressed;
+
+        OpenKeyboard();
+    }
+
+    /// <summary>
+    /// The keyboard for the e-mail, starting from the text entered so far
+    /// </summary>
+    private void OpenKeyboard()
+    {
+        keyboard = TouchScreenKeyboard.Open(realText, TouchScreenKeyboardType.EmailAddress);
+        isHandlingKeyboard = true;
+        Debug.Log("VipClub: keyboard open for the e-mail");
+    }
+
+    /// <summary>
+    /// Follows the keyboard: once it is done, a correct e-mail lets (4) be pressed, a wrong one
+    /// opens the keyboard again
+    /// </summary>
+    void Update()
+    {
+        if (!isHandlingKeyboard)
+        {
+            return;
+        }
+
+        realText = keyboard.text;
+        ShowText();
+        if (!keyboard.done)
+        {
+            return;
+        }
+
+        isHandlingKeyboard = false;
+        if (IsMailCorrect(realText.Replace(" ", "")))
+        {
+            Debug.Log("VipClub: e-mail " + realText + " entered");
+            EnableSendButton();
+        }
+        else
+        {
+            Debug.Log("VipClub: '" + realText + "' is no e-mail, the keyboard opens again");
+            OpenKeyboard();
+        }
+    }
+
+    /// <summary>
+    /// Shows the entered text in (1), cut at maxTextWidth characters with the appendix; while
+    /// nothing is entered, the grey hint
+    /// </summary>
+    private void ShowText()
+    {
+        if (string.IsNullOrEmpty(realText))
+        {
+            visibleText = "Your email...";
+            textMail.foreColor = Color.gray;
+        }
+        else
+        {
+            visibleText = realText.Length > maxTextWidth ? realText.Substring(0, (int)maxTextWidth) + tooLongAppendix : realText;
+            textMail.foreColor = Color.black;
+        }
+        textMail.text = visibleText;
+    }
+
+    /// <summary>
+    /// An e-mail has a name before its '@' and a domain with a dot after it
+    /// </summary>
+    private static bool IsMailCorrect(string email)
+    {
+        int at = email.IndexOf('@');
+        return at > 0 && email.LastIndexOf('.') > at + 1 && !email.EndsWith(".");
     }
 
     /// <summary>
@@ -113,6 +191,7 @@ public class VipClub : MonoBehaviour
         yield return www;
     
         isVipServerActive = !(string.IsNullOrEmpty(www.error));   // Существует только если сервер не работает
+        Debug.Log("VipClub: VIP server active: " + isVipServerActive);
     }
     
     /// <summary>
@@ -136,6 +215,7 @@ public class VipClub : MonoBehaviour
             WWW www = new WWW(url + email, form);
             
             yield return www;
+            Debug.Log("VipClub: " + email + (string.IsNullOrEmpty(www.error) ? " sent" : " not sent: " + www.error));
             
             // Запомнить емеил если скачали
             if (string.IsNullOrEmpty(www.error))
@@ -172,6 +252,7 @@ public class VipClub : MonoBehaviour
     /// </summary>
     private void DisableVIPForever()
     {
+        Debug.Log("VipClub: skipped for good");
         PlayerPrefs.SetString(xmlVipKey, "inited");
         
         ((ElvoVik.IncentsLander.IncentLandManager) transform.parent.parent.GetComponent("IncentLandManager")).HandleThanksClosePressed();
@@ -187,6 +268,10 @@ public class VipClub : MonoBehaviour
         {
             Debug.Log("Емеил correct, отправка");
             StartCoroutine(SendEmail(realText.Replace(" ", "")));
+        }
+        else
+        {
+            Debug.Log("VipClub: not sent: " + (mailCorrect ? "the VIP server is not active" : "no correct e-mail entered"));
         }
     }
     

@@ -72,6 +72,11 @@ namespace Start
 					float[] t = argument.Split(' ').Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
 					Input.acceleration = new Vector3(t[0], t[1], t[2]);
 					break;
+				case "type":
+					// Into the on-screen keyboard, then its Done key.
+					if (!TouchScreenKeyboard.Type(argument)) output.WriteLine("host: no keyboard open");
+					Frames(1);
+					break;
 				case "pause":
 					Engine.Broadcast("OnApplicationPause", true, true);
 					break;

@@ -26,6 +26,7 @@ namespace Start
 			LayerMask.Define("WarningArea", 10);
 			LayerMask.Define("Car", 11);
 			LayerMask.Define("CameraSettings", 12);
+			LayerMask.Define("Bubble", 13);
 			Engine.RegisterPrefab(LevelDataManager.vehiclePlacementID, VehiclePlacementPrefab);
 			Engine.RegisterPrefab("Elements/Waypoint", WaypointPrefab);
 			Engine.RegisterPrefab("Elements/EndZone", EndZonePrefab);
@@ -99,6 +100,7 @@ namespace Start
 			manager.StoreType = StoreType;
 			manager.FileExtenstionCode = "Scores";
 			pluginManager.AddComponent<RespawnLabel>();
+			pluginManager.AddComponent<CustomPluginAgent>();
 
 			GameObject statistics = new GameObject("GameStatistics");
 			statistics.AddComponent<DontDestroyOnLoad>();
@@ -117,6 +119,7 @@ namespace Start
 		static void MainMenu()
 		{
 			new GameObject("TouchDispatcher").AddComponent<ObserverTouchDispatcher>();
+			new GameObject("PromptHandler").AddComponent<PromptHandler>();
 			Command<MenuBackCommand>(Button<Button>(null, "BackButton", 5.5f, 4));
 
 			GameObject menus = new GameObject("Menus");
@@ -197,6 +200,66 @@ namespace Start
 			Command<LoadLevelCommand>(Button<Button>(levels, "Level3Button", 3, -2)).levelName = "Level3";
 
 			menus.AddComponent<MenuManager>().startMenu = "MainMenu";
+
+			// The promo panel, hidden until the debug control shows it.
+			Child(null, "PromoPanel", 0, 0);
+			new GameObject("ShowPromo").AddComponent<GUIShowPromo>();
+
+			VipClubLander();
+			BubbleAds();
+		}
+
+		/// <summary>
+		/// The incentive lander with the VIP club's e-mail page at the left edge: the e-mail text,
+		/// the field, the send button with its border and caption, and the skip button. The club's
+		/// server is the local stand-in.
+		/// </summary>
+		static void VipClubLander()
+		{
+			GameObject lander = new GameObject("IncentLander");
+			lander.AddComponent<ElvoVik.IncentsLander.IncentLandManager>();
+			GameObject page = Child(lander, "VipPage", 0, 0);
+			VipClub vip = Child(page, "VipClub", 0, 0).AddComponent<VipClub>();
+			vip.textMail = Child(vip.gameObject, "VipMailText", -6, 3.5f).AddComponent<exSpriteFont>();
+			vip.textField = Button<Button>(vip.gameObject, "VipTextField", -6, 2.5f);
+			vip.sendButton = Button<Button>(vip.gameObject, "VipSendButton", -6, 1);
+			vip.sendBorder = vip.sendButton.gameObject.AddComponent<exSpriteBorder>();
+			vip.sendFont = Child(vip.sendButton.gameObject, "VipSendCaption", 0, 0).AddComponent<exSpriteFont>();
+			vip.sendFont.text = "Send";
+			vip.skipButton = Button<Button>(vip.gameObject, "VipSkipButton", -6, -0.5f);
+			vip.maxTextWidth = 24;
+			vip.vipCheckUrl = VipServer.Address + "/files/ads-supplements/vip.php";
+			vip.url = VipServer.Address + "/files/ads-supplements/vip_mailer_listener.php?confirm=1&jkid=";
+		}
+
+		/// <summary>
+		/// The bubble ads: their starter in the lower left corner, touched to start and to hide them, and
+		/// the manager with its three bubbles, which rise from the lower right corner.
+		/// </summary>
+		static void BubbleAds()
+		{
+			GameObject starter = Child(null, "BubbleStarter", -6, -4.3f);
+			starter.AddComponent<BoxCollider>();
+			starter.AddComponent<BubbleStarter>().spawnPoint = BubbleCorner.right_bottom;
+			GameObject bubbles = new GameObject("Bubbles");
+			BubblesManager manager = bubbles.AddComponent<BubblesManager>();
+			manager.bubbleCamera = Camera.main;
+			manager.bubbleLayer = LayerMask.NameToLayer("Bubble");
+			manager.bubbles = new System.Collections.Generic.List<BubbleAd> { Bubble(bubbles, "Bubble1"), Bubble(bubbles, "Bubble2"), Bubble(bubbles, "Bubble3") };
+		}
+
+		/// <summary>A bubble, hidden until it is shown: its collider, its icon and its rise of one unit a second.</summary>
+		static BubbleAd Bubble(GameObject parent, string name)
+		{
+			GameObject go = Child(parent, name, 0, 0);
+			go.layer = LayerMask.NameToLayer("Bubble");
+			go.AddComponent<BoxCollider>().size = new Vector3(0.4f, 0.4f, 0.4f);
+			BubbleAd bubble = go.AddComponent<BubbleAd>();
+			bubble.icon = Child(go, name + "Icon", 0, 0);
+			bubble.icon.AddComponent<Renderer>();
+			go.AddComponent<BubbleMovment>().speed = 1;
+			go.SetActive(false);
+			return bubble;
 		}
 
 		/// <summary>A setting switch: on is 1 in the pref, off 0.</summary>
@@ -234,7 +297,7 @@ namespace Start
 			// The finish buttons wake before the menu manager closes their menu; the hint box after it.
 			GameObject menus = new GameObject("Menus");
 			GameObject finish = Child(menus, "FinishMenu", 0, 0);
-			finish.AddComponent<Menu>();
+			finish.AddComponent<GameMenu>();
 			Command<LoadNextLevelCommand>(Button<Button>(finish, "NextButton", -3, -2));
 			Command<RetryLevelCommand>(Button<Button>(finish, "RetryButton", 0, -2));
 			Child(menus, "PauseMenu", 0, 0).AddComponent<Menu>();

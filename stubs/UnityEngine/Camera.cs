@@ -27,6 +27,14 @@ namespace UnityEngine
 			return new Vector3(Screen.width * 0.5f + local.x * scale, Screen.height * 0.5f + local.y * scale, local.z);
 		}
 
+		/// <summary>The world point of a viewport point ((0, 0) lower left, (1, 1) upper right) at a depth in front of the camera.</summary>
+		public Vector3 ViewportToWorldPoint(Vector3 viewport)
+		{
+			float half = orthographic ? orthographicSize : Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad) * viewport.z;
+			float aspect = (float)Screen.width / Screen.height;
+			return transform.position + transform.rotation * new Vector3((viewport.x * 2 - 1) * half * aspect, (viewport.y * 2 - 1) * half, viewport.z);
+		}
+
 		public Ray ScreenPointToRay(Vector3 screen)
 		{
 			float half = orthographic ? orthographicSize : Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);

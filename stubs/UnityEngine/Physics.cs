@@ -213,12 +213,14 @@ namespace UnityEngine
 
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, float.PositiveInfinity); }
 
-		/// <summary>The nearest enabled collider of an active object that the ray meets.</summary>
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { return Raycast(ray, out hitInfo, maxDistance, ~0); }
+
+		/// <summary>The nearest enabled collider of an active object on one of the mask's layers that the ray meets.</summary>
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
 		{
 			hitInfo = new RaycastHit();
 			bool hit = false;
-			foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy))
+			foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy && (layerMask & (1 << o.layer)) != 0))
 				foreach (Collider c in go.GetComponents<Collider>())
 				{
 					float distance;

@@ -200,6 +200,7 @@ namespace UnityEngine
 		public Color color = Color.white;
 		public int renderQueue;
 		public Vector2 mainTextureScale = Vector2.one;
+		public Texture mainTexture;
 		public Color GetColor(string propertyName) { Color c; return colors.TryGetValue(propertyName, out c) ? c : Color.black; }
 		public void SetColor(string propertyName, Color value) { colors[propertyName] = value; }
 		public float GetFloat(string propertyName) { float f; return floats.TryGetValue(propertyName, out f) ? f : 0f; }
@@ -312,6 +313,22 @@ namespace UnityEngine
 			task = Fetch(url);
 		}
 
+		/// <summary>A POST of the form's fields.</summary>
+		public WWW(string url, WWWForm form)
+		{
+			this.url = url;
+			task = Post(url, form);
+		}
+
+		static async Task<string> Post(string url, WWWForm form)
+		{
+			Uri uri = new Uri(url);
+			if (!uri.IsLoopback) throw new InvalidOperationException("only loopback addresses are reached here");
+			HttpResponseMessage response = await client.PostAsync(uri, new FormUrlEncodedContent(form.fields)).ConfigureAwait(false);
+			response.EnsureSuccessStatusCode();
+			return await response.Content.ReadAsStringAsync().ConfigureAwait(false);
+		}
+
 		static async Task<string> Fetch(string url)
 		{
 			Uri uri = new Uri(url);
@@ -344,6 +361,14 @@ namespace UnityEngine
 		/// <summary>An image is not decoded: a loaded one is a blank texture.</summary>
 		public Texture2D texture { get { return isDone && error == null ? new Texture2D(1, 1) { name = url } : null; } }
 		public void Dispose() { }
+	}
+
+	/// <summary>The fields of a form that WWW posts.</summary>
+	public class WWWForm
+	{
+		internal readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
+
+		public void AddField(string fieldName, string value) { fields.Add(new KeyValuePair<string, string>(fieldName, value)); }
 	}
 
 	public static class Screen

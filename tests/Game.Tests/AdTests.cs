@@ -54,7 +54,7 @@ namespace Game.Tests
 				"PM: No video ads for video",
 				"Etcetera: activity view hidden",
 				"PM: No provider for [video_alternative,]",
-				"CrossPromotion: more games moregames shown");
+				"PM: more games inhouse games are shown");
 		}
 	}
 }

@@ -1,9 +1,11 @@
 // Stand-in for ex2D's bordered sprite and its utility (outside code that can't be had): a
-// component that draws nothing, and a random range.
+// component that keeps its colour and draws nothing, and a random range.
 using UnityEngine;
 
 public class exSpriteBorder : MonoBehaviour
 {
+	public Color foreColor = Color.white;
+	public float alpha = 1.0f;
 }
 
 public static class exUtility

@@ -1,10 +1,11 @@
 // Stand-in for the ex2D sprite library's text sprite (outside code that can't be had): it keeps
-// its text and draws nothing.
+// its text and colour and draws nothing.
 using UnityEngine;
 
 public class exSpriteFont : MonoBehaviour
 {
 	public string text = "";
+	public Color foreColor = Color.white;
 
 	public string Text
 	{

@@ -36,10 +36,16 @@ public class IOSEveryplayProvider : MonoBehaviour
 
 	private void OnFalseBackFromBackground()
 	{
+		if (FalseBackFromBackgroundEvent != null)
+			FalseBackFromBackgroundEvent();
 	}
 
 	private void OnThumbnailReadyAtFilePath(string filePath)
 	{
+		if (ThumbnailReadyAtFilePathEvent != null)
+			ThumbnailReadyAtFilePathEvent(filePath);
+		// The saved thumbnail is loaded back, so a taken thumbnail ends in its texture.
+		LoadThumbnailFromFile(filePath);
 	}
 
 	/// <summary>
@@ -48,78 +54,120 @@ public class IOSEveryplayProvider : MonoBehaviour
 	/// </summary>
 	private void OnThumbnailLoadError(string error)
 	{
+		if (ThumbnailLoadErrorEvent != null)
+			ThumbnailLoadErrorEvent();
 	}
 
 	private void OnThumbnailLoadSuccess(Texture2D tex)
 	{
+		if (ThumbnailLoadSuccessEvent != null)
+			ThumbnailLoadSuccessEvent(tex);
 	}
 
 	private void OnStopRecordingVideo()
 	{
+		if (StopRecordingVideoEvent != null)
+			StopRecordingVideoEvent();
 	}
 
 	private void OnStartRecordingVideo()
 	{
+		if (StartRecordingVideoEvent != null)
+			StartRecordingVideoEvent();
 	}
 
 	private void OnUploadVideoDidStart(int videoId)
 	{
+		if (UploadVideoDidStartEvent != null)
+			UploadVideoDidStartEvent(videoId);
 	}
 
 	private void OnUploadVideoDidProgress(int videoId, float progress)
 	{
+		if (UploadVideoDidProgressEvent != null)
+			UploadVideoDidProgressEvent(videoId, progress);
 	}
 
 	private void OnUploadVideoDidComplete(int videoId)
 	{
+		if (UploadVideoDidCompleteEvent != null)
+			UploadVideoDidCompleteEvent(videoId);
 	}
 
 	private void OnVideoManagerWasClosed()
 	{
+		if (VideoManagerWasClosedEvent != null)
+			VideoManagerWasClosedEvent();
 	}
 
 	public void Initialize(Transform parent, string[] ids)
 	{
+		Initialize(ids);
 	}
 
 	public void Initialize(string[] ids)
 	{
+		string clientId = "";
+		for (int i = 1; i + 1 < ids.Length; i += 2)
+		{
+			if (ids[i].ToLower().Equals("clientid"))
+				clientId = ids[i + 1];
+		}
+		EveryplayBinding.OnRecordingStarted = OnStartRecordingVideo;
+		EveryplayBinding.OnRecordingStopped = OnStopRecordingVideo;
+		EveryplayBinding.OnThumbnailReadyAtFilePath = OnThumbnailReadyAtFilePath;
+		EveryplayBinding.OnThumbnailLoadReady = OnThumbnailLoadSuccess;
+		EveryplayBinding.OnThumbnailLoadFailed = OnThumbnailLoadError;
+		EveryplayBinding.OnVideoManagerClosed = OnVideoManagerWasClosed;
+		EveryplayBinding.Init(clientId);
 	}
 
 	public void ShowVideoManager()
 	{
+		OnFalseBackFromBackground();
+		EveryplayBinding.ShowVideoManager();
 	}
 
 	public void StartRecordingVideo()
 	{
+		EveryplayBinding.StartRecording();
 	}
 
 	public void StopRecordingVideo()
 	{
+		EveryplayBinding.StopRecording();
 	}
 
 	public void PauseRecordingVideo()
 	{
+		EveryplayBinding.PauseRecording();
 	}
 
 	public void ResumeRecordingVideo()
 	{
+		EveryplayBinding.ResumeRecording();
 	}
 
 	public void PlayLastRecordingVideo()
 	{
+		OnFalseBackFromBackground();
+		EveryplayBinding.PlayLastRecording();
 	}
 
 	public void TakeThumbnail()
 	{
+		EveryplayBinding.TakeThumbnail();
 	}
 
 	public void LoadThumbnailFromFile(string filePath)
 	{
+		EveryplayBinding.LoadThumbnailFromFile(filePath);
 	}
 
 	public void VideoSharingModal()
 	{
+		OnFalseBackFromBackground();
+		EveryplayBinding.ShowSharingModal();
 	}
 
 	/// <summary>
@@ -127,6 +175,7 @@ public class IOSEveryplayProvider : MonoBehaviour
 	/// </summary>
 	public void SetVideoManagerMetadata(VideoManagerMetadata metadataKey, string metadataValue)
 	{
+		EveryplayBinding.SetMetadata(metadataKey.ToString(), metadataValue);
 	}
 
 	public void SetDisableCoreDevicesForVideoRecording(bool disabled)

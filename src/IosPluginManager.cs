@@ -16,6 +16,7 @@ public class IosPluginManager : PlatformPluginManager
 	protected StoreKitProvider storeKit;
 	protected IOSPopupWithIcon popupWithIcon;
 	protected IOSPopupWithImg popupWithImg;
+	protected IOSEveryplayProvider everyplay;
 	
 	/// <summary>
 	/// Counts open native screens, so returning from them is not taken as a real resume from the
@@ -159,6 +160,59 @@ public class IosPluginManager : PlatformPluginManager
 	{
 	}
 
+	/// <summary>
+	/// Everyplay records the game, replays and shares the recording and takes its thumbnail.
+	/// </summary>
+	public override void ShowVideoManager()
+	{
+		everyplay.ShowVideoManager();
+	}
+
+	public override void StartRecordingVideo()
+	{
+		everyplay.StartRecordingVideo();
+	}
+
+	public override void StopRecordingVideo()
+	{
+		everyplay.StopRecordingVideo();
+	}
+
+	public override void PlayLastRecordingVideo()
+	{
+		everyplay.PlayLastRecordingVideo();
+	}
+
+	public override void PauseRecordingVideo()
+	{
+		everyplay.PauseRecordingVideo();
+	}
+
+	public override void ResumeRecordingVideo()
+	{
+		everyplay.ResumeRecordingVideo();
+	}
+
+	public override void TakeThumbnail()
+	{
+		everyplay.TakeThumbnail();
+	}
+
+	public override void LoadThumbnailFromFile(string fileName)
+	{
+		everyplay.LoadThumbnailFromFile(fileName);
+	}
+
+	public override void VideoSharingModal()
+	{
+		everyplay.VideoSharingModal();
+	}
+
+	public override void SetVideoManagerMetadata(VideoManagerMetadata metadataKey, string metadataValue)
+	{
+		everyplay.SetVideoManagerMetadata(metadataKey, metadataValue);
+	}
+
 #region Banner events
 	public void OnBannerHide()
 	{
@@ -223,6 +277,18 @@ public class IosPluginManager : PlatformPluginManager
 		popupWithImg.EnableAllTouchesEvent += OnEnableAllTouches;
 		popupWithImg.FalseBackFromBackgroundEvent += BlockBackFromBackground;
 		popupWithImg.ClickButtonEvent += OnPopupClick;
+
+		everyplay = CreateProvider<IOSEveryplayProvider>();
+		everyplay.FalseBackFromBackgroundEvent += BlockBackFromBackground;
+		everyplay.StartRecordingVideoEvent += OnStartRecordingVideo;
+		everyplay.StopRecordingVideoEvent += OnStopRecordingVideo;
+		everyplay.ThumbnailReadyAtFilePathEvent += OnThumbnailReadyAtFilePath;
+		everyplay.ThumbnailLoadSuccessEvent += OnThumbnailLoadSuccess;
+		everyplay.ThumbnailLoadErrorEvent += OnThumbnailLoadError;
+		everyplay.UploadVideoDidStartEvent += OnUploadVideoDidStart;
+		everyplay.UploadVideoDidProgressEvent += OnUploadVideoDidProgress;
+		everyplay.UploadVideoDidCompleteEvent += OnUploadVideoDidComplete;
+		everyplay.VideoManagerWasClosedEvent += OnVideoManagerWasClosed;
 	}
 
 	/// <summary>
@@ -238,6 +304,7 @@ public class IosPluginManager : PlatformPluginManager
 		providerKey = ReadProviderKeys();
 
 		popupWithIcon.Initialize(transform, providerKey.ContainsKey("apps") ? providerKey["apps"] : new string[0]);
+		everyplay.Initialize(transform, providerKey.ContainsKey("ep") ? providerKey["ep"] : new string[0]);
 
 		adsProviders = new Dictionary<string, IAdsProvider>();
 		InitProvider<IOSAdMobProvider>("adm");

@@ -36,6 +36,7 @@ public class LoadVideoReplayThumbnail : MonoBehaviour{
         VideoReplayManager.Instance.ThumbnailLoaded -= HandleThumbnailLoaded;
 
         mat.mainTexture = obj;
+        Debug.Log("LoadVideoReplayThumbnail: thumbnail " + obj.name + " " + obj.width + "x" + obj.height + " shown");
     }
 
     void HandleThumbnailError()
@@ -46,5 +47,6 @@ public class LoadVideoReplayThumbnail : MonoBehaviour{
         // Fallback texture comes from Resources. A path that is not found gives null, which clears
         // the texture.
         mat.mainTexture = Resources.Load(defaultTexturePath) as Texture2D;
+        Debug.Log("LoadVideoReplayThumbnail: no thumbnail, default texture " + defaultTexturePath + (mat.mainTexture == null ? " not found" : " shown"));
     }
 }

@@ -56,25 +56,46 @@ public class LocalNotifications : MonoBehaviour
 	/// </summary>
 	void OnApplicationPause (bool paused)
 	{
+		if (paused)
+			ToBackground ();
+		else
+			FromBackground ();
 	}
 
 	void ToBackground ()
 	{
+		Debug.Log ("LocalNotifications: to background");
+		CreateNewLocalNotification ();
 	}
 
+	/// <summary>
+	/// The come-back reminder fires a day after the app went to the background.
+	/// </summary>
 	void CreateNewLocalNotification ()
 	{
+		PluginHelper.Set (new PMStandardLocalNotif (MiscTexts.localNotificationAwayMessage, 24f));
+		PluginHelper.SetFinish (null);
 	}
 
 	void FromBackground ()
 	{
+		Debug.Log ("LocalNotifications: back from background");
+		RemoveBadgeNumber ();
+		RemoveLocalNotifications ();
 	}
 
+	/// <summary>
+	/// A notification presented now with the badge number -1 clears the app icon's badge.
+	/// </summary>
 	void RemoveBadgeNumber ()
 	{
+		UnityEngine.iOS.LocalNotification badgeNotification = new UnityEngine.iOS.LocalNotification ();
+		badgeNotification.applicationIconBadgeNumber = -1;
+		UnityEngine.iOS.NotificationServices.PresentLocalNotificationNow (badgeNotification);
 	}
 
 	void RemoveLocalNotifications ()
 	{
+		PluginHelper.Clear ();
 	}
 }

@@ -11,5 +11,5 @@ public static class MiscTexts
     /// <summary>
     /// Текст уведомлениия, если игрок свернул игру
     /// </summary>
-    public static readonly string localNotificationAwayMessage = null;
+    public static readonly string localNotificationAwayMessage = "Your vehicles are waiting! Come back and finish the mission!";
 }

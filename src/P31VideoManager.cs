@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The video recording manager (recorder UI, sharing, metadata). Its calls belong to the video
-/// job and do nothing yet.
+/// The video recording manager (recorder UI, sharing, metadata): its calls go to the video
+/// provider of the platform plugin manager.
 /// </summary>
 public class P31VideoManager
 {
@@ -18,9 +18,14 @@ public class P31VideoManager
 		}
 	}
 
-	public void ShowVideoManager() { }
-	public void ShowSharing() { }
-	public void SetMetadata(VideoManagerMetadata metadataKey, string metadataValue) { }
-	public void SetDisableCoreDevices(bool disabled) { }
-	public void SetLowMemoryDevice(bool state) { }
+	private IPlatformPluginManager Platform
+	{
+		get { return Object.FindObjectOfType<PlatformPluginManager>(); }
+	}
+
+	public void ShowVideoManager() { Platform.ShowVideoManager(); }
+	public void ShowSharing() { Platform.VideoSharingModal(); }
+	public void SetMetadata(VideoManagerMetadata metadataKey, string metadataValue) { Platform.SetVideoManagerMetadata(metadataKey, metadataValue); }
+	public void SetDisableCoreDevices(bool disabled) { Platform.SetDisableCoreDevicesForVideoRecording(disabled); }
+	public void SetLowMemoryDevice(bool state) { Platform.SetLowMemoryDeviceForVideoRecording(state); }
 }

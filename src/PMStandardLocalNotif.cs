@@ -1,5 +1,16 @@
+using System;
+
 public class PMStandardLocalNotif : PMLocalNotification
 {
+	/// <summary>
+	/// A notification that fires the given number of hours from now.
+	/// </summary>
+	public PMStandardLocalNotif(string message, float hours) : base(message)
+	{
+		this.hours = hours;
+		date = DateTime.Now.AddHours(hours);
+	}
+
 	/// <summary>
 	/// Protected, so only this class and its subclasses can read hours.
 	/// </summary>

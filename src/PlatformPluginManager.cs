@@ -886,38 +886,46 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
     /// <summary>
     /// Show video manager UI amd video player
     /// </summary>
-    public virtual void ShowVideoManager() { }
+    public virtual void ShowVideoManager() { Debug.Log("PlatformPluginManager: no video manager to show"); }
 
     /// <summary>
     /// StartRecording
     /// </summary>
-    public virtual void StartRecordingVideo() { }
+    public virtual void StartRecordingVideo() { Debug.Log("PlatformPluginManager: no video recorder to start"); }
 
-    public virtual void StopRecordingVideo() {  }
+    public virtual void StopRecordingVideo() { Debug.Log("PlatformPluginManager: no video recorder to stop"); }
 
 
     /// <summary>
     /// Play last recorded video
     /// </summary>
-    public virtual void PlayLastRecordingVideo() { }
-    public virtual void PauseRecordingVideo() { }
-    public virtual void ResumeRecordingVideo() { }
+    public virtual void PlayLastRecordingVideo() { Debug.Log("PlatformPluginManager: no recorded video to play"); }
+    public virtual void PauseRecordingVideo() { Debug.Log("PlatformPluginManager: no video recorder to pause"); }
+    public virtual void ResumeRecordingVideo() { Debug.Log("PlatformPluginManager: no video recorder to resume"); }
 
     /// <summary>
-    /// Take the thumbnail
+    /// Take the thumbnail. Without a video recorder there is none: the answer is the load error.
     /// </summary>
-    public virtual void TakeThumbnail() { }
+    public virtual void TakeThumbnail()
+    {
+        Debug.Log("PlatformPluginManager: no video recorder to take a thumbnail");
+        OnThumbnailLoadError();
+    }
 
 	/// <summary>
 	/// Loads the thumbnail from file.
 	/// </summary>
 	/// <param name="fileName">File name.</param>
-	public virtual void LoadThumbnailFromFile(string fileName) { }
+	public virtual void LoadThumbnailFromFile(string fileName)
+	{
+		Debug.Log("PlatformPluginManager: no video recorder to load the thumbnail " + fileName);
+		OnThumbnailLoadError();
+	}
 
 	/// <summary>
 	/// Video SharingModal
 	/// </summary>
-	public virtual void VideoSharingModal() { }
+	public virtual void VideoSharingModal() { Debug.Log("PlatformPluginManager: no recorded video to share"); }
 
 	/// <summary>
 	/// A lot of metadata modifiers

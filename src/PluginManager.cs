@@ -365,6 +365,12 @@ public class PluginManager : MonoBehaviour {
 		platformPluginManager.PropellerEndGUIEvent += OnPropellerEndGUI;
 		platformPluginManager.PropellerStartMatchEvent += OnPropellerStartMatch;
 		platformPluginManager.PropellerUpdateChallengeCountEvent += OnPropellerUpdateChallengeCount;
+		platformPluginManager.StartRecordingVideoEvent += OnStartRecordingVideo;
+		platformPluginManager.StopRecordingVideoEvent += OnStopRecordingVideo;
+		platformPluginManager.ThumbnailReadyAtFilePathEvent += OnThumbnailReadyAtFilePath;
+		platformPluginManager.ThumbnailLoadSuccessEvent += OnThumbnailLoadSuccess;
+		platformPluginManager.ThumbnailLoadErrorEvent += OnThumbnailLoadError;
+		platformPluginManager.VideoManagerWasClosedEvent += OnVideoManagerWasClosed;
 	}
 
 #endregion

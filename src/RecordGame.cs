@@ -18,10 +18,21 @@ public class RecordGame : MonoBehaviour
 	#region UNITY FUNCTIONS
 	void Awake ()
 	{
+		instance = this;
+		GameManager.Instance.VehicleLoaded += HandleVehicleLoaded;
+		GameManager.Instance.GameStarted += HandleGameStarted;
+		GameManager.Instance.GameFinished += HandleGameFinished;
 	}
 
 	void OnDestroy()
 	{
+		// The game manager may be gone with the scene already.
+		if (GameManager.Instance != null)
+		{
+			GameManager.Instance.VehicleLoaded -= HandleVehicleLoaded;
+			GameManager.Instance.GameStarted -= HandleGameStarted;
+			GameManager.Instance.GameFinished -= HandleGameFinished;
+		}
 	}
 	#endregion
 
@@ -32,10 +43,12 @@ public class RecordGame : MonoBehaviour
 
 	private void HandleGameFinished ()
 	{
+		VideoReplayManager.Instance.StopRecording();
 	}
 
 	private void HandleGameStarted ()
 	{
+		VideoReplayManager.Instance.StartRecording();
 	}
 	#endregion
 }

@@ -12,6 +12,9 @@ public class Runner
 	public static event System.Action InstanceEndOfAd;
 	public static event System.Action InstanceAdFailed;
 	public static event System.Action InstanceBackFromBackground;
+	// The level's game start and finish, for the scripts that live across scene loads.
+	public static event System.Action InstanceGameStarted;
+	public static event System.Action InstanceGameFinished;
 
 	public static Runner Instance
 	{

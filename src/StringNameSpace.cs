@@ -5,6 +5,8 @@ public static class StringNameSpace
 {
 	public const string debug_log = "DEBUG_LOG";
 	public const string colon = ":";
+	// A debug message: debug_log, the colon and the text.
+	public const string debug_log_formatter = debug_log + colon + " {0}";
 	public const string obstacle_tag = "Obstacle";
 	// The buttons of the purchase popups; the positive one confirms.
 	public const string popup_yes = "Yes";

@@ -6,8 +6,7 @@ public partial class VideoReplayManager{
     private static VideoReplayManager instance;
 
     public VideoReplayManager(){
-
-
+        PluginManager.PluginManagerIsReadyEvent += OnInstanceInitialized;
     }
 
     public event Action<Texture2D> ThumbnailLoaded;
@@ -48,26 +47,35 @@ public partial class VideoReplayManager{
 	
 	void HandleGameStarted()
 	{
+		StartRecording();
 	}
 
 	void HandleGameFinished()
 	{
+		StopRecording();
 	}
 
     public void OpenMenu(){
-		PluginManager.Instance().OpenVideoReplayMenu();
+		Notifications.Publish(string.Format(StringNameSpace.debug_log_formatter, "Open video manager via plugin"));
+		PluginManager.ShowVideoManager();
 	}
 
 	/// <summary>
 	/// Metadata is set before every plugin call that plays, records or shares.
 	/// </summary>
 	public void PlayLastVideo(){
+		Notifications.Publish(string.Format(StringNameSpace.debug_log_formatter, "Play last video via plugin"));
+
 		SetMetadata();
-		PluginManager.Instance().PlayLastVideo();
+		PluginManager.PlayLastRecordingVideo();
     }
 
     private void SetMetadata()
     {
+        GameManager game = GameManager.Instance;
+        PluginManager.SetVideoMetadata(VideoManagerMetadata.level, (game.LevelIndex + 1).ToString());
+        PluginManager.SetVideoMetadata(VideoManagerMetadata.level_name, game.CurrentLevelSettings.levelName);
+        PluginManager.SetVideoMetadata(VideoManagerMetadata.score, game.Score.finalScore.ToString());
     }
 
     public void StartRecording()
@@ -75,7 +83,7 @@ public partial class VideoReplayManager{
         Notifications.Publish(string.Format(StringNameSpace.debug_log_formatter, "Start recording via plugin"));
         
         SetMetadata();
-        PluginManager.Instance().StartRecording();
+        PluginManager.StartRecordingVideo();
     }
 
     public void StopRecording()
@@ -83,26 +91,28 @@ public partial class VideoReplayManager{
         Notifications.Publish(string.Format(StringNameSpace.debug_log_formatter, "Stop recording via plugin"));
 
         SetMetadata();
-        PluginManager.Instance().StopRecording();
+        PluginManager.StopRecordingVideo();
     }
 
     public void PauseRecording()
     {
         Notifications.Publish(string.Format(StringNameSpace.debug_log_formatter, "Pause recording via plugin"));
 
-        PluginManager.Instance().PauseRecording();
+        PluginManager.PauseRecordingVideo();
     }
 
     public void ResumeRecording()
     {
         Notifications.Publish(string.Format(StringNameSpace.debug_log_formatter, "Resume recording via plugin"));
 
-        PluginManager.Instance().ResumeRecording();
+        PluginManager.ResumeRecordingVideo();
     }
 
     public void ShareLastVideo(){
+		Notifications.Publish(string.Format(StringNameSpace.debug_log_formatter, "Share last video via plugin"));
+
 		SetMetadata();
-		PluginManager.Instance().ShareLastVideo();
+		PluginManager.VideoSharingModal();
 	}
     
 	/// <summary>
@@ -112,26 +122,26 @@ public partial class VideoReplayManager{
 	public void TakeThumbnail()
 	{
         Notifications.Publish(StringNameSpace.debug_log + " Take thumbnail called");
-		PluginManager.OnThumbnailLoadSucceeded += HandleThumbnailLoadSuccessEvent;
-		PluginManager.OnThumbnailLoadFailed += HandleThumbnailLoadErrorEvent;
+		PluginManager.ThumbnailLoadSuccessEvent += HandleThumbnailLoadSuccessEvent;
+		PluginManager.ThumbnailLoadErrorEvent += HandleThumbnailLoadErrorEvent;
 		// Subscribed only so it is removed together with the others. Its handler does nothing.
-		PluginManager.OnThumbnailSavedAtPath += HandleThumbnailReadyAtFilePathEvent;	//Not used
-        PluginManager.Instance().TakeThumbnail();
+		PluginManager.ThumbnailReadyAtFilePathEvent += HandleThumbnailReadyAtFilePathEvent;	//Not used
+        PluginManager.TakeThumbnail();
     }
 
     void HandleThumbnailLoadSuccessEvent(Texture2D t)
     {
-        PluginManager.OnThumbnailLoadSucceeded -= HandleThumbnailLoadSuccessEvent;
-        PluginManager.OnThumbnailLoadFailed -= HandleThumbnailLoadErrorEvent;
-        PluginManager.OnThumbnailSavedAtPath -= HandleThumbnailReadyAtFilePathEvent;
+        PluginManager.ThumbnailLoadSuccessEvent -= HandleThumbnailLoadSuccessEvent;
+        PluginManager.ThumbnailLoadErrorEvent -= HandleThumbnailLoadErrorEvent;
+        PluginManager.ThumbnailReadyAtFilePathEvent -= HandleThumbnailReadyAtFilePathEvent;
         OnThumbnailLoaded(t);
     }
 
     void HandleThumbnailLoadErrorEvent()
     {
-        PluginManager.OnThumbnailLoadSucceeded -= HandleThumbnailLoadSuccessEvent;
-        PluginManager.OnThumbnailLoadFailed -= HandleThumbnailLoadErrorEvent;
-        PluginManager.OnThumbnailSavedAtPath -= HandleThumbnailReadyAtFilePathEvent;
+        PluginManager.ThumbnailLoadSuccessEvent -= HandleThumbnailLoadSuccessEvent;
+        PluginManager.ThumbnailLoadErrorEvent -= HandleThumbnailLoadErrorEvent;
+        PluginManager.ThumbnailReadyAtFilePathEvent -= HandleThumbnailReadyAtFilePathEvent;
         OnThumbnailError();
     }
 

@@ -134,6 +134,9 @@ namespace Start
 				vehicle = go;
 				output.WriteLine("vehicle: " + go.name + " at " + go.transform.position + " heading " + go.transform.eulerAngles.y.ToString("F0", CultureInfo.InvariantCulture) + Parts(go));
 			}
+			// The ghost car replaying a saved run.
+			foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy && o.GetComponent<Ghost>() != null && o.GetComponent<Ghost>().isGhost))
+				output.WriteLine("ghost: " + go.name + " at " + go.transform.position + " (" + go.GetComponent<Ghost>().state + ")");
 			// The scene's cameras but the GUI camera, from the vehicle.
 			foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy && o.GetComponent<Camera>() != null && o.GetComponent<Camera>().enabled && o.GetComponent<Camera>() != Camera.main))
 				output.WriteLine("camera: " + go.name + (vehicle == null ? " at " + go.transform.position : " at " + (go.transform.position - vehicle.transform.position) + " from the vehicle"));

@@ -110,6 +110,15 @@ namespace Start
 			statistics.AddComponent<IAP.StoreManager>();
 			statistics.AddComponent<AdManager>();
 
+			// The come-back reminder, and the quotes on Monday, Wednesday and Friday at 18:30.
+			GameObject notifications = new GameObject("LocalNotifications");
+			notifications.AddComponent<DontDestroyOnLoad>();
+			notifications.AddComponent<LocalNotifications>();
+			NotificationWithQuotes quotes = notifications.AddComponent<NotificationWithQuotes>();
+			quotes.days = "MON-WED-FRI";
+			quotes.hours = 18;
+			quotes.minutes = 30;
+
 			GameObject initialization = new GameObject("ApplicationInitialization");
 			initialization.AddComponent<ApplicationInitialization>();
 			initialization.AddComponent<LoadSceneAfterInit>().sceneName = "MainMenu";
@@ -300,6 +309,12 @@ namespace Start
 			finish.AddComponent<GameMenu>();
 			Command<LoadNextLevelCommand>(Button<Button>(finish, "NextButton", -3, -2));
 			Command<RetryLevelCommand>(Button<Button>(finish, "RetryButton", 0, -2));
+			// The recorded run: its replay, its sharing and its thumbnail.
+			Command<PlayLastVideoCommand>(Button<Button>(finish, "ReplayButton", 3, -2));
+			Command<ShareLastVideoCommand>(Button<Button>(finish, "ShareButton", 3, -3.5f));
+			LoadVideoReplayThumbnail thumbnail = Child(finish, "VideoThumbnail", 0, 1).AddComponent<LoadVideoReplayThumbnail>();
+			thumbnail.mat = new Material();
+			thumbnail.defaultTexturePath = "VideoReplay/DefaultThumbnail";
 			Child(menus, "PauseMenu", 0, 0).AddComponent<Menu>();
 			menus.AddComponent<MenuManager>().startMenu = "HudMenu";
 			GameObject hud = Child(menus, "HudMenu", 0, 0);
@@ -322,6 +337,13 @@ namespace Start
 			game.AddComponent<PauseManager>().menuName = "PauseMenu";
 			game.AddComponent<PlayerInput>();
 			game.AddComponent<ObserverTouchDispatcher>();
+			game.AddComponent<RecordGame>();
+			// The ghost car that replays the level's last finished run, with its two front wheels.
+			GameObject ghostCar = new GameObject("GhostCar");
+			Ghost ghost = ghostCar.AddComponent<Ghost>();
+			ghost.isGhost = true;
+			ghost.bodyTrans = ghostCar.transform;
+			ghost.wheelsTrans = new[] { Child(ghostCar, "GhostWheelLeft", -1, -0.5f).transform, Child(ghostCar, "GhostWheelRight", 1, -0.5f).transform };
 			Controls();
 			CameraRig();
 		}
@@ -598,6 +620,10 @@ namespace Start
 				axles.rearAxle = new Axle { wheelLeft = wheels[2], wheelRight = wheels[3] };
 				vehicle.AddComponent<BrakeLights>().brakeLights = new Material();
 				Child(vehicle, "BlobShadow", 0, -1).AddComponent<BlobShadowController>();
+				// Records the car's run (body and front wheels) for the ghost.
+				Ghost recorder = vehicle.AddComponent<Ghost>();
+				recorder.bodyTrans = vehicle.transform;
+				recorder.wheelsTrans = new[] { wheels[0].transform, wheels[1].transform };
 			}
 			if (type == VehicleType.Van)
 				vehicle.AddComponent<AxisCarController>();

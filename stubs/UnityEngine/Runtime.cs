@@ -476,11 +476,30 @@ namespace UnityEngine.iOS
 		public int applicationIconBadgeNumber;
 	}
 
-	/// <summary>Scheduled notifications are kept in a list; nothing is shown.</summary>
+	/// <summary>Scheduled notifications are kept in a list; nothing is shown. Each one scheduled or
+	/// cancelled is logged with its text and local fire time.</summary>
 	public static class NotificationServices
 	{
 		public static readonly List<LocalNotification> Scheduled = new List<LocalNotification>();
-		public static void ScheduleLocalNotification(LocalNotification notification) { Scheduled.Add(notification); }
-		public static void CancelAllLocalNotifications() { Scheduled.Clear(); }
+		public static void ScheduleLocalNotification(LocalNotification notification)
+		{
+			Scheduled.Add(notification);
+			Debug.Log("NotificationServices: scheduled \"" + notification.alertBody + "\" at " + FireTime(notification));
+		}
+		public static void CancelAllLocalNotifications()
+		{
+			foreach (LocalNotification notification in Scheduled)
+				Debug.Log("NotificationServices: cancelled \"" + notification.alertBody + "\" at " + FireTime(notification));
+			Scheduled.Clear();
+		}
+		/// <summary>Presented at once: logged with its badge number.</summary>
+		public static void PresentLocalNotificationNow(LocalNotification notification)
+		{
+			Debug.Log("NotificationServices: presented now, badge " + notification.applicationIconBadgeNumber);
+		}
+		static string FireTime(LocalNotification notification)
+		{
+			return notification.fireDate.ToString("ddd yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+		}
 	}
 }

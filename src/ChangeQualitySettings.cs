@@ -1,3 +1,4 @@
+using Performance;
 using UnityEngine;
 
 public class ChangeQualitySettings : MonoBehaviour
@@ -7,5 +8,9 @@ public class ChangeQualitySettings : MonoBehaviour
 	/// </summary>
 	void Start ()
 	{
+		// The classes and the quality levels both go up from the lowest: Slow takes Fastest, Fast
+		// takes Beautiful.
+		QualitySettings.currentLevel = (QualityLevel)(int)PerformanceSettings.devicePerformanceType;
+		Debug.Log ("ChangeQualitySettings: quality " + QualitySettings.currentLevel + " on a " + PerformanceSettings.devicePerformanceType + " device");
 	}
 }

@@ -11,6 +11,7 @@ public class CoreConfig : ScriptableObject
     {
         set
         {
+            language = value;
         }
     }
 

@@ -10,5 +10,10 @@ public class DestroyOnSpecifiedDevices : MonoBehaviour
 
 	void Start ()
 	{
+		if (PerformanceSettings.devicePerformanceType == performanceClass)
+		{
+			Debug.Log ("DestroyOnSpecifiedDevices: " + name + " removed on a " + performanceClass + " device");
+			Destroy (gameObject);
+		}
 	}
 }

@@ -1,3 +1,4 @@
+using Performance;
 using UnityEngine;
 
 public class DisableSkyboxOnDevices : MonoBehaviour
@@ -9,6 +10,11 @@ public class DisableSkyboxOnDevices : MonoBehaviour
 	/// </summary>
 	void Awake ()
 	{
+		if (PerformanceSettings.devicePerformanceType == DevicePerformanceClass.Slow)
+		{
+			RenderSettings.skybox = null;
+			Debug.Log ("DisableSkyboxOnDevices: skybox off on a Slow device");
+		}
 	}
 
 	#endregion

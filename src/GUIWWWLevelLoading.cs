@@ -18,6 +18,7 @@ public class GUIWWWLevelLoading : MonoBehaviour
 		// The handler is removed in OnDestroy, and this object destroys itself once loading calls
 		// back.
 		GameManager.Instance.LevelPreload += LoadCarWWW;
+		levelName = GameSettings.Instance.loadedLevelSettings.LevelName;
 	}
 	
 	void OnDestroy()
@@ -56,7 +57,8 @@ public class GUIWWWLevelLoading : MonoBehaviour
    			path = "0_Levels/" + path + "/" + path + ".unity3d";
     	}
 		
-		StartCoroutine(WWWFileManager.LoadBundeScene(path , CallbackCar));
+		Debug.Log("GUIWWWLevelLoading: loading " + path + " from " + GameManager.Instance.levelURL);
+		GameManager.Instance.LoadLevelWWW(path, CallbackCar);
 	}
 	
 	void CallbackCar(string error)
@@ -75,8 +77,15 @@ public class GUIWWWLevelLoading : MonoBehaviour
 	{
 	}
 	
+	/// <summary>
+	/// The level is loaded once more, from what the download left (the downloaded file where it
+	/// came): the preloads no longer download it, and the first OnGUI no longer starts it.
+	/// </summary>
 	void LoadSettingsOnceNotForced()
 	{
+		autoLoad = false;
+		GameManager.Instance.LevelPreload -= LoadCarWWW;
+		GameManager.Instance.LoadLevel();
 	}
 
 	

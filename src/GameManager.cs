@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using Settings;
@@ -234,8 +235,29 @@ public class GameManager : MonoBehaviour
 		OnGameStarted();
 	}
 	
+	/// <summary>
+	/// Downloads the level's file from levelURL for the loaded mode, where the level is read from
+	/// from then on; the callback gets the download's error, null when it came.
+	/// </summary>
 	public void LoadLevelWWW(string levelName, Action<string> downloadCallback)
 	{
+		StartCoroutine(DownloadLevel(levelName, downloadCallback));
+	}
+
+	IEnumerator DownloadLevel(string levelName, Action<string> downloadCallback)
+	{
+		WWW levelFile = new WWW(levelURL + levelName);
+		yield return levelFile;
+		if(levelFile.error == null)
+		{
+			LevelDataManager.Instance.AddDownloadedLevel(levelName, GameSettings.Instance.loadedLevelSettings.GameMode, levelFile.text);
+			Debug.Log("GameManager: level " + levelName + " downloaded from " + levelFile.url);
+		}
+		else
+		{
+			Debug.Log("GameManager: level " + levelName + " not downloaded: " + levelFile.error);
+		}
+		downloadCallback(levelFile.error);
 	}
 
 	/// <summary>

@@ -24,6 +24,10 @@ public class LevelDataManager
 	Dictionary<string, LevelElement> elementInstances;
 	List<LevelElement> currentLevelElements;
 	Dictionary<GameMode, string[]> levelListCache;
+	/// <summary>
+	/// The levels downloaded from the level URL, by mode and name: read in place of the level files.
+	/// </summary>
+	Dictionary<string, string> downloadedLevels;
 	LevelElement vehicleElement;
 
 	public event Action LevelLoadingStarted;
@@ -58,6 +62,16 @@ public class LevelDataManager
 		elementInstances = new Dictionary<string, LevelElement> ();
 		currentLevelElements = new List<LevelElement> ();
 		levelListCache = new Dictionary<GameMode, string[]> ();
+		downloadedLevels = new Dictionary<string, string> ();
+	}
+
+	/// <summary>
+	/// A level file downloaded for the mode; the mode's level of that name is read from it from now
+	/// on.
+	/// </summary>
+	public void AddDownloadedLevel (string levelName, GameMode gameMode, string levelXml)
+	{
+		downloadedLevels [gameMode + "/" + levelName] = levelXml;
 	}
 
 	/// <summary>
@@ -75,15 +89,20 @@ public class LevelDataManager
 	}
 
 	/// <summary>
-	/// Reads the level's file, drops the elements of the level before and puts the new ones where
-	/// the file places them. Null when the mode has no such level.
+	/// Reads the level's file (the downloaded one where there is one), drops the elements of the
+	/// level before and puts the new ones where the file places them. Null when the mode has no such
+	/// level.
 	/// </summary>
 	public LevelSettings LoadLevel (string levelName, GameMode gameMode)
 	{
-		TextAsset levelFile = Resources.Load (resourcePath + gameMode + "/" + levelName) as TextAsset;
-		if (levelFile == null) {
-			Debug.LogError ("No level " + levelName + " in mode " + gameMode);
-			return null;
+		string levelXml;
+		if (!downloadedLevels.TryGetValue (gameMode + "/" + levelName, out levelXml)) {
+			TextAsset levelFile = Resources.Load (resourcePath + gameMode + "/" + levelName) as TextAsset;
+			if (levelFile == null) {
+				Debug.LogError ("No level " + levelName + " in mode " + gameMode);
+				return null;
+			}
+			levelXml = levelFile.text;
 		}
 		OnLevelLoadingStarted ();
 		LevelElementManager.Instance.ClearElements ();
@@ -91,7 +110,7 @@ public class LevelDataManager
 		elementInstances.Clear ();
 		vehicleElement = null;
 
-		lastLoadedlevelData = ReadLevelData (levelFile.text);
+		lastLoadedlevelData = ReadLevelData (levelXml);
 		foreach (KeyValuePair<string, List<LevelElementSerializable>> elementList in lastLoadedlevelData.elements) {
 			GameObject prefab = Resources.Load (elementList.Key) as GameObject;
 			for (int i = 0; i < elementList.Value.Count; i++) {

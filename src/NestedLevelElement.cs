@@ -52,6 +52,18 @@ public class NestedLevelElement: SerializableTransform
     protected Hashtable elementParameters = new Hashtable();
 
 
+    /// <summary>
+    /// An element that needs a faster device than this one is removed.
+    /// </summary>
+    void Start()
+    {
+        if (Performance.PerformanceSettings.devicePerformanceType < minimalDevicePerformance)
+        {
+            Debug.Log("NestedLevelElement: " + name + " removed, it needs a " + minimalDevicePerformance + " device");
+            Destroy(gameObject);
+        }
+    }
+
     protected virtual void ElementParametersSaving()
     { }
 

@@ -8,4 +8,5 @@ public struct PMDownloadedResource
     public string tag;
     public string url;
     public int tryCount;
+    public UnityEngine.WWW www;
 }

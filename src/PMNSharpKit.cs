@@ -7,14 +7,14 @@ public delegate void PMNAction<T,K>(T t, K k);
 
 public enum PMNResourcePlace
 {
-    unity_resource,
-    normal_file,
-    url
+    Unity,
+    Local,
+    Internet
 }
 
 public enum PMNResourceType
 {
-    texture,
-    text_asset,
-    mesh
+    Texture,
+    Prefab,
+    Prototype
 }

@@ -1,8 +1,10 @@
 public enum PMResourceType
 {
     /// <summary>
-    /// bubbles is 0 and resources 1; ResourceLoaded passes this type.
+    /// BubbleIcon is 0 and StandardTexture 1; ResourceLoaded passes this type.
     /// </summary>
-    bubbles,
-    resources
+    BubbleIcon,
+    StandardTexture,
+    BackgroundTexture,
+    Unknown
 }

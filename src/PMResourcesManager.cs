@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 
-public delegate void ResourceLoaded(PMResourceType type, string tag);
-
 /// <summary>
 /// Texture cache with two tables keyed by tag. A tag must already be registered with a null value
 /// before a load can fill it.

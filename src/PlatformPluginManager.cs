@@ -503,8 +503,10 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
     #region Interface realization
 
     /// <summary>
-    /// Reads the local config, then the remote one at its xmlUrl; where that fails the local file is
-    /// read again. The manager is ready once a config is read.
+    /// Reads the local config, then the remote one at its xmlUrl (at most once in
+    /// xmlUpdateIntervalHours), which is saved and merged over the local one; where that fails the
+    /// local config is read again with the last good remote one. The manager is ready once a config
+    /// is read.
     /// </summary>
     public virtual void Initialize()
     {
@@ -515,10 +517,10 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
         isInitialized = true;
         TryGetLoaclXml();
         xmlUrl = (string) localXML["xmlUrl"].value;
-        StartCoroutine(PluginHelper.ReadXml(xmlUrl, readedNow =>
+        StartCoroutine(ReadRemoteConfig(xmlUrl, readedNow =>
         {
             if (readedNow)
-                InitXmlConfig(xmlUrl);
+                TryGetLoaclXml();
             else
                 ConfigXmlReadFail(xmlUrl);
             PluginHelper.DLog("Plugin manager is ready");
@@ -845,11 +847,12 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
         PluginHelper.DLog("Current xmlUrl for refresh is " + xmlUrl);
         // The result arrives asynchronously in the callback; success or failure is reported only
         // through the RefreshConfig events.
-        StartCoroutine(PluginHelper.ReadXml(xmlUrl, readedNow =>
+        StartCoroutine(ReadRemoteConfig(xmlUrl, readedNow =>
         {
             if (readedNow)
             {
                 PluginHelper.DLog("Xml readed successfully");
+                TryGetLoaclXml();
                 OnRefreshConfigSuccess();
             }
             else
@@ -864,11 +867,12 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
     {
         PluginHelper.DLog("Trying to refresh config from PluginManager to configUrl=" + configUrl + " successfully");
         PluginHelper.DLog("Current xmlUrl for refresh is " + xmlUrl);
-        StartCoroutine(PluginHelper.ReadXml(xmlUrl, readedNow =>
+        StartCoroutine(ReadRemoteConfig(xmlUrl, readedNow =>
         {
             if (readedNow)
             {
                 PluginHelper.DLog("RefreshConfig readed successfully");
+                TryGetLoaclXml();
                 OnRefreshConfigSuccess();
             }
             else
@@ -2020,13 +2024,17 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
 
         LoadPublicConfig(d);
 
-        // Configs stack up and Peek returns the latest, which ShowAdIfPossible and the delay read
-        // below rely on.
+        // Configs stack up and Peek returns the latest, which ShowAdIfPossible relies on.
         if (xmlConfigs == null)
             xmlConfigs = new Stack<Dictionary<string, PMXmlValue>>();
 
         if (config != null)
             xmlConfigs.Push(config);
+
+        // The remote config saved by the last refresh is merged over the local one.
+        Dictionary<string, PMXmlValue> remoteConfig = SavedRemoteConfig(xmlName);
+        if (remoteConfig != null)
+            xmlConfigs.Push(remoteConfig);
 
         AllConfigXmlsInterpretation();
 
@@ -2036,9 +2044,8 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
         }
 
         InitSequences();
-        // At least one config must have been pushed, because Peek on an empty stack throws
-        // InvalidOperationException.
-        delayBetweenAds = (float) xmlConfigs.Peek()["delayBetweenAds"].value;
+        // Read from the merge, since the remote config on top may not hold it.
+        delayBetweenAds = (float) localXML["delayBetweenAds"].value;
         InitAdProviders();
 
         if (remoteParameters.Count > 0)

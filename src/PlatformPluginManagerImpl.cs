@@ -220,6 +220,7 @@ public abstract partial class PlatformPluginManager
             doubleAdsOn = (bool)value.value;
         ReadMoreGames();
         ReadPrompts();
+        ReadResources();
     }
 
     /// <summary>

@@ -8,6 +8,7 @@ public class QualitySettingsChange : MonoBehaviour
 		{
 			// Each press moves up one quality level. The label shows the current level.
 			QualitySettings.currentLevel++;
+			Debug.Log ("QualitySettingsChange: quality " + QualitySettings.currentLevel);
 		}
 	}
 }

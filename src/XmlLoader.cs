@@ -3,9 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
 
-public delegate void XmlLoadDelegate(Dictionary<string, PMXmlValue> xmlParams);
-public delegate void XmlLoadFailDelegate(string xmlPath);
-
 public class XmlLoader : MonoBehaviour
 {
 	public event XmlLoadDelegate XmlLoadEvent;
@@ -55,9 +52,23 @@ public class XmlLoader : MonoBehaviour
 
 	public void LoadXml(string url)
 	{
+		Debug.Log("XmlLoader: loading " + url + " (timeout " + timeout + " s)");
 		WWW xmlFile = new WWW (url);
 		
 		StartCoroutine(ReadXmlFromFile(xmlFile));
+	}
+
+	/// <summary>
+	/// A load still in progress after the timeout is marked as timed out, so it ends as failed.
+	/// </summary>
+	private IEnumerator TimeoutCheck(Semafor loadingInProgress, WWW xmlFile)
+	{
+		yield return new WaitForSeconds(timeout);
+		if (loadingInProgress.IsBlocked())
+		{
+			timeoutFromPlist = true;
+			Debug.Log("XmlLoader: " + xmlFile.url + " timed out after " + timeout + " s");
+		}
 	}
 	
 	private IEnumerator ReadXmlFromFile(WWW xmlFile)
@@ -90,10 +101,12 @@ public class XmlLoader : MonoBehaviour
 					value.Parse(node);
 					xmlParamsDict[node.Name] = value;
 				}
+				Debug.Log("XmlLoader: " + xmlFile.url + " loaded, " + xmlParamsDict.Count + " parameters");
 				OnXmlLoadEvent(xmlParamsDict);
 			}
 			else
 			{
+				Debug.Log("XmlLoader: " + xmlFile.url + " failed: " + xmlFile.error);
 				OnXmlLoadFailEvent(xmlFile.url);
 			}
 		}

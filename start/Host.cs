@@ -77,6 +77,11 @@ namespace Start
 					if (!TouchScreenKeyboard.Type(argument)) output.WriteLine("host: no keyboard open");
 					Frames(1);
 					break;
+				case "load":
+					// The scene opened by name, as in the editor: one that no menu of this build reaches.
+					Application.LoadLevelAsync(argument);
+					Frames(1);
+					break;
 				case "pause":
 					Engine.Broadcast("OnApplicationPause", true, true);
 					break;

@@ -8,6 +8,9 @@ namespace Start
 {
 	public static class Scenes
 	{
+		/// <summary>The port of the content server on 127.0.0.1, which the configs' and scenes' URLs name.</summary>
+		public const int ServerPort = 8765;
+
 		/// <summary>The store the Init scene's plugin manager sells through (its inspector value).</summary>
 		public static Config.StoreType StoreType = Config.StoreType.GOOGLE;
 
@@ -19,6 +22,7 @@ namespace Start
 			Engine.RegisterScene("Init", Init);
 			Engine.RegisterScene("MainMenu", MainMenu);
 			Engine.RegisterScene("Level", Level);
+			Engine.RegisterScene("WWWLevel", WWWLevel);
 			Engine.RegisterScene("City", City);
 			// The project's layers.
 			LayerMask.Define("Waypoint", 8);
@@ -38,6 +42,7 @@ namespace Start
 			Engine.RegisterPrefab("Elements/Bridge", BridgePrefab);
 			Engine.RegisterPrefab("Effects/MineExplosion", MineExplosionPrefab);
 			Engine.RegisterPrefab("Scenery/Building", BuildingPrefab);
+			Engine.RegisterPrefab("Scenery/Trees", TreesPrefab);
 			foreach (VehicleType type in Enum.GetValues(typeof(VehicleType)))
 			{
 				VehicleType vehicleType = type;
@@ -92,6 +97,8 @@ namespace Start
 			effects.AddComponent<AudioSource>();
 			application.AddComponent<AudioManager>();
 			application.AddComponent<ApplicationManager>().cameraManager = new CameraManager { CameraGUI = camera };
+			application.AddComponent<ChangeQualitySettings>();
+			application.AddComponent<SetFPS>();
 
 			GameObject pluginManager = new GameObject("PluginManager");
 			pluginManager.AddComponent<DontDestroyOnLoad>();
@@ -300,6 +307,13 @@ namespace Start
 			Command<OpenMenuCommand>(button).menuName = "LevelMenu";
 		}
 
+		/// <summary>The level scene of the web build: the level scene with the loader that downloads the chosen level from the level URL and plays it.</summary>
+		static void WWWLevel()
+		{
+			Level();
+			new GameObject("WWWLevelLoading").AddComponent<GUIWWWLevelLoading>();
+		}
+
 		/// <summary>The scene a level is played in: the managers of the game, its menus and the player's input.</summary>
 		static void Level()
 		{
@@ -327,7 +341,7 @@ namespace Start
 			GameObject game = new GameObject("GameManager");
 			GameManager manager = game.AddComponent<GameManager>();
 			manager.finishMenuName = "FinishMenu";
-			manager.levelURL = "http://127.0.0.1/start.php?level=";
+			manager.levelURL = "http://127.0.0.1:" + ServerPort + "/levels/";
 			game.AddComponent<WaypointManager>().activeWaypointVisuals = WaypointMarker();
 			manager.levelSettingsModifier = new LevelSettingsModifierManager { kidsTimeMultiplier = 2, funTimeMultiplier = 1.5f, babyTimeMultiplier = 3 };
 			MineManager mines = game.AddComponent<MineManager>();
@@ -346,6 +360,15 @@ namespace Start
 			ghost.wheelsTrans = new[] { Child(ghostCar, "GhostWheelLeft", -1, -0.5f).transform, Child(ghostCar, "GhostWheelRight", 1, -0.5f).transform };
 			Controls();
 			CameraRig();
+			Sky();
+		}
+
+		/// <summary>The level's skybox, dropped on a slow device, and its clouds, removed on a slow device.</summary>
+		static void Sky()
+		{
+			RenderSettings.skybox = new Material { name = "Sky" };
+			new GameObject("Sky").AddComponent<DisableSkyboxOnDevices>();
+			new GameObject("Clouds").AddComponent<DestroyOnSpecifiedDevices>().performanceClass = Performance.DevicePerformanceClass.Slow;
 		}
 
 		/// <summary>The eight camera buttons in two rows at the top: the back, top, free and cabin views.</summary>
@@ -485,6 +508,15 @@ namespace Start
 		static void City()
 		{
 			new GameObject("CityGround").AddComponent<Road>();
+		}
+
+		/// <summary>A scenery detail for a Medium device or faster.</summary>
+		static GameObject TreesPrefab()
+		{
+			GameObject trees = new GameObject("Trees");
+			trees.AddComponent<LevelElement>();
+			trees.AddComponent<NestedLevelElement>().minimalDevicePerformance = Performance.DevicePerformanceClass.Medium;
+			return trees;
 		}
 
 		static GameObject BuildingPrefab()

@@ -4,6 +4,7 @@ using System.IO;
 
 namespace PMResources
 {
+	[System.Serializable]
 	public class PMResourcesInfo
 	{
 		#region Data members
@@ -12,12 +13,14 @@ namespace PMResources
 		#endregion
 	}
 	
+	[System.Serializable]
 	public class PMResource
 	{
 		#region Data members
 		public PMNResourceType type;
 		public PMNResourcePlace place;
 		public string path = null;
+		public string url = null;
 		#endregion
 	}
 }
@@ -144,6 +147,7 @@ public class PMNewResourceManager : MonoBehaviour
 		{
 			res = new PMResources.PMResource();
 			res.path = PMToolsSimple.MD5Code(url) + PMToolsSimple.GetExtensionWithDotFromUrl(url);
+			res.url = url;
 			resourcesInfo.resources.Add(tag, res);
 			PLDebug.Log ("addResourceFromInternet - AddToCachingQueue = " + tag);
 #if UNITY_EDITOR
@@ -155,13 +159,15 @@ public class PMNewResourceManager : MonoBehaviour
 			res = resourcesInfo.resources[tag];
 		}
 
-		if (    res.place != PMNResourcePlace.Internet ||  
+		// A resource cached on disk (Local) is downloaded again only when reloadIfExist.
+		if (    res.place == PMNResourcePlace.Unity ||  
 		    reloadIfExist == true ||
 		         (resourcesInfo.cacheOnlyOnDemand == false && res.place == PMNResourcePlace.Internet))
 		{
 			if (res.place != PMNResourcePlace.Internet || cachingQueue.Contains(tag)==false)
 			{
 				res.path = PMToolsSimple.MD5Code(url) + PMToolsSimple.GetExtensionWithDotFromUrl(url);
+				res.url = url;
 			}
 			res.type = type;
 			res.place = PMNResourcePlace.Internet;
@@ -266,7 +272,21 @@ public class PMNewResourceManager : MonoBehaviour
 		case PMNResourcePlace.Local:
 			{
 				Debug.Log ("Local Load!");
-				OnFailToLoadResource(tag);
+				// A downloaded resource is read back from the file it was cached in.
+				string file = Path.Combine(resourcesPath, resourcesInfo.resources[tag].path);
+				if (File.Exists(file))
+				{
+					Texture2D tex = new Texture2D(2, 2);
+					tex.LoadImage(File.ReadAllBytes(file));
+					tex.name = tag;
+					loadedResources.Add(tag, tex);
+					Debug.Log("PMNewResourceManager: " + tag + " read from the cache " + resourcesInfo.resources[tag].path);
+					OnResourceLoaded(tex, tag);
+				}
+				else
+				{
+					OnFailToLoadResource(tag);
+				}
 				break;
 			}
 		case PMNResourcePlace.Unity:
@@ -343,6 +363,7 @@ public class PMNewResourceManager : MonoBehaviour
 		}
 		SaveTexToFile(res.www.texture, resourcesInfo.resources[res.tag].path);
 		resourcesInfo.resources[res.tag].place = PMNResourcePlace.Local;
+		Debug.Log("PMNewResourceManager: " + res.tag + " downloaded and cached as " + resourcesInfo.resources[res.tag].path);
 		RemoveFromCachingQueue(res.tag);
 		
 		downloadingInProgress = false;
@@ -433,8 +454,8 @@ public class PMNewResourceManager : MonoBehaviour
 							{
 								downloadingInProgress = true;
 								downloadingResource = tag;
-								PLDebug.Log ("DOWN URL = " + resourcesInfo.resources[tag].path);
-								PMServerCommunicator.main.DownloadResource(resourcesInfo.resources[tag].path, null, resourcesInfo.resources[tag].type, ResourceDownloadComplete, ResourceDownloadFail);
+								PLDebug.Log ("DOWN URL = " + resourcesInfo.resources[tag].url);
+								PMServerCommunicator.main.DownloadResource(resourcesInfo.resources[tag].url, tag, resourcesInfo.resources[tag].type, ResourceDownloadComplete, ResourceDownloadFail);
 							}
 							else
 							{
@@ -548,6 +569,24 @@ public class PMNewResourceManager : MonoBehaviour
 	#endregion
 	
 	#region Unity methods
+	/// <summary>
+	/// The resources known from the last run are read back from the prefs; their files are in the
+	/// persistent data's PMResources folder.
+	/// </summary>
+	void Awake()
+	{
+		instance = this;
+		resourcesPath = Path.Combine(Application.persistentDataPath, "PMResources");
+		resourcesInfo = new PMResources.PMResourcesInfo();
+		resourcesInfo.resources = new Dictionary<string, PMResources.PMResource>();
+		cachingQueue = new List<string>();
+		numberOfTry = new Dictionary<string, int>();
+		loadedResources = new Dictionary<string, Object>();
+		loadingByDemand = new HashSet<string>();
+		DeserializeInfo();
+		StartAutomaticCaching();
+	}
+
 	void Update()
 	{
 		++ frameCounter;

@@ -6,5 +6,13 @@ namespace Performance
 	public static class PerformanceSettings
 	{
 		public static DevicePerformanceClass devicePerformanceType;
+
+		/// <summary>
+		/// The device is classified the first time the setting is read.
+		/// </summary>
+		static PerformanceSettings ()
+		{
+			devicePerformanceType = DevicePerformance.Instance.PerformanceClass;
+		}
 	}
 }

@@ -25,7 +25,7 @@ namespace UnityEngine
 
 	public enum RuntimePlatform
 	{
-		OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8,
+		OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, OSXWebPlayer = 3, WindowsWebPlayer = 5, WindowsEditor = 7, IPhonePlayer = 8,
 		Android = 11, LinuxPlayer = 13, WP8Player = 15, MetroPlayerX86 = 18, MetroPlayerX64 = 19,
 		MetroPlayerARM = 20, BlackBerryPlayer = 22, LinuxEditor = 16
 	}
@@ -264,6 +264,16 @@ namespace UnityEngine
 	public class Texture2D : Texture
 	{
 		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+		/// <summary>The image file the texture was loaded from; its pixels are not decoded.</summary>
+		internal byte[] image = new byte[0];
+		public byte[] EncodeToPNG() { return image; }
+		public bool LoadImage(byte[] data) { image = data; return data.Length > 0; }
+	}
+
+	/// <summary>An asset bundle; nothing is read from it.</summary>
+	public class AssetBundle : Object
+	{
+		public Object mainAsset;
 	}
 
 	public static class Resources
@@ -305,7 +315,7 @@ namespace UnityEngine
 	public class WWW : IDisposable
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
-		readonly Task<string> task;
+		readonly Task<byte[]> task;
 
 		public WWW(string url)
 		{
@@ -320,23 +330,23 @@ namespace UnityEngine
 			task = Post(url, form);
 		}
 
-		static async Task<string> Post(string url, WWWForm form)
+		static async Task<byte[]> Post(string url, WWWForm form)
 		{
 			Uri uri = new Uri(url);
 			if (!uri.IsLoopback) throw new InvalidOperationException("only loopback addresses are reached here");
 			HttpResponseMessage response = await client.PostAsync(uri, new FormUrlEncodedContent(form.fields)).ConfigureAwait(false);
 			response.EnsureSuccessStatusCode();
-			return await response.Content.ReadAsStringAsync().ConfigureAwait(false);
+			return await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
 		}
 
-		static async Task<string> Fetch(string url)
+		static async Task<byte[]> Fetch(string url)
 		{
 			Uri uri = new Uri(url);
-			if (uri.IsFile) return File.ReadAllText(uri.LocalPath);
+			if (uri.IsFile) return File.ReadAllBytes(uri.LocalPath);
 			if (!uri.IsLoopback) throw new InvalidOperationException("only loopback addresses are reached here");
 			HttpResponseMessage response = await client.GetAsync(uri).ConfigureAwait(false);
 			response.EnsureSuccessStatusCode();
-			return await response.Content.ReadAsStringAsync().ConfigureAwait(false);
+			return await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
 		}
 
 		internal bool WaitDone()
@@ -356,10 +366,12 @@ namespace UnityEngine
 				return e.Message;
 			}
 		}
-		public string text { get { return task.IsCompleted && !task.IsFaulted ? task.Result : ""; } }
-		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(text); } }
-		/// <summary>An image is not decoded: a loaded one is a blank texture.</summary>
-		public Texture2D texture { get { return isDone && error == null ? new Texture2D(1, 1) { name = url } : null; } }
+		public string text { get { return new StreamReader(new MemoryStream(bytes)).ReadToEnd(); } }
+		public byte[] bytes { get { return task.IsCompleted && !task.IsFaulted ? task.Result : new byte[0]; } }
+		/// <summary>An image is not decoded: a loaded one is a blank texture that keeps the downloaded file.</summary>
+		public Texture2D texture { get { return isDone && error == null ? new Texture2D(1, 1) { name = url, image = bytes } : null; } }
+		/// <summary>A bundle is not read: a loaded one holds no asset.</summary>
+		public AssetBundle assetBundle { get { return isDone && error == null ? new AssetBundle { name = url } : null; } }
 		public void Dispose() { }
 	}
 
@@ -375,6 +387,7 @@ namespace UnityEngine
 	{
 		public static int width = 1024;
 		public static int height = 768;
+		public static bool showCursor = true;
 	}
 
 	public static class Input

@@ -24,8 +24,8 @@ namespace Game.Tests
 
 			InOrder(output,
 				"PluginFactory: EditorPluginManager for OSXEditor",
-				"Reading xml from http://127.0.0.1:9/data.xml",
-				"Error while reading xml! http://127.0.0.1:9/data.xml",
+				"Reading xml from http://127.0.0.1:8765/data.xml",
+				"Error while reading xml! http://127.0.0.1:8765/data.xml",
 				"XML NAME = editor",
 				"Plugin manager is ready",
 				"Application initialized",

@@ -20,10 +20,16 @@ namespace Game.Tests
 		/// <summary>A script of start/, as the README runs it.</summary>
 		public static string StartScript(string name)
 		{
-			return File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "start", name));
+			return File.ReadAllText(StartPath(name));
 		}
 
-		public static string Run(string script, string platform = null, string data = null, string store = null)
+		/// <summary>A file or folder of start/.</summary>
+		public static string StartPath(string name)
+		{
+			return Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "start", name));
+		}
+
+		public static string Run(string script, string platform = null, string data = null, string store = null, string server = null, string device = null)
 		{
 			data = data ?? NewDataFolder();
 			string scriptFile = Path.Combine(data, "script.txt");
@@ -40,10 +46,12 @@ namespace Game.Tests
 				start.ArgumentList.Add("--platform");
 				start.ArgumentList.Add(platform);
 			}
-			if (store != null)
+			foreach (string[] option in new[] { new[] { "--store", store }, new[] { "--server", server }, new[] { "--device", device } })
 			{
-				start.ArgumentList.Add("--store");
-				start.ArgumentList.Add(store);
+				if (option[1] == null)
+					continue;
+				start.ArgumentList.Add(option[0]);
+				start.ArgumentList.Add(option[1]);
 			}
 			start.ArgumentList.Add("--data");
 			start.ArgumentList.Add(data);

@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using ex2D.Detail;
 
-public delegate void  StopAnimMasterCoroutine(int ID);
-
 public class  AnimMaster:MonoBehaviour
 {
     private static AnimMaster instance;
@@ -17,14 +15,85 @@ public class  AnimMaster:MonoBehaviour
     private HashSet<int> stopID = new HashSet<int>();
     private int newIDCounter = 0;
     /// <summary>
-    /// Scales every timed step. While it stays 0, msCount never moves, so fades never reach their
-    /// end.
+    /// Scales every timed step: at 0.001 a fade of time 100 ends in about 80 ticks on a screen 768
+    /// high.
     /// </summary>
-    public static float coroutineSpeed = 0;
+    public static float coroutineSpeed = 0.001f;
     public static event StopAnimMasterCoroutine stopAnimationEvent;
     public static event StopAnimMasterCoroutine interruptAnimationEvent;
     
     public static event StopAnimMasterCoroutine animatedObjectIsNullEvent;
+
+    void Awake()
+    {
+        instance = this;
+    }
+
+    /// <summary>
+    /// A new ID, in stopID until its animation ends or is stopped.
+    /// </summary>
+    int NewID()
+    {
+        int ID = newIDCounter++;
+        stopID.Add(ID);
+        return ID;
+    }
+
+    /// <summary>
+    /// Ends the animation of this ID at its next check; it then counts as interrupted.
+    /// </summary>
+    public static void StopAnimation(int ID)
+    {
+        instance.stopID.Remove(ID);
+    }
+
+    public static int FadeCameraOrtoSizeTo(Camera cam, float toSize, float time)
+    {
+        int ID = instance.NewID();
+        Debug.Log("AnimMaster: " + ID + " sizes " + cam.name + " to " + toSize + " in " + time);
+        instance.StartCoroutine(instance.fadeCameraOrtoSizeTo(ID, cam, toSize, time));
+        return ID;
+    }
+
+    public static int FadeTo(GameObject go, float toAlpha, float time)
+    {
+        int ID = instance.NewID();
+        Debug.Log("AnimMaster: " + ID + " fades " + go.name + " to " + toAlpha + " in " + time);
+        instance.StartCoroutine(instance.fadeTo(ID, go, toAlpha, time));
+        return ID;
+    }
+
+    public static int WaitForAndShow(GameObject go, float time)
+    {
+        int ID = instance.NewID();
+        Debug.Log("AnimMaster: " + ID + " shows " + go.name + " in " + time + " s");
+        instance.StartCoroutine(instance.waitForAndShow(ID, go, time));
+        return ID;
+    }
+
+    public static int WaitForAndHide(GameObject go, float time)
+    {
+        int ID = instance.NewID();
+        Debug.Log("AnimMaster: " + ID + " hides " + go.name + " in " + time + " s");
+        instance.StartCoroutine(instance.waitForAndHide(ID, go, time));
+        return ID;
+    }
+
+    public static int FadeOutAndDestroy(GameObject go, float time)
+    {
+        int ID = instance.NewID();
+        Debug.Log("AnimMaster: " + ID + " fades out and destroys " + go.name + " in " + time);
+        instance.StartCoroutine(instance.fadeOutAndDestroy(ID, go, time));
+        return ID;
+    }
+
+    public static int RotationFromAngleXAbsolute(GameObject go, float angle, float time)
+    {
+        int ID = instance.NewID();
+        Debug.Log("AnimMaster: " + ID + " turns " + go.name + " by " + angle + " in " + time);
+        instance.StartCoroutine(instance.rotationFromAngleXAbsolute(ID, go, angle, time));
+        return ID;
+    }
    
     /// <summary>
     /// Runs when a loop ended because its ID left stopID. Listeners get the ID before it moves into
@@ -32,6 +101,7 @@ public class  AnimMaster:MonoBehaviour
     /// </summary>
     void OnInterruptAnim(int ID)
     {
+        Debug.Log("AnimMaster: " + ID + " interrupted");
         if (interruptAnimationEvent != null)
             interruptAnimationEvent(ID);
         usedID.Add(ID);
@@ -44,7 +114,7 @@ public class  AnimMaster:MonoBehaviour
     /// </summary>
     void OnAnimIsNull(int ID)
     {
-        
+        Debug.Log("AnimMaster: " + ID + " lost its object");
         if (animatedObjectIsNullEvent != null)
             animatedObjectIsNullEvent(ID);
         usedID.Add(ID);
@@ -56,8 +126,7 @@ public class  AnimMaster:MonoBehaviour
     /// </summary>
     void OnStopAnim(int ID)
     {
-
-       
+        Debug.Log("AnimMaster: " + ID + " ended");
         if (stopAnimationEvent != null)
             stopAnimationEvent(ID);
         usedID.Add(ID);

@@ -1,11 +1,15 @@
 using UnityEngine;
 
 /// <summary>
-/// The application's root object, kept across scenes: its audio manager and cameras.
+/// The application's root object, kept across scenes: its audio manager, cameras and texts.
 /// </summary>
 public class ApplicationManager : MonoBehaviour
 {
     public CameraManager cameraManager;
+    /// <summary>
+    /// The localization database in Resources that the screens' texts come from.
+    /// </summary>
+    public string localizationDatabase;
 
     private static ApplicationManager instance;
 
@@ -22,5 +26,14 @@ public class ApplicationManager : MonoBehaviour
     void Awake()
     {
         instance = this;
+    }
+
+    /// <summary>
+    /// The texts are loaded once, at the start of the application, in Application.systemLanguage.
+    /// </summary>
+    void Start()
+    {
+        LocalizationSystem.LoadDatabse(localizationDatabase);
+        Debug.Log("ApplicationManager: the screens' texts in " + Application.systemLanguage);
     }
 }

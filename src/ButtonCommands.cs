@@ -17,7 +17,7 @@ public class ButtonCommand : MonoBehaviour
 
 public class CaptionedSwitchButtonCommand : SwitchButtonCommand
 {
-    public string[] stateCaption;
+    public LocalizedString[] stateCaption;
     public exSpriteFont fonts;
 
     /// <summary>
@@ -37,8 +37,8 @@ public class CaptionedSwitchButtonCommand : SwitchButtonCommand
     {
         // Index 0 is the on caption and 1 is the off caption; the array needs at least two
         // entries.
-        if (button.State) fonts.text = stateCaption[0];
-        else fonts.text = stateCaption[1];
+        if (button.State) fonts.text = stateCaption[0].Value;
+        else fonts.text = stateCaption[1].Value;
     }
     #endregion
 }

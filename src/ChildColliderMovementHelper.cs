@@ -8,4 +8,19 @@ public class ChildColliderMovementHelper : MovementHelper
 {
 	Bounds gizmoBounds;
 	BoxCollider collider;
+
+	public override void Awake ()
+	{
+		base.Awake ();
+		collider = GetComponentInChildren<BoxCollider> ();
+	}
+
+	/// <summary>
+	/// The box that is set on the ground: the child's collider.
+	/// </summary>
+	protected override Bounds GetBounds ()
+	{
+		gizmoBounds = collider.bounds;
+		return gizmoBounds;
+	}
 }

@@ -32,20 +32,25 @@ public class CloudsAnim: MonoBehaviour
 
         // Reading .mesh gives this renderer its own mesh instance.
         mesh = GetComponent<MeshFilter>().mesh;
+        // The pass shifts from the UVs it starts with.
+        Vector2[] startUV = mesh.uv;
+        Debug.Log("CloudsAnim: " + name + " starts a pass of " + animationTime + " s");
 
         while(timeElapsed < animationTime)
         {
             // Runs from 0 toward 1 across the pass. For example, at 30 of 60 seconds the value is
             // 0.5.
             float ufactor = timeElapsed / animationTime;
+            // mesh.uv returns a copy of the array, so the shifted UVs are written back whole.
+            Vector2[] uv = mesh.uv;
             // Touches the first eight UVs, so the mesh needs at least eight vertices.
             for(int i=0; i<4; i++)
             {
                 int j = i + 4;
-                // mesh.uv returns a copy of the array, so this write never reaches the mesh.
-                mesh.uv[i] = Vector2.Scale(mesh.uv[i], new Vector2(1,1)) + new Vector2(ufactor, -ufactor);
-                mesh.uv[j] = Vector2.Scale(mesh.uv[j], new Vector2(1,1)) + new Vector2(ufactor, -ufactor);
+                uv[i] = Vector2.Scale(startUV[i], new Vector2(1,1)) + new Vector2(ufactor, -ufactor);
+                uv[j] = Vector2.Scale(startUV[j], new Vector2(1,1)) + new Vector2(ufactor, -ufactor);
             }
+            mesh.uv = uv;
 
             timeElapsed += Time.deltaTime;
 

@@ -4,10 +4,26 @@ public class ColliderMovementHelper : MovementHelper
 {
 	BoxCollider collider;
 
+	public override void Awake ()
+	{
+		base.Awake ();
+		collider = GetComponent<BoxCollider> ();
+	}
+
+	/// <summary>
+	/// The box that is set on the ground: the element's collider.
+	/// </summary>
+	protected override Bounds GetBounds ()
+	{
+		return collider.bounds;
+	}
+
 	/// <summary>
 	/// Unity calls OnDrawGizmos only in the editor, whenever the scene view redraws.
 	/// </summary>
 	public void OnDrawGizmos ()
 	{
+		Gizmos.color = Color.green;
+		Gizmos.DrawWireCube (collider.bounds.center, collider.bounds.size);
 	}
 }

@@ -24,9 +24,22 @@ public class CyclicController : MonoBehaviour
 	/// Start runs after every Awake, so components found in Awake are available here.
 	/// </summary>
 	void Start() 
-	{}
+	{
+		inputControll = GetComponentsInChildren<InputControll>();
+		dpad = GetComponentInChildren<DynamicDpad>();
+	}
 	
-	// Update is called once per frame
+	/// <summary>
+	/// While the d-pad is moved, its up and down is the cyclic's up and down and its left and
+	/// right the cyclic's left and right; when it is let go both go back to zero once.
+	/// </summary>
 	void Update () 
-	{}
+	{
+		Vector2 stick = dpad.Value;
+		if (stick == Vector2.zero && !isMoving)
+			return;
+		isMoving = stick != Vector2.zero;
+		PlayerInput.Instance.CyclicUpDown = stick.y;
+		PlayerInput.Instance.CyclicLeftRight = stick.x;
+	}
 }

@@ -15,6 +15,7 @@ public class DrawBounds : MonoBehaviour
 			bounds.size.x * boundSizeMultiplier,
 			bounds.size.y * boundSizeMultiplier,
 			bounds.size.z * boundSizeMultiplier);
+		Debug.Log("DrawBounds: " + name + " bounds " + bounds.center + " size " + bounds.size);
 	}
 	
 	public void OnDrawGizmos()

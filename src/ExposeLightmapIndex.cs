@@ -11,6 +11,7 @@ public class ExposeLightmapIndex : MonoBehaviour
 	void Start()
 	{
 		lightmapIndex = renderer.lightmapIndex;
+		Debug.Log("ExposeLightmapIndex: " + name + " lightmap " + lightmapIndex);
 	}
 	
 	void Update()

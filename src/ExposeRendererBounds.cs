@@ -9,6 +9,7 @@ public class ExposeRendererBounds : MonoBehaviour
 	void Start()
 	{
 		bounds = GetComponent<MeshRenderer>().bounds;
+		Debug.Log("ExposeRendererBounds: " + name + " bounds " + bounds.center + " size " + bounds.size);
 	}
 
 	/// <summary>

@@ -32,6 +32,7 @@ public class GUIObjectEnabler : MonoBehaviour
 			{
 				parent.SetActiveRecursively(false);
 			}
+			Debug.Log("GUIObjectEnabler: " + parent.name + (parent.active ? " on" : " off"));
 		}
 	}
 }

@@ -8,6 +8,7 @@ public class GUISetShaders : MonoBehaviour
 		// Needs an active object named "outline" in the scene. It is looked up again on every GUI
 		// pass.
 		GameObject.Find("outline").renderer.material.shader = Shader.Find("Toony Colors Pro/BlackOutline");
+		Debug.Log("GUISetShaders: outline shader " + GameObject.Find("outline").renderer.material.shader.name);
 	}
 	
 	void OnGUI ()

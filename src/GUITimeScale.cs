@@ -7,6 +7,7 @@ public class GUITimeScale : MonoBehaviour
 		// Stops the AI object, the camera audio and the camera controller, then quits.
 		if (GUI.Button(new Rect(10, 200, 145, 20), "Now do your scenery"))
 		{
+			Debug.Log("GUITimeScale: AI, camera audio and camera controller off, quitting");
 			GameObject.Find("AIControlertest").SetActiveRecursively(false);
 			Camera.main.GetComponent<AudioSource>().Stop();
 			Camera.main.GetComponent<GlobalCameraController>().enabled = false;

@@ -29,7 +29,47 @@ public class LocalizationSystem
         if (databaseText != null)
         {
             ParseXml(databaseText.text, database);
+            Debug.Log("LocalizationSystem: " + databaseAsset + " loaded, " + database.Count + " keys in " + string.Join(", ", GetDatabaseLanguages()));
         }
+    }
+
+    /// <summary>
+    /// The names of the languages the entries hold, in the order they first appear.
+    /// </summary>
+    public static string[] GetDatabaseLanguages()
+    {
+        List<string> languages = new List<string>();
+
+        foreach (Dictionary<SystemLanguage, string> languageDatabase in database.Values)
+        {
+            foreach (SystemLanguage language in languageDatabase.Keys)
+            {
+                if (!languages.Contains(language.ToString()))
+                {
+                    languages.Add(language.ToString());
+                }
+            }
+        }
+
+        return languages.ToArray();
+    }
+
+    /// <summary>
+    /// The text of an entry in the player's language, Application.systemLanguage. An entry without
+    /// that language falls back to CoreConfig.DefaultLanguage; an unknown id throws.
+    /// </summary>
+    public static string GetText(string id)
+    {
+        Dictionary<SystemLanguage, string> languageDatabase = database[id];
+        string text;
+
+        if (!languageDatabase.TryGetValue(Application.systemLanguage, out text))
+        {
+            Debug.Log("LocalizationSystem: " + id + " has no " + Application.systemLanguage + " text, " + CoreConfig.DefaultLanguage + " used");
+            text = languageDatabase[CoreConfig.DefaultLanguage];
+        }
+
+        return text;
     }
 
     public static void ParseXml(string xmlText, Dictionary<string, Dictionary<SystemLanguage, string>> localizationDatabase)
@@ -85,6 +125,18 @@ public class LocalizedString
     {
         set
         {
+            id = value;
+        }
+    }
+
+    /// <summary>
+    /// The text in the player's language.
+    /// </summary>
+    public string Value
+    {
+        get
+        {
+            return LocalizationSystem.GetText(id);
         }
     }
 

@@ -19,9 +19,15 @@ public class LoopingAnimation : MonoBehaviour, IAnimation
 
     public bool IsAnimating { get; private set; }
 
+    // The rotation and scale the animation starts from, which Reset puts back.
+    private Quaternion startRotation;
+    private Vector3 startScale;
+
     // Use this for initialization
     private void Start()
     {
+        startRotation = transform.localRotation;
+        startScale = transform.localScale;
         if (playOnStart)
         {
             Play();
@@ -34,8 +40,18 @@ public class LoopingAnimation : MonoBehaviour, IAnimation
     /// </summary>
     private void Animate()
     {
-        float angle = 360 - (360/rotation)*(Time.time + Time.deltaTime)%(360/rotation);
-        transform.localRotation = Quaternion.AngleAxis(angle, transform.forward) ;
+        if (animationAspects.animateRotation)
+        {
+            float angle = 360 - (360/rotation)*(Time.time + Time.deltaTime)%(360/rotation);
+            transform.localRotation = Quaternion.AngleAxis(angle, transform.forward) ;
+        }
+        if (animationAspects.animateScale)
+        {
+            // Swings by scaleVariation around the start scale, once every scaleTime seconds: a
+            // variation of 0.1 goes from 0.9 to 1.1 times the start scale and back.
+            float scale = 1 + scaleVariation * Mathf.Sin(2 * Mathf.PI * (Time.time + Time.deltaTime) / scaleTime);
+            transform.localScale = startScale * scale;
+        }
     }
 
     /// <summary>
@@ -58,15 +74,22 @@ public class LoopingAnimation : MonoBehaviour, IAnimation
     {
         IsAnimating = true;
         StartCoroutine(co());
+        Debug.Log("LoopingAnimation: " + name + " plays");
     }
 
     public void Stop()
     {
         IsAnimating = false;
+        Debug.Log("LoopingAnimation: " + name + " stops");
     }
 
+    /// <summary>
+    /// Puts back the rotation and scale the animation started from.
+    /// </summary>
     public void Reset()
     {
+        transform.localRotation = startRotation;
+        transform.localScale = startScale;
     }
 }
 

@@ -26,6 +26,7 @@ public class MeshMaster : MonoBehaviour {
 			new Vector2((1.0f/(float)mainCamera.pixelHeight)*(float)Screen.height,(1.0f/(float)mainCamera.pixelWidth)*(float)Screen.width),
 			new Vector2((1.0f/(float)mainCamera.pixelHeight)*(float)Screen.height,0.0f)
 		};
+		Debug.Log("MeshMaster: "+name+" uv scale "+mesh.uv[2]);
 		if(pixelPerfect)
 			makePixelPerfect();
 	}
@@ -33,13 +34,14 @@ public class MeshMaster : MonoBehaviour {
 	void makePixelPerfect()
 	{
 		Debug.Log("PERFECT");
-		Vector2 camsize=GetComponent<Detail.SpriteRoot>().Get_SpriteRect();
+		Vector2 camsize=GetComponent<SpriteRoot>().Get_SpriteRect();
 		// Sits just 0.05 in front of the camera on z so it stays inside the near view.
 		transform.position=new Vector3(0,0,mainCamera.transform.position.z+0.05f);
 		
-		GetComponent<Detail.SpriteRoot>().width=(int)camsize.x;
-		GetComponent<Detail.SpriteRoot>().height=(int)camsize.y;
+		GetComponent<SpriteRoot>().width=(int)camsize.x;
+		GetComponent<SpriteRoot>().height=(int)camsize.y;
 		transform.position=new Vector3(mainCamera.transform.position.x,mainCamera.transform.position.y,mainCamera.transform.position.z+0.05f);
+		Debug.Log("MeshMaster: "+name+" sprite "+GetComponent<SpriteRoot>().width+"x"+GetComponent<SpriteRoot>().height+" at "+transform.position);
 	}
 
 	/// <summary>

@@ -11,12 +11,13 @@ public class MeshSizeDisplay : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-	
+		rendererBounds = renderer.bounds;
+		Debug.Log ("MeshSizeDisplay: " + name + " size " + rendererBounds.size);
 	}
 	
 	// Update is called once per frame
 	void Update ()
 	{
-	
+		rendererBounds = renderer.bounds;
 	}
 }

@@ -3,6 +3,8 @@ using UnityEngine;
 public class NcAddForce : NcEffectBehaviour
 {
 	public ForceMode	m_ForceMode	= ForceMode.Force;
+	// The force along the object's forward axis.
+	public float		m_Value		= 0;
 	
 	void Start()
 	{
@@ -13,7 +15,10 @@ public class NcAddForce : NcEffectBehaviour
 	void AddForce()
 	{
 		if( rigidbody )
+		{
 			rigidbody.AddForce( transform.forward * m_Value * m_fSpeedRate, m_ForceMode );	
+			Debug.Log( "NcAddForce: " + name + " pushed by " + ( transform.forward * m_Value * m_fSpeedRate ) + " (" + m_ForceMode + ")" );
+		}
 	}
 	
 	public override void OnUpdateEffectSpeed (float fSpeedRate, bool bRuntime)

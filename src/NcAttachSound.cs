@@ -20,6 +20,14 @@ public class NcAttachSound : NcEffectBehaviour
 	protected bool			m_bStartAttach		= false;
 	
 	/// <summary>
+	/// The sound starts when the effect first runs.
+	/// </summary>
+	void Start()
+	{
+		Replay();
+	}
+
+	/// <summary>
 	/// Resets elapsed time to zero, so the first play starts right away only when the delay is zero
 	/// or less.
 	/// </summary>
@@ -62,6 +70,7 @@ public class NcAttachSound : NcEffectBehaviour
 				m_fPitch = 0.0001f;
 			
 			m_AudioSource = NGUITools.PlaySound( m_AudioClip, m_fVolume, m_fPitch );
+			Debug.Log( "NcAttachSound: " + name + " plays " + m_AudioClip.name );
 			m_AudioSource.loop		= m_bLoop;
 			m_AudioSource.rolloffMode = AudioRolloffMode.Linear;
 			m_AudioSource.priority	= m_nPriority;			
@@ -80,6 +89,7 @@ public class NcAttachSound : NcEffectBehaviour
 			// Each repeat replaces the tracked source, so later speed changes reach only the
 			// newest one.
 			m_AudioSource = NGUITools.PlaySound( m_AudioClip, m_fVolume, m_fPitch );
+			Debug.Log( "NcAttachSound: " + name + " plays " + m_AudioClip.name + " again" );
 			m_AudioSource.loop		= m_bLoop;
 			m_AudioSource.priority	= m_nPriority;	
 			m_AudioSource.time		= 0;

@@ -17,4 +17,10 @@ public class NcDontActive : NcEffectBehaviour
 		if( m_bActionSwitch )
 			Invoke( "SelfDisable", 0.1f );
 	}
+
+	void SelfDisable()
+	{
+		gameObject.SetActive( false );
+		Debug.Log( "NcDontActive: " + name + " disabled" );
+	}
 }

@@ -38,6 +38,7 @@ public class NcEffectsController : MonoBehaviour
 			curve.enabled = true;
 		foreach (NcParticleSystem emitter in emittersControllers)
 			emitter.enabled = true;
+		Debug.Log ("NcEffectsController: " + name + " plays " + ncCurveAnimations.Length + " curve animations and " + emittersControllers.Length + " emitters");
 	}
 
 	public void ResetAnimations ()

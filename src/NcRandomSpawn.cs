@@ -50,6 +50,7 @@ public class NcRandomSpawn : NcEffectBehaviour
 			
 			transform.localScale = new Vector3( m_fRndValue, m_fRndValue, m_fRndValue );		
 		}
+		Debug.Log( "NcRandomSpawn: " + name + " turned " + transform.localEulerAngles + ", scale " + transform.localScale.x );
 	}
 	
 	public void UpdateBillboard()  // NGUI 성능 향상을 위해서 Update 나 LateUpdate 는 사용하지 않습니다.

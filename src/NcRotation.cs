@@ -3,6 +3,8 @@ using UnityEngine;
 public class NcRotation : NcEffectBehaviour
 {
 	public bool	m_bWorldSpace = true;
+	// Degrees a second about each axis.
+	public Vector3	m_Value = Vector3.zero;
 	
 	void Update()
 	{

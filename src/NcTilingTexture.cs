@@ -11,6 +11,7 @@ public partial class NcTilingTexture : NcEffectBehaviour
 	void Start () 
 	{
 		SetTextureTilingAndOffset();
+		Debug.Log( "NcTilingTexture: " + name + " tiled " + renderer.material.mainTextureScale + " offset " + renderer.material.mainTextureOffset );
 	}
 	
 	/// <summary>

@@ -19,8 +19,19 @@ public class PSDLayerImportSettings : ToolsSettings
 
             return null;
         }
+        // Replaces the first setting of that name, or adds one when none exists.
         set
         {
+            for (int i = 0; i < layers.Count; i++)
+            {
+                if (layers[i].name == name)
+                {
+                    layers[i] = value;
+                    return;
+                }
+            }
+
+            layers.Add(value);
         }
     }
 }

@@ -11,11 +11,13 @@ public class ParticleSystemWrapper : MonoBehaviour, IAnimation {
     void Start () {
         particleSystem = GetComponent<ParticleSystem>();
         particleSystem.enableEmission = false;
+        Debug.Log("ParticleSystemWrapper: " + name + " emission off");
     }
 
     public void Play()
     {
         particleSystem.enableEmission = true;
+        Debug.Log("ParticleSystemWrapper: " + name + " emits for " + (particleSystem.startLifetime + particleSystem.startDelay) + " s");
         // Emission stays on for one lifetime plus delay, e.g. lifetime 2 and delay 0.5 gives 2.5
         // seconds.
         StartCoroutine(Stop(particleSystem.startLifetime + particleSystem.startDelay));
@@ -31,5 +33,6 @@ public class ParticleSystemWrapper : MonoBehaviour, IAnimation {
         }
 
         particleSystem.enableEmission = false;
+        Debug.Log("ParticleSystemWrapper: " + name + " emission off");
     }
 }

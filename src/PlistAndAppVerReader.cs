@@ -60,14 +60,17 @@ public class PlistAndAppVerReader : MonoBehaviour {
 	[DllImport("__Internal")]
 	private static extern string _GetAdvertisingId();
 
+    /// <summary>
+    /// The managed side of the Facebook "activate app" call: off the device it only logs.
+    /// </summary>
     private static void _FBActivateApp()
     {
-
+        Debug.Log("PlistAndAppVerReader: FB activate app");
 	}
 
     public static void FBActivateApp()
     {
-
+        _FBActivateApp();
 	}
 
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 
 [ExecuteInEditMode()]
@@ -24,6 +25,7 @@ public class ShowMeshColors : MonoBehaviour
 		{
 			mesh = GetComponent<MeshFilter>().mesh;
 		}
+		Color[] colorsBefore = mesh.colors;
 		
 		for(int i = 0; i < mesh.vertexCount; i ++)
 		{
@@ -35,5 +37,7 @@ public class ShowMeshColors : MonoBehaviour
 			new Color(0, 1, i / 50f, 1),
 			new Color(0, 0, 1, 1)};
 		}
+		if (!mesh.colors.SequenceEqual(colorsBefore))
+			Debug.Log("ShowMeshColors: " + name + " colors " + string.Join(" ", mesh.colors.Select(c => c.ToString()).ToArray()));
 	}
 }

@@ -16,6 +16,8 @@ public class Starter : MonoBehaviour
 	{
 		if (GUI.Button(new Rect(25, 330, 160, 30), "Engine: ON"))
 		{
+			engine = true;
+			Debug.Log("Starter: engine on");
 		}		
 		
 		// Centers the 235 px button; for example, a screen 1024 wide gives x 394.
@@ -23,6 +25,8 @@ public class Starter : MonoBehaviour
 		
 		if (GUI.Button(new Rect(chopWidth, Screen.height - 125, 235, 50), (engine ? "LOWER ENGINE" : "START ENGINE")))
 		{
+			engine = !engine;
+			Debug.Log("Starter: engine " + (engine ? "started" : "lowered"));
 		}
 	}
 }

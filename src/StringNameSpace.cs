@@ -8,11 +8,11 @@ public static class StringNameSpace
 	// A debug message: debug_log, the colon and the text.
 	public const string debug_log_formatter = debug_log + colon + " {0}";
 	public const string obstacle_tag = "Obstacle";
-	// The buttons of the purchase popups; the positive one confirms.
-	public const string popup_yes = "Yes";
-	public const string popup_no = "No";
-	public const string popup_ok = "OK";
-	public const string popup_positive_event = popup_yes;
+	// The buttons of the purchase popups, in the player's language; the positive one confirms.
+	public static string popup_yes { get { return new LocalizedString("popup_yes").Value; } }
+	public static string popup_no { get { return new LocalizedString("popup_no").Value; } }
+	public static string popup_ok { get { return new LocalizedString("popup_ok").Value; } }
+	public static string popup_positive_event { get { return popup_yes; } }
 	// The keys the statistics are kept under in the plugin manager's key store.
 	public const string statistics_mapKey_carDistance = "statistics.carDistance";
 	public const string statistics_valueKey_carDistance = "carDistance";

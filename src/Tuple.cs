@@ -10,6 +10,8 @@ public class Tuple<T, U>
 
 	public Tuple (T first, U second)
 	{
+		this.first = first;
+		this.second = second;
 	}
 
 	public Tuple ()

@@ -91,6 +91,10 @@ namespace Start
 				case "screen":
 					Screen();
 					break;
+				case "gizmos":
+					// The editor's scene view redraws: each script draws its gizmos.
+					Engine.Broadcast("OnDrawGizmos");
+					break;
 				case "prefs":
 					foreach (KeyValuePair<string, string> pref in PlayerPrefs.All)
 						output.WriteLine("pref " + pref.Key + " = " + pref.Value);
@@ -133,6 +137,9 @@ namespace Start
 				output.WriteLine("menu: " + go.name + " at " + go.transform.position);
 			foreach (GameObject go in Engine.Objects.Where(o => o.transform.parent == null && o.activeInHierarchy))
 				output.WriteLine("object: " + Describe(go));
+			// The texts of the active text sprites: captions, hints.
+			foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy && o.GetComponent<exSpriteFont>() != null && o.GetComponent<exSpriteFont>().text != ""))
+				output.WriteLine("text: " + go.name + " " + go.GetComponent<exSpriteFont>().text);
 			GameObject vehicle = null;
 			foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy && o.GetComponent<Vehicle>() != null))
 			{
@@ -142,6 +149,16 @@ namespace Start
 			// The ghost car replaying a saved run.
 			foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy && o.GetComponent<Ghost>() != null && o.GetComponent<Ghost>().isGhost))
 				output.WriteLine("ghost: " + go.name + " at " + go.transform.position + " (" + go.GetComponent<Ghost>().state + ")");
+			// The animations: an effect's parts where they are, a looping animation's angle and scale,
+			// the clouds' first UV and a sprite's alpha.
+			foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy && o.GetComponent<NcEffectBehaviour>() != null))
+				output.WriteLine("effect: " + go.name + " at " + go.transform.position + " turned " + go.transform.localEulerAngles);
+			foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy && o.GetComponent<LoopingAnimation>() != null))
+				output.WriteLine("looping: " + go.name + " angle " + go.transform.localEulerAngles.z.ToString("F1", CultureInfo.InvariantCulture) + " scale " + go.transform.localScale.x.ToString("F3", CultureInfo.InvariantCulture));
+			foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy && o.GetComponent<CloudsAnim>() != null))
+				output.WriteLine("clouds: " + go.name + " uv " + go.GetComponent<MeshFilter>().mesh.uv[0].x.ToString("F4", CultureInfo.InvariantCulture) + ", " + go.GetComponent<MeshFilter>().mesh.uv[0].y.ToString("F4", CultureInfo.InvariantCulture));
+			foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy && o.GetComponent<SpriteRoot>() != null))
+				output.WriteLine("sprite: " + go.name + " alpha " + go.GetComponent<SpriteRoot>().color.a.ToString("F2", CultureInfo.InvariantCulture));
 			// The scene's cameras but the GUI camera, from the vehicle.
 			foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy && o.GetComponent<Camera>() != null && o.GetComponent<Camera>().enabled && o.GetComponent<Camera>() != Camera.main))
 				output.WriteLine("camera: " + go.name + (vehicle == null ? " at " + go.transform.position : " at " + (go.transform.position - vehicle.transform.position) + " from the vehicle"));

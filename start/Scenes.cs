@@ -23,7 +23,10 @@ namespace Start
 			Engine.RegisterScene("MainMenu", MainMenu);
 			Engine.RegisterScene("Level", Level);
 			Engine.RegisterScene("WWWLevel", WWWLevel);
+			Engine.RegisterScene("DebugLevel", DebugLevel);
+			Engine.RegisterScene("Demo", Demo);
 			Engine.RegisterScene("City", City);
+			Engine.RegisterScene("LevelBuilder", LevelBuilder);
 			// The project's layers.
 			LayerMask.Define("Waypoint", 8);
 			LayerMask.Define("EndGameArea", 9);
@@ -96,7 +99,9 @@ namespace Start
 			effects.AddComponent<AudioSource>();
 			effects.AddComponent<AudioSource>();
 			application.AddComponent<AudioManager>();
-			application.AddComponent<ApplicationManager>().cameraManager = new CameraManager { CameraGUI = camera };
+			ApplicationManager applicationManager = application.AddComponent<ApplicationManager>();
+			applicationManager.cameraManager = new CameraManager { CameraGUI = camera };
+			applicationManager.localizationDatabase = "Localization";
 			application.AddComponent<ChangeQualitySettings>();
 			application.AddComponent<SetFPS>();
 
@@ -142,6 +147,13 @@ namespace Start
 
 			GameObject main = Child(menus, "MainMenu", 0, 0);
 			main.AddComponent<Menu>();
+			// The title, clear until AnimMaster fades it in when the menu first shows.
+			GameObject title = Child(main, "MenuTitle", 0, 3.5f);
+			title.AddComponent<SpriteRoot>().color = new Color(1, 1, 1, 0);
+			MenuFade fade = main.AddComponent<MenuFade>();
+			fade.target = title;
+			fade.toAlpha = 1;
+			fade.time = 100;
 			Button play = Button<Button>(main, "PlayButton", -3, 2);
 			Child(play.gameObject, "PlaySound", 0, 0).AddComponent<ButtonSound>().sound = Sound.Button;
 			OpenMenuWithPlacementCommand openModes = Command<OpenMenuWithPlacementCommand>(play);
@@ -168,7 +180,7 @@ namespace Start
 			musicCommand.pref = PrefNames.Music;
 			musicCommand.valueOn = 1;
 			CaptionedSwitchButtonCommand musicCaption = SwitchCommand<CaptionedSwitchButtonCommand>(music);
-			musicCaption.stateCaption = new[] { "Music: on", "Music: off" };
+			musicCaption.stateCaption = new[] { new LocalizedString("music_on"), new LocalizedString("music_off") };
 			musicCaption.fonts = Child(music.gameObject, "MusicCaption", 0, 0).AddComponent<exSpriteFont>();
 
 			GameObject settingsMenu = Child(menus, "SettingsMenu", 0, 0);
@@ -223,6 +235,27 @@ namespace Start
 
 			VipClubLander();
 			BubbleAds();
+			MenuAnimations();
+		}
+
+		/// <summary>
+		/// The menu's animations: AnimMaster, which runs the fades; the clouds, whose two quads'
+		/// UVs drift over 60 s; the logo, turning once a second and swelling by a tenth every 2 s.
+		/// </summary>
+		static void MenuAnimations()
+		{
+			new GameObject("AnimMaster").AddComponent<AnimMaster>();
+			GameObject clouds = Child(null, "MenuClouds", 0, 2);
+			Vector2[] quad = { new Vector2(0, 0), new Vector2(1, 0), new Vector2(0, 1), new Vector2(1, 1) };
+			clouds.AddComponent<MeshFilter>().sharedMesh = new Mesh { name = "Clouds", vertices = new Vector3[8], uv = new[] { quad[0], quad[1], quad[2], quad[3], quad[0], quad[1], quad[2], quad[3] } };
+			clouds.AddComponent<CloudsAnim>().animationTime = 60;
+			LoopingAnimation logo = Child(null, "MenuLogo", -5, 3.5f).AddComponent<LoopingAnimation>();
+			logo.animationAspects = new AnimationAspects { animateRotation = true, animateScale = true };
+			logo.rotation = 1;
+			logo.rotationTime = 1;
+			logo.scaleVariation = 0.1f;
+			logo.scaleTime = 2;
+			logo.playOnStart = true;
 		}
 
 		/// <summary>
@@ -312,6 +345,39 @@ namespace Start
 		{
 			Level();
 			new GameObject("WWWLevelLoading").AddComponent<GUIWWWLevelLoading>();
+		}
+
+		/// <summary>
+		/// The level scene of the developers' build: the level scene with its debug object (the
+		/// debug GUIs), the debug manager and the objects those GUIs name: the fence they scale,
+		/// the AI test object, the outlined object, and the main camera's audio and controller.
+		/// </summary>
+		static void DebugLevel()
+		{
+			Level();
+			new GameObject("DebugManager").AddComponent<DebugManager>().enabledCategories = new[] { "Core" };
+			new GameObject("mr_fence_cutted");
+			new GameObject("AIControlertest");
+			GameObject outline = new GameObject("outline");
+			outline.AddComponent<MeshRenderer>().material.SetFloat("Outline Width", 2);
+			Camera.main.gameObject.AddComponent<AudioSource>();
+			Camera.main.gameObject.AddComponent<GlobalCameraController>();
+			GameObject debug = new GameObject("Debug");
+			debug.AddComponent<GUITimeScale>();
+			debug.AddComponent<GUIDisplayLevelSettings>();
+			debug.AddComponent<GUIObjectEnabler>().gameObjects = new[] { GameObject.Find("Controls"), GameObject.Find("Sky") };
+			debug.AddComponent<GUISetShaders>();
+			debug.AddComponent<GUITestController>();
+		}
+
+		/// <summary>The demo scene: the engine starter's buttons, the demo window and menu, the state machine.</summary>
+		static void Demo()
+		{
+			GameObject demo = new GameObject("Demo");
+			demo.AddComponent<Starter>();
+			demo.AddComponent<DemoScene>();
+			demo.AddComponent<MenuButtonDemo>();
+			demo.AddComponent<SimpleFSM>();
 		}
 
 		/// <summary>The scene a level is played in: the managers of the game, its menus and the player's input.</summary>
@@ -510,6 +576,98 @@ namespace Start
 			new GameObject("CityGround").AddComponent<Road>();
 		}
 
+		/// <summary>
+		/// The scene a level is built in (opened by name, as the editor can): the ground and an
+		/// element for each movement helper, which snaps it to its grid: the crate, the barrel, the
+		/// fence and the tree are set on the ground by their renderer, collider, child collider and
+		/// child renderers, the lamp keeps its height. Then the bounds, gizmo and mesh tools, the
+		/// full-screen background quad of the GUI camera and the plist test component.
+		/// </summary>
+		static void LevelBuilder()
+		{
+			GameObject builder = new GameObject("LevelBuilder");
+			Child(builder, "BuilderGround", 0, -0.5f).AddComponent<BoxCollider>().size = new Vector3(40, 1, 40);
+
+			GameObject crate = Element(builder, "Crate", new Vector3(3.3f, 4, 1.8f));
+			crate.transform.localScale = new Vector3(2, 2, 2);
+			crate.AddComponent<MeshRenderer>();
+			MovementHelper crateHelper = crate.AddComponent<MovementHelper>();
+			crateHelper.GridSize = 1;
+			crateHelper.snapHeight = true;
+			crateHelper.rotationY = 90;
+
+			GameObject barrel = Element(builder, "Barrel", new Vector3(5.6f, 6, -2.2f));
+			barrel.AddComponent<BoxCollider>().size = new Vector3(1, 3, 1);
+			ColliderMovementHelper barrelHelper = barrel.AddComponent<ColliderMovementHelper>();
+			barrelHelper.GridSize = 2;
+			barrelHelper.snapHeight = true;
+
+			GameObject fence = Element(builder, "Fence", new Vector3(-4.4f, 5, 7.7f));
+			Child(fence, "FenceBoard", 0, -0.5f).AddComponent<BoxCollider>().size = new Vector3(4, 1, 0.5f);
+			ChildColliderMovementHelper fenceHelper = fence.AddComponent<ChildColliderMovementHelper>();
+			fenceHelper.GridSize = 1;
+			fenceHelper.snapHeight = true;
+
+			GameObject tree = Element(builder, "Tree", new Vector3(8.2f, 3, 4.9f));
+			GameObject trunk = Child(tree, "Trunk", 0, 1);
+			trunk.transform.localScale = new Vector3(0.5f, 2, 0.5f);
+			trunk.AddComponent<MeshRenderer>();
+			GameObject crown = Child(tree, "Crown", 0, 3);
+			crown.transform.localScale = new Vector3(3, 2, 3);
+			crown.AddComponent<MeshRenderer>();
+			ChildRendererMovementHelper treeHelper = tree.AddComponent<ChildRendererMovementHelper>();
+			treeHelper.GridSize = 1;
+			treeHelper.snapHeight = true;
+
+			GameObject lamp = Element(builder, "Lamp", new Vector3(-7.3f, 2.5f, -3.6f));
+			lamp.AddComponent<MeshRenderer>();
+			FixedHeightMovementHelper lampHelper = lamp.AddComponent<FixedHeightMovementHelper>();
+			lampHelper.GridSize = 0.5f;
+			lampHelper.snapHeight = true;
+
+			GameObject sign = Child(builder, "SignSprite", 0, 3);
+			sign.AddComponent<MeshFilter>().sharedMesh = Quad(4, 2);
+			sign.AddComponent<exSpriteBorder>();
+			sign.AddComponent<DrawBounds>().boundSizeMultiplier = 1.5f;
+			Child(builder, "SpawnIcon", -2, 0).AddComponent<DrawGizmoIcon>().iconFileName = "SpawnPoint.png";
+			GameObject rock = Child(builder, "Rock", 12, 1);
+			rock.transform.localScale = new Vector3(3, 2, 3);
+			rock.AddComponent<MeshRenderer>().lightmapIndex = 2;
+			rock.AddComponent<ExposeLightmapIndex>();
+			rock.AddComponent<ExposeRendererBounds>();
+			GameObject box = Child(builder, "MeasuredBox", -12, 1);
+			box.transform.localScale = new Vector3(4, 2, 1);
+			box.AddComponent<MeshRenderer>();
+			box.AddComponent<MeshSizeDisplay>();
+			GameObject colored = Child(builder, "ColoredQuad", 0, 6);
+			colored.AddComponent<MeshFilter>().sharedMesh = Quad(1, 1);
+			colored.AddComponent<ShowMeshColors>();
+
+			GameObject background = new GameObject("Background");
+			background.AddComponent<MeshFilter>().sharedMesh = Quad(2, 2);
+			background.AddComponent<SpriteRoot>().pixelDimensions = new Vector2(512, 256);
+			MeshMaster master = background.AddComponent<MeshMaster>();
+			master.mainCamera = Camera.main;
+			master.pixelPerfect = true;
+
+			new GameObject("PlistTest").AddComponent<TestPlistAndAppVerReader>();
+		}
+
+		/// <summary>A level element of the builder's scene at a place.</summary>
+		static GameObject Element(GameObject parent, string name, Vector3 position)
+		{
+			GameObject element = Child(parent, name, 0, 0);
+			element.transform.localPosition = position;
+			element.AddComponent<LevelElement>();
+			return element;
+		}
+
+		/// <summary>A flat quad mesh of the size, around its middle.</summary>
+		static Mesh Quad(float width, float height)
+		{
+			return new Mesh { vertices = new[] { new Vector3(-width / 2, -height / 2, 0), new Vector3(-width / 2, height / 2, 0), new Vector3(width / 2, -height / 2, 0), new Vector3(width / 2, height / 2, 0) } };
+		}
+
 		/// <summary>A scenery detail for a Medium device or faster.</summary>
 		static GameObject TreesPrefab()
 		{
@@ -556,12 +714,38 @@ namespace Start
 			return mine;
 		}
 
-		/// <summary>The explosion: an effect with its particles and curve animation (placeholders).</summary>
+		/// <summary>
+		/// The explosion: an effect with its particles and curve animation (placeholders), its sound,
+		/// a flash turned and sized at random, a smoke ring that turns with its texture tiled twice,
+		/// and debris pushed upwards and detached from the effect, which hides itself 0.1 s after it
+		/// shows.
+		/// </summary>
 		static GameObject MineExplosionPrefab()
 		{
 			GameObject explosion = new GameObject("MineExplosion");
 			Child(explosion, "Fire", 0, 0).AddComponent<NcParticleSystem>();
-			Child(explosion, "Flash", 0, 0).AddComponent<NcCurveAnimation>();
+			GameObject flash = Child(explosion, "Flash", 0, 0);
+			flash.AddComponent<NcCurveAnimation>();
+			NcRandomSpawn spawn = flash.AddComponent<NcRandomSpawn>();
+			spawn.m_Rotation = true;
+			spawn.m_Scale = true;
+			GameObject smoke = Child(explosion, "SmokeRing", 0, 0);
+			smoke.AddComponent<Renderer>();
+			smoke.AddComponent<NcRotation>().m_Value = new Vector3(0, 0, 180);
+			NcTilingTexture tiling = smoke.AddComponent<NcTilingTexture>();
+			tiling.m_fTilingX = 2;
+			tiling.m_fTilingY = 2;
+			GameObject debris = Child(explosion, "Debris", 0, 0);
+			debris.transform.localRotation = Quaternion.Euler(-90, 0, 0);
+			debris.AddComponent<Rigidbody>();
+			NcAddForce force = debris.AddComponent<NcAddForce>();
+			force.m_Value = 5;
+			force.m_ForceMode = ForceMode.Impulse;
+			explosion.AddComponent<NcDetachObject>().m_LinkGameObject = debris;
+			NcAttachSound sound = explosion.AddComponent<NcAttachSound>();
+			sound.m_AudioClip = new AudioClip { name = "Explosion" };
+			sound.m_fRepeatTime = 0.5f;
+			explosion.AddComponent<NcDontActive>().m_bActionSwitch = true;
 			explosion.AddComponent<NcEffectsController>();
 			return explosion;
 		}
@@ -680,6 +864,8 @@ namespace Start
 			{
 				vehicle.AddComponent<Car>();
 				vehicle.AddComponent<VehicleStatsMeter>();
+				// The exhaust's puff, one particle lifetime long when it plays.
+				Child(vehicle, "Exhaust", 0, -0.5f).AddComponent<ParticleSystemWrapper>().GetComponent<ParticleSystem>().startLifetime = 1;
 			}
 			return vehicle;
 		}

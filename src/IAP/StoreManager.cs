@@ -157,20 +157,20 @@ namespace IAP
                 if (showPurchuasePopups)
                 {
                     currentPopupQuestion.buttonStrings = new List<string>() {StringNameSpace.popup_yes, StringNameSpace.popup_no};
-                    currentPopupQuestion.popupTitle = "Buying " + iapID;
-                    currentPopupQuestion.popupMessage = "Item: " + iapID;
+                    currentPopupQuestion.popupTitle = new LocalizedString("popup_buying").Value + " " + iapID;
+                    currentPopupQuestion.popupMessage = new LocalizedString("popup_item").Value + " " + iapID;
                     currentPopupQuestion.popupType = PopupType.Center_Info_15;
                     currentPopupQuestion.position = PopupPosition.Automatic;
 
                     currentPopupFail.buttonStrings = new List<string>() {StringNameSpace.popup_ok};
-                    currentPopupFail.popupTitle = "Buying " + iapID;
-                    currentPopupFail.popupMessage = "Purchuase Failed";
+                    currentPopupFail.popupTitle = new LocalizedString("popup_buying").Value + " " + iapID;
+                    currentPopupFail.popupMessage = new LocalizedString("popup_failed").Value;
                     currentPopupFail.popupType = PopupType.Center_Info_15;
                     currentPopupFail.position = PopupPosition.Automatic;
 
                     currentPopupSuccess.buttonStrings = new List<string>() {StringNameSpace.popup_ok};
-                    currentPopupSuccess.popupTitle = "Buying " + iapID;
-                    currentPopupSuccess.popupMessage = "The item has been bought successfully";
+                    currentPopupSuccess.popupTitle = new LocalizedString("popup_buying").Value + " " + iapID;
+                    currentPopupSuccess.popupMessage = new LocalizedString("popup_success").Value;
                     currentPopupSuccess.popupType = PopupType.Center_Info_15;
                     currentPopupSuccess.position = PopupPosition.Automatic;
 

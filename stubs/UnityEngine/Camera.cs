@@ -16,6 +16,9 @@ namespace UnityEngine
 		public float orthographicSize = 5f;
 		public float farClipPlane = 1000f;
 		public bool orthographic;
+		/// <summary>The camera's size in pixels: it fills the screen.</summary>
+		public int pixelWidth { get { return Screen.width; } }
+		public int pixelHeight { get { return Screen.height; } }
 
 		/// <summary>Screen pixels (origin bottom left) and the depth in front of the camera.</summary>
 		public Vector3 WorldToScreenPoint(Vector3 world)

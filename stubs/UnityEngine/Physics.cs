@@ -16,6 +16,15 @@ namespace UnityEngine
 		public Vector3 min { get { return center - extents; } }
 		public Vector3 max { get { return center + extents; } }
 
+		/// <summary>Grows to hold the other box too.</summary>
+		public void Encapsulate(Bounds o)
+		{
+			Vector3 a = new Vector3(Math.Min(min.x, o.min.x), Math.Min(min.y, o.min.y), Math.Min(min.z, o.min.z));
+			Vector3 b = new Vector3(Math.Max(max.x, o.max.x), Math.Max(max.y, o.max.y), Math.Max(max.z, o.max.z));
+			center = (a + b) * 0.5f;
+			extents = (b - a) * 0.5f;
+		}
+
 		public bool Contains(Vector3 p)
 		{
 			Vector3 a = min, b = max;

@@ -198,8 +198,10 @@ namespace UnityEngine
 		readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
 		readonly Dictionary<string, float> floats = new Dictionary<string, float>();
 		public Color color = Color.white;
+		public Shader shader;
 		public int renderQueue;
 		public Vector2 mainTextureScale = Vector2.one;
+		public Vector2 mainTextureOffset = Vector2.zero;
 		public Texture mainTexture;
 		public Color GetColor(string propertyName) { Color c; return colors.TryGetValue(propertyName, out c) ? c : Color.black; }
 		public void SetColor(string propertyName, Color value) { colors[propertyName] = value; }
@@ -213,6 +215,7 @@ namespace UnityEngine
 		public bool enabled = true;
 		public Material sharedMaterial = new Material();
 		public Material material { get { return sharedMaterial; } set { sharedMaterial = value; } }
+		public int lightmapIndex = -1;
 		public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
 	}
 
@@ -241,6 +244,8 @@ namespace UnityEngine
 		public bool enabled = true;
 	}
 
+	public enum AudioRolloffMode { Logarithmic, Linear, Custom }
+
 	/// <summary>Missing sound is a blank placeholder too.</summary>
 	public class AudioClip : Object
 	{
@@ -252,6 +257,10 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1f;
 		public bool loop;
+		public float pitch = 1f;
+		public int priority = 128;
+		public float time;
+		public AudioRolloffMode rolloffMode;
 		public bool isPlaying { get; private set; }
 		/// <summary>The clips played as one-shots, oldest first.</summary>
 		public readonly List<AudioClip> OneShots = new List<AudioClip>();

@@ -29,7 +29,7 @@ namespace Game.Tests
 			return Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "start", name));
 		}
 
-		public static string Run(string script, string platform = null, string data = null, string store = null, string server = null, string device = null)
+		public static string Run(string script, string platform = null, string data = null, string store = null, string server = null, string device = null, string language = null)
 		{
 			data = data ?? NewDataFolder();
 			string scriptFile = Path.Combine(data, "script.txt");
@@ -46,7 +46,7 @@ namespace Game.Tests
 				start.ArgumentList.Add("--platform");
 				start.ArgumentList.Add(platform);
 			}
-			foreach (string[] option in new[] { new[] { "--store", store }, new[] { "--server", server }, new[] { "--device", device } })
+			foreach (string[] option in new[] { new[] { "--store", store }, new[] { "--server", server }, new[] { "--device", device }, new[] { "--language", language } })
 			{
 				if (option[1] == null)
 					continue;

@@ -6,6 +6,9 @@ public class exSpriteBorder : MonoBehaviour
 {
 	public Color foreColor = Color.white;
 	public float alpha = 1.0f;
+
+	/// <summary>The sprite's mesh, the one its mesh filter holds.</summary>
+	public Mesh GetMesh() { return GetComponent<MeshFilter>().sharedMesh; }
 }
 
 public static class exUtility

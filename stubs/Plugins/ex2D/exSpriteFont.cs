@@ -6,6 +6,8 @@ public class exSpriteFont : MonoBehaviour
 {
 	public string text = "";
 	public Color foreColor = Color.white;
+	/// <summary>The object that renders the text.</summary>
+	public Component baseControl;
 
 	public string Text
 	{

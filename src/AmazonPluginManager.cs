@@ -243,14 +243,7 @@ public class AmazonPluginManager : PlatformPluginManager
    	protected override void InitUtilityProviders()
 	{
 		base.InitUtilityProviders();
-		etcetera = CreateProvider<AndroidEtceteraProvider>();
-		etcetera.Initialize(transform);
-		etcetera.FalseBackFromBackgroundEvent += BlockBackFromBackground;
-		etcetera.PopupButtonClickEvent += OnPopupClick;
-		etcetera.PopupCancelledEvent += OnPopupCancelled;
-		etcetera.PromptWithOneFieldFinishedEvent += OnPomptFinished;
-		etcetera.PromptWithTwoFieldFinishedEvent += OnPomptFinished;
-		etcetera.PromptCancelledEvent += OnPomptCancelled;
+		etcetera = CreateEtcetera(BlockBackFromBackground);
 
 		gameCenter = CreateProvider<AmazonGameCircleProvider>();
 		gameCenter.FalseBackFromBackgroundEvent += BlockBackFromBackground;

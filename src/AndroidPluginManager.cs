@@ -69,10 +69,7 @@ public class AndroidPluginManager : PlatformPluginManager
 	/// </summary>
 	public override void HideBanner()
 	{
-		IAdsProvider provider;
-		if (actualBanner != null && adsProviders.TryGetValue(actualBanner.provider, out provider))
-			provider.HideBanner();
-		actualBanner = null;
+		HideProviderBanner(ref actualBanner);
 	}
 	
 	/// <summary>
@@ -220,21 +217,9 @@ public class AndroidPluginManager : PlatformPluginManager
 	/// </summary>
 	protected override void InitUtilityProviders()
 	{
-		etcetera = CreateProvider<AndroidEtceteraProvider>();
-		etcetera.Initialize(transform);
-		etcetera.FalseBackFromBackgroundEvent += BlockBackFromBackground;
-		etcetera.PopupButtonClickEvent += OnPopupClick;
-		etcetera.PopupCancelledEvent += OnPopupCancelled;
-		etcetera.PromptWithOneFieldFinishedEvent += OnPomptFinished;
-		etcetera.PromptWithTwoFieldFinishedEvent += OnPomptFinished;
-		etcetera.PromptCancelledEvent += OnPomptCancelled;
-		etcetera.UpdatePopupFinnishedEvent += OnUpdatePopupFinnished;
+		etcetera = CreateEtcetera(BlockBackFromBackground);
 
-		gameCenter = CreateProvider<AndroidGPSProvider>();
-		gameCenter.FalseBackFromBackgroundEvent += BlockBackFromBackground;
-		gameCenter.GetWorldRankSucesfullEvent += OnGetWorldRankSucesfull;
-		gameCenter.GetWorldRankFailEvent += OnGetWorldRankFail;
-		gameCenter.Initialize(transform, new string[0]);
+		gameCenter = CreateGameServices(BlockBackFromBackground);
 
 		storeKit = CreateProvider<AndroidIABProvider>();
 		storeKit.FalseBackFromBackgroundEvent += BlockBackFromBackground;
@@ -313,13 +298,7 @@ public class AndroidPluginManager : PlatformPluginManager
 	/// </summary>
 	protected override bool TryShowAd(Ad ad)
 	{
-		if (!ShowByProvider(ad, bannerRequest))
-			return false;
-		if (bannerRequest != null)
-			actualBanner = ad;
-		else
-			actualAd = ad;
-		return true;
+		return ShowByProvider(ad, ref actualAd, ref actualBanner);
 	}
 
 	protected override bool TryShowMoreGames(Ad ad)

@@ -76,10 +76,7 @@ public class BlackBerryPluginManager : PlatformPluginManager
 
     public override void HideBanner()
     {
-        IAdsProvider provider;
-        if (actualBanner != null && adsProviders.TryGetValue(actualBanner.provider, out provider))
-            provider.HideBanner();
-        actualBanner = null;
+        HideProviderBanner(ref actualBanner);
     }
 
     /// <summary>
@@ -195,21 +192,9 @@ public class BlackBerryPluginManager : PlatformPluginManager
 
     protected override void InitUtilityProviders()
     {
-        etcetera = CreateProvider<AndroidEtceteraProvider>();
-        etcetera.Initialize(transform);
-        etcetera.FalseBackFromBackgroundEvent += BlockBackFromBackground;
-        etcetera.PopupButtonClickEvent += OnPopupClick;
-        etcetera.PopupCancelledEvent += OnPopupCancelled;
-        etcetera.PromptWithOneFieldFinishedEvent += OnPomptFinished;
-        etcetera.PromptWithTwoFieldFinishedEvent += OnPomptFinished;
-        etcetera.PromptCancelledEvent += OnPomptCancelled;
-        etcetera.UpdatePopupFinnishedEvent += OnUpdatePopupFinnished;
+        etcetera = CreateEtcetera(BlockBackFromBackground);
 
-        gameCenter = CreateProvider<AndroidGPSProvider>();
-        gameCenter.FalseBackFromBackgroundEvent += BlockBackFromBackground;
-        gameCenter.GetWorldRankSucesfullEvent += OnGetWorldRankSucesfull;
-        gameCenter.GetWorldRankFailEvent += OnGetWorldRankFail;
-        gameCenter.Initialize(transform, new string[0]);
+        gameCenter = CreateGameServices(BlockBackFromBackground);
 
         storeKit = CreateProvider<BlackBerryInappProvider>();
         storeKit.FalseBackFromBackgroundEvent += BlockBackFromBackground;
@@ -261,13 +246,7 @@ public class BlackBerryPluginManager : PlatformPluginManager
     /// </summary>
     protected override bool TryShowAd(Ad ad)
     {
-        if (!ShowByProvider(ad, bannerRequest))
-            return false;
-        if (bannerRequest != null)
-            actualBanner = ad;
-        else
-            actualAd = ad;
-        return true;
+        return ShowByProvider(ad, ref actualAd, ref actualBanner);
     }
 
     protected override bool TryShowMoreGames(Ad ad)

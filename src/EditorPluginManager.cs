@@ -64,10 +64,7 @@ public class EditorPluginManager : PlatformPluginManager
 
     public override void HideBanner()
     {
-        IAdsProvider provider;
-        if (actualBanner != null && adsProviders.TryGetValue(actualBanner.provider, out provider))
-            provider.HideBanner();
-        actualBanner = null;
+        HideProviderBanner(ref actualBanner);
     }
 
     public override void BlockAllAds()
@@ -216,13 +213,7 @@ public class EditorPluginManager : PlatformPluginManager
     /// </summary>
     protected override bool TryShowAd(Ad ad)
     {
-        if (!ShowByProvider(ad, bannerRequest))
-            return false;
-        if (bannerRequest != null)
-            actualBanner = ad;
-        else
-            actualAd = ad;
-        return true;
+        return ShowByProvider(ad, ref actualAd, ref actualBanner);
     }
 
     protected override bool TryShowMoreGames(Ad ad)

@@ -55,10 +55,7 @@ public class IosPluginManager : PlatformPluginManager
 	
 	public override void HideBanner()
 	{
-		IAdsProvider provider;
-		if (actualBanner != null && adsProviders.TryGetValue(actualBanner.provider, out provider))
-			provider.HideBanner();
-		actualBanner = null;
+		HideProviderBanner(ref actualBanner);
 	}
 	
 	public override void BlockAllAds()
@@ -363,13 +360,7 @@ public class IosPluginManager : PlatformPluginManager
 	/// </summary>
 	protected override bool TryShowAd(Ad ad)
 	{
-		if (!ShowByProvider(ad, bannerRequest))
-			return false;
-		if (bannerRequest != null)
-			actualBanner = ad;
-		else
-			actualAd = ad;
-		return true;
+		return ShowByProvider(ad, ref actualAd, ref actualBanner);
 	}
 
 	protected override bool TryShowMoreGames(Ad ad)

@@ -161,6 +161,64 @@ public abstract partial class PlatformPluginManager
         return true;
     }
 
+    /// <summary>
+    /// The ad through its tag's provider, kept as the platform's actual banner while a banner is
+    /// asked for, else as its actual ad.
+    /// </summary>
+    protected bool ShowByProvider(Ad ad, ref Ad actualAd, ref Ad actualBanner)
+    {
+        if (!ShowByProvider(ad, bannerRequest))
+            return false;
+        if (bannerRequest != null)
+            actualBanner = ad;
+        else
+            actualAd = ad;
+        return true;
+    }
+
+    /// <summary>
+    /// The provider that shows the actual banner hides it.
+    /// </summary>
+    protected void HideProviderBanner(ref Ad actualBanner)
+    {
+        IAdsProvider provider;
+        if (actualBanner != null && adsProviders.TryGetValue(actualBanner.provider, out provider))
+            provider.HideBanner();
+        actualBanner = null;
+    }
+
+    /// <summary>
+    /// The Android popups and prompts (also on Amazon and BlackBerry); their answers are the
+    /// manager's.
+    /// </summary>
+    protected AndroidEtceteraProvider CreateEtcetera(AdAction falseBackFromBackground)
+    {
+        AndroidEtceteraProvider etcetera = CreateProvider<AndroidEtceteraProvider>();
+        etcetera.Initialize(transform);
+        etcetera.FalseBackFromBackgroundEvent += falseBackFromBackground;
+        etcetera.PopupButtonClickEvent += OnPopupClick;
+        etcetera.PopupCancelledEvent += OnPopupCancelled;
+        etcetera.PromptWithOneFieldFinishedEvent += OnPomptFinished;
+        etcetera.PromptWithTwoFieldFinishedEvent += OnPomptFinished;
+        etcetera.PromptCancelledEvent += OnPomptCancelled;
+        etcetera.UpdatePopupFinnishedEvent += OnUpdatePopupFinnished;
+        return etcetera;
+    }
+
+    /// <summary>
+    /// Google Play game services (also on BlackBerry), signed in; its rank answers are the
+    /// manager's.
+    /// </summary>
+    protected AndroidGPSProvider CreateGameServices(AdAction falseBackFromBackground)
+    {
+        AndroidGPSProvider gameServices = CreateProvider<AndroidGPSProvider>();
+        gameServices.FalseBackFromBackgroundEvent += falseBackFromBackground;
+        gameServices.GetWorldRankSucesfullEvent += OnGetWorldRankSucesfull;
+        gameServices.GetWorldRankFailEvent += OnGetWorldRankFail;
+        gameServices.Initialize(transform, new string[0]);
+        return gameServices;
+    }
+
     protected bool ShowMoreGamesByProvider(Ad ad)
     {
         IAdsProvider provider;

@@ -22,7 +22,8 @@ public class AnimatedObstacle : Obstacle
 	public override void ReactToCollision (Collision collision)
 	{
 		base.ReactToCollision (collision);
-		Vector3 fromObstacle = collision.transform.position - transform.position;
+		// The collision is the vehicle's, whose transform is this obstacle: the side is the vehicle's.
+		Vector3 fromObstacle = GameManager.Instance.Vehicle.transform.position - transform.position;
 		animation.Play (Vector3.Dot (fromObstacle, transform.forward) >= 0 ? animationForward : animationBackward);
 	}
 }

@@ -72,6 +72,16 @@ namespace Start
 					float[] t = argument.Split(' ').Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
 					Input.acceleration = new Vector3(t[0], t[1], t[2]);
 					break;
+				case "fingers":
+					// Two fingers down at two screen points, each moved by its offset over the frames.
+					float[] f = argument.Split(' ').Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
+					Input.Fingers(new[] { new Vector2(f[0], f[1]), new Vector2(f[2], f[3]) }, new[] { new Vector2(f[4], f[5]), new Vector2(f[6], f[7]) }, (int)f[8]);
+					Frames((int)f[8] + 1);
+					break;
+				case "lift":
+					Input.Lift();
+					Frames(1);
+					break;
 				case "type":
 					// Into the on-screen keyboard, then its Done key.
 					if (!TouchScreenKeyboard.Type(argument)) output.WriteLine("host: no keyboard open");
@@ -150,13 +160,15 @@ namespace Start
 			foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy && o.GetComponent<Ghost>() != null && o.GetComponent<Ghost>().isGhost))
 				output.WriteLine("ghost: " + go.name + " at " + go.transform.position + " (" + go.GetComponent<Ghost>().state + ")");
 			// The animations: an effect's parts where they are, a looping animation's angle and scale,
-			// the clouds' first UV and a sprite's alpha.
+			// the clouds' first UV, the animation an object played last and a sprite's alpha.
 			foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy && o.GetComponent<NcEffectBehaviour>() != null))
 				output.WriteLine("effect: " + go.name + " at " + go.transform.position + " turned " + go.transform.localEulerAngles);
 			foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy && o.GetComponent<LoopingAnimation>() != null))
 				output.WriteLine("looping: " + go.name + " angle " + go.transform.localEulerAngles.z.ToString("F1", CultureInfo.InvariantCulture) + " scale " + go.transform.localScale.x.ToString("F3", CultureInfo.InvariantCulture));
 			foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy && o.GetComponent<CloudsAnim>() != null))
 				output.WriteLine("clouds: " + go.name + " uv " + go.GetComponent<MeshFilter>().mesh.uv[0].x.ToString("F4", CultureInfo.InvariantCulture) + ", " + go.GetComponent<MeshFilter>().mesh.uv[0].y.ToString("F4", CultureInfo.InvariantCulture));
+			foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy && o.GetComponent<Animation>() != null && o.GetComponent<Animation>().lastPlayed != null))
+				output.WriteLine("animation: " + go.name + " played " + go.GetComponent<Animation>().lastPlayed);
 			foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy && o.GetComponent<SpriteRoot>() != null))
 				output.WriteLine("sprite: " + go.name + " alpha " + go.GetComponent<SpriteRoot>().color.a.ToString("F2", CultureInfo.InvariantCulture));
 			// The scene's cameras but the GUI camera, from the vehicle.

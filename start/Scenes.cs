@@ -400,6 +400,11 @@ namespace Start
 			GameObject hud = Child(menus, "HudMenu", 0, 0);
 			hud.AddComponent<Menu>();
 			CameraButtons(Child(hud, "CameraButtons", 0, 0));
+			// The free camera's touch area over the play view, between the camera buttons and the
+			// controls; it lies just before the GUI camera, clear of the level's objects.
+			CameraFreeMove freeCamera = Button<CameraFreeMove>(hud, "FreeCameraArea", 0, 0.5f);
+			freeCamera.transform.localPosition = new Vector3(0, 0.5f, -9.5f);
+			freeCamera.GetComponent<BoxCollider>().size = new Vector3(6, 3, 0.5f);
 			GameObject hint = Child(hud, "Hint", 0, 4);
 			HintsBox hints = hint.AddComponent<HintsBox>();
 			hints.hintFont = hint.AddComponent<exSpriteFont>();
@@ -426,6 +431,7 @@ namespace Start
 			ghost.wheelsTrans = new[] { Child(ghostCar, "GhostWheelLeft", -1, -0.5f).transform, Child(ghostCar, "GhostWheelRight", 1, -0.5f).transform };
 			Controls();
 			CameraRig();
+			freeCamera.carCamera = GameObject.Find("ChaseCamera").GetComponent<CarCameras>();
 			Sky();
 		}
 

@@ -223,7 +223,7 @@ namespace UnityEngine
 					started.Add(b);
 					Send(b, "Start");
 				}
-			Physics.Step();
+			Physics.Run();
 			RunUpdate("Update");
 			RunRoutines();
 			RunInvocations();

@@ -119,8 +119,8 @@ namespace UnityEngine
 		{
 			switch (mode)
 			{
-				case ForceMode.Force: velocity += force / mass * Time.fixedDeltaTime * Time.timeScale; break;
-				case ForceMode.Acceleration: velocity += force * Time.fixedDeltaTime * Time.timeScale; break;
+				case ForceMode.Force: velocity += force / mass * Time.fixedDeltaTime; break;
+				case ForceMode.Acceleration: velocity += force * Time.fixedDeltaTime; break;
 				case ForceMode.Impulse: velocity += force / mass; break;
 				default: velocity += force; break;
 			}
@@ -165,18 +165,31 @@ namespace UnityEngine
 	{
 		static readonly HashSet<KeyValuePair<Collider, Collider>> touching = new HashSet<KeyValuePair<Collider, Collider>>();
 
+		/// <summary>The fixed steps that the frame's scaled time holds (none while timeScale is 0).</summary>
+		internal static void Run()
+		{
+			Time.fixedPending += Time.deltaTime;
+			while (Time.fixedPending >= Time.fixedDeltaTime * 0.999f)
+			{
+				Time.fixedPending -= Time.fixedDeltaTime;
+				Step();
+			}
+		}
+
 		/// <summary>FixedUpdate, then the bodies move and the overlaps that begin or end send their messages.</summary>
 		internal static void Step()
 		{
-			Engine.RunUpdate("FixedUpdate");
+			Time.inFixedStep = true;
+			try { Engine.RunUpdate("FixedUpdate"); }
+			finally { Time.inFixedStep = false; }
 			List<Collider> colliders = new List<Collider>();
 			foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy))
 			{
 				Rigidbody body = go.GetComponent<Rigidbody>();
 				if (body != null && !body.isKinematic)
 				{
-					if (body.useGravity) body.velocity += new Vector3(0, -9.81f, 0) * Time.fixedDeltaTime * Time.timeScale;
-					go.transform.position += body.velocity * Time.fixedDeltaTime * Time.timeScale;
+					if (body.useGravity) body.velocity += new Vector3(0, -9.81f, 0) * Time.fixedDeltaTime;
+					go.transform.position += body.velocity * Time.fixedDeltaTime;
 				}
 				colliders.AddRange(go.GetComponents<Collider>().Where(c => c.enabled));
 			}

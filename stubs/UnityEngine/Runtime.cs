@@ -77,15 +77,19 @@ namespace UnityEngine
 		public const float FrameStep = 1f / 60f;
 		public static float timeScale = 1f;
 		public static float time { get; private set; }
-		public static float deltaTime { get { return FrameStep * timeScale; } }
+		/// <summary>Inside FixedUpdate it is the fixed step, as in the engine.</summary>
+		public static float deltaTime { get { return inFixedStep ? fixedDeltaTime : FrameStep * timeScale; } }
 		public static float fixedDeltaTime = FrameStep;
+		internal static bool inFixedStep;
+		/// <summary>Scaled time not yet run by fixed steps: at timeScale 0 no fixed step runs.</summary>
+		internal static float fixedPending;
 		public static float unscaledDeltaTime { get { return FrameStep; } }
 		public static float realtimeSinceStartup { get; private set; }
 		public static int frameCount { get { return Engine.FrameCount; } }
 		internal static float levelLoadTime;
 		public static float timeSinceLevelLoad { get { return time - levelLoadTime; } }
 
-		internal static void Reset() { timeScale = 1f; time = 0f; realtimeSinceStartup = 0f; levelLoadTime = 0f; }
+		internal static void Reset() { timeScale = 1f; fixedPending = 0f; time = 0f; realtimeSinceStartup = 0f; levelLoadTime = 0f; }
 		internal static void Advance() { time += deltaTime; realtimeSinceStartup += FrameStep; }
 	}
 
@@ -399,6 +403,16 @@ namespace UnityEngine
 		public static bool showCursor = true;
 	}
 
+	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+
+	public struct Touch
+	{
+		public int fingerId;
+		public Vector2 position;
+		public Vector2 deltaPosition;
+		public TouchPhase phase;
+	}
+
 	public static class Input
 	{
 		static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
@@ -409,7 +423,46 @@ namespace UnityEngine
 		/// <summary>The frames the touch is still held, this one included.</summary>
 		static int touchFrames;
 
-		internal static void Reset() { axes.Clear(); buttonsDown.Clear(); mouseDown = mouseUp = false; touchFrames = 0; acceleration = Vector3.zero; }
+		/// <summary>The fingers on the screen this frame, and each finger's path for the frames to come.</summary>
+		static readonly List<Touch> touches = new List<Touch>();
+		static readonly List<Vector2[]> fingerPaths = new List<Vector2[]>();
+		static int fingerFrame;
+		static bool lifting;
+
+		internal static void Reset() { axes.Clear(); buttonsDown.Clear(); mouseDown = mouseUp = false; touchFrames = 0; acceleration = Vector3.zero; touches.Clear(); fingerPaths.Clear(); lifting = false; }
+
+		/// <summary>The host puts fingers down at their starts and moves each by its offset in even steps over the frames; they stay down until it lifts them.</summary>
+		public static void Fingers(Vector2[] starts, Vector2[] offsets, int frames)
+		{
+			fingerPaths.Clear();
+			for (int f = 0; f < starts.Length; f++)
+			{
+				Vector2[] path = new Vector2[frames + 1];
+				for (int i = 0; i <= frames; i++) path[i] = starts[f] + offsets[f] * (i / (float)frames);
+				fingerPaths.Add(path);
+			}
+			fingerFrame = 0;
+			lifting = false;
+			SetTouches();
+		}
+
+		/// <summary>The fingers come up in the next frame.</summary>
+		public static void Lift() { lifting = true; SetTouches(); }
+
+		static void SetTouches()
+		{
+			touches.Clear();
+			for (int f = 0; f < fingerPaths.Count; f++)
+			{
+				Vector2[] path = fingerPaths[f];
+				int at = Math.Min(fingerFrame, path.Length - 1);
+				TouchPhase phase = lifting ? TouchPhase.Ended : fingerFrame == 0 ? TouchPhase.Began : fingerFrame < path.Length ? TouchPhase.Moved : TouchPhase.Stationary;
+				touches.Add(new Touch { fingerId = f, position = path[at], deltaPosition = phase == TouchPhase.Moved ? path[at] - path[at - 1] : Vector2.zero, phase = phase });
+			}
+		}
+
+		public static int touchCount { get { return touches.Count; } }
+		public static Touch GetTouch(int index) { return touches[index]; }
 
 		/// <summary>The host holds an axis at a value until it sets another.</summary>
 		public static void SetAxis(string name, float value) { axes[name] = value; }
@@ -430,6 +483,9 @@ namespace UnityEngine
 			mouseDown = mouseUp = false;
 			if (touchFrames > 0) touchFrames--;
 			mouseUp = touchFrames == 1;
+			if (lifting) { fingerPaths.Clear(); lifting = false; }
+			fingerFrame++;
+			SetTouches();
 		}
 
 		public static float GetAxis(string name) { float v; return axes.TryGetValue(name, out v) ? v : 0f; }

@@ -32,6 +32,7 @@ namespace Game.Tests
 				"GameManager: time penalty 1.0 s",
 				"MineManager: explosion at (0.0, 0.0, 34.0)",
 				"vehicle: Van at (0.0, 0.0, 32.2) heading 0 [WaypointArrow (0.0, 0.0, 343.0)]",
+				"animation: Barrier played OpenBackward",
 				"PreciseParkingFinish: parked at 43%, 80% needed",
 				"GameFinishMonitor: parked with precision 100",
 				"StatisticsManager: games finished 3, collisions 2",
@@ -53,6 +54,20 @@ namespace Game.Tests
 				"GameManager: time penalty 2.0 s",
 				"GameManager: time penalty 1.0 s",
 				"GameManager: paused at 5.65 s");
+		}
+
+		[Fact]
+		public void TheBarrierBackedThroughFromInFrontOpensForward()
+		{
+			string output = GameRun.Run(ToLevel3("Normal") + "axis Throttle 1\nwait 60\naxis Throttle 0\nwait 120\naxis Brake 1\nwait 60\naxis Brake 0\n" +
+				"axis Throttle -1\nwait 100\naxis Throttle 0\naxis Brake 1\nwait 30\nscreen\nquit\n");
+
+			// The barrier stands at z 28 facing +z; the van backs into it from z 36.7.
+			BootTests.InOrder(output,
+				"GameManager: time penalty 1.0 s",
+				"GameManager: time penalty 1.0 s",
+				"vehicle: Van at (0.0, 0.0, 25.8)",
+				"animation: Barrier played OpenForward");
 		}
 
 		[Fact]

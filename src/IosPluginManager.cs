@@ -385,5 +385,16 @@ public class IosPluginManager : PlatformPluginManager
 		return "itms-apps://itunes.apple.com/app/id" + appId;
 	}
 
+	/// <summary>
+	/// The house prompts show in iOS's icon popup, or its picture popup for a prompt with a
+	/// picture.
+	/// </summary>
+	public override bool ShowValvitixPrompt(string variant, bool now)
+	{
+		if (newValvitixPrompt == null)
+			newValvitixPrompt = CreateValvitixPrompt<IOSPopupWithIcon>(typeof(IOSPopupWithImg));
+		return newValvitixPrompt.ShowPrompt(variant, now);
+	}
+
 #endregion
 }

@@ -378,12 +378,15 @@ public abstract partial class PlatformPluginManager
 
     /// <summary>
     /// The house prompts of the config on their own child object, shown through the platform's
-    /// icon popup T beside them; the prompt's touches are the manager's.
+    /// icon popup T (and its picture popup, where it has one) beside them; the prompt's touches
+    /// are the manager's.
     /// </summary>
-    protected NewValvitixPrompt CreateValvitixPrompt<T>() where T : MonoBehaviour, IPopupWithIcon
+    protected NewValvitixPrompt CreateValvitixPrompt<T>(System.Type picturePopup = null) where T : MonoBehaviour, IPopupWithIcon
     {
         NewValvitixPrompt prompt = CreateProvider<NewValvitixPrompt>();
         prompt.gameObject.AddComponent<T>();
+        if (picturePopup != null)
+            prompt.gameObject.AddComponent(picturePopup);
         prompt.Initialize(transform, newPrompts);
         prompt.DisableAllTouchesEvent += OnDisableAllTouches;
         prompt.EnableAllTouchesEvent += OnEnableAllTouches;

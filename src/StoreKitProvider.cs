@@ -167,8 +167,12 @@ public class StoreKitProvider : MonoBehaviour
 		RestoreInapp();
 	}
 
+	/// <summary>
+	/// The app's page in the App Store.
+	/// </summary>
 	public void DisplayAppInStore (string appId)
 	{
+		Application.OpenURL("itms-apps://itunes.apple.com/app/id" + appId);
 	}
 
 	public void DisplayAppInStore (string appId, string banner)

@@ -8,7 +8,7 @@ namespace Game.Tests
 	public class IosTests
 	{
 		[Fact]
-		public void IosProvidersServeTheStoreKitRefusalInterstitialAndTheNextEnabledBanner()
+		public void IosProvidersServeTheHousePromptsTheStoreKitRefusalInterstitialAndTheNextEnabledBanner()
 		{
 			string script = GameRun.StartScript("ios.txt");
 			string data = GameRun.NewDataFolder();
@@ -21,6 +21,8 @@ namespace Game.Tests
 				"PM: Provider tft: IOSTapForTapProvider, no keys, disabled",
 				"PM: Plugin manager is ready",
 				"StoreKit: products iap_level_all, iap_no_ads",
+				"gui: [Show Promo] Drive the big trucks! [OK] [No]",
+				"OpenURL: itms-apps://itunes.apple.com/app/id100001",
 				"Etcetera: Buying iap_level_all [Yes, No]",
 				"Etcetera: Yes clicked",
 				"gui: Purchase: Buy for 1.00? [Buy] [Cancel]",
@@ -29,7 +31,9 @@ namespace Game.Tests
 				"PM: Ad Will be [adm,12]",
 				"AdMob: interstitial interstitial-unit-1 (house ) shown",
 				"AdMob: interstitial closed",
-				"PM: EndOfAd");
+				"PM: EndOfAd",
+				"gui: Fly the big planes! [OK] [Cancel]",
+				"NewValvitixPrompt: remind later");
 			BootTests.InOrder(second,
 				"PM: Banner [tft] is not shown",
 				"PM: Banner [adb] is shown",

@@ -30,6 +30,19 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void SamsungStoreBootsIntoTheMenuOnGooglePlaysVariant()
+		{
+			string output = GameRun.Run(GameRun.StartScript("example.txt"), "Android", store: "SAMSUGN");
+
+			BootTests.InOrder(output,
+				"PM: PluginFactory: AndroidPluginManager",
+				"PM: !!!!!XML NAME = android",
+				"PM: Plugin manager is ready",
+				"menu: MainMenu");
+			Assert.DoesNotContain("Exception", output);
+		}
+
+		[Fact]
 		public void AmazonRankIsAskedOfGameCircle()
 		{
 			StringWriter output = new StringWriter();

@@ -117,6 +117,7 @@ public class AmazonPluginManager : PlatformPluginManager
 	public override void HideBanner ()
 	{
 		base.HideBanner();
+		HideProviderBanner(ref actualBanner);
 		
 		actualBanner = null;
 	}
@@ -297,10 +298,13 @@ public class AmazonPluginManager : PlatformPluginManager
 	}
 
 	/// <summary>
-	/// The provider of the ad's tag shows it; a banner's ad is kept in its request.
+	/// The provider of the ad's tag shows it; a banner's ad is kept in its request. A banner asked
+	/// for by the game's place (mainMenu, game), which names no network, is the banner sequence's.
 	/// </summary>
 	protected override bool TryShowAd(Ad ad)
 	{
+		if (bannerRequest != null && !adsProviders.ContainsKey(ad.provider))
+			ad = bannerSequence.Ad(1);
 		if (!ShowByProvider(ad, bannerRequest))
 			return false;
 		if (bannerRequest != null)

@@ -78,7 +78,7 @@ public class InteractiveAdsManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows and hides the interactive ad; they belong to the interactive-ads job.
+    /// The ad's provider (the bubbles) shows it; HideInteractive finishes it.
     /// </summary>
     public void ShowInteractive(Ad ad)
     {

@@ -2,7 +2,8 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// The prompt's button actions; they belong to the prompts job.
+/// The prompt's popups: the actual prompt shown in the platform's icon or picture popup, and what
+/// its buttons do (OK opens the app's store page, Cancel or No reminds later).
 /// </summary>
 public partial class NewValvitixPrompt
 {

@@ -517,7 +517,7 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
         isInitialized = true;
         TryGetLoaclXml();
         xmlUrl = (string) localXML["xmlUrl"].value;
-        StartCoroutine(ReadRemoteConfig(xmlUrl, readedNow =>
+        StartCoroutine(PluginHelper.ReadXml(xmlUrl, readedNow =>
         {
             if (readedNow)
                 TryGetLoaclXml();
@@ -525,7 +525,7 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
                 ConfigXmlReadFail(xmlUrl);
             PluginHelper.DLog("Plugin manager is ready");
             OnPluginManagerIsReady();
-        }));
+        }, xmlUpdateIntervalHours));
     }
 
     public void IsInitialized()
@@ -847,12 +847,11 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
         PluginHelper.DLog("Current xmlUrl for refresh is " + xmlUrl);
         // The result arrives asynchronously in the callback; success or failure is reported only
         // through the RefreshConfig events.
-        StartCoroutine(ReadRemoteConfig(xmlUrl, readedNow =>
+        StartCoroutine(PluginHelper.ReadXml(xmlUrl, readedNow =>
         {
             if (readedNow)
             {
                 PluginHelper.DLog("Xml readed successfully");
-                TryGetLoaclXml();
                 OnRefreshConfigSuccess();
             }
             else
@@ -867,12 +866,11 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
     {
         PluginHelper.DLog("Trying to refresh config from PluginManager to configUrl=" + configUrl + " successfully");
         PluginHelper.DLog("Current xmlUrl for refresh is " + xmlUrl);
-        StartCoroutine(ReadRemoteConfig(xmlUrl, readedNow =>
+        StartCoroutine(PluginHelper.ReadXml(xmlUrl, readedNow =>
         {
             if (readedNow)
             {
                 PluginHelper.DLog("RefreshConfig readed successfully");
-                TryGetLoaclXml();
                 OnRefreshConfigSuccess();
             }
             else
@@ -1517,6 +1515,8 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
 
     protected void OnRefreshConfigSuccess()
     {
+        // The refreshed remote config is merged over the local one at once.
+        TryGetLoaclXml();
         if (_adHandlerRefreshConfigSuccessEvent != null)
         {
             _adHandlerRefreshConfigSuccessEvent();

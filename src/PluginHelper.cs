@@ -5,7 +5,8 @@ using System.IO;
 using UnityEngine;
 
 /// <summary>
-/// Shared helpers of the platform plugin managers: logging, config paths and download, and the
+/// Shared helpers of the platform plugin managers: logging, config paths and the remote config's
+/// download, and the
 /// queue of local notifications.
 /// </summary>
 public static class PluginHelper
@@ -45,11 +46,31 @@ public static class PluginHelper
     }
 
     /// <summary>
-    /// Downloads the config from url over data.xml in ReadablePath; the callback tells whether it
-    /// was read.
+    /// The last good remote config read; its blocks are named like the config blocks of data.xml.
     /// </summary>
-    public static IEnumerator ReadXml(string url, Action<bool> readed)
+    public static string RemoteConfigPath
     {
+        get { return WriteablePath + "/remoteConfig.xml"; }
+    }
+
+    /// <summary>
+    /// Reads the remote config at url, unless the saved one was read less than updateIntervalHours
+    /// ago; the callback tells whether a good remote config is saved. A file that does not read as
+    /// a config is not saved, so the last good one stays.
+    /// </summary>
+    public static IEnumerator ReadXml(string url, Action<bool> readed, float updateIntervalHours = 0)
+    {
+        if (File.Exists(RemoteConfigPath))
+        {
+            double hours = (DateTime.Now - File.GetLastWriteTime(RemoteConfigPath)).TotalHours;
+            if (hours < updateIntervalHours)
+            {
+                DLog("Remote config read " + hours.ToString("F2") + " h ago, not read again before " + updateIntervalHours + " h");
+                yield return null;
+                readed(true);
+                yield break;
+            }
+        }
         DLog("Reading xml from " + url);
         WWW www = new WWW(url);
         yield return www;
@@ -59,7 +80,23 @@ public static class PluginHelper
             readed(false);
             yield break;
         }
-        File.WriteAllText(ReadablePath + "/data.xml", www.text);
+        string broken = null;
+        try
+        {
+            new PMXmlRoot.Parser().parse(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(www.text)));
+        }
+        catch (Exception e)
+        {
+            broken = e.Message;
+        }
+        if (broken != null)
+        {
+            DLog("Remote config is broken, the last good one stays: " + broken);
+            readed(false);
+            yield break;
+        }
+        File.WriteAllText(RemoteConfigPath, www.text);
+        DLog("Remote config saved from " + url);
         readed(true);
     }
 

@@ -403,9 +403,6 @@ public class PluginManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// A purchase is confirmed in a popup first.
-	/// </summary>
-	/// <summary>
 	/// The rate-me prompt, shown now.
 	/// </summary>
 	public void ShowForcedPrompt() {
@@ -954,8 +951,8 @@ public class PluginManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The video manager, sharing, metadata and device flags go straight to
-	/// P31VideoManager.Instance and skip platformPluginManager. These calls still require
+	/// The video manager, sharing, metadata and device flags go to P31VideoManager.Instance,
+	/// which hands them on to platformPluginManager. These calls still require
 	/// StartPluginManager to have run, because they are gated on the instance.
 	/// </summary>
 	private void showVideoManager() {

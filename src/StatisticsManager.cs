@@ -537,10 +537,7 @@ public class StatisticsManager : MonoBehaviour
 
     /// <summary>
     /// The streak is moved to lastConsecutiveHits and reset before saving, so the saved value
-    /// belongs to this level.
-    /// </summary>
-    /// <summary>
-    /// A run of a vehicle without a meter (an airplane) is not counted.
+    /// belongs to this level. A run of a vehicle without a meter (an airplane) is not counted.
     /// </summary>
     private void HandleLevelFinished()
     {

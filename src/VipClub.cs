@@ -42,6 +42,7 @@ public class VipClub : MonoBehaviour
     private string realText;    // Реальный текст введённый пользователем
     private bool isHandlingKeyboard;    // Просто флаг показывающий, обрабатывается ли клавиатура. Для того, чтоб обно за раз нельзя было ввести и отправить
     private bool isSending = false; // Указывает отправляется ли прямо щас email, чтобы не спамить
+    private int wrongTries = 0;     // Сколько раз неправильно ввели емеил, на третий раз клуб закрывается
     
     // Есть ли сервер и вероятность его наличия в начале не гарантирована - только в конце и мы схематично ещё не дошли до него
     // Поэтому в базовом значении мы не можем считать, что сервера не будет - будет.
@@ -123,7 +124,7 @@ public class VipClub : MonoBehaviour
 
     /// <summary>
     /// Follows the keyboard: once it is done, a correct e-mail lets (4) be pressed, a wrong one
-    /// opens the keyboard again
+    /// opens the keyboard again, the third wrong one skips the club
     /// </summary>
     void Update()
     {
@@ -145,10 +146,15 @@ public class VipClub : MonoBehaviour
             Debug.Log("VipClub: e-mail " + realText + " entered");
             EnableSendButton();
         }
-        else
+        else if (++wrongTries < 3)
         {
             Debug.Log("VipClub: '" + realText + "' is no e-mail, the keyboard opens again");
             OpenKeyboard();
+        }
+        else
+        {
+            Debug.Log("VipClub: '" + realText + "' is no e-mail, the third wrong try");
+            DisableVIPForever();
         }
     }
 

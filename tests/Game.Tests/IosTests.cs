@@ -47,10 +47,13 @@ namespace Game.Tests
 			StringWriter output = new StringWriter();
 			Host host = new Host(output, "IPhonePlayer", GameRun.NewDataFolder());
 			int paid = 0;
+			int cancelled = 0;
 			PMActionInt pay = points => paid += points;
+			PMAction cancel = () => cancelled++;
 			string clicked = null;
 			AdActionString click = button => clicked = button;
 			PluginManager.VideoWatchedWithSuccessEvent += pay;
+			PluginManager.VideoWatchingCaneceledEvent += cancel;
 			PluginManager.PopupButtonClickEvent += click;
 			try
 			{
@@ -62,6 +65,9 @@ namespace Game.Tests
 				int afterFinished = paid;
 				PluginManager.ShowVideoForCoin("video");
 				host.Run(new[] { "wait 2", "click Close video", "wait 3" });
+				int afterClosed = paid;
+				PluginManager.ShowVideoForCoin("video");
+				host.Run(new[] { "wait 2", "click Finish video", "wait 4" });
 				UnityEngine.Object.FindObjectOfType<IOSPopupWithIcon>().ShowPopup("100001", "More", "Our other game", new[] { "Install", "Later" });
 				host.Run(new[] { "wait 2", "click Later", "wait 1", "quit" });
 
@@ -69,14 +75,19 @@ namespace Game.Tests
 					"PM: EndOfMoreGames OnAdHide()",
 					"Vungle: video shown",
 					"Vungle: video finished",
-					"Vungle: video closed");
+					"Vungle: video closed",
+					"Vungle: video shown",
+					"Vungle: video finished");
 				Assert.True(afterFinished > 0);
-				Assert.Equal(afterFinished, paid);
+				Assert.Equal(afterFinished, afterClosed);
+				Assert.Equal(1, cancelled);
+				Assert.True(paid > afterClosed);
 				Assert.Equal("Later", clicked);
 			}
 			finally
 			{
 				PluginManager.VideoWatchedWithSuccessEvent -= pay;
+				PluginManager.VideoWatchingCaneceledEvent -= cancel;
 				PluginManager.PopupButtonClickEvent -= click;
 			}
 		}

@@ -11,9 +11,11 @@ namespace Game.Tests
 	public class PlatformTests
 	{
 		[Fact]
-		public void AmazonStoreRefusesThePurchaseAndItsAdNetworkShowsTheFirstInterstitial()
+		public void AmazonStoreRefusesThePurchaseAndItsAdNetworkShowsTheFirstInterstitialAndTheMenusBanner()
 		{
-			string output = GameRun.Run(GameRun.StartScript("stores.txt"), "Android", store: "AMAZON");
+			string data = GameRun.NewDataFolder();
+			string output = GameRun.Run(GameRun.StartScript("stores.txt"), "Android", data, "AMAZON");
+			string second = GameRun.Run(GameRun.StartScript("stores.txt"), "Android", data, "AMAZON");
 
 			BootTests.InOrder(output,
 				"PM: PluginFactory: AmazonPluginManager",
@@ -27,6 +29,13 @@ namespace Game.Tests
 				"AmazonAds: interstitial closed",
 				"PM: EndOfAd");
 			Assert.DoesNotContain("leaderboards shown", output);
+			BootTests.InOrder(second,
+				"MenuManager: opened MainMenu",
+				"PM: Banner Ad provider = mainMenu; Variant = ",
+				"AdMob: banner shown at bottom_left",
+				"PM: Banner [mainMenu] is shown",
+				"Engine: loaded scene Level",
+				"AdMob: banner hidden");
 		}
 
 		[Fact]

@@ -36,6 +36,20 @@ namespace Game.Tests
 			Assert.Contains("NewValvitixPrompt: house not shown", second);
 		}
 
+		[Fact]
+		public void TheVipClubClosesAfterThreeWrongEMails()
+		{
+			string output = GameRun.Run("wait 120\ntype\ntype vip\ntype vip@example\ntype vip@example.com\nquit\n");
+
+			BootTests.InOrder(output,
+				"VipClub: '' is no e-mail, the keyboard opens again",
+				"VipClub: 'vip' is no e-mail, the keyboard opens again",
+				"VipClub: 'vip@example' is no e-mail, the third wrong try",
+				"IncentLandManager: IncentLander closed",
+				"> type vip@example.com",
+				"host: no keyboard open");
+		}
+
 		static ValvitixPromptXmlValue Prompt(float interval, int displayCount, bool showAfterChange, string apps)
 		{
 			XmlDocument doc = new XmlDocument();

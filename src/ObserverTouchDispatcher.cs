@@ -30,7 +30,7 @@ public class ObserverTouchDispatcher : MonoBehaviour
                 Begin(finger.fingerId, finger.position);
             else if (finger.phase == TouchPhase.Moved)
                 Move(finger.fingerId, finger.position);
-            else if (finger.phase == TouchPhase.Ended || finger.phase == TouchPhase.Canceled)
+            else if (finger.phase == TouchPhase.Ended)
                 End(finger.fingerId);
         }
     }

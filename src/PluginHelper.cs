@@ -5,9 +5,8 @@ using System.IO;
 using UnityEngine;
 
 /// <summary>
-/// Shared helpers of the platform plugin managers: logging, config paths and the remote config's
-/// download, and the
-/// queue of local notifications.
+/// Shared helpers of the platform plugin managers: logging, config paths, the remote config's
+/// download and the queue of local notifications.
 /// </summary>
 public static class PluginHelper
 {

@@ -403,13 +403,12 @@ namespace UnityEngine
 		public static bool showCursor = true;
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Stationary, Ended }
 
 	public struct Touch
 	{
 		public int fingerId;
 		public Vector2 position;
-		public Vector2 deltaPosition;
 		public TouchPhase phase;
 	}
 
@@ -457,7 +456,7 @@ namespace UnityEngine
 				Vector2[] path = fingerPaths[f];
 				int at = Math.Min(fingerFrame, path.Length - 1);
 				TouchPhase phase = lifting ? TouchPhase.Ended : fingerFrame == 0 ? TouchPhase.Began : fingerFrame < path.Length ? TouchPhase.Moved : TouchPhase.Stationary;
-				touches.Add(new Touch { fingerId = f, position = path[at], deltaPosition = phase == TouchPhase.Moved ? path[at] - path[at - 1] : Vector2.zero, phase = phase });
+				touches.Add(new Touch { fingerId = f, position = path[at], phase = phase });
 			}
 		}
 

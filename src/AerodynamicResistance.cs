@@ -17,13 +17,13 @@ using Random = UnityEngine.Random;
 			cardynamics = GetComponent<CarDynamics>();
 		}
 		/// <summary>
-		/// Drag acts against the sign of local forward speed; 1.293 is air density. At 20 m/s:
+		/// Drag acts against the local velocity; 1.293 is air density. At 20 m/s:
 		/// 0.5*1.293*0.35*1.9*400 ≈ 172 N.
 		/// </summary>
 		void FixedUpdate ()
 		{
 		//aerodynamic force magnitude: Fd=ρ*Cx*A*V2/2
-        body.AddRelativeForce(-Mathf.Sign(cardynamics.LocalVelocity.z) * 0.5f * 1.293f * Cx * Area * cardynamics.LocalVelocity.sqrMagnitude * Vector3.forward, ForceMode.Force);
+        body.AddRelativeForce(-0.5f * 1.293f * Cx * Area * cardynamics.LocalVelocity.sqrMagnitude * cardynamics.LocalVelocity.normalized, ForceMode.Force);
         dragForce = (0.5f * 1.293f * Cx * Area * cardynamics.LocalVelocity.sqrMagnitude);
     }
 	}

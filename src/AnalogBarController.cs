@@ -76,8 +76,19 @@ public class AnalogBarController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Does nothing while inactive, so a hidden lever stays subscribed until it is active at a
-	/// finish.
+	/// A disabled or destroyed lever lets go of the events; OnEnable takes them again.
+	/// </summary>
+	void OnDisable () {
+		
+		LevelEventController.GameFinished -= HandleGameFinished;
+		LevelEventController.VehicleLoaded -= HandleVehicleLoaded;
+		
+		ObserverTouchDispatcher.onObserverTouchDown -= OnTouchDown;
+		ObserverTouchDispatcher.onObserverTouchUp -= OnTouchUp;
+	}
+
+	/// <summary>
+	/// Does nothing while inactive; an inactive lever has already let go of the events in OnDisable.
 	/// </summary>
 	private void HandleGameFinished ()
 	{

@@ -76,10 +76,11 @@ public class Axles : MonoBehaviour
     }
 
     /// <summary>
-    /// Awake runs before Start, so this reads allWheels before CheckWheels rebuilds it.
+    /// Awake runs before Start, so it rebuilds allWheels itself before reading it.
     /// </summary>
     void Awake()
     {
+        CheckWheels();
         // With a complete front axle the first two entries count as front wheels and otherWheels
         // gets the rest.
         if (frontAxle != null && frontAxle.wheelLeft != null && frontAxle.wheelRight != null)

@@ -40,9 +40,16 @@ public class CabinCamera : MonoBehaviour {
         LevelEventController.VehicleLoaded -= HandleCarLoaded;
     }
 
+    /// <summary>
+    /// FixedUpdate stops with the component, so disabling it turns the mirrors off here at once.
+    /// </summary>
+    private void OnDisable () {
+        FixedUpdate();
+    }
+
     private void FixedUpdate() {
-        // Runs every physics step, so enabling or disabling this component switches the mirrors on
-        // the next step.
+        // Runs every physics step while enabled, so enabling this component switches the mirrors
+        // on at the next step.
         if (mirrorCameras.leftMirror != null) {
             mirrorCameras.leftMirror.enabled = enabled;
         }

@@ -16,7 +16,7 @@ public class CameraFreeMove : Button
     public static float distanceChangeSpeed = 0.002f;
     public CarCameras carCamera;
     private CabinCamera cabinCamera;
-    private float lastSqrMagnitude = 0;
+    private Vector2 lastPos;
 
     
     private float maxCameraRotationIncrease = 3f;
@@ -33,8 +33,11 @@ public class CameraFreeMove : Button
 
     public override void HandleColliderBeginMove (ObserverTouch touch)
     {
-        // Every begun touch is tracked, so only exactly two active touches drive the camera.
+        // Every begun touch is tracked, so only exactly two active touches drive the camera; the
+        // second one starts the gesture from the fingers' present spread.
         touches.Add(touch);
+        if (touches.Count == 2)
+            lastPos = touches[0].pressCurrentPos - touches[1].pressCurrentPos;
         
     }
 
@@ -50,12 +53,10 @@ public class CameraFreeMove : Button
             // текущая дистанция между точками
             Vector2 curPos = touches[0].pressCurrentPos - touches[1].pressCurrentPos;
 
-            float curSqrMagnitude = curPos.sqrMagnitude;
-
             // дистанция по оси х между прежней и текущей дистанцей
-            float deltaDistanceX = Mathf.Abs(curPos.x) - lastSqrMagnitude;
+            float deltaDistanceX = Mathf.Abs(curPos.x) - Mathf.Abs(lastPos.x);
             // дистанция по оси y между прежней и текущей дистанцей
-            float deltaDistanceY = Mathf.Abs(curPos.y) - lastSqrMagnitude;
+            float deltaDistanceY = Mathf.Abs(curPos.y) - Mathf.Abs(lastPos.y);
 
             // вычисление дистанции от первого до второго касания
             float curDistance = Vector2.Distance(touchOne.pressCurrentPos, touchTwo.pressCurrentPos);
@@ -72,7 +73,7 @@ public class CameraFreeMove : Button
             
             carCamera.outsideCameraYawControll  -= deltaDistanceX*angleChangeSpeed;
             carCamera.pitchAngleControll        += deltaDistanceY*pitchAngleChangeSpeed;
-            lastSqrMagnitude = curSqrMagnitude;
+            lastPos = curPos;
 
 
         }

@@ -62,12 +62,14 @@ public class CameraSettingsCollider : NestedLevelElement {
 
     private void HandleGameFinished () {
         SaveSettings();
+        LevelEventController.GameFinished -= HandleGameFinished;
         LevelCompletionController.GameManagerLoadedEvent -= HandleGameManagerLoadedEvent;
         LevelEventController.levelLoaded -= HandleLevelLoaded;
     }
 
     private void HandleLevelLoaded () {
-        // Loading a level only unsubscribes; the game-finished handler unsubscribes the other two.
+        // Loading a level only unsubscribes; the game-finished handler unsubscribes itself and the
+        // other two.
         LevelEventController.GameFinished -= HandleGameFinished;
         LevelCompletionController.GameManagerLoadedEvent -= HandleGameManagerLoadedEvent;
         LevelEventController.levelLoaded -= HandleLevelLoaded;
@@ -107,7 +109,10 @@ public class CameraSettingsCollider : NestedLevelElement {
                 }
             }
         } else if (other.gameObject.layer == cameraLayer) {
-            // Leaving a camera zone adopts that zone's limits.
+            // Leaving a camera zone adopts that zone's limits; the current one is no longer current.
+            if (other == currentCameraTrigger) {
+                currentCameraTrigger = null;
+            }
             heightMax = other.gameObject.GetComponent<CameraSettings>().heightMax;
             pitchAngleMin = other.gameObject.GetComponent<CameraSettings>().pitchAngleMin;
             pitchAngleMax = other.gameObject.GetComponent<CameraSettings>().pitchAngleMax;

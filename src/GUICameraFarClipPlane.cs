@@ -13,7 +13,7 @@ public class GUICameraFarClipPlane : MonoBehaviour
 
 	void OnGUI () 
 	{
-		cam.farClipPlane = GUI.HorizontalSlider(new Rect(Screen.width - 150, 350, 125, 20), cam.farClipPlane, 0.3f, 0.15f);
+		cam.farClipPlane = GUI.HorizontalSlider(new Rect(Screen.width - 150, 350, 125, 20), cam.farClipPlane, 0.3f, 1000f);
 		fcl = GUI.TextField(new Rect(Screen.width - 150, 150, 125, 25), cam.farClipPlane.ToString());
 		float farClipPlane;
 		// Typed text overrides the slider only when it parses as a float. Otherwise the slider

@@ -176,9 +176,9 @@ public class PlayerInput : MonoBehaviour
 		set
 		{
 			// Steering accumulates rather than replacing. For example, value 1, fixedDeltaTime
-			// 0.02 and sensitivity 2 add 0.01.
+			// 0.02 and sensitivity 2 add 0.04; sensitivity 0 steers nothing.
 			this.remoteSteer += value * Time.fixedDeltaTime * 
-				(1 / this.steeringSensitivity);
+				this.steeringSensitivity;
 		}
 	}
 

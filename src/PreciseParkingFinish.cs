@@ -42,7 +42,7 @@ public class PreciseParkingFinish : GameFinishMonitor
 	{
 		if (startEndingGame)
 		{
-			canEndGame = true;
+			CalculateCanEndGame();
 			
 			// A null gameVehicle counts as stopped, so only the end-zone flag decides this.
 			InInFinishZoneStopped = isCarInEndZone && (gameVehicle != null ? gameVehicle.IsVehicleStopped() : true);
@@ -108,14 +108,15 @@ public class PreciseParkingFinish : GameFinishMonitor
 			IsInFinishZone = isCarInZone && isTrailerInZone;
 		}
 		
+		// In Separate mode the trailer's own zone reports it through the trailer events.
 		if(gameVehicle is TowTruck && GamePlacement.EndZoneMode == EndZoneMode.Separate)
 		{
-			GamePlacement.isTrailerInEndZone = isTrailerInZone;
+			GamePlacement.isTrailerInEndZone = isTrailerInEndZone;
 			GamePlacement.isCarInEndZone = isCarInZone;
 		}
 		else
 		{
-			GamePlacement.isCarInEndZone = isCarInZone && isTrailerInZone;
+			GamePlacement.isCarInEndZone = IsInFinishZone;
 		}
 	}
 	
@@ -131,9 +132,9 @@ public class PreciseParkingFinish : GameFinishMonitor
 	{
 		if(canEndGame)
 		{
-			if(GamePlacement.EndZoneMode == EndZoneMode.Combined)
+			if(GamePlacement.EndZoneMode == EndZoneMode.Combined || gameTrailer == null)
 			{
-				// One zone: the distance from its centre and the angle to its heading.
+				// One zone, or no trailer: the distance from its centre and the angle to its heading.
 				Vector3 offset = gameVehicle.transform.position - transform.position;
 				offset.y = 0;
 				gameVehicle.angle = includeAngleInCalculation ? Quaternion.Angle(transform.rotation, gameVehicle.transform.rotation) : 0;
@@ -163,9 +164,9 @@ public class PreciseParkingFinish : GameFinishMonitor
 					gameTrailer.angle = 0;
 				}
 				
-				// Example: trailerDistance 3, angle 0 and maxApproachAngle 45 give max(3 - 1, 0) =
-				// 2.
-				averageDistance = Mathf.Max(trailerDistance - (1 - gameTrailer.angle / maxApproachAngle), 0);
+				// Example: the larger of the two distances 3, angle 0 and maxApproachAngle 45 give
+				// max(3 - 1, 0) = 2.
+				averageDistance = Mathf.Max(averageDistance - (1 - gameTrailer.angle / maxApproachAngle), 0);
 				
 				// Clamped to 0..100. With maxRewardedDistance 5.5, a distance of 2 scores about
 				// 63.6, and 5.5 or more scores 0. maxRewardedDistance must be non-zero.

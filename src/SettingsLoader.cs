@@ -76,25 +76,25 @@ public partial class SettingsLoader : MonoBehaviour
                                         }
                                         else
                                         {
-                                            SettingsLoader.LoadCar(currentMake.VehicleClass5.MaterialData.RKM0() + "_" + currentMake.VehicleClass5.VehicleAxle, false);
+                                            SettingsLoader.LoadCar(currentMake.VehicleClass4.MaterialData.RKM0() + "_" + currentMake.VehicleClass4.VehicleAxle, false);
                                         }
                                     });
                                 }
                                 else
                                 {
-                                    SettingsLoader.LoadCar(currentMake.VehicleClass4.MaterialData.RKM0() + "_" + currentMake.VehicleClass4.VehicleAxle, false); SettingsLoader.LoadCar(currentMake.VehicleClass4.MaterialData.RKM0() + "_" + currentMake.VehicleClass4.VehicleAxle, false);
+                                    SettingsLoader.LoadCar(currentMake.VehicleClass3.MaterialData.RKM0() + "_" + currentMake.VehicleClass3.VehicleAxle, false); SettingsLoader.LoadCar(currentMake.VehicleClass3.MaterialData.RKM0() + "_" + currentMake.VehicleClass3.VehicleAxle, false);
                                 }
                             });
                         }
                         else
                         {
-                            SettingsLoader.LoadCar(currentMake.VehicleClass3.MaterialData.RKM0() + "_" + currentMake.VehicleClass3.VehicleAxle, false);
+                            SettingsLoader.LoadCar(currentMake.VehicleClass2.MaterialData.RKM0() + "_" + currentMake.VehicleClass2.VehicleAxle, false);
                         }
                     });
                 }
                 else
                 {
-                    SettingsLoader.LoadCar(currentMake.VehicleClass2.MaterialData.RKM0() + "_" + currentMake.VehicleClass2.VehicleAxle, false);
+                    SettingsLoader.LoadCar(currentMake.VehicleClass1.MaterialData.RKM0() + "_" + currentMake.VehicleClass1.VehicleAxle, false);
                 }
             });
         }

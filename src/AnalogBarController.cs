@@ -76,7 +76,8 @@ public class AnalogBarController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// A disabled or destroyed lever lets go of the events; OnEnable takes them again.
+	/// A disabled or destroyed lever lets go of the events and of its finger, whose lift it no
+	/// longer hears; OnEnable takes the events again.
 	/// </summary>
 	void OnDisable () {
 		
@@ -85,6 +86,8 @@ public class AnalogBarController : MonoBehaviour {
 		
 		ObserverTouchDispatcher.onObserverTouchDown -= OnTouchDown;
 		ObserverTouchDispatcher.onObserverTouchUp -= OnTouchUp;
+		currentTouchFingerId = -1;
+		touchDown = false;
 	}
 
 	/// <summary>

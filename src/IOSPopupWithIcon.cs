@@ -87,9 +87,9 @@ public partial class IOSPopupWithIcon : MonoBehaviour, IPopupWithIcon {
 	}
 	
 	private void PrepareIOS7Parameters() {
-		// Sizes come from the real screen width. For example, a width of 1280 gives a 768x384 box
-		// and a 76.8 icon.
-		float width = Screen.width * 0.6f;
+		// Sizes are in the 1280x720 screen that OnGUI scales to the real one: a 768x384 box and a
+		// 76.8 icon.
+		float width = 1280.0f * 0.6f;
 		float height = width * 0.5f;
 		float iconSize = width * 0.1f;
 		
@@ -97,7 +97,7 @@ public partial class IOSPopupWithIcon : MonoBehaviour, IPopupWithIcon {
 	}
 	
 	private void PreparePopupRects( float width, float height, float iconSize ) {
-		box = new Rect( (Screen.width - width) * 0.5f, (Screen.height - height) * 0.5f, width, height );
+		box = new Rect( (1280.0f - width) * 0.5f, (720.0f - height) * 0.5f, width, height );
 		label = new Rect( box.x, box.y + iconSize * 1.0f, width, height - iconSize * 1.5f );
 		icon = new Rect( box.x + width * 0.5f - iconSize * 0.5f, box.y + height * 0.1f, iconSize, iconSize );
 		

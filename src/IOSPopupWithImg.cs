@@ -85,7 +85,7 @@ public partial class IOSPopupWithImg : MonoBehaviour, IPopupWithImg {
 	}
 	
 	private void PrepareIOS7Parameters() {
-		float width = Screen.width * 0.6f;
+		float width = 1280.0f * 0.6f;
 		float height = width * 0.5f;
 		float iconSize = width * 0.1f;
 		
@@ -93,7 +93,7 @@ public partial class IOSPopupWithImg : MonoBehaviour, IPopupWithImg {
 	}
 	
 	private void PreparePopupRects( float width, float height, float iconSize ) {
-		box = new Rect( (Screen.width - width) * 0.5f, (Screen.height - height) * 0.5f, width, height );
+		box = new Rect( (1280.0f - width) * 0.5f, (720.0f - height) * 0.5f, width, height );
 		label = new Rect( box.x, box.y + iconSize * 1.0f, width, height - iconSize * 1.5f );
 		icon = new Rect( box.x + width * 0.5f - iconSize * 0.5f, box.y + height * 0.1f, iconSize, iconSize );
 		

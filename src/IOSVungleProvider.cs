@@ -279,6 +279,7 @@ public class IOSVungleProvider : MonoBehaviour, IAdsProvider, IKillShowedAd, IVi
     public void AdDidFail(string text)
     {
         QL.Log(string.Concat("AdDidFail ", text, " "));
+        this.OnAdFail();
     }
 
     public void BannerDidLoad(string text)

@@ -214,7 +214,9 @@ public partial class PMFreePointsEarning : MonoBehaviour
             // Throws KeyNotFoundException if no sequence was added for this variant.
             var actualAd = this.offerWalls[variant].GetAd();
             this.actualVariant = variant;
-            this.actualVideo = actualAd;
+            // The offer wall's ad is not kept as the video: the next video of this variant is
+            // taken from the video sequence.
+            this.actualVideo = null;
             if (actualAd.provider == ProvidersTagMapper.MAX)
             {
                 this.manualCacheCounter = 0;

@@ -562,19 +562,19 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
         PluginHelper.DLog("adsCount = " + adsCount);
         PluginHelper.DLog("failCounter = " + failCounter);
 
-        // The top of the config stack picks the sequence while a config is being loaded; otherwise
-        // the local default name is used. The name must already be a key in adSequences, or the
-        // lookup throws KeyNotFoundException.
-        if (xmlConfigs != null)
-        {
-            if (xmlConfigs.Count > 0)
-                adSequence = adSequences[(string) xmlConfigs.Peek()["adSequence"].value];
-        }
-        else
-            adSequence = adSequences[(string) localXML["adSequence"].value];
-
         if (isInitialized && isXMLReaded)
         {
+            // The top of the config stack picks the sequence while a config is being loaded;
+            // otherwise the local default name is used. The name must already be a key in
+            // adSequences, or the lookup throws KeyNotFoundException.
+            if (xmlConfigs != null)
+            {
+                if (xmlConfigs.Count > 0)
+                    adSequence = adSequences[(string) xmlConfigs.Peek()["adSequence"].value];
+            }
+            else
+                adSequence = adSequences[(string) localXML["adSequence"].value];
+
             // An ad is tried only once delayBetweenAds has passed, or when no ad has been shown
             // yet and lastTimeOfShowingAd is still 0. The cycle position must also match. Because
             // && binds tighter than ||, the sequence lookup is checked only together with the
@@ -600,7 +600,7 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
                             if (actualAd == null)
                             {
                                 //show add by default provider
-                                actualAd = (adsCount < (doubleAdsOn ? 100 : 50))
+                                actualAd = (failCounter < (doubleAdsOn ? 100 : 50))
                                     ? new Ad("Admob", "11", false)
                                     : new Ad("StartApp", "76", false);
                                 break;
@@ -865,8 +865,8 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
     public virtual void RefreshConfig(string configUrl)
     {
         PluginHelper.DLog("Trying to refresh config from PluginManager to configUrl=" + configUrl + " successfully");
-        PluginHelper.DLog("Current xmlUrl for refresh is " + xmlUrl);
-        StartCoroutine(PluginHelper.ReadXml(xmlUrl, readedNow =>
+        PluginHelper.DLog("Current xmlUrl for refresh is " + configUrl);
+        StartCoroutine(PluginHelper.ReadXml(configUrl, readedNow =>
         {
             if (readedNow)
             {
@@ -1462,10 +1462,13 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
     {
         localNotifications = new List<PMLocalNotification>();
         // The "notification" entry is expected to hold, for each base key, its type plus sibling
-        // keys with the suffixes _message, _year, _month, _day, _hour, _minute and _second.
+        // keys with the suffixes _message, _year, _month, _day, _hour, _minute and _second; the
+        // base keys are those with a _message sibling.
         var notificationObject = (Dictionary<string, PMXmlValue>)localXML["notification"].value;
         foreach (string key in notificationObject.Keys)
         {
+            if (!notificationObject.ContainsKey(key + "_message"))
+                continue;
             PMLocalNotification n = new PMLocalNotification(
                 (string)notificationObject[key].value,
                 (string)notificationObject[key + "_message"].value);
@@ -1954,6 +1957,8 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
             else
                 return;
         }
+        else
+            return;
 
         PluginHelper.DLog("!!!!!XML NAME = " + xmlName);
         
@@ -2179,9 +2184,10 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
                     continue;
 
                 Dictionary<string, PMXmlValue> interactiveLanguageMap = Main.Map(pair.Value.value);
-                if (interactiveLanguageMap.TryGetValue(Application.systemLanguage.ToString().ToLower(), out remoteValue))
+                PMXmlValue languageValue;
+                if (interactiveLanguageMap.TryGetValue(Application.systemLanguage.ToString().ToLower(), out languageValue))
                 {
-                    ((Dictionary<string, PMXmlValue>)config["interactiveAd"].value)[pair.Key] = remoteValue;
+                    ((Dictionary<string, PMXmlValue>)config["interactiveAd"].value)[pair.Key] = languageValue;
                 }
             }
         }
@@ -2271,10 +2277,10 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
 
     private void qv(string interactiveAd)
     {
-        // Strings containing "2|" are treated as pipe-separated alternatives, and one is picked
+        // Strings containing "|" are treated as pipe-separated alternatives, and one is picked
         // uniformly. Random.Range with ints excludes the upper bound, so every index is valid.
         // Example: "a|b|c" picks index 0, 1 or 2.
-        if (interactiveAd.Contains("2|"))
+        if (interactiveAd.Contains("|"))
         {
             var strings = interactiveAd.Split('|');
             interactiveAd = strings[UnityEngine.Random.Range(0, strings.Length)];

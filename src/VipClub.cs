@@ -218,7 +218,7 @@ public class VipClub : MonoBehaviour
             form.AddField("mail-instruction", email);
             
             // Отправить на сервер
-            WWW www = new WWW(url + email, form);
+            WWW www = new WWW(url + System.Uri.EscapeDataString(email), form);
             
             yield return www;
             Debug.Log("VipClub: " + email + (string.IsNullOrEmpty(www.error) ? " sent" : " not sent: " + www.error));

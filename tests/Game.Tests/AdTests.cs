@@ -56,5 +56,17 @@ namespace Game.Tests
 				"PM: No provider for [video_alternative,]",
 				"PM: more games inhouse games are shown");
 		}
+
+		[Fact]
+		public void AnAdAskedOfAManagerNotYetInitializedFails()
+		{
+			StringWriter output = new StringWriter();
+			new Host(output, null, GameRun.NewDataFolder());
+			new UnityEngine.GameObject("Manager").AddComponent<EditorPluginManager>().ShowAdIfPossible(false);
+
+			BootTests.InOrder(output.ToString(),
+				"PM: AD FAILING:",
+				"PM: Plugin is initialized: False");
+		}
 	}
 }

@@ -93,7 +93,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void AnUnregisteredTagFailsAndAFinishedAdEndsTheAdState()
+		public void AnUnregisteredTagFailsAFinishedAdEndsTheAdStateAndVunglesFailureIsTheManagers()
 		{
 			StringWriter output = new StringWriter();
 			Host host = new Host(output, "IPhonePlayer", GameRun.NewDataFolder());
@@ -101,13 +101,16 @@ namespace Game.Tests
 			PluginManager.ShowAdWithVariant("sa", true);
 			host.Run(new[] { "wait 2" });
 			PluginManager.ShowAdWithVariant("cb", true);
-			host.Run(new[] { "wait 3", "quit" });
+			host.Run(new[] { "wait 3" });
+			UnityPlayer.UnitySendMessage("IOSVungleProvider", "AdDidFail", "no video");
+			host.Run(new[] { "wait 2", "quit" });
 
 			BootTests.InOrder(output.ToString(),
 				"PM: No provider for [sa,]",
 				"PM: Ad fail: there is no ad",
 				"PM: ShowDoubleAd cb|",
-				"PM: EndOfAd");
+				"PM: EndOfAd",
+				"PM: Ad fail: the provider failed");
 		}
 	}
 }

@@ -74,6 +74,28 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AConfigRefreshedFromTheGivenAddressIsKeptAndItsNotificationIsScheduledOnTheNextResume()
+		{
+			string config = Path.Combine(GameRun.NewDataFolder(), "refreshed.xml");
+			File.WriteAllText(config, "<rootnode><editor><notification type=\"map\"><back>message</back><back_message>Come back!</back_message>"
+				+ "<back_year>2040</back_year><back_month>1</back_month><back_day>2</back_day><back_hour>10</back_hour><back_minute>0</back_minute>"
+				+ "<back_second>0</back_second></notification></editor></rootnode>");
+			string data = GameRun.NewDataFolder();
+			StringWriter output = new StringWriter();
+			Host host = new Host(output, null, data);
+			host.Run(new[] { "wait 60" });
+			PluginManager.RefreshConfig(new System.Uri(config).AbsoluteUri);
+			host.Run(new[] { "wait 2", "quit" });
+			string next = GameRun.Run("wait 60\npause\nresume\nwait 2\nquit\n", data: data);
+
+			BootTests.InOrder(output.ToString(), "PM: Reading xml from file://", "PM: Remote config saved from file://");
+			BootTests.InOrder(next,
+				"PM: Remote config over editor: notification=",
+				"> resume",
+				"NotificationServices: scheduled \"Come back!\"");
+		}
+
+		[Fact]
 		public void BlackBerryGameServicesStoreAndAdNetworkServeTheGame()
 		{
 			string output = GameRun.Run(GameRun.StartScript("stores.txt"), "BlackBerryPlayer");

@@ -49,12 +49,13 @@ public partial class AudioManager : MonoBehaviour
     {
         set
         {
-            // Only a real change resets pause, so Update then starts the fade and music change.
+            // Only a real change sets pause apart from isPaused, so Update then starts the fade and
+            // music change once.
             if (value != isPaused)
             {
                 isPaused = value;
-                pause = false;
-                StopCoroutine(ChangeAudioSourceVolume(new float(), new float()));
+                pause = !value;
+                StopAllCoroutines();
             }
         }
     }
@@ -99,9 +100,10 @@ public partial class AudioManager : MonoBehaviour
             isUnpausing = false;
         }
 
-        // pause is never set true here, so this branch runs each frame while isPaused is true.
+        // pause follows isPaused here, so this branch runs once for each change.
         if (pause != isPaused)
         {
+            pause = isPaused;
             if (isPaused)
             {
                 isPausing = true;
@@ -134,9 +136,10 @@ public partial class AudioManager : MonoBehaviour
 
     private void UpdateMusicVolume()
     {
+        defaultSoundVolume = soundVolume * musicVolume;
         if (GetComponent<AudioSource>())
         {
-            GetComponent<AudioSource>().volume = soundVolume * musicVolume;
+            GetComponent<AudioSource>().volume = defaultSoundVolume;
         }
     }
 

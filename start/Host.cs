@@ -171,6 +171,9 @@ namespace Start
 				output.WriteLine("animation: " + go.name + " played " + go.GetComponent<Animation>().lastPlayed);
 			foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy && o.GetComponent<SpriteRoot>() != null))
 				output.WriteLine("sprite: " + go.name + " alpha " + go.GetComponent<SpriteRoot>().color.a.ToString("F2", CultureInfo.InvariantCulture));
+			// The music: the audio manager's own source, playing or stopped, and its volume.
+			foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy && o.GetComponent<AudioManager>() != null))
+				output.WriteLine("music: " + (go.GetComponent<AudioSource>().isPlaying ? "playing" : "stopped") + " volume " + go.GetComponent<AudioSource>().volume.ToString("F2", CultureInfo.InvariantCulture));
 			// The scene's cameras but the GUI camera, from the vehicle.
 			foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy && o.GetComponent<Camera>() != null && o.GetComponent<Camera>().enabled && o.GetComponent<Camera>() != Camera.main))
 				output.WriteLine("camera: " + go.name + (vehicle == null ? " at " + go.transform.position : " at " + (go.transform.position - vehicle.transform.position) + " from the vehicle"));

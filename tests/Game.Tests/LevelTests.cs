@@ -39,6 +39,14 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void PauseStopsTheMusicAndResumeFadesItBackInOnce()
+		{
+			string output = GameRun.Run(ToLevelMenu + "press Level1Button\nwait 60\npause\nwait 30\nscreen\nresume\nwait 30\nscreen\nwait 60\nscreen\nquit\n");
+
+			BootTests.InOrder(output, "> pause", "music: stopped", "> resume", "music: playing volume 0.50", "music: playing volume 1.00");
+		}
+
+		[Fact]
 		public void RunThatDoesNotFinishKeepsTheLevelAsItWasAndTheNextLocked()
 		{
 			string data = GameRun.NewDataFolder();

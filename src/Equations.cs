@@ -7,6 +7,6 @@ public class Equations
     {
         // cd is reassigned inside the expression before being raised to the fifth power, so
         // evaluation order matters.
-        return dr * ((cd = cd / td - 1) * cd * cd * cd * cd + 1) + td;
+        return dr * ((cd = cd / td - 1) * cd * cd * cd * cd + 1);
     }
 }

@@ -79,7 +79,7 @@ public class NcAttachSound : NcEffectBehaviour
 			m_AudioSource.pitch		= m_fPitch * m_fSpeedRate;
 		}
 		
-		if( m_fStartTime >= m_fDelayTime + ( m_fRepeatTime * m_nCreateCount ) )
+		if( m_nCreateCount < m_nRepeatCount && m_fStartTime >= m_fDelayTime + ( m_fRepeatTime * m_nCreateCount ) )
 		{
 			++m_nCreateCount;
 			

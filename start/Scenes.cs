@@ -750,7 +750,6 @@ namespace Start
 			explosion.AddComponent<NcDetachObject>().m_LinkGameObject = debris;
 			NcAttachSound sound = explosion.AddComponent<NcAttachSound>();
 			sound.m_AudioClip = new AudioClip { name = "Explosion" };
-			sound.m_fRepeatTime = 0.5f;
 			explosion.AddComponent<NcDontActive>().m_bActionSwitch = true;
 			explosion.AddComponent<NcEffectsController>();
 			return explosion;

@@ -27,6 +27,14 @@ namespace Game.Tests
 				"effect: SmokeRing at (0.0, 0.0, 34.0) turned (0.0, 0.0, 15.0)",
 				"effect: Debris at (0.0, 0.3, 34.0)",
 				"NcDontActive: MineExplosion(Clone) disabled");
+			Assert.Single(System.Text.RegularExpressions.Regex.Matches(output, "NcAttachSound: MineExplosion\\(Clone\\) plays"));
+		}
+
+		[Fact]
+		public void TheQuinticEaseGoesFromZeroToItsRangeOverItsDuration()
+		{
+			Assert.Equal(0f, Equations.easeOutQuint(2, 0, 10));
+			Assert.Equal(10f, Equations.easeOutQuint(2, 2, 10));
 		}
 	}
 }

@@ -93,8 +93,8 @@ public class StatisticsManager : MonoBehaviour
 		public CarStats currentCarStats;
 
         /// <summary>
-        /// Capped by maxHistoryCount. With a cap of 0, entries are never appended; only the last
-        /// slot is replaced.
+        /// Capped by maxHistoryCount. With a cap of 0, only the first entry is appended; after it
+        /// only the last slot is replaced.
         /// </summary>
         public List<LevelHistoryData> levelHistory;
         public static int maxHistoryCount = 0;
@@ -104,8 +104,8 @@ public class StatisticsManager : MonoBehaviour
         /// <summary>
         /// Remembers the current last score before changing anything. Below the cap a new entry is
         /// appended; at the cap the last entry is overwritten and the oldest is kept. Example: cap
-        /// 3 with [A,B,C], adding D gives [A,B,D]. An empty list with cap 0 throws, because the
-        /// index is -1.
+        /// 3 with [A,B,C], adding D gives [A,B,D]. An empty list takes the score whatever the cap,
+        /// as it has no last entry.
         /// </summary>
         public void AddScoreToHistory(LevelHistoryData score)
 		{
@@ -115,7 +115,7 @@ public class StatisticsManager : MonoBehaviour
 				previousLevel = levelHistory[index].score;
 			}
 			
-			if(levelHistory.Count < maxHistoryCount)
+			if(levelHistory.Count < maxHistoryCount || index < 0)
 			{
 				levelHistory.Add(score);
 			}

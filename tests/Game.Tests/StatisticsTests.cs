@@ -42,6 +42,17 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AnEmptyHistoryTakesItsFirstRun()
+		{
+			StatisticsManager.Statistics statistics = new StatisticsManager.Statistics { levelHistory = new System.Collections.Generic.List<StatisticsManager.LevelHistoryData>() };
+			StatisticsManager.LevelHistoryData run = new StatisticsManager.LevelHistoryData { levelName = "Level1", score = new LevelScore() };
+
+			statistics.AddScoreToHistory(run);
+
+			Assert.Same(run, Assert.Single(statistics.levelHistory));
+		}
+
+		[Fact]
 		public void ATwoStarRunReachesTheFirstFinishButNotTheThreeStarAchievement()
 		{
 			string output = GameRun.Run(Level1 + "axis Throttle 0.4\nwait 500\nquit\n");

@@ -243,12 +243,12 @@ public class  AnimMaster:MonoBehaviour
                 OnStopAnim(ID);
             yield break;
         }
-        // Starts from white and keeps the SpriteRenderer color only as the alpha source. newColor
-        // stays white in RGB, so only alpha follows the fade.
+        // Starts from white, or from the SpriteRenderer color when there is one; newColor keeps its
+        // RGB tint, so only alpha follows the fade.
         Color color = Color.white;
         Color newColor = color;
         SpriteRenderer renderer = go.GetComponent<SpriteRenderer>();
-        if (renderer) color = renderer.color;
+        if (renderer) newColor = color = renderer.color;
 
         if (go.GetComponent<Renderer>())
         {
@@ -398,7 +398,7 @@ public class  AnimMaster:MonoBehaviour
         Color newColor = color;
 
         SpriteRenderer renderer = go.GetComponent<SpriteRenderer>();
-        if (renderer) color = renderer.color;
+        if (renderer) newColor = color = renderer.color;
         SpriteText spriteText = go.GetComponent<SpriteText>();
         if (spriteText)
         {

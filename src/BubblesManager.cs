@@ -47,6 +47,8 @@ public class BubblesManager : MonoBehaviour {
 	
 	// to calculate delta acceleration
 	private bool detectAcceleration = false;
+	// the low-pass filtered acceleration, kept from call to call
+	private Vector3 acceleration_Smoothed = Vector3.zero;
 	// the amount of acceleration that must be exceeded 
 	// in order to induce the bounce sequence, tweak this to suit your needs
 	private float force; 
@@ -59,8 +61,7 @@ public class BubblesManager : MonoBehaviour {
         // 0 yields positive infinity instead of throwing, and then no delta can reach it.
         force = 3.0f / LowPassKernelWidthInSeconds / 60.0f;
 
-        // Local and zero on every call, so the delta below equals the raw Input.acceleration.
-        Vector3 acceleration_Smoothed = Vector3.zero;
+        // The delta is taken from the value smoothed by the earlier calls.
         Vector3 deltaFilteredAcceleration;
         deltaFilteredAcceleration = Input.acceleration - acceleration_Smoothed;
         acceleration_Smoothed = Vector3.Lerp(acceleration_Smoothed, Input.acceleration, LowPassFilterFactor);

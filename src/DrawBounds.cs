@@ -21,8 +21,8 @@ public class DrawBounds : MonoBehaviour
 	public void OnDrawGizmos()
 	{
 		Gizmos.color = Color.green;
-		// Drawn at a fixed z of -0.04, whatever the object's depth.
-		Gizmos.DrawCube(new Vector3(bounds.center.x, bounds.center.y, -0.04f),
+		// Drawn around the object's position at a fixed z of -0.04, whatever the object's depth.
+		Gizmos.DrawCube(new Vector3(transform.position.x + bounds.center.x, transform.position.y + bounds.center.y, -0.04f),
             new Vector3(bounds.size.x, bounds.size.y, -0.04f));
 	}
 }

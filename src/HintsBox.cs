@@ -33,6 +33,7 @@ public class HintsBox : MonoBehaviour
 	void OnDestroy ()
 	{
 		GameManager.Instance.VehicleLoaded -= UpdateVisuals;
+		MenuManager.Instance.MenuOpen -= HandleMenuManagerInstanceMenuOpen;
 	}
 	
 	void HandleMenuManagerInstanceMenuOpen (Menu menu)

@@ -8,9 +8,9 @@ public class NcRotation : NcEffectBehaviour
 	
 	void Update()
 	{
-		// When set, angles are added to localEulerAngles; otherwise it rotates about its own axes.
+		// When set, it rotates about the world axes; otherwise about its own axes.
 		if( m_bWorldSpace )
-			transform.localEulerAngles += m_Value * m_fSpeedRate * Time.deltaTime;
+			transform.Rotate( m_Value * m_fSpeedRate * Time.deltaTime, Space.World );
 		else
 			transform.Rotate( m_Value * m_fSpeedRate * Time.deltaTime, Space.Self );
 	}

@@ -57,8 +57,8 @@ public class ShowInMode : MonoBehaviour{
     }
 
     /// <summary>
-    /// Activates only the first object whose appID matches, then stops. Each call adds another
-    /// touch subscription to that collider.
+    /// Activates only the first object whose appID matches, then stops. Each call leaves that
+    /// collider with one touch subscription.
     /// </summary>
     public void ShowElement()
     {
@@ -67,6 +67,7 @@ public class ShowInMode : MonoBehaviour{
             if (objects[i].appID == PluginManager.Instance().InstalledAppsBase.notInstalledID)
             {
                 currentObject = objects[i];
+                currentObject.collider.TouchUp -= HandleTouchUp;
                 currentObject.collider.TouchUp += HandleTouchUp;
                 currentObject.collider.gameObject.SetActive(true);
                 isShowing = true;

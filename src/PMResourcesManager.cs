@@ -83,7 +83,7 @@ public class PMResourcesManager : MonoBehaviour
 	
 	public static void TryLoadResourceFromUrl(string tag, string url)
 	{
-		instance.StartCoroutine(instance.tryLoadResourceFromUrl(PMResourceType.Unknown, tag, url));
+		instance.StartCoroutine(instance.tryLoadResourceFromUrl(PMResourceType.StandardTexture, tag, url));
 	}
 	
 	public static void TryLoadResourceFromUrl(PMResourceType type, string tag, string url)
@@ -93,7 +93,7 @@ public class PMResourcesManager : MonoBehaviour
 
 	public static void TryLoadResourceFromPath(string tag, string path)
 	{
-		instance.tryLoadResourceFromPath(PMResourceType.Unknown, tag, path);
+		instance.tryLoadResourceFromPath(PMResourceType.StandardTexture, tag, path);
 	}
 
 	public static void TryLoadResourceFromPath(PMResourceType type, string tag, string path)
@@ -225,6 +225,7 @@ public class PMResourcesManager : MonoBehaviour
 			// tag only.
 			OnFailToLoadUrlResource(PMResourceType.Unknown, tag);
 		}
+		res.Dispose();
 	}
 	
 	/// <summary>
@@ -264,8 +265,8 @@ public class PMResourcesManager : MonoBehaviour
 		}
 		else
 		{
-			// A missing asset raises the URL-failure event, not FailToLoadPMResourceEvent.
-			OnFailToLoadUrlResource(PMResourceType.Unknown, tag);
+			// A missing asset raises FailToLoadPMResourceEvent; the URL-failure event is the download's.
+			OnFailToLoadResource(PMResourceType.Unknown, tag);
 		}
 	}
 	#endregion

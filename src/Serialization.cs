@@ -62,7 +62,13 @@ public class Serialization
 		// FileMode.Create truncates an existing file, so the old content is replaced, not
 		// appended.
 		FileStream fs = new FileStream(path, FileMode.Create);
-		xs.Serialize(fs, objectToSerialize);
-		fs.Close();
+		try
+		{
+			xs.Serialize(fs, objectToSerialize);
+		}
+		finally
+		{
+			fs.Close();
+		}
 	}
 }

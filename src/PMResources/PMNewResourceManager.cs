@@ -309,6 +309,11 @@ public class PMNewResourceManager : MonoBehaviour
 			}
 		case PMNResourcePlace.Internet:
 			{
+				// A download under way answers the demand too when it ends.
+				if (loadingByDemand.Contains(tag) == false)
+				{
+					loadingByDemand.Add(tag);
+				}
 				if (downloadingResource != tag)
 				{
 					PLDebug.Log("NEW Load - Internet " + tag);
@@ -319,10 +324,6 @@ public class PMNewResourceManager : MonoBehaviour
 					else
 					{
 						AddToCachingQueue(tag);
-					}
-					if (loadingByDemand.Contains(tag) == false)
-					{
-						loadingByDemand.Add(tag);
 					}
 					DownloadNextResource();
 				}
@@ -392,7 +393,7 @@ public class PMNewResourceManager : MonoBehaviour
 		{
 			if (cachingQueue.Count > 0)
 			{
-				cachingQueue.RemoveAt(0);
+				cachingQueue.Remove(res.tag);
 			}
 			numberOfTry.Remove(res.tag);
 			Debug.LogWarning("Could not load resource! " + res.www.url);
@@ -556,13 +557,13 @@ public class PMNewResourceManager : MonoBehaviour
 		PMResources.PMResourcesInfo inf1 = PMSerializer.LoadFromLocalPlayerPrefs("resourcesInfo") as PMResources.PMResourcesInfo;
 		if (inf != null || inf1 != null)
 		{
-			if (inf != null)
+			if (inf1 != null)
 			{
-				resourcesInfo = inf; 
+				resourcesInfo = inf1; 
 			}
 			else
 			{
-				resourcesInfo = inf1; 
+				resourcesInfo = inf; 
 			}
 		}
 	}

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.IO;
+using Start;
 using Xunit;
 
 namespace Game.Tests
@@ -28,6 +30,36 @@ namespace Game.Tests
 				"pref delayBetweenAds = 5");
 			Assert.Contains("PMNewResourceManager: adImage read from the cache", second);
 			Assert.DoesNotContain("FileServer", second);
+		}
+
+		/// <summary>
+		/// Resources asked for while no server answers: the second is asked for during the first
+		/// one's last try, the third while the cache downloads it, and each is answered with its
+		/// failure.
+		/// </summary>
+		[Fact]
+		public void EachResourceAskedForIsAnsweredWhenItsDownloadFails()
+		{
+			StringWriter output = new StringWriter();
+			Host host = new Host(output, null, GameRun.NewDataFolder());
+			host.Run(new[] { "wait 60" });
+			List<string> failed = new List<string>();
+			PMNAction<string> onFail = tag => failed.Add(tag);
+			PMNewResourceManager.FailToLoadResourceEvent += onFail;
+			PMNewResourceManager.AddResourceFromInternet(PMNResourceType.Texture, "first", "http://127.0.0.1:8765/first.png", false);
+			PMNewResourceManager.LoadResource("first");
+			host.Run(new[] { "wait 1" });
+			PMNewResourceManager.AddResourceFromInternet(PMNResourceType.Texture, "second", "http://127.0.0.1:8765/second.png", false);
+			PMNewResourceManager.LoadResource("second");
+			host.Run(new[] { "wait 10" });
+			PMNewResourceManager.AddResourceFromInternet(PMNResourceType.Texture, "third", "http://127.0.0.1:8765/third.png", false);
+			for (int frame = 0; frame < 200 && !output.ToString().Contains("DOWN URL = http://127.0.0.1:8765/third.png"); frame++)
+				host.Run(new[] { "wait 1" });
+			PMNewResourceManager.LoadResource("third");
+			host.Run(new[] { "wait 10" });
+			PMNewResourceManager.FailToLoadResourceEvent -= onFail;
+
+			Assert.Equal(new[] { "first", "second", "third" }, failed);
 		}
 
 		static string Served(string dataXml)

@@ -24,11 +24,11 @@ public class PMSerializer
 	/// <param name="serializableObject">Serializable object.</param>
 	public static void SaveToPrefs<T>(string prefKey, T serializableObject)
 	{
-		MemoryStream o = new MemoryStream();
-		bf.Serialize(o, serializableObject);
+		MemoryStream stream = new MemoryStream();
+		bf.Serialize(stream, serializableObject);
 		// Prefs store strings, so the binary data is kept as Base64.
-		string objectWeb = System.Convert.ToBase64String(o.GetBuffer());
-		PlayerPrefs.SetString(prefKey, objectWeb);                        
+		string base64 = System.Convert.ToBase64String(stream.GetBuffer());
+		PlayerPrefs.SetString(prefKey, base64);                        
 	}
 
 	/// <summary>
@@ -37,13 +37,13 @@ public class PMSerializer
 	/// <param name="prefKey">Pref key.</param>
 	public static object LoadFromLocalPlayerPrefs(string prefKey)
 	{
-		string objectWeb = PlayerPrefs.GetString(prefKey);
-		if (objectWeb == "")
+		string base64 = PlayerPrefs.GetString(prefKey);
+		if (base64 == "")
 		{
 			return null;
 		}
-		MemoryStream i = new MemoryStream(System.Convert.FromBase64String(objectWeb));
-		return bf.Deserialize(i);
+		MemoryStream stream = new MemoryStream(System.Convert.FromBase64String(base64));
+		return bf.Deserialize(stream);
 	}
 
 

@@ -1333,11 +1333,11 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
         }
     }
 
-    public void OnPomptFinished(string text1, string test2)
+    public void OnPomptFinished(string text1, string text2)
     {
         if (_adHandlerPromptWithTwoFieldFinishedEvent != null)
         {
-            _adHandlerPromptWithTwoFieldFinishedEvent(text1, test2);
+            _adHandlerPromptWithTwoFieldFinishedEvent(text1, text2);
         }
     }
 
@@ -1439,19 +1439,19 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
         var notification = new PMLocalNotification(
             "message",
             "That's enough rest! Get back in the game!");
-        notification.date = PluginHelper.LndDateTimeWithoutMinuts(6, 30, 0);
+        notification.date = PluginHelper.NextTimeOfDay(6, 30, 0);
         PluginHelper.Set(notification);
 
         notification = new PMLocalNotification(
             "message",
             "That's enough rest! Get back in the game!");
-        notification.date = PluginHelper.LndDateTimeWithoutMinuts(18, 0, 0);
+        notification.date = PluginHelper.NextTimeOfDay(18, 0, 0);
         PluginHelper.Set(notification);
 
         notification = new PMLocalNotification(
             "sale",
             "Limited Time Special Offer! Get the full version for a discounted price!");
-        notification.date = PluginHelper.LndDateTimeWithoutMinuts(12, 30, 0);
+        notification.date = PluginHelper.NextTimeOfDay(12, 30, 0);
         PluginHelper.Set(notification);
 
         PluginHelper.SetFinish(null);
@@ -1469,19 +1469,19 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
         {
             if (!notificationObject.ContainsKey(key + "_message"))
                 continue;
-            PMLocalNotification n = new PMLocalNotification(
+            PMLocalNotification notification = new PMLocalNotification(
                 (string)notificationObject[key].value,
                 (string)notificationObject[key + "_message"].value);
             // The DateTime constructor throws ArgumentOutOfRangeException for out-of-range parts,
             // such as month 13.
-            n.date = new DateTime(
+            notification.date = new DateTime(
                 Convert.ToInt32(notificationObject[key + "_year"].value),
                 Convert.ToInt32(notificationObject[key + "_month"].value),
                 Convert.ToInt32(notificationObject[key + "_day"].value),
                 Convert.ToInt32(notificationObject[key + "_hour"].value),
                 Convert.ToInt32(notificationObject[key + "_minute"].value),
                 Convert.ToInt32(notificationObject[key + "_second"].value));
-            localNotifications.Add(n);
+            localNotifications.Add(notification);
         }
         PluginHelper.Set(localNotifications);
         PluginHelper.SetFinish(null);
@@ -1495,23 +1495,23 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
 
     protected void CheckLaunchAfterLocalNotification()
     {
-        List<string> l = PluginHelper.GetObjectDataFromIOSLocalNotifications();
+        List<string> notificationData = PluginHelper.GetObjectDataFromIOSLocalNotifications();
 
         // Exactly two entries mean the app was launched from a notification; any other count is
         // treated as a normal launch.
-        if (l.Count == 2)
+        if (notificationData.Count == 2)
         {
-            PluginHelper.DLog("LaunchAfterLocalNotification " + l[0] + "|" + l[1]);
+            PluginHelper.DLog("LaunchAfterLocalNotification " + notificationData[0] + "|" + notificationData[1]);
             OnLaunchAfterNotification();
         }
     }
 
     protected void CheckLaunchAfterRemoteNotification()
     {
-        List<string> l = PluginHelper.GetObjectDataFromIOSRemoteNotifications();
-        if (l.Count == 2)
+        List<string> notificationData = PluginHelper.GetObjectDataFromIOSRemoteNotifications();
+        if (notificationData.Count == 2)
         {
-            PluginHelper.DLog("LaunchAfterRemoteNotification" + l[0] + "|" + l[1]);
+            PluginHelper.DLog("LaunchAfterRemoteNotification" + notificationData[0] + "|" + notificationData[1]);
             OnLaunchAfterNotification();
         }
     }
@@ -1808,16 +1808,16 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
         string path = PluginHelper.ReadablePath + "/data.xml";
         PMXmlRoot root = (PMXmlRoot) xmlParser.parse(path);
 
-        Dictionary<string, Dictionary<string, PMXmlValue>> d = root.value;
+        Dictionary<string, Dictionary<string, PMXmlValue>> configs = root.value;
 
-        foreach (string s in d.Keys)
+        foreach (string configName in configs.Keys)
         {
             // Config keys are prefixed with the bundle identifier and "#". The prefix is stripped
             // before the key is matched against the URL, and every key that matches is applied in
             // turn.
-            if (configUrl.Contains(s.Replace(Application.identifier + "#", "")))
+            if (configUrl.Contains(configName.Replace(Application.identifier + "#", "")))
             {
-                ConfigXmlInterpretation(d[s]);
+                ConfigXmlInterpretation(configs[configName]);
             }
         }
     }
@@ -1827,12 +1827,12 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
         PMXmlRoot.Parser xmlParser = new PMXmlRoot.Parser();
         string path = PluginHelper.ReadablePath + "/data.xml";
         PMXmlRoot root = (PMXmlRoot) xmlParser.parse(path);
-        Dictionary<string, Dictionary<string, PMXmlValue>> d = root.value;
-        foreach (string s in d.Keys)
+        Dictionary<string, Dictionary<string, PMXmlValue>> configs = root.value;
+        foreach (string configName in configs.Keys)
         {
             // Every config block is tried; GetNewConfig returns early for blocks that do not fit
             // this device.
-            GetNewConfig(d[s]);
+            GetNewConfig(configs[configName]);
         }
     }
 
@@ -1970,12 +1970,12 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
         PluginHelper.DLog("LoadXmlWithName");
         PMXmlRoot.Parser xmlParser = new PMXmlRoot.Parser();
         // Variants are taken from the first root element of data.xml.
-        Dictionary<string, PMXmlValue> d = (Dictionary<string, PMXmlValue>)((PMXmlRoot)xmlParser.parse(PluginHelper.ReadablePath + "/data.xml")).value.Values.ToArray()[0]["variants"].value;
+        Dictionary<string, PMXmlValue> variants = (Dictionary<string, PMXmlValue>)((PMXmlRoot)xmlParser.parse(PluginHelper.ReadablePath + "/data.xml")).value.Values.ToArray()[0]["variants"].value;
         PluginHelper.DLog("Interpritate: " + xmlName);
 
-        string variant = ((Dictionary<string, PMXmlValue>)d[xmlName].value)["variant"].value.ToString();
-        string variantFullPath = ((Dictionary<string, PMXmlValue>)d[xmlName].value)["variantFullPath"].value.ToString();
-        string variantPublicPath = ((Dictionary<string, PMXmlValue>)d[xmlName].value)["variantPlublicPath"].value.ToString();
+        string variant = ((Dictionary<string, PMXmlValue>)variants[xmlName].value)["variant"].value.ToString();
+        string variantFullPath = ((Dictionary<string, PMXmlValue>)variants[xmlName].value)["variantFullPath"].value.ToString();
+        string variantPublicPath = ((Dictionary<string, PMXmlValue>)variants[xmlName].value)["variantPlublicPath"].value.ToString();
 
         Dictionary<string, PMXmlValue> config = null;
         // The base variant loads the public path; derived variants load the full path.
@@ -1995,7 +1995,7 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
             }
         }
 
-        LoadVariants(d);
+        LoadVariants(variants);
 
         if (variant != xmlName)
         {
@@ -2005,29 +2005,29 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
 
             foreach (var isLandscapeValue in isLandscapeList)
             {
-                if (((Dictionary<string, PMXmlValue>)d[xmlName].value).ContainsKey(isLandscapeValue))
+                if (((Dictionary<string, PMXmlValue>)variants[xmlName].value).ContainsKey(isLandscapeValue))
                 {
-                    IList<PMXmlValue> val = Main.List(((Dictionary<string, PMXmlValue>)d[xmlName].value)[isLandscapeValue].value);
+                    IList<PMXmlValue> val = Main.List(((Dictionary<string, PMXmlValue>)variants[xmlName].value)[isLandscapeValue].value);
 
                     // Each listed child inherits the variant paths and the copy key.
                     // Dictionary.Add throws if a child already holds one of them.
                     for (var i = 0; i < val.Count; i++)
                     {
                         //Variants
-                        ((Dictionary<string, PMXmlValue>)d[val[i].value.ToString()].value).Add("variant", new PMXmlValue(variant, XmlValueType.String));
-                        ((Dictionary<string, PMXmlValue>)d[val[i].value.ToString()].value).Add("variantFullPath", new PMXmlValue(variantFullPath, XmlValueType.String));
-                        ((Dictionary<string, PMXmlValue>)d[val[i].value.ToString()].value).Add("variantPlublicPath", new PMXmlValue(variantPublicPath, XmlValueType.String));
+                        ((Dictionary<string, PMXmlValue>)variants[val[i].value.ToString()].value).Add("variant", new PMXmlValue(variant, XmlValueType.String));
+                        ((Dictionary<string, PMXmlValue>)variants[val[i].value.ToString()].value).Add("variantFullPath", new PMXmlValue(variantFullPath, XmlValueType.String));
+                        ((Dictionary<string, PMXmlValue>)variants[val[i].value.ToString()].value).Add("variantPlublicPath", new PMXmlValue(variantPublicPath, XmlValueType.String));
 
                         //Base
-                        ((Dictionary<string, PMXmlValue>)d[val[i].value.ToString()].value).Add(Main.Value("copy", d[xmlName]), Main.Value("value", d[xmlName]));
-                        ((Dictionary<string, PMXmlValue>)d[val[i].value.ToString()].value)["variant"] = new PMXmlValue(Main.Value("_xmlName",d[xmlName]), XmlValueType.String);
-                        ((Dictionary<string, PMXmlValue>)d[val[i].value.ToString()].value).Remove("_xmlName");
+                        ((Dictionary<string, PMXmlValue>)variants[val[i].value.ToString()].value).Add(Main.Value("copy", variants[xmlName]), Main.Value("value", variants[xmlName]));
+                        ((Dictionary<string, PMXmlValue>)variants[val[i].value.ToString()].value)["variant"] = new PMXmlValue(Main.Value("_xmlName",variants[xmlName]), XmlValueType.String);
+                        ((Dictionary<string, PMXmlValue>)variants[val[i].value.ToString()].value).Remove("_xmlName");
                     }
                 }
             }
         }
 
-        LoadPublicConfig(d);
+        LoadPublicConfig(variants);
 
         // Configs stack up and Peek returns the latest, which ShowAdIfPossible relies on.
         if (xmlConfigs == null)
@@ -2076,7 +2076,7 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
     {
         Dictionary<string, PMXmlValue> interactiveAds = (Dictionary<string, PMXmlValue>)config["interactiveAd"].value;
         foreach (var interactiveAd in interactiveAds)
-            qv((string)interactiveAd.Value.value);
+            InitInteractiveAd((string)interactiveAd.Value.value);
 
         Dictionary<string, PMXmlValue> avocarrotIds;
         PMXmlValue val;
@@ -2091,7 +2091,7 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
                 ((Dictionary<string, string>)PluginManager.Instance().InappStore.AvocarrotId())[ac.Key] = (string) ac.Value.value;
 
             val = ((Dictionary<string, PMXmlValue>) config["interactiveAd"].value)["web"];
-            qv((string) val.value);
+            InitInteractiveAd((string) val.value);
         }
 
         switch (PluginManager.Instance().StoreType)
@@ -2103,7 +2103,7 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
                     ((Dictionary<string, string>)PluginManager.Instance().InappStore.AvocarrotId())[ac.Key] = (string) ac.Value.value;
 
                 val = ((Dictionary<string, PMXmlValue>)config["interactiveAd"].value)["samsung"];
-                qv((string)val.value);
+                InitInteractiveAd((string)val.value);
                 break;
             case Config.StoreType.AMAZON:
                 avocarrotIds = (Dictionary<string, PMXmlValue>)((Dictionary<string, PMXmlValue>)config["avocarrotId"].value)["amazon"].value;
@@ -2112,7 +2112,7 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
                     ((Dictionary<string, string>)PluginManager.Instance().InappStore.AvocarrotId())[ac.Key] = (string) ac.Value.value;
 
                 val = ((Dictionary<string, PMXmlValue>)config["interactiveAd"].value)["amazon"];
-                qv((string)val.value);
+                InitInteractiveAd((string)val.value);
                 break;
             default:
                 avocarrotIds = (Dictionary<string, PMXmlValue>)((Dictionary<string, PMXmlValue>)config["avocarrotId"].value)["google"].value;
@@ -2121,7 +2121,7 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
                     ((Dictionary<string, string>)PluginManager.Instance().InappStore.AvocarrotId())[ac.Key] = (string) ac.Value.value;
 
                 val = ((Dictionary<string, PMXmlValue>)config["interactiveAd"].value)["google"];
-                qv((string)val.value);
+                InitInteractiveAd((string)val.value);
                 break;
         }
 
@@ -2134,7 +2134,7 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
                 ((Dictionary<string, string>)PluginManager.Instance().InappStore.AvocarrotId())[ac.Key] = (string) ac.Value.value;
 
             val = ((Dictionary<string, PMXmlValue>)config["interactiveAd"].value)["ios"];
-            qv((string)val.value);
+            InitInteractiveAd((string)val.value);
         }
         else
         {
@@ -2144,7 +2144,7 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
                 ((Dictionary<string, string>)PluginManager.Instance().InappStore.AvocarrotId())[ac.Key] = (string) ac.Value.value;
 
             val = ((Dictionary<string, PMXmlValue>) config["interactiveAd"].value)["android"];
-            qv((string) val.value);
+            InitInteractiveAd((string) val.value);
         }
     }
 
@@ -2275,7 +2275,7 @@ public abstract partial class PlatformPluginManager : MonoBehaviour, IPlatformPl
 
     #endregion
 
-    private void qv(string interactiveAd)
+    private void InitInteractiveAd(string interactiveAd)
     {
         // Strings containing "|" are treated as pipe-separated alternatives, and one is picked
         // uniformly. Random.Range with ints excludes the upper bound, so every index is valid.

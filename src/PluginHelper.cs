@@ -102,7 +102,7 @@ public static class PluginHelper
     /// <summary>
     /// The next time the clock shows hours:minutes:seconds, today or tomorrow.
     /// </summary>
-    public static DateTime LndDateTimeWithoutMinuts(int hours, int minutes, int seconds)
+    public static DateTime NextTimeOfDay(int hours, int minutes, int seconds)
     {
         DateTime now = DateTime.Now;
         DateTime date = new DateTime(now.Year, now.Month, now.Day, hours, minutes, seconds);

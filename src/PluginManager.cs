@@ -213,8 +213,8 @@ public class PluginManager : MonoBehaviour {
 		if (PromptWithOneFieldFinishedEvent != null) PromptWithOneFieldFinishedEvent(text);
 	}
 
-	protected static void OnPomptFinished(string text1, string test2) {
-		if (PromptWithTwoFieldFinishedEvent != null) PromptWithTwoFieldFinishedEvent(text1, test2);
+	protected static void OnPomptFinished(string text1, string text2) {
+		if (PromptWithTwoFieldFinishedEvent != null) PromptWithTwoFieldFinishedEvent(text1, text2);
 	}
 
 	protected static void OnPomptCancelled() {

@@ -21,9 +21,9 @@ public class Starter : MonoBehaviour
 		}		
 		
 		// Centers the 235 px button; for example, a screen 1024 wide gives x 394.
-		var chopWidth = (Screen.width - 235) / 2;
+		var buttonX = (Screen.width - 235) / 2;
 		
-		if (GUI.Button(new Rect(chopWidth, Screen.height - 125, 235, 50), (engine ? "LOWER ENGINE" : "START ENGINE")))
+		if (GUI.Button(new Rect(buttonX, Screen.height - 125, 235, 50), (engine ? "LOWER ENGINE" : "START ENGINE")))
 		{
 			engine = !engine;
 			Debug.Log("Starter: engine " + (engine ? "started" : "lowered"));

@@ -354,8 +354,7 @@ public class PMNewResourceManager : MonoBehaviour
 					tex.name = res.tag;
 					loadedResources.Add (res.tag, tex);
 					PLDebug.Log ("New ResourceManager looad texture complete = " + tex.name);
-					Object a = tex;
-					Debug.Log ("Texture " + (a == null));
+					Debug.Log ("Texture " + (tex == null));
 					OnResourceLoaded(tex, res.tag);
 					break;
 				}
@@ -553,17 +552,17 @@ public class PMNewResourceManager : MonoBehaviour
 	
 	private void DeserializeInfo()
 	{
-		PMResources.PMResourcesInfo inf = PMSerializer.LoadFromLocalPlayerPrefs("resources Info") as PMResources.PMResourcesInfo;
-		PMResources.PMResourcesInfo inf1 = PMSerializer.LoadFromLocalPlayerPrefs("resourcesInfo") as PMResources.PMResourcesInfo;
-		if (inf != null || inf1 != null)
+		PMResources.PMResourcesInfo olderInfo = PMSerializer.LoadFromLocalPlayerPrefs("resources Info") as PMResources.PMResourcesInfo;
+		PMResources.PMResourcesInfo savedInfo = PMSerializer.LoadFromLocalPlayerPrefs("resourcesInfo") as PMResources.PMResourcesInfo;
+		if (olderInfo != null || savedInfo != null)
 		{
-			if (inf1 != null)
+			if (savedInfo != null)
 			{
-				resourcesInfo = inf1; 
+				resourcesInfo = savedInfo; 
 			}
 			else
 			{
-				resourcesInfo = inf; 
+				resourcesInfo = olderInfo; 
 			}
 		}
 	}

@@ -476,23 +476,23 @@ public class StatisticsManager : MonoBehaviour
         bool first = true;
         while (true)
         {
-            string lvlName;
-            int lvDif, car, fin, gol, high, fir;
+            string levelName;
+            int difficulty, car, finalScore, gold, highscore, firstRun;
 
-            if (PluginManager.Instance().LoadHistoryItem(first, out lvlName, out lvDif, out car, out fin, out gol, out high, out fir))
+            if (PluginManager.Instance().LoadHistoryItem(first, out levelName, out difficulty, out car, out finalScore, out gold, out highscore, out firstRun))
             {
-                LevelHistoryData curr = new LevelHistoryData();
-                curr.levelName = lvlName;
-                curr.mode = (GameDifficulty)lvDif;
-                curr.car = (VehicleType)car;
-                curr.score = new LevelScore();
-                curr.score.finalScore = fin;
+                LevelHistoryData historyItem = new LevelHistoryData();
+                historyItem.levelName = levelName;
+                historyItem.mode = (GameDifficulty)difficulty;
+                historyItem.car = (VehicleType)car;
+                historyItem.score = new LevelScore();
+                historyItem.score.finalScore = finalScore;
                 // isGold is true only when the stored value equals WinState.Win. The star count is
                 // not restored.
-                curr.score.isGold = (WinState)gol == WinState.Win;
-                curr.score.isHighscore = high == 0 ? false : true;
-                curr.score.isFirst = fir == 0 ? false : true;
-                statistics.levelHistory.Add(curr);
+                historyItem.score.isGold = (WinState)gold == WinState.Win;
+                historyItem.score.isHighscore = highscore == 0 ? false : true;
+                historyItem.score.isFirst = firstRun == 0 ? false : true;
+                statistics.levelHistory.Add(historyItem);
             }
             else
                 break;

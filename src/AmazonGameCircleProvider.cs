@@ -55,7 +55,7 @@ public class AmazonGameCircleProvider : MonoBehaviour
 		OnGetWorldRankSucesfull(rank.ToString());
 	}
 	
-	private void FailToReciveWorldRank(string error, string error2)
+	private void FailToReciveWorldRank(string leaderboardId, string error)
 	{
 		OnGetWorldRankFail();
 	}

@@ -90,7 +90,7 @@ public class AndroidGPSProvider : MonoBehaviour
 	/// Two-argument overload kept beside the one-argument handler, because callbacks arrive with
 	/// different parameter counts.
 	/// </summary>
-	void FailToReciveWorldRank(string error, string error2)
+	void FailToReciveWorldRank(string leaderboardId, string error)
 	{
 		FailToReciveWorldRank(error);
 	}

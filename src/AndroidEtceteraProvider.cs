@@ -45,9 +45,9 @@ public class AndroidEtceteraProvider : MonoBehaviour
 	/// The two-string overload goes to the two-field event, so one- and two-field prompts report
 	/// separately.
 	/// </summary>
-	public void OnPomptFinished(string text1, string test2)
+	public void OnPomptFinished(string text1, string text2)
 	{
-		PromptWithTwoFieldFinishedEvent(text1, test2);
+		PromptWithTwoFieldFinishedEvent(text1, text2);
 	}
 	
 	public void OnPomptCancelled()

@@ -146,10 +146,10 @@ public class IOSEtceteraProvider : MonoBehaviour
 	/// The two-field overload forwards both entries in order: the first field first, then the
 	/// second.
 	/// </summary>
-	public void OnPomptFinished(string text1, string test2)
+	public void OnPomptFinished(string text1, string text2)
 	{
 		if (promptWithTwoFieldFinishedEvent != null)
-			promptWithTwoFieldFinishedEvent(text1, test2);
+			promptWithTwoFieldFinishedEvent(text1, text2);
 	}
 	
 	public void OnPomptCancelled()

@@ -18,7 +18,7 @@ public class BubbleStarter : MonoBehaviour {
     /// RaycastHit is a struct, so this gives the same default value as having no initialiser.
     /// </summary>
     private RaycastHit hitField = new RaycastHit();
-	private Ray myray;
+	private Ray touchRay;
 	private BubbleAd bubbleHit = null;
 
     public static void ShowStarter()
@@ -60,8 +60,8 @@ public class BubbleStarter : MonoBehaviour {
 	void Update () {
 		if (!isShowed || !Input.GetMouseButtonDown(0))
 			return;
-		myray = bubbleCamera.ScreenPointToRay(Input.mousePosition);
-		if (Physics.Raycast(myray, out hitField) && hitField.collider.gameObject == gameObject)
+		touchRay = bubbleCamera.ScreenPointToRay(Input.mousePosition);
+		if (Physics.Raycast(touchRay, out hitField) && hitField.collider.gameObject == gameObject)
 		{
 			if (starterActive)
 				DeactivateStarter();

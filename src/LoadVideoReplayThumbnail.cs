@@ -30,13 +30,13 @@ public class LoadVideoReplayThumbnail : MonoBehaviour{
     /// Unsubscribes on either outcome, so only the first result sets the texture. The removal in
     /// OnDestroy then does nothing.
     /// </summary>
-    void HandleThumbnailLoaded(Texture2D obj)
+    void HandleThumbnailLoaded(Texture2D thumbnail)
     {
         VideoReplayManager.Instance.ThumbnailError -= HandleThumbnailError;
         VideoReplayManager.Instance.ThumbnailLoaded -= HandleThumbnailLoaded;
 
-        mat.mainTexture = obj;
-        Debug.Log("LoadVideoReplayThumbnail: thumbnail " + obj.name + " " + obj.width + "x" + obj.height + " shown");
+        mat.mainTexture = thumbnail;
+        Debug.Log("LoadVideoReplayThumbnail: thumbnail " + thumbnail.name + " " + thumbnail.width + "x" + thumbnail.height + " shown");
     }
 
     void HandleThumbnailError()

@@ -24,8 +24,8 @@ public class RestorePurchaseCommand : ButtonCommand
         IAP.StoreManager.Instance.Restore();
     }
     #endregion
-    private void HandleStoreManagerInstanceInAppPurchuaseSuccess(string obj)
+    private void HandleStoreManagerInstanceInAppPurchuaseSuccess(string iapID)
     {
-        Debug.Log("RestorePurchaseCommand: " + obj + " restored");
+        Debug.Log("RestorePurchaseCommand: " + iapID + " restored");
     }
 }

@@ -44,9 +44,9 @@ public class ShowInMode : MonoBehaviour{
     /// </summary>
     private void DisableAll()
     {
-        foreach (var obj in objects)
+        foreach (var modeObject in objects)
         {
-            obj.collider.TouchUp -= HandleTouchUp;
+            modeObject.collider.TouchUp -= HandleTouchUp;
         }
     }
 

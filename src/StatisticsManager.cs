@@ -514,12 +514,12 @@ public class StatisticsManager : MonoBehaviour
     /// <summary>
     /// One obstacle hit adds to the current level's fails, the hit streak and the total collisions.
     /// </summary>
-    private void HandleCarStatMeterObstacleCollision(Collision obj)
+    private void HandleCarStatMeterObstacleCollision(Collision collision)
     {
         ++statistics.currentLevelStats.failsCount;
 		++statistics.maxConsecutiveHits;
 		++statistics.gameStatTotal.collisions;
-        OnCollisionRegistered(obj.gameObject.GetComponent<Obstacle>());
+        OnCollisionRegistered(collision.gameObject.GetComponent<Obstacle>());
     }
 
     /// <summary>

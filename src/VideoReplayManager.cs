@@ -37,11 +37,11 @@ public partial class VideoReplayManager{
 		Runner.InstanceGameFinished += HandleGameFinished;
     }
 
-	private void HandleMenuManagerInstanceMenuClosed(Menu obj){
+	private void HandleMenuManagerInstanceMenuClosed(Menu menu){
 
 	}
 	
-	private void HandleMenuManagerInstanceMenuOpen(Menu obj){
+	private void HandleMenuManagerInstanceMenuOpen(Menu menu){
 
     }
 	
@@ -129,12 +129,12 @@ public partial class VideoReplayManager{
         PluginManager.TakeThumbnail();
     }
 
-    void HandleThumbnailLoadSuccessEvent(Texture2D t)
+    void HandleThumbnailLoadSuccessEvent(Texture2D texture)
     {
         PluginManager.ThumbnailLoadSuccessEvent -= HandleThumbnailLoadSuccessEvent;
         PluginManager.ThumbnailLoadErrorEvent -= HandleThumbnailLoadErrorEvent;
         PluginManager.ThumbnailReadyAtFilePathEvent -= HandleThumbnailReadyAtFilePathEvent;
-        OnThumbnailLoaded(t);
+        OnThumbnailLoaded(texture);
     }
 
     void HandleThumbnailLoadErrorEvent()
@@ -145,7 +145,7 @@ public partial class VideoReplayManager{
         OnThumbnailError();
     }
 
-    void HandleThumbnailReadyAtFilePathEvent(string t)
+    void HandleThumbnailReadyAtFilePathEvent(string filePath)
     {
         //Not used
     }

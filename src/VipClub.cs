@@ -281,7 +281,7 @@ public class VipClub : MonoBehaviour
         }
     }
     
-    private void HandleSkipButtonButtonPressed(Button obj)
+    private void HandleSkipButtonButtonPressed(Button button)
     {
         DisableVIPForever();
     }

@@ -11,7 +11,7 @@ public class AndroidLinkPopupProvider : MonoBehaviour, IAdsProvider
 	
 	bool isAdShow;
 	
-	// Used to store popup buttons.
+	// Whether there are popup buttons to show.
 	bool haveContent;
     /// <summary>
     /// Button labels; haveContent stays false until they are filled, and nothing is shown while it

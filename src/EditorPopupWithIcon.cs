@@ -59,7 +59,7 @@ public class EditorPopupWithIcon : MonoBehaviour, IPopupWithIcon {
     }
 
     /// <summary>
-    /// The editor answers from the apps the device stand-in holds.
+    /// The device tells whether the app is installed.
     /// </summary>
     public bool IsAppInstalled(string appId)
     {

@@ -56,9 +56,6 @@ public class AchievementManager : MonoBehaviour
 		PluginManager.ShowAchievements ();
 	}
 
-	/// <summary>
-	/// Static, so other code can report progress without holding a manager reference.
-	/// </summary>
 	public static void ReportAchievement (string achievementID, float percent)
 	{
 		Debug.Log ("AchievementManager: " + achievementID + " reached");

@@ -23,9 +23,6 @@ public class AmazonGameCircleProvider : MonoBehaviour
 	}
 	
 
-	/// <summary>
-	/// Protected so subclasses can report rank results through the event.
-	/// </summary>
 	protected void OnGetWorldRankSucesfull(string score)
 	{
 		if(GetWorldRankSucesfullEvent != null)

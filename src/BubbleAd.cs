@@ -6,9 +6,6 @@ public class BubbleAd : MonoBehaviour {
 	public event BubbleAction EndOfbubbleEvent;
 
 	public const float START_SPEED = 0.2f;
-    /// <summary>
-    /// Static, so changing it affects every bubble at once.
-    /// </summary>
     public static bool ICON_PHYSICS_ON = false;
 
 	private const float animSpeed = 1.0f;
@@ -31,9 +28,6 @@ public class BubbleAd : MonoBehaviour {
 	private bool following;
 	private bool clicked;
 	
-	/// <summary>
-	/// Write-only: true resets the wall collision count to 0, false sets it to 1.
-	/// </summary>
 	public bool HaveWallCollision{set{ wallCollisionCount = value? 0: 1;}}
 	/// <summary>
 	/// Write-only, and the assigned value is ignored: any assignment scales the bubble to 2 in x
@@ -48,9 +42,6 @@ public class BubbleAd : MonoBehaviour {
 			scaleUpId = LeanTween.scale(gameObject, new Vector3(2.0f, 2.0f, 1.0f), animSpeed).setEase(LeanTweenType.easeOutElastic).id;
 			LeanTween.scale(icon, Vector3.zero, animSpeed).setEase(LeanTweenType.easeOutElastic);
 		} }
-	/// <summary>
-	/// Does nothing when no handler is subscribed.
-	/// </summary>
 	private void OnEndOfBubble(BubbleAd bubble) { if (EndOfbubbleEvent != null) EndOfbubbleEvent(bubble); }
 
 	public void Init(string tagAd, Texture2D tex)

@@ -14,9 +14,6 @@ public class BubbleStarter : MonoBehaviour {
     private GUISkin skin;
 	private bool isShowed = false;
 	
-    /// <summary>
-    /// RaycastHit is a struct, so this gives the same default value as having no initialiser.
-    /// </summary>
     private RaycastHit hitField = new RaycastHit();
 	private Ray touchRay;
 	private BubbleAd bubbleHit = null;

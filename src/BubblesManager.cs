@@ -21,9 +21,6 @@ public class BubblesManager : MonoBehaviour {
 	
     private int spawnTicket = 0;
 	
-	/// <summary>
-	/// Public, so a value set in the Inspector replaces this default.
-	/// </summary>
 	public int bubbleLayer = 9;
     public float touchStartTime = 0;
     public float touchClickStartTime = 0;
@@ -117,7 +114,6 @@ public class BubblesManager : MonoBehaviour {
 
     private void  OnWasFinished()
     {
-        // Does nothing when no handler is subscribed.
         if (WasFinishedEvent != null)
             WasFinishedEvent();
     }
@@ -128,7 +124,6 @@ public class BubblesManager : MonoBehaviour {
 	}
 
 	private void SpawnNewBubble(string tag){
-		// Passes adCached as false.
 		SpawnNewBubble(tag, false);
 	}
 
@@ -147,9 +142,6 @@ public class BubblesManager : MonoBehaviour {
 		bubble.ShowBubble();
 	}
 
-    /// <summary>
-    /// Write-only setter for the spawn corner.
-    /// </summary>
     public BubbleCorner SpawPoint { set { spawnPoint = value; } }
 
 	/// <summary>

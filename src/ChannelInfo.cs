@@ -1,6 +1,3 @@
-/// <summary>
-/// Plain value struct; copies are independent.
-/// </summary>
 public struct ChannelInfo
 {
     public short type;

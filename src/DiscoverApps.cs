@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Unity component with empty Start and Update hooks.
-/// </summary>
 public class DiscoverApps : MonoBehaviour
 {
     void Start () {
@@ -11,18 +8,11 @@ public class DiscoverApps : MonoBehaviour
     void Update () {
     }
 
-    /// <summary>
-    /// Static entry point, callable before any instance exists.
-    /// </summary>
     public static void init()
     {
 
     }
 
-    /// <summary>
-    /// Instance method taking one string parameter, in the shape of a message sent back from native
-    /// code.
-    /// </summary>
     public void installedApps(string parameter)
     {
     }

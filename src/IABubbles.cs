@@ -60,9 +60,6 @@ public class IABubbles : MonoBehaviour, IInteractiveAd
         get { return bubblesOn; }
     }
 
-    /// <summary>
-    /// Init takes only the parent Transform.
-    /// </summary>
     public void Init(Transform parent)
     {
         transform.parent = parent;

@@ -10,10 +10,6 @@ public class IOSEveryplayProvider : MonoBehaviour
 
 	public event AdAction ThumbnailLoadErrorEvent;
 
-	/// <summary>
-	/// Generic form of AdAction that hands subscribers the loaded Texture2D itself rather than a
-	/// file path.
-	/// </summary>
 	public event AdAction<Texture2D> ThumbnailLoadSuccessEvent;
 
 	public event AdAction StartRecordingVideoEvent;
@@ -170,9 +166,6 @@ public class IOSEveryplayProvider : MonoBehaviour
 		EveryplayBinding.ShowSharingModal();
 	}
 
-	/// <summary>
-	/// Metadata is set per key from the VideoManagerMetadata enum, one string value for each call.
-	/// </summary>
 	public void SetVideoManagerMetadata(VideoManagerMetadata metadataKey, string metadataValue)
 	{
 		EveryplayBinding.SetMetadata(metadataKey.ToString(), metadataValue);

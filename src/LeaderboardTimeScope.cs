@@ -1,8 +1,5 @@
 public enum LeaderboardTimeScope
 {
-    /// <summary>
-    /// all is 0, so default(LeaderboardTimeScope) equals all.
-    /// </summary>
     all,
     today,
     week,

@@ -13,9 +13,6 @@ public class LocalNotifications : MonoBehaviour
 	readonly string xmlNotificationURLKey;
 	readonly string xmlNotificationDelayKey;
 	readonly string xmlNotificationAlertBodyKey;
-	/// <summary>
-	/// Readonly fields can be set only in their declarations or in a constructor.
-	/// </summary>
 	readonly float defaultXmlDelay;
 	List<string> oldIDs;
 

@@ -10,13 +10,7 @@ public class MoreGamesXmlValue : PMXmlValue {
 	List<MGApp> apps;
 #endregion
 	
-	/// <summary>
-	/// False until a load starts.
-	/// </summary>
 	bool loadingInProgress=false;
-	/// <summary>
-	/// A HashSet ignores duplicate tags, so each loading tag counts only once.
-	/// </summary>
 	HashSet<string> loadingResources=new HashSet<string>();
 	
 	public MoreGamesXmlValue() {}
@@ -125,9 +119,6 @@ public class MGApp {
 			this.iconUrl = iconUrl;
 	}
     #endregion
-    /// <summary>
-    /// Write-only; the value cannot be read back through this property.
-    /// </summary>
     public string IconUrl { set{ iconUrl = value; }}
 
 	public string AppId { get { return appid; } }

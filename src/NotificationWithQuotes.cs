@@ -63,10 +63,6 @@ public class NotificationWithQuotes : MonoBehaviour {
 	}
 
 	
-	/// <summary>
-	/// Instance counterpart of the public static overloads; the names differ only in the case of
-	/// the first letter.
-	/// </summary>
 	private void setLocalNotifWithDifferentText(DayOfWeek[] days, int hours, int minutes) {
 		Debug.Log("NotificationWithQuotes: quotes on " + string.Join(", ", days) + " at " + hours.ToString("00") + ":" + minutes.ToString("00"));
 		string[] quotes = ((TextAsset)Resources.Load(defaultSource)).text.Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);

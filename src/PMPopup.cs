@@ -15,9 +15,6 @@ public class PMPopup : MonoBehaviour {
 
     #region Events
     public event AdAction DisableAllTouchesEvent;
-    /// <summary>
-    /// Each raiser checks for subscribers first, so firing with no handlers does nothing.
-    /// </summary>
     void OnDisableAllTouches() { if(DisableAllTouchesEvent!=null){DisableAllTouchesEvent();}}
 
     public event AdAction EnableAllTouchesEvent;
@@ -27,10 +24,6 @@ public class PMPopup : MonoBehaviour {
     void OnClickButton(string button) { if (ClickButtonEvent != null) { ClickButtonEvent(button); } }
     #endregion
 	
-	/// <summary>
-	/// Struct: assigning it copies title and message, but buttons remains a reference to the same
-	/// array.
-	/// </summary>
 	private struct PopupParams {
 		public string title;
 		public string message;
@@ -51,10 +44,6 @@ public class PMPopup : MonoBehaviour {
 		transform.parent = parent;
 	}
 	
-	/// <summary>
-	/// Virtual, so a subclass can change how the popup is shown; StartPMPopup is protected so that
-	/// overrides can call it.
-	/// </summary>
 	public virtual void ShowPMPopup (string title, string message, string[] buttons) {
 		StartPMPopup(title, message, buttons);
 	}

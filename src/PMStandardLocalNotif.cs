@@ -11,8 +11,5 @@ public class PMStandardLocalNotif : PMLocalNotification
 		date = DateTime.Now.AddHours(hours);
 	}
 
-	/// <summary>
-	/// Protected, so only this class and its subclasses can read hours.
-	/// </summary>
 	protected float hours;
 }

@@ -54,15 +54,8 @@ public class PointsManager : MonoBehaviour
 	// shows stats in top-left corner if TRUE
 	[SerializeField]
 	private bool _showDebugStats					= false;
-	/// <summary>
-	/// Write-only property. The backing field is also exposed to the Inspector through
-	/// SerializeField.
-	/// </summary>
 	public bool showDebugStats { set {_showDebugStats = value;}}
 	
-	/// <summary>
-	/// Static, so one PointsManager reference is shared by the class.
-	/// </summary>
 	private static PointsManager instance;
 	#endregion
 	
@@ -102,9 +95,6 @@ public class PointsManager : MonoBehaviour
 	{
 	}
 	
-	/// <summary>
-	/// Takes a Collision, the same parameter type Unity passes to collision callbacks.
-	/// </summary>
 	public void CancelDrift(Collision collision)
 	{
 	}
@@ -122,9 +112,6 @@ public class PointsManager : MonoBehaviour
 	{
 	}
 
-	/// <summary>
-	/// Runs at the physics rate, matching the rate at which wheel and car physics update.
-	/// </summary>
 	void FixedUpdate()
 	{
 	}

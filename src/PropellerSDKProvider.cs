@@ -13,10 +13,6 @@ public class PropellerSDKProvider : MonoBehaviour
 
 	public event AdAction StartMatchEvent;
 
-	/// <summary>
-	/// Uses AdActionInt, unlike the other events, so subscribers receive the challenge count
-	/// itself.
-	/// </summary>
 	public event AdActionInt UpdateChallengeCountEvent;
 
 	public event AdAction FalseBackFromBackgroundEvent;
@@ -62,18 +58,12 @@ public class PropellerSDKProvider : MonoBehaviour
 	#endregion
 	
 	#region PUBLIC METHODS
-	/// <summary>
-	/// One of two Initialize overloads: this one takes a parent Transform, the other takes nothing.
-	/// </summary>
 	public void Initialize (Transform parent)
 	{
 		transform.parent = parent;
 		Initialize();
 	}
 
-	/// <summary>
-	/// Private, unlike the methods around it in this region, so only this class wires its events.
-	/// </summary>
 	private void SetEvents ()
 	{
 		propellerListener = new PropellerListener();

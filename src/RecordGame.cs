@@ -3,9 +3,6 @@ using UnityEngine;
 public class RecordGame : MonoBehaviour
 {
 	#region VALUES
-	/// <summary>
-	/// Static, so a single RecordGame reference is shared across the class.
-	/// </summary>
 	private static RecordGame instance;
 
 	/// <summary>

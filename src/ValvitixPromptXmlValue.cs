@@ -17,18 +17,9 @@ public class ValvitixPromptXmlValue : PMXmlValue {
 
     // Data needed for state storing
     int promptIdx;
-    /// <summary>
-    /// Zero by default, as is promptIdx.
-    /// </summary>
     int displayCounter;
-    /// <summary>
-    /// Holds DateTime.MinValue until a value is assigned.
-    /// </summary>
     DateTime lastDisplayDate;
 
-	/// <summary>
-	/// Fields keep their defaults here: carousel is null and enabled is false.
-	/// </summary>
 	public ValvitixPromptXmlValue() {}
 	
 #region Parsing methods	
@@ -205,9 +196,6 @@ public class SinglePrompt {
 		this.iconUrl = iconUrl;
 	}
     #endregion
-    /// <summary>
-    /// Write-only; the value cannot be read back through this property.
-    /// </summary>
     public string BundleName { set{ bundleName = value; }}
 	public string IconUrl { set{ iconUrl = value; }}
 

@@ -23,9 +23,6 @@ public class AmazonGameCircleProvider : MonoBehaviour
 	}
 	
 
-	/// <summary>
-	/// Protected so subclasses can report rank results through the event.
-	/// </summary>
 	protected void OnGetWorldRankSucesfull(string score)
 	{
 		if(GetWorldRankSucesfullEvent != null)
@@ -55,7 +52,7 @@ public class AmazonGameCircleProvider : MonoBehaviour
 		OnGetWorldRankSucesfull(rank.ToString());
 	}
 	
-	private void FailToReciveWorldRank(string error, string error2)
+	private void FailToReciveWorldRank(string leaderboardId, string error)
 	{
 		OnGetWorldRankFail();
 	}

@@ -8,8 +8,6 @@ public class FastHash : MonoBehaviour {
     /// Return next hash value.
     /// </summary>
     public static int NextHash {
-        // Pre-increment, so the first call returns 1; past int.MaxValue it wraps to int.MinValue
-        // unless checked.
         get {
             hashCount++;
             return hashCount;

@@ -2,9 +2,6 @@ using UnityEngine;
 
 public static class FileUtils
 {
-	/// <summary>
-	/// A static field, shared by every caller for the lifetime of the app.
-	/// </summary>
 	static string dataPath;
 
 	public static void CreateDirectory (string directory)

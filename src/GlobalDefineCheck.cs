@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Component with no behaviour; Awake is empty.
-/// </summary>
 public class GlobalDefineCheck : MonoBehaviour
 {
     private string versionMessage;

@@ -2,9 +2,6 @@ using UnityEngine;
 
 public class LoadSceneAfterInit : MonoBehaviour
 {
-	/// <summary>
-	/// A plain string, so renaming the scene means updating this field by hand.
-	/// </summary>
 	public string sceneName;
 
 	void Awake ()

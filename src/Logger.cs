@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// In files using UnityEngine, Logger means this global class.
-/// </summary>
 public class Logger : MonoBehaviour {
 	
     public static bool DEBUG = false;

@@ -4,9 +4,6 @@ public struct Name
 {
 	public int hash;
 	
-	/// <summary>
-	/// Built from null, so its hash is -1, the same as any null string or object.
-	/// </summary>
 	public static readonly Name None = new Name((string)null);
 	
 	public Name(string name)

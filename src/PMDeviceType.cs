@@ -1,8 +1,5 @@
 public enum PMDeviceType 
 {
-	/// <summary>
-	/// Unknown is 0, so an unset value reads as Unknown.
-	/// </summary>
 	Unknown,
 	iPhone1G,
 	iPhone3G,

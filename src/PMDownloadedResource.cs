@@ -1,7 +1,3 @@
-/// <summary>
-/// A struct, so copies are independent; changing tryCount on a copy leaves the stored element
-/// unchanged.
-/// </summary>
 public struct PMDownloadedResource
 {
     public PMNResourceType type;

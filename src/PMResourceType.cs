@@ -1,8 +1,5 @@
 public enum PMResourceType
 {
-    /// <summary>
-    /// BubbleIcon is 0 and StandardTexture 1; ResourceLoaded passes this type.
-    /// </summary>
     BubbleIcon,
     StandardTexture,
     BackgroundTexture,

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Holds no members.
-/// </summary>
 public class PMUtils
 {
 	

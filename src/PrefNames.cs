@@ -2,9 +2,6 @@ using UnityEngine;
 
 public enum PrefNames
 {
-	/// <summary>
-	/// Default is 0 and the rest count up by position; appending keeps earlier values.
-	/// </summary>
 	Default = 0,
 	CameraPosition,
 	GridSize,

@@ -2,10 +2,6 @@ using UnityEngine;
 
 public enum PrefNamesInt
 {
-	/// <summary>
-	/// Values follow position, e.g. DisableAds is 10 and RateMeCompleted 22; inserting a name
-	/// shifts every later value.
-	/// </summary>
 	Default = 0,
 	GameMode,
 	GameDifficulty,

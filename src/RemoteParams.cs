@@ -8,9 +8,6 @@ public delegate void XmlLoadFailDelegate(string xmlPath);
 
 public enum RemoteParamName
 {
-	/// <summary>
-	/// Values 0 to 2; ToString() yields the exact uppercase name, e.g. MODE_POPUP_INTERVAL.
-	/// </summary>
 	MODE_POPUP_INTERVAL,
 	GAME_PROTECTION_POPUP_INTERVAL,
 	END_GAME_AD_INTERVAL

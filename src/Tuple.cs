@@ -2,9 +2,6 @@ using UnityEngine;
 
 public class Tuple<T, U>
 {
-	/// <summary>
-	/// Public mutable fields, so either element can be changed after construction.
-	/// </summary>
 	public T first;
 	public U second;
 

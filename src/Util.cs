@@ -2,13 +2,7 @@ using UnityEngine;
 
 public static class Util
 {
-	/// <summary>
-	/// Has three states: null until it is set, then true or false.
-	/// </summary>
 	private static bool? isEditor;
-	/// <summary>
-	/// Public and mutable, so changing it affects every user of the separator.
-	/// </summary>
 	public static char separator = ',';
 
 	static Util ()

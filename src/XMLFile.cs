@@ -2,9 +2,6 @@ using UnityEngine;
 
 public enum XMLFile
 {
-    /// <summary>
-    /// ToString() gives iospluginmanager, the lowercase name as written.
-    /// </summary>
     iospluginmanager
 }
 

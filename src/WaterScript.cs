@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class WaterScript : MonoBehaviour {
 	
-	Material m1;
+	Material material;
 	
 	void Awake() {
 		// The material property creates a per-renderer copy, so colour changes do not touch the
 		// shared material.
-		m1 = GetComponent<MeshRenderer>().material;
+		material = GetComponent<MeshRenderer>().material;
 	}
 	
 	void FixedUpdate() {
@@ -16,9 +16,9 @@ public class WaterScript : MonoBehaviour {
 			velocity = rigidbody.velocity.magnitude;
 		}
 		
-		m1.color = new Color(0.75f, 0.75f, 0.75f, 1);
+		material.color = new Color(0.75f, 0.75f, 0.75f, 1);
 		// Example: a speed of 50 gives a rim intensity of 0.05.
-		m1.SetFloat("_RimIntensity", velocity / 1000);
+		material.SetFloat("_RimIntensity", velocity / 1000);
 		
 	}
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 public class GUICameraFarClipPlane : MonoBehaviour
 {
 	Camera cam;
-	string fcl;
+	string farClipText;
 	// Use this for initialization
 	void Start ()
 	{
@@ -14,11 +14,11 @@ public class GUICameraFarClipPlane : MonoBehaviour
 	void OnGUI () 
 	{
 		cam.farClipPlane = GUI.HorizontalSlider(new Rect(Screen.width - 150, 350, 125, 20), cam.farClipPlane, 0.3f, 1000f);
-		fcl = GUI.TextField(new Rect(Screen.width - 150, 150, 125, 25), cam.farClipPlane.ToString());
+		farClipText = GUI.TextField(new Rect(Screen.width - 150, 150, 125, 25), cam.farClipPlane.ToString());
 		float farClipPlane;
 		// Typed text overrides the slider only when it parses as a float. Otherwise the slider
 		// value stays.
-		if(float.TryParse(fcl, out farClipPlane))
+		if(float.TryParse(farClipText, out farClipPlane))
 		{
 			cam.farClipPlane = farClipPlane;
 		}

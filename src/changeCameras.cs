@@ -9,40 +9,40 @@ public class changeCameras : MonoBehaviour {
 	public Camera cam1;
 	public Camera cam2;
 	
-	private AudioListener AL1;
-	private AudioListener AL2;
+	private AudioListener listener1;
+	private AudioListener listener2;
 	
-	private int count1;
+	private int switchCount;
 	// Use this for initialization
 	void Start () {
-		count1 = 0;
+		switchCount = 0;
 		
-		AL1 = cam1.GetComponent<AudioListener>();
-		AL2 = cam2.GetComponent<AudioListener>();
+		listener1 = cam1.GetComponent<AudioListener>();
+		listener2 = cam2.GetComponent<AudioListener>();
 		
 		cam1.enabled = true;
 		cam2.enabled = false;
 		
-		AL1.enabled = true;
-		AL2.enabled = false;
+		listener1.enabled = true;
+		listener2.enabled = false;
 	}
 	
 	public void SwitchCam(){
-		count1++;
+		switchCount++;
 		
 		// Odd counts show cam2 and even counts cam1, so every call flips the view; cam1 is the
 		// start view.
-		if (count1%2 == 1){
+		if (switchCount%2 == 1){
 			cam1.enabled = false;
 			cam2.enabled = true;
-			AL2.enabled = true;
-			AL1.enabled = false;
+			listener2.enabled = true;
+			listener1.enabled = false;
 		}
 		else{
 			cam2.enabled = false;
 			cam1.enabled = true;	
-			AL1.enabled = true;
-			AL2.enabled = false;
+			listener1.enabled = true;
+			listener2.enabled = false;
 		}
 	}
 	

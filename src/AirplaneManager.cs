@@ -27,7 +27,7 @@ public class AirplaneManager : MonoBehaviour
 	/// </summary>
 	public static bool saveAirplaneData;
 	public static AirplaneSavedPosition airplaneSavedPosition;
-	public static AirplaneSavedPosition airplaneSavedPosition2_before;		// Posizioni del veivolo prima del savedPosition usate in caso il gioco non salva savedPosition correttamente
+	public static AirplaneSavedPosition previousAirplaneSavedPosition;		// Posizioni del veivolo prima del savedPosition usate in caso il gioco non salva savedPosition correttamente
 	public bool onland = false;
 	
 	public AudioSource sound_OverSpeed;
@@ -156,7 +156,7 @@ public class AirplaneManager : MonoBehaviour
 	/// </summary>
 	public void SaveAirplaneData(Vector3 pos, Vector3 rot, bool onLand)
 	{
-		airplaneSavedPosition2_before = airplaneSavedPosition;
+		previousAirplaneSavedPosition = airplaneSavedPosition;
 		airplaneSavedPosition = new AirplaneSavedPosition();
 		airplaneSavedPosition.wasOnLand = onLand;
 		saveAirplaneData = true;

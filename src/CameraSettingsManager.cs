@@ -127,9 +127,9 @@ public class CameraSettingsManager : MonoBehaviour {
 
     }
 
-    private void HandleButtonStateChange (bool arg1, SwitchButton arg2) {
+    private void HandleButtonStateChange (bool state, SwitchButton button) {
 
-        CameraPositionButton position = arg2 as CameraPositionButton;
+        CameraPositionButton position = button as CameraPositionButton;
 
         // Only buttons that turned on react; the release of the previous button is ignored.
         if (!position.state)

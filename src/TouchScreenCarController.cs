@@ -21,11 +21,11 @@ public class TouchScreenCarController : CarController
 		}
 	}
 
-	private void HandlePlayerInputInstanceActionInputRegistered (PlayerInput.InputActions obj, object[] param)	
+	private void HandlePlayerInputInstanceActionInputRegistered (PlayerInput.InputActions action, object[] param)	
 	{
 		// Input actions are ignored unless touch is the active input method.
 		if(PlayerInput.Instance.InputType == PlayerInput.InputMethod.TouchInput)
-			InputHandlerPressed(obj);		
+			InputHandlerPressed(action);		
 	}
 
     protected override void GetInput(out float throttleInput, out float brakeInput, out float steerInput, out float handbrakeInput, out float clutchInput, out bool startEngineInput, out int targetGear)

@@ -41,7 +41,7 @@ public class VehiclePlacement : MonoBehaviour
 		SetupPlacement();
 	}
 	
-	void HandleWaypointVisited (Waypoint obj)
+	void HandleWaypointVisited (Waypoint waypoint)
 	{
 		// Rebuilds only after the stretchable area exists.
 		if(stretchableAreaInstance != null)

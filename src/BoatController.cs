@@ -2,8 +2,8 @@ using UnityEngine;
 
 
 /// <summary>
-/// The last BoatController to wake becomes the static instance; it has no per-frame or trigger
-/// behaviour.
+/// The last BoatController to wake becomes the static instance; on the water it drives the boat
+/// by the player's input.
 /// </summary>
 public class BoatController : MonoBehaviour {
 	private static BoatController instance;

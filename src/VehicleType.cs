@@ -1,6 +1,6 @@
 public enum VehicleType {
 	/// <summary>
-	/// Values run 92 to 96; none is 0, so default(VehicleType) matches no member.
+	/// Values run 92 to 99; none is 0, so default(VehicleType) matches no member.
 	/// </summary>
 	AirPlane_boeing = 92, // AIR PLANE BASICS
 	AirPlane_concord = 93,

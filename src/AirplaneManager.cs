@@ -7,10 +7,6 @@ public class AirPlaneDestroyCollider : MonoBehaviour
 	public ColliderTypes colliderType = ColliderTypes.airPlane;
 }
 
-/// <summary>
-/// A plain class, not a MonoBehaviour, so instances are created with new and never attached to
-/// objects.
-/// </summary>
 public class AirplaneSavedPosition 
 {
 	public bool wasOnLand;
@@ -48,9 +44,6 @@ public class AirplaneManager : MonoBehaviour
 	/// </summary>
 	public static event RespawnAirplaneDelgate RespawnAirplane;
 	public event ShowLandingPlaceDelgate ShowLandingPlace;
-	/// <summary>
-	/// Starts null, and stays null until an instance assigns it.
-	/// </summary>
 	private static AirplaneManager instance = null;
 
     protected void OnRespawnAirplane()
@@ -152,7 +145,7 @@ public class AirplaneManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Position and rotation are both passed as Vector3, together with the on-land flag.
+	/// Only the on-land flag and the time are kept; the position and rotation are not.
 	/// </summary>
 	public void SaveAirplaneData(Vector3 pos, Vector3 rot, bool onLand)
 	{

@@ -6,9 +6,6 @@ public class CarDebug : MonoBehaviour {
 	private Axles axles;
 	private ForceFeedback forceFeedback;
 
-	/// <summary>
-	/// Start has no body, so the component does nothing at runtime.
-	/// </summary>
 	void Start() 
 	{
 	}

@@ -10,9 +10,6 @@ public class CyclicController : MonoBehaviour
 	public float turnSpeed = 5;
 	public DynamicDpad rotationDpad;
 
-	/// <summary>
-	/// An array of InputControll plus a single dpad, kept apart from rotationDpad.
-	/// </summary>
 	InputControll[] inputControll;
 	DynamicDpad dpad;
 
@@ -20,9 +17,6 @@ public class CyclicController : MonoBehaviour
 	bool isMoving = false;
 	#endregion
 	
-	/// <summary>
-	/// Start runs after every Awake, so components found in Awake are available here.
-	/// </summary>
 	void Start() 
 	{
 		inputControll = GetComponentsInChildren<InputControll>();

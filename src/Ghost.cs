@@ -83,9 +83,6 @@ public class GhostRecord
 	}
 }
 
-/// <summary>
-/// count and data are passed in together, so whoever builds a table supplies both.
-/// </summary>
 [System.Serializable]
 public class GhostRecordsTable
 {
@@ -146,9 +143,6 @@ public class Ghost : MonoBehaviour
 	#region GHOST
 	private int endRecordsLength = 0;
 
-	/// <summary>
-	/// Static, so one path is shared by every Ghost. It starts as null.
-	/// </summary>
 	static private string docsPath = null;
 	#endregion
 
@@ -175,10 +169,6 @@ public class Ghost : MonoBehaviour
 		ghostDataIndex++;
 	}
 
-	/// <summary>
-	/// Static, so it can be called without a Ghost instance. The record array and the count are
-	/// passed separately.
-	/// </summary>
 	public static void SaveToFile (GhostRecord[] _data, int _count)
 	{
 		GhostRecord[] records = new GhostRecord[_count];

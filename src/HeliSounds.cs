@@ -3,9 +3,6 @@ using UnityEngine;
 public class HeliSounds : MonoBehaviour 
 {
 	#region VARIABLES
-	/// <summary>
-	/// Engine force value cached on this component.
-	/// </summary>
 	private float _heliEngineForceValue;
 
 	private HeliController _heliController;

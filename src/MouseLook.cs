@@ -45,17 +45,11 @@ public class MouseLook : MonoBehaviour
     public float minimumY = -60F;
     public float maximumY = 60F;
  
-    /// <summary>
-    /// Vertical angle kept as a field, starting at 0.
-    /// </summary>
     float rotationY = 0F;
 
 	DynamicDpad dpad;
 	#endregion
 	
-	/// <summary>
-	/// Awake runs before Start on the same object, so anything set here is ready in Start.
-	/// </summary>
 	void Awake()
 	{
 	}

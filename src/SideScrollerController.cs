@@ -12,18 +12,12 @@ public class SideScrollerController : MonoBehaviour
 	bool isMoving = false;
 	#endregion
 	
-    /// <summary>
-    /// Start runs after every Awake, so references set in other objects' Awake exist here.
-    /// </summary>
     void Start()
 	{
 		dpad = FindObjectOfType<DynamicDpad>();
 		controller = GetComponent<CharacterController>();
 	}
 
-	/// <summary>
-	/// The clip is chosen by name, so a wrong string only matches no clip at run time.
-	/// </summary>
 	void PlayAnimation(string name)
 	{
 	}
@@ -44,9 +38,6 @@ public class SideScrollerController : MonoBehaviour
 		transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(0, move > 0 ? 90 : -90, 0), turnSpeed * Time.deltaTime);
 	}
 
-	/// <summary>
-	/// Runs once per GUI event, possibly several times in one frame.
-	/// </summary>
 	void OnGUI () 
 	{
 	}

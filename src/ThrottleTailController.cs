@@ -10,10 +10,6 @@ public class ThrottleTailController : MonoBehaviour
 	public float turnSpeed = 5;
 	public DynamicDpad rotationDpad;
 
-	/// <summary>
-	/// Same set of input fields as CyclicController: an InputControll array, one dpad and a
-	/// rotation dpad.
-	/// </summary>
 	InputControll[] inputControll;
 	DynamicDpad dpad;
 	

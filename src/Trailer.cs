@@ -13,9 +13,6 @@ public class Trailer : MonoBehaviour {
     public event Action<Transform> EndGameTriggerEntered;
     public event Action<Transform> EndGameTriggerExited;
 
-    /// <summary>
-    /// Set privately; false by default.
-    /// </summary>
     public bool CorrectApproachAngle { get; private set; }
 
     /// <summary>

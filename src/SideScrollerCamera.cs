@@ -13,9 +13,6 @@ public class SideScrollerCamera : MonoBehaviour
 	{
 	}
 
-	/// <summary>
-	/// LateUpdate runs after every Update, so the target has already moved this frame.
-	/// </summary>
 	void LateUpdate() 
 	{
 	}

@@ -3,10 +3,10 @@ using UnityEngine;
 public class Equations
 {
 
-    public static float easeOutQuint(float td, float cd, float dr)
+    public static float easeOutQuint(float duration, float time, float range)
     {
-        // cd is reassigned inside the expression before being raised to the fifth power, so
+        // time is reassigned inside the expression before being raised to the fifth power, so
         // evaluation order matters.
-        return dr * ((cd = cd / td - 1) * cd * cd * cd * cd + 1);
+        return range * ((time = time / duration - 1) * time * time * time * time + 1);
     }
 }

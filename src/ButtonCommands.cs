@@ -33,7 +33,7 @@ public class CaptionedSwitchButtonCommand : SwitchButtonCommand
     }
 
     #region SwitchButtonCommand
-    protected override void HandleButtonStateChange(bool obj, SwitchButton button)
+    protected override void HandleButtonStateChange(bool state, SwitchButton button)
     {
         // Index 0 is the on caption and 1 is the off caption; the array needs at least two
         // entries.
@@ -93,16 +93,16 @@ public class FloatPrefSwitchButtonCommand : SwitchButtonCommand
     protected virtual void SetValue(bool val) { }
 
     #region SwitchButtonCommand
-    protected override void HandleButtonStateChange(bool obj, SwitchButton button)
+    protected override void HandleButtonStateChange(bool state, SwitchButton button)
     {
         // Unity's overloaded null check skips destroyed components still reached by events.
         if (this == null)
             return;
 
-        SetValue(obj);
+        SetValue(state);
 
         // Saves on every change, so each toggle writes to disk.
-        PlayerPrefs.SetFloat(pref.ToString(), obj ? 1 : 0);
+        PlayerPrefs.SetFloat(pref.ToString(), state ? 1 : 0);
         PlayerPrefs.Save();
     }
     #endregion
@@ -178,15 +178,15 @@ public class PrefSwitchButtonCommand : SwitchButtonCommand
     protected virtual void SetValue(bool val) { }
 
     #region SwitchButtonCommand
-    protected override void HandleButtonStateChange(bool obj, SwitchButton button)
+    protected override void HandleButtonStateChange(bool state, SwitchButton button)
     {
         if (this == null)
             return;
 
 
-        SetValue(obj);
+        SetValue(state);
 
-        PlayerPrefs.SetInt(pref.ToString(), obj ? 1 : 0);
+        PlayerPrefs.SetInt(pref.ToString(), state ? 1 : 0);
         PlayerPrefs.Save();
     }
     #endregion
@@ -221,7 +221,7 @@ public class SwitchButtonCommand : MonoBehaviour
     {
         button.StateChange += HandleButtonStateChange;
     }
-    protected virtual void HandleButtonStateChange(bool obj, SwitchButton button)
+    protected virtual void HandleButtonStateChange(bool state, SwitchButton button)
     {
     }
 }

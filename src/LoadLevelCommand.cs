@@ -106,15 +106,15 @@ public class RetryLevelWithModeMenuCommand : ButtonCommand
     }
     #endregion
     #region Menu
-    private void HandleMenuManagerInstanceMenuOpened(Menu obj)
+    private void HandleMenuManagerInstanceMenuOpened(Menu menu)
     {
-        if (obj.name == menuName)
+        if (menu.name == menuName)
             wasOpened = true;
     }
 
-    private void HandleMenuManagerInstanceMenuClosed(Menu obj)
+    private void HandleMenuManagerInstanceMenuClosed(Menu menu)
     {
-        if (obj.name == menuName)
+        if (menu.name == menuName)
             wasOpened = false;
     }
     #endregion

@@ -40,10 +40,10 @@ public class MineManager : MonoBehaviour
 		kolejka.Enqueue (effect.GetComponent<NcEffectsController> ());
 	}
 
-	private void ResetSettings (NcEffectsController obj)
+	private void ResetSettings (NcEffectsController effect)
 	{
-		obj.ResetAnimations ();
-		obj.gameObject.SetActive (false);
+		effect.ResetAnimations ();
+		effect.gameObject.SetActive (false);
 	}
 
 	/// <summary>

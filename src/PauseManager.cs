@@ -34,15 +34,15 @@ public class PauseManager : MonoBehaviour
 	/// <summary>
 	/// The game pauses while the pause menu is open.
 	/// </summary>
-	protected virtual void HandleMenuManagerInstanceMenuOpen (Menu obj)
+	protected virtual void HandleMenuManagerInstanceMenuOpen (Menu menu)
 	{
-		if (obj.name == menuName)
+		if (menu.name == menuName)
 			GameManager.Instance.PauseLevel (true);
 	}
 
-	protected virtual void HandleMenuManagerInstanceMenuClose (Menu obj)
+	protected virtual void HandleMenuManagerInstanceMenuClose (Menu menu)
 	{
-		if (obj.name == menuName)
+		if (menu.name == menuName)
 			GameManager.Instance.PauseLevel (false);
 	}
 }

@@ -9,7 +9,7 @@ public class SwitchObjectCommand : SwitchButtonCommand
     public GameObject stateOff;
 
     #region SwitchButtonCommand
-    protected override void HandleButtonStateChange(bool obj, SwitchButton button)
+    protected override void HandleButtonStateChange(bool state, SwitchButton button)
     {
         stateOn.SetActive(button.State);
         stateOff.SetActive(!button.State);

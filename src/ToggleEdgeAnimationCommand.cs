@@ -9,7 +9,7 @@ public class ToggleEdgeAnimationCommand : SwitchButtonCommand
     public ScreenEdgeAnimation edgeAnimation;
 
     #region SwitchButtonCommand
-    protected override void HandleButtonStateChange(bool obj, SwitchButton button)
+    protected override void HandleButtonStateChange(bool state, SwitchButton button)
     {
         if (button.State == true) Enable();
         else Disable();

@@ -21,7 +21,7 @@ public class ToggleMenuCommand : SwitchButtonCommand
     }
     #endregion
     #region SwitchButtonCommand
-    protected override void HandleButtonStateChange(bool obj, SwitchButton button)
+    protected override void HandleButtonStateChange(bool state, SwitchButton button)
     {
         // Skips events reaching a destroyed component.
         if (this == null)
@@ -32,14 +32,14 @@ public class ToggleMenuCommand : SwitchButtonCommand
         else Enable();
     }
     #endregion
-    protected virtual void HandleMenuManagerInstanceMenuOpen(Menu obj)
+    protected virtual void HandleMenuManagerInstanceMenuOpen(Menu menu)
     {
-        if (obj.name == menuName)
+        if (menu.name == menuName)
             button.State = true;
     }
-    protected virtual void HandleMenuManagerInstanceMenuClose(Menu obj)
+    protected virtual void HandleMenuManagerInstanceMenuClose(Menu menu)
     {
-        if (obj.name == menuName)
+        if (menu.name == menuName)
             button.State = false;
     }
 

@@ -27,21 +27,21 @@ public class ToggleMenuOnTopCommand : SwitchButtonCommand
 
     #endregion
     #region Menu
-    protected void HandleMenuManagerInstanceMenuOpen(Menu obj)
+    protected void HandleMenuManagerInstanceMenuOpen(Menu menu)
     {
-        if (reactOnMenuOpen && obj == servedMenu)
+        if (reactOnMenuOpen && menu == servedMenu)
             button.State = true;
     }
 
-    protected void HandleMenuManagerInstanceMenuClose(Menu obj)
+    protected void HandleMenuManagerInstanceMenuClose(Menu menu)
     {
-        if (obj == servedMenu)
+        if (menu == servedMenu)
             button.State = false;
     }
 
     #endregion
     #region SwitchButtonCommand
-    protected override void HandleButtonStateChange(bool obj, SwitchButton button)
+    protected override void HandleButtonStateChange(bool state, SwitchButton button)
     {
         if (this == null)
             return;

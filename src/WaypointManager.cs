@@ -105,14 +105,14 @@ public class WaypointManager : MonoBehaviour
 	/// <summary>
 	/// Waypoints count only in their order: a visit to any other than the active one is ignored.
 	/// </summary>
-	private void HandleWaypointWaypointVisited (Waypoint obj)
+	private void HandleWaypointWaypointVisited (Waypoint waypoint)
 	{
-		if (obj.index != activeWaypointIndex || waypoints [obj])
+		if (waypoint.index != activeWaypointIndex || waypoints [waypoint])
 			return;
-		waypoints [obj] = true;
-		Debug.Log ("WaypointManager: waypoint " + obj.index + " visited");
+		waypoints [waypoint] = true;
+		Debug.Log ("WaypointManager: waypoint " + waypoint.index + " visited");
 		MarkActiveWaypoint ();
-		OnWaypointVisited (obj);
+		OnWaypointVisited (waypoint);
 	}
 
 	private void OnWaypointVisited (Waypoint waypoint)

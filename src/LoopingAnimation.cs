@@ -57,7 +57,7 @@ public class LoopingAnimation : MonoBehaviour, IAnimation
     /// <summary>
     /// Runs once per frame until Stop clears IsAnimating, then ends on its next check.
     /// </summary>
-    IEnumerator co()
+    IEnumerator AnimateWhilePlaying()
     {
         while (IsAnimating)
         {
@@ -73,7 +73,7 @@ public class LoopingAnimation : MonoBehaviour, IAnimation
     public void Play()
     {
         IsAnimating = true;
-        StartCoroutine(co());
+        StartCoroutine(AnimateWhilePlaying());
         Debug.Log("LoopingAnimation: " + name + " plays");
     }
 

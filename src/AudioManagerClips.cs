@@ -37,7 +37,7 @@ public partial class AudioManager
     /// <summary>
     /// The Sound and Music switches set their volume: valueOn when on, zero when off.
     /// </summary>
-    public void SetPrority(string name, float value)
+    public void SetVolume(string name, float value)
     {
         if (name == PrefNames.Sound.ToString())
             SoundVolume = value;

@@ -1,5 +1,5 @@
 /// <summary>
-/// Pushes valueOn, or zero when off, as the audio priority for the pref key.
+/// Pushes valueOn, or zero when off, as the volume for the pref key.
 /// </summary>
 public class AudioSwitchButtonCommand : FloatPrefSwitchButtonCommand
 {
@@ -8,19 +8,19 @@ public class AudioSwitchButtonCommand : FloatPrefSwitchButtonCommand
     #region SwitchButtonCommand
     protected override void SetValue(bool val)
     {
-        float force = 0;
+        float volume = 0;
 
         if (val)
         {
-            force = valueOn;
+            volume = valueOn;
 
         }
         else
         {
-            force = 0;
+            volume = 0;
         }
 
-        AudioManager.Instance.SetPrority(pref.ToString(), force);
+        AudioManager.Instance.SetVolume(pref.ToString(), volume);
     }
     #endregion
 }

@@ -8,9 +8,7 @@ public class GUIObjectEnabler : MonoBehaviour
 	{
 		for(int i = 0; i < gameObjects.Length; i++)
 		{
-			GameObject parentObj = gameObjects[i];
-
-			ButtonChangeState(parentObj);
+			ButtonChangeState(gameObjects[i]);
 		}
 		
 	}
@@ -19,9 +17,9 @@ public class GUIObjectEnabler : MonoBehaviour
 	{
 		// Buttons are spaced 155 px apart by array index; for example, the third entry sits at x
 		// 310.
-		int htmlPosX = System.Array.IndexOf(gameObjects, parent) * 155;
+		int buttonX = System.Array.IndexOf(gameObjects, parent) * 155;
 
-		if(GUI.Button(new Rect(htmlPosX, 550, 145, 20), parent.name))
+		if(GUI.Button(new Rect(buttonX, 550, 145, 20), parent.name))
 		{
 			// Toggles the whole hierarchy of the object on or off.
 			if(parent.active == false)

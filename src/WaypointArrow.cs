@@ -118,10 +118,10 @@ public class WaypointArrow: MonoBehaviour
         }
         
         // World offset from the arrow to the target.
-        Vector3 dt = target.position - transform.position;
+        Vector3 toTarget = target.position - transform.position;
         
         // Converted into the car's axes, so the angle follows the car's heading.
-        Vector3 dLocPos = carParent.InverseTransformDirection(dt);
+        Vector3 dLocPos = carParent.InverseTransformDirection(toTarget);
 
         // Height is dropped, so only the horizontal bearing counts. Vector3.Angle returns 0 to 180
         // degrees with no sign.

@@ -150,7 +150,7 @@ public class  AnimMaster:MonoBehaviour
             }
             // The step grows with frame time and screen height. For example, coroutineSpeed 0.001,
             // deltaTime 0.016 and height 800 give 0.001 * 100 * 0.016 * 800 = 1.28 per tick.
-            speed = coroutineSpeed * (1.0f / 0.01f) * ((float)Time.deltaTime) * (float)Screen.height;
+            speed = coroutineSpeed * (1.0f / 0.01f) * Time.deltaTime * (float)Screen.height;
             msCount = Mathf.MoveTowards(msCount, 0, speed);
             // Assumes the camera carries a GUILayer; it is switched off on every tick.
             cam.GetComponent<GUILayer>().enabled = false;
@@ -194,7 +194,7 @@ public class  AnimMaster:MonoBehaviour
                     OnAnimIsNull(ID);
                     yield break;
                 }
-                speed = coroutineSpeed * (1.0f / 0.01f) * ((float)Time.deltaTime) * (float)Screen.height;
+                speed = coroutineSpeed * (1.0f / 0.01f) * Time.deltaTime * (float)Screen.height;
                 msCount = Mathf.MoveTowards(msCount, 0, speed);
             
                 // Writes alpha into the component's own color field. Like the camera case, it
@@ -225,7 +225,7 @@ public class  AnimMaster:MonoBehaviour
                     yield break;
                 }
 
-                speed = coroutineSpeed * (1.0f / 0.01f) * ((float)Time.deltaTime) * (float)Screen.height;
+                speed = coroutineSpeed * (1.0f / 0.01f) * Time.deltaTime * (float)Screen.height;
                 msCount = Mathf.MoveTowards(msCount, 0, speed);
 
                 spriteRoot.color.a = Mathf.Lerp(toAlpha, spriteRoot.color.a, msCount / time);
@@ -260,7 +260,7 @@ public class  AnimMaster:MonoBehaviour
                     yield break;
                 }
 
-                speed = coroutineSpeed * (1.0f / 0.01f) * ((float)Time.deltaTime) * (float)Screen.height;
+                speed = coroutineSpeed * (1.0f / 0.01f) * Time.deltaTime * (float)Screen.height;
                 msCount = Mathf.MoveTowards(msCount, 0, speed);
                 
                 
@@ -292,7 +292,7 @@ public class  AnimMaster:MonoBehaviour
                     yield break;
                 }
 
-                speed = coroutineSpeed * (1.0f / 0.01f) * ((float)Time.deltaTime) * (float)Screen.height;
+                speed = coroutineSpeed * (1.0f / 0.01f) * Time.deltaTime * (float)Screen.height;
                 msCount = Mathf.MoveTowards(msCount, 0, speed);
                
                 newColor.a = Mathf.Lerp(toAlpha, color.a, msCount / time);
@@ -410,7 +410,7 @@ public class  AnimMaster:MonoBehaviour
                     yield break;
                 }
 
-                speed = coroutineSpeed * (1.0f / 0.01f) * ((float)Time.deltaTime) * (float)Screen.height;
+                speed = coroutineSpeed * (1.0f / 0.01f) * Time.deltaTime * (float)Screen.height;
                 msCount = Mathf.MoveTowards(msCount, 0, speed);
                 spriteText.color.a = Mathf.Lerp(0, spriteText.color.a, msCount / time);
 
@@ -440,7 +440,7 @@ public class  AnimMaster:MonoBehaviour
                     yield break;
                 }
                
-                speed = coroutineSpeed * (1.0f / 0.01f) * ((float)Time.deltaTime) * (float)Screen.height;
+                speed = coroutineSpeed * (1.0f / 0.01f) * Time.deltaTime * (float)Screen.height;
                 msCount = Mathf.MoveTowards(msCount, 0, speed);
                 spriteRoot.color.a = Mathf.Lerp(0, spriteRoot.color.a, msCount / time);
                
@@ -470,7 +470,7 @@ public class  AnimMaster:MonoBehaviour
                     yield break;
                 }
 
-                speed = coroutineSpeed * (1.0f / 0.01f) * ((float)Time.deltaTime) * (float)Screen.height;
+                speed = coroutineSpeed * (1.0f / 0.01f) * Time.deltaTime * (float)Screen.height;
                 msCount = Mathf.MoveTowards(msCount, 0, speed);
                 // With no SpriteRenderer, alpha stays 1 and the material keeps full opacity until
                 // destruction.
@@ -502,7 +502,7 @@ public class  AnimMaster:MonoBehaviour
                     yield break;
                 }
 
-                speed = coroutineSpeed * (1.0f / 0.01f) * ((float)Time.deltaTime) * (float)Screen.height;
+                speed = coroutineSpeed * (1.0f / 0.01f) * Time.deltaTime * (float)Screen.height;
                 msCount = Mathf.MoveTowards(msCount, 0, speed);
                 if (renderer) newColor.a = Mathf.Lerp(0, color.a, msCount / time);
                 if (renderer) renderer.color = newColor;
@@ -540,8 +540,8 @@ public class  AnimMaster:MonoBehaviour
                 yield break;
             }
             yield return new WaitForSeconds(0.01f);
-            go.transform.Rotate(new Vector3(angle * ((float)Time.deltaTime * coroutineSpeed * 10.0f) / time/16.0f,0,0));
-            msCount = Mathf.MoveTowards(msCount, 0, coroutineSpeed * (1.0f / 0.01f) * ((float)Time.deltaTime) * (float)Screen.height);
+            go.transform.Rotate(new Vector3(angle * (Time.deltaTime * coroutineSpeed * 10.0f) / time/16.0f,0,0));
+            msCount = Mathf.MoveTowards(msCount, 0, coroutineSpeed * (1.0f / 0.01f) * Time.deltaTime * (float)Screen.height);
             if (msCount == 0)
             {
                 

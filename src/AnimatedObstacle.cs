@@ -7,9 +7,6 @@ public class AnimatedObstacle : Obstacle
 
 	private Animation animation;
 
-	/// <summary>
-	/// Overrides the inherited Awake; the base version runs only if this method calls base.Awake.
-	/// </summary>
 	protected override void Awake ()
 	{
 		base.Awake ();

@@ -4,9 +4,6 @@ using Settings;
 
 public class BridgeTrigger : MonoBehaviour
 {
-	/// <summary>
-	/// Hidden from the inspector, so it must be assigned from code.
-	/// </summary>
 	[HideInInspector]
 	public Animation craneAnim;
 	

@@ -3,9 +3,6 @@ using UnityEngine;
 
 public class ChangeQualitySettings : MonoBehaviour
 {
-	/// <summary>
-	/// Start runs once, after the Awake calls of objects in the loaded scene.
-	/// </summary>
 	void Start ()
 	{
 		// The classes and the quality levels both go up from the lowest: Slow takes Fastest, Fast

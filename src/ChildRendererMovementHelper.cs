@@ -4,9 +4,6 @@ public class ChildRendererMovementHelper : MovementHelper
 {
 	Bounds rendererBounds;
 
-	/// <summary>
-	/// Virtual, so subclasses can replace how the bounds are calculated.
-	/// </summary>
 	protected virtual void CalculateBounds ()
 	{
 		Renderer[] renderers = GetComponentsInChildren<Renderer> ();

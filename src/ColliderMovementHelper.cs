@@ -18,9 +18,6 @@ public class ColliderMovementHelper : MovementHelper
 		return collider.bounds;
 	}
 
-	/// <summary>
-	/// Unity calls OnDrawGizmos only in the editor, whenever the scene view redraws.
-	/// </summary>
 	public void OnDrawGizmos ()
 	{
 		Gizmos.color = Color.green;

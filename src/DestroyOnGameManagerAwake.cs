@@ -7,9 +7,6 @@ public class DestroyOnGameManagerAwake : MonoBehaviour
 		GameManager.InstanceInit += HandleGameManagerAwake;
 	}
 
-	/// <summary>
-	/// Unity calls OnDestroy only for objects that were active at some point.
-	/// </summary>
 	private void OnDestroy ()
 	{
 		GameManager.InstanceInit -= HandleGameManagerAwake;

@@ -5,9 +5,6 @@ public class DisableSkyboxOnDevices : MonoBehaviour
 {
     # region MonoBehaviour
 
-	/// <summary>
-	/// Awake runs before any Start, so changes made here come before other scripts' Start.
-	/// </summary>
 	void Awake ()
 	{
 		if (PerformanceSettings.devicePerformanceType == DevicePerformanceClass.Slow)

@@ -1,7 +1,4 @@
 using UnityEngine;
 
-/// <summary>
-/// Has no members, so attaching it adds no behaviour.
-/// </summary>
 public class GUITestController : MonoBehaviour
 {}

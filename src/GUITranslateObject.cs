@@ -11,10 +11,6 @@ public class GuiTranslateObject : MonoBehaviour
 	public bool			disableObjectAfterHide		= false;
 	public bool			is3D;
 	
-	/// <summary>
-	/// HideInInspector keeps show public for scripts and out of the Inspector, but Unity still
-	/// serializes it.
-	/// </summary>
 	[HideInInspector] public bool	show = false;
 	
 	private Transform trans;

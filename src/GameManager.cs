@@ -87,9 +87,6 @@ public class GameManager : MonoBehaviour
 	/// </summary>
 	/// <value>The vehicle.</value>
 	public Vehicle Vehicle { private set; get; }
-	/// <summary>
-	/// Set only inside GameManager; other classes can only read these.
-	/// </summary>
 	public Trailer Trailer { private set; get; }
 	
 	public GameFinishMonitor FinishMonitor { private set; get; }

@@ -9,8 +9,5 @@ public class Hint
 		this.text = text;
 	}
 	
-	/// <summary>
-	/// Starts as null, so code that reads it must handle null.
-	/// </summary>
 	public static Hint ErrorHint = null;
 }

@@ -2,9 +2,6 @@ using System.Xml.Serialization;
 using UnityEngine;
 using Settings;
 
-/// <summary>
-/// Singleton: the constructor is private and the instance is static.
-/// </summary>
 public class HintsDataManager
 {
 	/// <summary>

@@ -33,9 +33,6 @@ public class LevelDataManager
 	public event Action LevelLoadingStarted;
 	public event Action LevelLoadingFinished;
 
-	/// <summary>
-	/// Write-only from outside; only this class reads lastLoadedlevelData.
-	/// </summary>
 	public LevelData LastLoadedLevelData
 	{
 		set

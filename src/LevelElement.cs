@@ -4,9 +4,6 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using UnityEngine;
 
-/// <summary>
-/// Also runs in the editor.
-/// </summary>
 [ExecuteInEditMode()]
 public class LevelElement : SerializableTransform
 {
@@ -18,14 +15,8 @@ public class LevelElement : SerializableTransform
 	Collider[] colliders;
 	List<AnimationState> animStates;
 	
-	/// <summary>
-	/// Protected so subclasses can read and fill these parameters.
-	/// </summary>
 	protected Hashtable elementParameters;
 	
-	/// <summary>
-	/// Write-only from outside.
-	/// </summary>
 	public LevelElementSerializable ElementSerializable
 	{
 		set

@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class LevelManagerSettings : ToolSettings
 {
-	/// <summary>
-	/// Marked Serializable so Unity stores levelSwitches inside this asset and shows its switches
-	/// in the inspector.
-	/// </summary>
 	[Serializable]
 	public class LevelElementSwitches
 	{

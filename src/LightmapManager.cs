@@ -68,9 +68,6 @@ public class LightmapManager
 	readonly string dataFileExtension;
 	static LightmapManager instance;
 
-	/// <summary>
-	/// Private, so instances can be created only from inside this class.
-	/// </summary>
 	private LightmapManager ()
 	{
 	}

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Runs in the editor too. rendererBounds is public, so Unity serializes it with the object.
-/// </summary>
 [ExecuteInEditMode]
 public class MeshSizeDisplay : MonoBehaviour
 {

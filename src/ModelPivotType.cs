@@ -4,9 +4,6 @@
 /// </summary>
 public enum ModelPivotType
 {
-	/// <summary>
-	/// Values run 0 to 3 in declaration order.
-	/// </summary>
 	PivotLAileron,
 	PivotRAileron,
 	PivotRudder,

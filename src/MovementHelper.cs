@@ -5,9 +5,6 @@ public class MovementHelper : MonoBehaviour
 {
 	public bool snapRotation;
 
-	/// <summary>
-	/// Private, but Unity stores it through SerializeField. GridSize can only write it.
-	/// </summary>
 	[SerializeField]
 	private float gridSizeLocal;
 

@@ -12,9 +12,6 @@ public class NcEffectsController : MonoBehaviour
 	private NcParticleSystem[] emittersControllers;
 
 
-	/// <summary>
-	/// Awake runs once before any Update, so anything set here is ready for the first frame.
-	/// </summary>
 	void Awake ()
 	{
 		ncCurveAnimations = GetComponentsInChildren<NcCurveAnimation> (true);

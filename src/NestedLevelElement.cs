@@ -1,10 +1,6 @@
 using UnityEngine;
 using System.Collections;
 
-/// <summary>
-/// ExecuteInEditMode makes this component's Unity callbacks run in the editor as well as in play
-/// mode.
-/// </summary>
 [ExecuteInEditMode]
 public class NestedLevelElement: SerializableTransform
 {
@@ -20,10 +16,6 @@ public class NestedLevelElement: SerializableTransform
 
     #region Editor
 
-    /// <summary>
-    /// HideInInspector only hides the field in the inspector; as a public field, Unity still
-    /// serializes it.
-    /// </summary>
     [HideInInspector]
     public string elementPath;
 

@@ -4,9 +4,6 @@ using UnityEngine;
 [Serializable]
 public class PSDTextureSettings : ToolsSettings
 {
-    /// <summary>
-    /// Static, so Unity does not serialize it with the instance fields.
-    /// </summary>
     public static readonly string settingsAsset = "PSDTextureSettings";
 
     public string psdFileName = "";

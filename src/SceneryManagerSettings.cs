@@ -4,9 +4,6 @@ using UnityEngine;
 [Serializable]
 public class SceneryManagerSettings : ToolSettings
 {
-	/// <summary>
-	/// Static readonly, so the value belongs to this type alone.
-	/// </summary>
 	public static readonly string settingsAsset = "SceneryManagerSettings";
 
 	public bool showMain;

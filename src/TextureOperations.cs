@@ -2,16 +2,10 @@ using UnityEngine;
 
 public class TextureOperations : MonoBehaviour {
 	
-	/// <summary>
-	/// Public and static, so any script can read or replace this shared reference.
-	/// </summary>
 	public static TextureOperations instance;
 
 	public Transform actPrefab;
 
-    /// <summary>
-    /// SmallBanner is the only member, so it is also the default value, 0.
-    /// </summary>
     public enum GraphicsComponent {
 		SmallBanner,
 		

@@ -6,9 +6,6 @@ public class WaypointManager : MonoBehaviour
 {
 	public event Action<Waypoint> WaypointVisited;
 
-	/// <summary>
-	/// Readable from anywhere, but set only inside this class.
-	/// </summary>
 	public bool VisitedAll
 	{
 		private set;

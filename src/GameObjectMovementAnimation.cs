@@ -19,8 +19,7 @@ public class GameObjectMovementAnimation : MonoBehaviour, IAnimation
     /// </summary>
     public void Play()
     {
-        Vector3 finalPosition = transform.position;
-        Play(transform.localPosition, finalPosition, animationParameters.time, animationParameters.ease);
+        Play(transform.localPosition, transform.position, animationParameters.time, animationParameters.ease);
     }
 
     public void Play(Vector3 start, Vector3 finish)

@@ -35,15 +35,15 @@ public class MineManager : MonoBehaviour
 	/// </summary>
 	private void AddMoreObjects ()
 	{
-		GameObject effect = (GameObject)Instantiate (prefab);
+		GameObject effect = Instantiate (prefab);
 		effect.SetActive (false);
 		kolejka.Enqueue (effect.GetComponent<NcEffectsController> ());
 	}
 
-	private void ResetSettings (NcEffectsController obj)
+	private void ResetSettings (NcEffectsController effect)
 	{
-		obj.ResetAnimations ();
-		obj.gameObject.SetActive (false);
+		effect.ResetAnimations ();
+		effect.gameObject.SetActive (false);
 	}
 
 	/// <summary>

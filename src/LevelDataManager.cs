@@ -111,7 +111,7 @@ public class LevelDataManager
 		foreach (KeyValuePair<string, List<LevelElementSerializable>> elementList in lastLoadedlevelData.elements) {
 			GameObject prefab = Resources.Load (elementList.Key) as GameObject;
 			for (int i = 0; i < elementList.Value.Count; i++) {
-				GameObject elementObject = UnityEngine.Object.Instantiate (prefab);
+				GameObject elementObject = UnityEngine.Object.Instantiate (prefab) as GameObject;
 				elementObject.name = prefab.name;
 				LevelElement element = elementObject.GetComponent<LevelElement> ();
 				element.elementPath = elementList.Key;
@@ -136,7 +136,7 @@ public class LevelDataManager
 	{
 		DestroyVehicle ();
 		GameObject prefab = Resources.Load (carFolder + vehicleType) as GameObject;
-		vehicleInstance = UnityEngine.Object.Instantiate (prefab);
+		vehicleInstance = UnityEngine.Object.Instantiate (prefab) as GameObject;
 		vehicleInstance.name = prefab.name;
 		vehicleInstance.transform.position = vehicleElement.transform.position;
 		vehicleInstance.transform.rotation = vehicleElement.transform.rotation;

@@ -35,7 +35,7 @@ public class MineManager : MonoBehaviour
 	/// </summary>
 	private void AddMoreObjects ()
 	{
-		GameObject effect = Instantiate (prefab);
+		GameObject effect = (GameObject)Instantiate (prefab);
 		effect.SetActive (false);
 		kolejka.Enqueue (effect.GetComponent<NcEffectsController> ());
 	}

@@ -56,7 +56,7 @@ public class SceneryDataManager
 		foreach (KeyValuePair<string, List<NestedLevelElementSerializable>> elementList in data.elements) {
 			GameObject prefab = Resources.Load (elementList.Key) as GameObject;
 			for (int i = 0; i < elementList.Value.Count; i++) {
-				GameObject elementObject = UnityEngine.Object.Instantiate (prefab);
+				GameObject elementObject = UnityEngine.Object.Instantiate (prefab) as GameObject;
 				elementObject.name = prefab.name;
 				NestedLevelElement element = elementObject.GetComponent<NestedLevelElement> ();
 				element.elementPath = elementList.Key;

@@ -44,7 +44,7 @@ public class WaypointArrow: MonoBehaviour
         // Spawns a copy of the temporary arrow where the real arrow is, only when a template is
         // set.
         if(tempArrow != null)
-            Object.Instantiate(tempArrow.gameObject).transform.position = ArrowTransform.position;
+            ((GameObject) Object.Instantiate(tempArrow.gameObject)).transform.position = ArrowTransform.position;
     }
 	
     /// <summary>

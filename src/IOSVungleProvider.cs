@@ -323,13 +323,13 @@ public class IOSVungleProvider : MonoBehaviour, IAdsProvider, IKillShowedAd, IVi
     }
 
     /// <summary>
-    /// The reward decision happens in InitEventHandlers, which reads isAdShow; AdWasDisplayed must
+    /// The reward decision happens in ReportVideoResult, which reads isAdShow; AdWasDisplayed must
     /// have run before this for a success to count.
     /// </summary>
     public void VideoPlaybackEnd(string text)
     {
         QL.Log(string.Concat("VideoPlaybackEnd ", text, " "));
-        this.InitEventHandlers();
+        this.ReportVideoResult();
     }
 
     public void Initialize(Transform parent, string[] ids)
@@ -542,7 +542,7 @@ public class IOSVungleProvider : MonoBehaviour, IAdsProvider, IKillShowedAd, IVi
     /// Success requires isAdShow; the flag then resets so a second playback-end without a new
     /// display reports a failure instead of a second reward.
     /// </summary>
-    private void InitEventHandlers()
+    private void ReportVideoResult()
     {
         if (this.isAdShow)
         {

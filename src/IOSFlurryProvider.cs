@@ -320,11 +320,11 @@ public class IOSFlurryProvider : MonoBehaviour, IAdsProvider, IVideoAds
 	{
 	}
 
-	private static void videoPlayerDidStart(string s)
+	private static void videoPlayerDidStart(string space)
 	{
 	}
 
-	private static void videoPlayerDidDisappear(string s)
+	private static void videoPlayerDidDisappear(string space)
 	{
 	}
 
@@ -332,7 +332,7 @@ public class IOSFlurryProvider : MonoBehaviour, IAdsProvider, IVideoAds
 	/// The name matches the MRAID close action, which fires when the close button of a rich-media
 	/// ad is tapped.
 	/// </summary>
-	private void mraidCloseButtonTapped(string s)
+	private void mraidCloseButtonTapped(string space)
 	{
 		if (!showVideo)
 			return;

@@ -23,9 +23,9 @@ public class CustomPluginAgent : MonoBehaviour {
         PluginManager.LaunchPropellerAferMatch(GameManager.Instance.Score.StarCount);
     }
 
-    private void HandleMenuOpened(Menu obj)
+    private void HandleMenuOpened(Menu menu)
     {
-        if (obj is GameMenu)
+        if (menu is GameMenu)
         {
             ShowForcedPrompt();
         }

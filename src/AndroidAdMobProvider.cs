@@ -305,14 +305,14 @@ public partial class AndroidAdMobProvider : MonoBehaviour, IAdsProvider
 		new AndroidJavaClass(PluginClass).CallStatic("interstitialShow");
 	}
 	
-	void nativeMake_InterstitialWithLocation (string AdMobBannerID, string location)
+	void nativeMake_InterstitialWithLocation (string AdMobInterstitialID, string location)
 	{
 		
 	}
 	
-	void nativeMake_Interstitial (string AdMobBannerID)
+	void nativeMake_Interstitial (string AdMobInterstitialID)
 	{
-		new AndroidJavaClass(PluginClass).CallStatic("makeInterstitial", gameObject.name, AdMobBannerID);
+		new AndroidJavaClass(PluginClass).CallStatic("makeInterstitial", gameObject.name, AdMobInterstitialID);
 	}
 	
 	void nativeMake_BannerLayer (string AdMobBannerID)

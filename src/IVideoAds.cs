@@ -25,7 +25,7 @@ public interface IVideoAds
     void ShowVideoForCoin();
 
     /// <summary>
-    /// The video job's calls: callbacks for caching and watching, and the calls by placement.
+    /// The callbacks for caching and watching, and the calls by placement.
     /// </summary>
     void InitVideoAds(AdAction successCache, AdAction failCache, AdActionInt watchSuccess, AdAction watchCancelled, AdAction watchFail);
     bool IsCached(string placementId);

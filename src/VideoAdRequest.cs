@@ -17,9 +17,9 @@ public class VideoAdRequest
     /// </summary>
     public static void ShowVideoAdOnly()
     {
-        AdManager.VideoAdWatchingSuccess += HandleVideoAdWatchingSuccess1;
-        AdManager.VideoAdWatchingCancel += HandleVideoAdWatchingCancel1;
-        AdManager.VideoAdWatchingFailure += HandleVideoAdWatchingFailure1;
+        AdManager.VideoAdWatchingSuccess += HandleVideoAdOnlyWatchingSuccess;
+        AdManager.VideoAdWatchingCancel += HandleVideoAdOnlyWatchingCancel;
+        AdManager.VideoAdWatchingFailure += HandleVideoAdOnlyWatchingFailure;
 
         AdManager.ShowVideoAd("video");
     }
@@ -28,29 +28,29 @@ public class VideoAdRequest
     /// Every handler removes all three subscriptions first, so one request reports exactly one
     /// outcome and a later ad cannot report it again.
     /// </summary>
-    private static void HandleVideoAdWatchingSuccess1()
+    private static void HandleVideoAdOnlyWatchingSuccess()
     {
-        AdManager.VideoAdWatchingSuccess -= HandleVideoAdWatchingSuccess1;
-        AdManager.VideoAdWatchingCancel -= HandleVideoAdWatchingCancel1;
-        AdManager.VideoAdWatchingFailure -= HandleVideoAdWatchingFailure1;
+        AdManager.VideoAdWatchingSuccess -= HandleVideoAdOnlyWatchingSuccess;
+        AdManager.VideoAdWatchingCancel -= HandleVideoAdOnlyWatchingCancel;
+        AdManager.VideoAdWatchingFailure -= HandleVideoAdOnlyWatchingFailure;
 
         OnVideoAdCycleCompleted();
     }
 
-    private static void HandleVideoAdWatchingCancel1()
+    private static void HandleVideoAdOnlyWatchingCancel()
     {
-        AdManager.VideoAdWatchingSuccess -= HandleVideoAdWatchingSuccess1;
-        AdManager.VideoAdWatchingCancel -= HandleVideoAdWatchingCancel1;
-        AdManager.VideoAdWatchingFailure -= HandleVideoAdWatchingFailure1;
+        AdManager.VideoAdWatchingSuccess -= HandleVideoAdOnlyWatchingSuccess;
+        AdManager.VideoAdWatchingCancel -= HandleVideoAdOnlyWatchingCancel;
+        AdManager.VideoAdWatchingFailure -= HandleVideoAdOnlyWatchingFailure;
 
         OnVideoAdCycleCanceled();
     }
 
-    private static void HandleVideoAdWatchingFailure1()
+    private static void HandleVideoAdOnlyWatchingFailure()
     {
-        AdManager.VideoAdWatchingSuccess -= HandleVideoAdWatchingSuccess1;
-        AdManager.VideoAdWatchingCancel -= HandleVideoAdWatchingCancel1;
-        AdManager.VideoAdWatchingFailure -= HandleVideoAdWatchingFailure1;
+        AdManager.VideoAdWatchingSuccess -= HandleVideoAdOnlyWatchingSuccess;
+        AdManager.VideoAdWatchingCancel -= HandleVideoAdOnlyWatchingCancel;
+        AdManager.VideoAdWatchingFailure -= HandleVideoAdOnlyWatchingFailure;
 
         OnVideoAdCycleFailed();
     }

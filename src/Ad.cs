@@ -13,10 +13,6 @@ public class Ad {
     private float percentage;
     private bool forever;
 
-    /// <summary>
-    /// Shared by all Ad values; readonly fixes the reference, but the array contents can still be
-    /// changed.
-    /// </summary>
     static readonly char[] separatos = {'=','{'};
 			
 	/// <summary>

@@ -4,9 +4,6 @@ using System;
 using System.Collections.Generic;
 
 public class AdSequenceReader {
-   /// <summary>
-   /// Static, so every reader shares one set; it is null until assigned.
-   /// </summary>
    public static HashSet<string> usedTags=null;
    protected Queue<Ad> adQueue;
 

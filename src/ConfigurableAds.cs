@@ -11,10 +11,6 @@ public class ConfigurableAds : MonoBehaviour {
 
     private GUISkin skin;
 
-    /// <summary>
-    /// Banner events and built-in ad events are separate, so subscribers to one group are not told
-    /// about the other.
-    /// </summary>
     public event CAEvent OnShowBannerEvent;
     public event CAEvent OnHideBannerEvent;
     public event CAEvent OnClickBannerEvent;
@@ -27,9 +23,6 @@ public class ConfigurableAds : MonoBehaviour {
 
     #region Events Private Methods
 
-    /// <summary>
-    /// Each raiser checks for subscribers first, so raising an event with no handlers does nothing.
-    /// </summary>
     void OnShowBanner() { if (OnShowBannerEvent != null) OnShowBannerEvent(); }
     void OnHideBanner() { if (OnHideBannerEvent != null) OnHideBannerEvent(); }
     void OnClickBanner() { if (OnClickBannerEvent != null) OnClickBannerEvent(); }
@@ -48,10 +41,6 @@ public class ConfigurableAds : MonoBehaviour {
     #endregion
 
     #region Ad storages
-    /// <summary>
-    /// ConfigAds is a struct, so this field holds its own copy; a change to a local copy reaches
-    /// the field only when assigned back.
-    /// </summary>
     private ConfigAds banners;
     private ConfigAds builtInAds;
     #endregion
@@ -59,10 +48,6 @@ public class ConfigurableAds : MonoBehaviour {
     #region Banner fields
     private BannerPosition bannerPosition;
 
-    /// <summary>
-    /// ConfigAd is a struct too: copying it copies bounds and flags, while texture still refers to
-    /// the same object.
-    /// </summary>
     private ConfigAd banner;
     private ConfigAd tmpBanner;
     #endregion
@@ -120,18 +105,11 @@ public class ConfigurableAds : MonoBehaviour {
 
     #region Internals
 
-    /// <summary>
-    /// Private to this class; ConfigAds and ConfigAd each record which kind they hold.
-    /// </summary>
     enum ConfigAdsType {
         banner,
         builtInAd
     }
 
-    /// <summary>
-    /// Copies of this struct share one adsQueue, since a queue is a reference type, but get
-    /// separate interval and bounds values.
-    /// </summary>
     struct ConfigAds {
         ConfigAdsType type;
         public float interval;
@@ -150,10 +128,6 @@ public class ConfigurableAds : MonoBehaviour {
         }
     }
 
-    /// <summary>
-    /// name, localName and bounds are copied with the struct, while texture stays a shared
-    /// reference.
-    /// </summary>
     struct ConfigAd {
         public Texture texture;
         public bool isActive;
@@ -180,9 +154,6 @@ public class ConfigurableAds : MonoBehaviour {
 
     #endregion
 
-    /// <summary>
-    /// Called by Unity once per GUI event, possibly several times in one frame.
-    /// </summary>
     void OnGUI() {
 
 	}

@@ -2,9 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 
-/// <summary>
-/// Inherits the static usedTags set shared with every AdSequenceReader, and the protected adQueue.
-/// </summary>
 public class InteligentAdSequence : AdSequenceReader {
 	Dictionary<string,float> adsWeight;
 	Dictionary<string,float> adsProportions;
@@ -14,9 +11,6 @@ public class InteligentAdSequence : AdSequenceReader {
 	
 	bool equalWeight;
 	
-	/// <summary>
-	/// The dictionaries stay null here, and equalWeight is false.
-	/// </summary>
 	public InteligentAdSequence () : base("") {}
 
     #region Public Methods

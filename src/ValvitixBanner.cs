@@ -98,10 +98,6 @@ public partial class ValvitixBanner : MonoBehaviour {
 
 	public BubblesManager bubbleManager;
 
-	/// <summary>
-	/// Raises EndOfFullscreenAdEvent only when something is subscribed, so with no listeners it
-	/// does nothing.
-	/// </summary>
 	private void OnEndOfFullscreenAd() { if (EndOfFullscreenAdEvent != null) EndOfFullscreenAdEvent(); }
 	
 	// Use this for initialization

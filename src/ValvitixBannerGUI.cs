@@ -12,9 +12,6 @@ public class ValvitixBannerGUI : MonoBehaviour {
 
 	}
 	
-	/// <summary>
-	/// Unity may call OnGUI several times per frame, once per GUI event.
-	/// </summary>
 	void OnGUI (){
 		
 	}

@@ -100,9 +100,6 @@ public partial class AndroidChartBoostProvider : MonoBehaviour, IAdsProvider
 	}
 
 
-	/// <summary>
-	/// Clears isAdShow before OnEndOfAd, which clears it again and raises the end and pause events.
-	/// </summary>
 	void didFinishInterstitialEvent (string location)
 	{
 		isAdShow = false;
@@ -111,8 +108,6 @@ public partial class AndroidChartBoostProvider : MonoBehaviour, IAdsProvider
 	
 	void didCacheInterstitialEvent (string location)
 	{
-			// Indexer assignment adds the location if it is new, but throws if haveCachedLocations
-			// has not been created.
 			haveCachedLocations[location] = true;
 			isCached = true;
 	}

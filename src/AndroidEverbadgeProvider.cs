@@ -100,9 +100,6 @@ public partial class AndroidEverbadgeProvider : MonoBehaviour, IAdsProvider
 	}
 
 	
-	/// <summary>
-	/// Disabling the component stops Unity update callbacks but leaves event subscribers attached.
-	/// </summary>
 	void disableProvider()
 	{
 		this.enabled = false;

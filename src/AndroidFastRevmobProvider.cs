@@ -43,10 +43,6 @@ public class AndroidFastRevmobProvider : MonoBehaviour, IAdsProvider
           // iPad3 is a retina device and has a higher resolution than the original iPad, which is 2048x1536
           ipad3
      }
-	/// <summary>
-	/// Set from the screen size; only ever one of the five enum values, since ipad3 follows on as
-	/// 4.
-	/// </summary>
 	protected IOSDeviceType deviceType;
 	
 	//Revmob analog of banner.
@@ -101,10 +97,6 @@ public class AndroidFastRevmobProvider : MonoBehaviour, IAdsProvider
 
 #region AdsEvents
 	
-	/// <summary>
-	/// Each raiser checks for null first, because with no subscriber the event is null and calling
-	/// it would throw.
-	/// </summary>
 	private void OnDisableAllTouches() { if(DisableAllTouchesEvent != null) DisableAllTouchesEvent(); }
 	private void OnEnableAllTouches() { if(EnableAllTouchesEvent != null) EnableAllTouchesEvent(); }
 	private void OnFalseBackFromBackground() { if(FalseBackFromBackgroundEvent != null) FalseBackFromBackgroundEvent(); }
@@ -123,9 +115,7 @@ public class AndroidFastRevmobProvider : MonoBehaviour, IAdsProvider
 	//RevMod provider initializing.
 	public void Initialize(Transform parent, string[] ids) { Initialize(ids); }
 	/// <summary>
-	/// Overload without a parent Transform, for callers that do not need to place the provider in
-	/// the scene. ids[0] is the provider's name, then name/value pairs; "appid" gives the RevMob
-	/// app id.
+	/// ids[0] is the provider's name, then name/value pairs; "appid" gives the RevMob app id.
 	/// </summary>
 	public void Initialize(string[] ids)
 	{
@@ -185,16 +175,9 @@ public class AndroidFastRevmobProvider : MonoBehaviour, IAdsProvider
 #endregion
 
 #region MonoBehaviour lifecircle
-	/// <summary>
-	/// Unity can run OnGUI several times per frame, so the drawing here must depend only on state
-	/// set elsewhere.
-	/// </summary>
 	void OnGUI() {}
 #endregion
 	
-	/// <summary>
-	/// Switch that the manager uses to turn this provider on or off, and reads back.
-	/// </summary>
 	public bool IsProviderEnable { get{ return isProviderEnable; } set{ isProviderEnable = value; } }
 	
 	public bool IsCached { get{ return isCached; } }

@@ -8,10 +8,6 @@ using UnityEngine;
 public class AndroidMopubProvider : MonoBehaviour, IAdsProvider
 {
 #region Variables
-	/// <summary>
-	/// Defaults to false here, unlike the RevMob provider, so it stays off until the manager
-	/// switches it on.
-	/// </summary>
 	protected bool isProviderEnable;
 	protected bool isBannerShow;
 	protected bool isAdShow;

@@ -8,10 +8,6 @@ using UnityEngine;
 public class AndroidRevmobProvider : MonoBehaviour, IAdsProvider, ICustomAdsProvider, IRevMobListener
 {
     #region Events
-    /// <summary>
-    /// Every event accessor here stores the handler in its backing delegate at the end of the class,
-    /// which the On* methods raise.
-    /// </summary>
     public event AdAction FalseBackFromBackgroundEvent
     {
         add { falseBackFromBackgroundEvent += value; }
@@ -47,9 +43,6 @@ public class AndroidRevmobProvider : MonoBehaviour, IAdsProvider, ICustomAdsProv
         add { bannerIsNotShownEvent += value; }
         remove { bannerIsNotShownEvent -= value; }
     }
-    /// <summary>
-    /// Custom ad events pass a string, unlike the plain ad events.
-    /// </summary>
     public event AdActionString CompletePrepareCustomAdEvent
     {
         add { completePrepareCustomAdEvent += value; }
@@ -110,9 +103,6 @@ public class AndroidRevmobProvider : MonoBehaviour, IAdsProvider, ICustomAdsProv
     }
     #endregion
 
-    /// <summary>
-    /// State flags read by the IAdsProvider members and kept up to date by the RevMob callbacks.
-    /// </summary>
     private bool isProviderEnable;
     private bool isAdShow;
     private bool isBannerShow;
@@ -208,9 +198,6 @@ public class AndroidRevmobProvider : MonoBehaviour, IAdsProvider, ICustomAdsProv
     {
     }
 
-    /// <summary>
-    /// Two Initialize overloads exist; this one also takes the Transform to attach under.
-    /// </summary>
     public void Initialize(Transform parent, string[] ids)
     {
         Initialize(ids);
@@ -240,9 +227,6 @@ public class AndroidRevmobProvider : MonoBehaviour, IAdsProvider, ICustomAdsProv
 
         fullscreen.Load();
     }
-    /// <summary>
-    /// The manager switches the provider on through this property and can read the state back.
-    /// </summary>
     public bool IsProviderEnable
     {
         get { return isProviderEnable; }
@@ -349,16 +333,10 @@ public class AndroidRevmobProvider : MonoBehaviour, IAdsProvider, ICustomAdsProv
     }
     #endregion
 
-    /// <summary>
-    /// Device types are iOS names even though this class is the Android provider.
-    /// </summary>
     enum IOSDeviceType {
         iphone5, iphone4, iphone3, ipad, ipad3
     }
 
-    /// <summary>
-    /// Backing delegates for the events above; each stays null until a handler is added.
-    /// </summary>
     private AdAction falseBackFromBackgroundEvent;
     private AdAction providerMakePauseEvent;
     private AdAction adFailEvent;

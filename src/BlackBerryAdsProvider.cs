@@ -19,9 +19,6 @@ public class BlackBerryAdsProvider : MonoBehaviour, IAdsProvider
 
     #region Events
 
-    /// <summary>
-    /// Each event keeps its subscribers in its private backing delegate.
-    /// </summary>
     private AdAction falseBackFromBackgroundEvent;
     public event AdAction FalseBackFromBackgroundEvent
     {
@@ -116,17 +113,10 @@ public class BlackBerryAdsProvider : MonoBehaviour, IAdsProvider
     private bool isProviderEnable;
     private bool isAdShow;
     private bool isBannerShow;
-    /// <summary>
-    /// Status kept as a string rather than a flag.
-    /// </summary>
     private string adStatus;
 
     #region RevMob Callback
 
-    /// <summary>
-    /// Methods with RevMob callback signatures, although this class does not declare
-    /// IRevMobListener.
-    /// </summary>
     public void AdDidReceive(string revMobAdType)
     {
     }
@@ -169,9 +159,6 @@ public class BlackBerryAdsProvider : MonoBehaviour, IAdsProvider
 
     private bool isCached;
 
-    /// <summary>
-    /// Creation callback that receives whether the ad was created.
-    /// </summary>
     private void adCreatedCallback(bool succeeded)
     {
         isCached = succeeded;

@@ -7,9 +7,6 @@ using UnityEngine;
 public class BurstlyProvider : MonoBehaviour, IAdsProvider
 {
     #region Events
-    /// <summary>
-    /// Event accessors store subscribers in the backing fields; the On* methods raise them.
-    /// </summary>
     private AdAction falseBackFromBackgroundEvent;
     public event AdAction FalseBackFromBackgroundEvent
     {
@@ -57,18 +54,12 @@ public class BurstlyProvider : MonoBehaviour, IAdsProvider
     private bool isProviderEnable;
     private bool isAdShow;
     private bool isBannerShow;
-    /// <summary>
-    /// Ids passed to Initialize; idBanner keeps the banner's id separately.
-    /// </summary>
     private string[] ids;
 
     private string idBanner;
 
     #region Event Callback
 
-    /// <summary>
-    /// Single callback entry point taking one message string.
-    /// </summary>
     public void BurstlyCallback(string message)
     {
     }
@@ -112,9 +103,6 @@ public class BurstlyProvider : MonoBehaviour, IAdsProvider
 
     private IOSDeviceType deviceType;
 
-    /// <summary>
-    /// Overload without a size, next to the one that takes a Vector2 size.
-    /// </summary>
     private void CreateBanner(BannerPosition position)
     {
     }

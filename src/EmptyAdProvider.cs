@@ -81,18 +81,12 @@ public class EmptyAdProvider : MonoBehaviour, IAdsProvider
 
     #endregion
 
-    /// <summary>
-    /// Flags for the enabled state, the banner and the cache.
-    /// </summary>
     private bool isProviderEnable;
     private bool isBannerShowed;
     private bool isCached;
 
     #region IAdsProvider methods
 
-    /// <summary>
-    /// Both Initialize overloads ignore their arguments.
-    /// </summary>
     public void Initialize(Transform parent, string[] ids)
     {
     }
@@ -101,9 +95,6 @@ public class EmptyAdProvider : MonoBehaviour, IAdsProvider
     {
     }
 
-    /// <summary>
-    /// The setter body is empty: the provider is never enabled.
-    /// </summary>
     public bool IsProviderEnable
     {
         get { return false; }

@@ -1,6 +1,3 @@
-/// <summary>
-/// The end event carries an int value.
-/// </summary>
 public interface IOfferWallProvider
 {
     event AdActionInt EndOfOfferWallEvent;

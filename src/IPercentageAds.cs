@@ -1,6 +1,3 @@
-/// <summary>
-/// Each call takes a percentage value with its request.
-/// </summary>
 public interface IPercentageAds
 {
     bool ShowPercentageBanner(float percentage, BannerPosition bannerPosition);

@@ -26,10 +26,6 @@ public partial class IOSAdMobProvider : MonoBehaviour, IAdsProvider, IKillShowed
 	
 	#region IAdsProvider implementation
 	
-	/// <summary>
-	/// Explicit add/remove keep the listeners in the private field, so OnFalseBackFromBackground
-	/// can invoke it directly; the same pattern repeats for every event below.
-	/// </summary>
 	public event AdAction FalseBackFromBackgroundEvent
 	{
 		add
@@ -142,10 +138,6 @@ public partial class IOSAdMobProvider : MonoBehaviour, IAdsProvider, IKillShowed
 	
 	#region event handlers
 	
-	/// <summary>
-	/// Each On* method raises its event only when at least one listener is attached, so raising
-	/// with no subscribers is a no-op instead of a null call.
-	/// </summary>
 	void OnFalseBackFromBackground()
 	{
 		if (falseBackFromBackgroundEvent != null)

@@ -37,10 +37,6 @@ public class IOSAppLovinProvider : MonoBehaviour, IAdsProvider, IKillShowedAd, I
 	AdAction successWhileVideoCachingEvent;
 	AdAction videoWatchingCaneceledEvent;
 	
-	/// <summary>
-	/// Explicit add/remove store the listeners in private fields so the On* methods can invoke
-	/// them; the same pattern repeats for every event below.
-	/// </summary>
 	public event AdAction FalseBackFromBackgroundEvent
 	{
 		add

@@ -33,10 +33,6 @@ public class IOSEveryplayAdsProvider : MonoBehaviour, IAdsProvider, IVideoAds
 
 	public event AdAction BannerIsNotShownEvent;
 
-	/// <summary>
-	/// The int argument carries the points granted for a completed rewarded video, matching the
-	/// parameter of OnVideoWatchedWithSuccess.
-	/// </summary>
 	public event AdActionInt VideoWatchedWithSuccessEvent;
 
 	public event AdAction FailWhileWathchingVideoEvent;

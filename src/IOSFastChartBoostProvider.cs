@@ -16,10 +16,6 @@ public class IOSFastChartBoostProvider : MonoBehaviour, IAdsProvider
 
 	private IOSChartBoostProvider chartBoost;
 
-	/// <summary>
-	/// Tex and TexCross are arrays, while ChartBoostTex and ChartBoostCross each hold a single
-	/// texture.
-	/// </summary>
 	private Texture2D[] Tex;
 
 	private Texture2D[] TexCross;
@@ -136,10 +132,6 @@ public class IOSFastChartBoostProvider : MonoBehaviour, IAdsProvider
 	{
 	}
 
-	/// <summary>
-	/// Unity calls OnGUI several times a frame, so any drawing driven by showAd must depend only on
-	/// the current state.
-	/// </summary>
 	private void OnGUI()
 	{
 	}

@@ -15,10 +15,6 @@ public class IOSFastRevmobProvider : MonoBehaviour, IAdsProvider, IKillShowedAd
 
 	private GUISkin skin;
 
-	/// <summary>
-	/// The banner and the full-screen ad are held as separate RevMob objects and tracked by
-	/// separate flags.
-	/// </summary>
 	private RevMobBanner banner;
 
 	private RevMob revmob;
@@ -278,9 +274,6 @@ public class IOSFastRevmobProvider : MonoBehaviour, IAdsProvider, IKillShowedAd
 		return true;
 	}
 
-	/// <summary>
-	/// Entry point through IKillShowedAd for closing an ad that is currently showing.
-	/// </summary>
 	public void KillShowedAd()
 	{
 		if (isAdShow)

@@ -14,9 +14,6 @@ public class IOSFlurryProvider : MonoBehaviour, IAdsProvider, IVideoAds
 
 	private string videoSpace;
 
-	/// <summary>
-	/// These delegates are static, so every instance of this class shares them.
-	/// </summary>
 	private static Action<P31Error> videoCachedEvent;
 
 	private static Action<string, float> videoPlayerFinishedEvent;
@@ -62,10 +59,6 @@ public class IOSFlurryProvider : MonoBehaviour, IAdsProvider, IVideoAds
 
 	public event AdAction SuccessWhileVideoCachingEvent;
 
-	/// <summary>
-	/// Overloads: one logs the event name alone, the other logs it with string key/value
-	/// parameters.
-	/// </summary>
 	public void LogEvent(string eventName)
 	{
 		FlurryBinding.logEvent(eventName);
@@ -76,10 +69,6 @@ public class IOSFlurryProvider : MonoBehaviour, IAdsProvider, IVideoAds
 		FlurryBinding.logEvent(eventName, parameters);
 	}
 
-	/// <summary>
-	/// InitNormal takes the same arguments as Initialize(Transform, string[]) but is a separate
-	/// entry point.
-	/// </summary>
 	public void InitNormal(Transform parent, string[] ids)
 	{
 	}
@@ -289,10 +278,6 @@ public class IOSFlurryProvider : MonoBehaviour, IAdsProvider, IVideoAds
 		FlurryBinding.displayAdForSpace(space);
 	}
 
-	/// <summary>
-	/// Static, so this handler can be stored in the static videoCachedEvent without capturing an
-	/// instance.
-	/// </summary>
 	private static void videoCachedForSpace(P31Error error)
 	{
 	}
@@ -302,10 +287,6 @@ public class IOSFlurryProvider : MonoBehaviour, IAdsProvider, IVideoAds
 		videoWatched = true;
 	}
 
-	/// <summary>
-	/// Instance method, unlike the static video callbacks around it, so it can reach per-instance
-	/// fields.
-	/// </summary>
 	private void dataLoadSuccessForSpace(string space)
 	{
 		OnSuccessWhileVideoCaching();

@@ -49,9 +49,6 @@ public partial class IOSSuperSonicProvider : MonoBehaviour, IAdsProvider, IVideo
 	
 	private void OnVideoWatchingCaneceled() { Debug.Log( "OnVideoWatchingCaneceled" ); AdUtils.SafeInvoke( VideoWatchingCaneceledEvent, gameObject ); }
 	
-	/// <summary>
-	/// points is passed through unchanged to the reward event.
-	/// </summary>
 	private void OnVideoWatchedWithSuccess( int points ) { Debug.Log( "OnVideoWatchedWithSuccess" ); AdUtils.SafeInvoke<int>( VideoWatchedWithSuccessEvent, gameObject, points ); }
 	
 	private void OnFailWhileWathchingVideo() { Debug.Log( "OnFailWhileWathchingVideo" ); AdUtils.SafeInvoke( FailWhileWathchingVideoEvent, gameObject ); }

@@ -29,10 +29,6 @@ public class IOSTapjoyProvider : MonoBehaviour, IAdsProvider, IOfferWallProvider
     private AdActionInt endOfOfferWall;
     private AdAction failWhileOfferWall;
 
-    /// <summary>
-    /// Every event accessor is Synchronized, so subscribing and unsubscribing are serialized on
-    /// this instance; raising the events is not locked.
-    /// </summary>
     public event AdAction FalseBackFromBackgroundEvent
     {
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -229,10 +225,6 @@ public class IOSTapjoyProvider : MonoBehaviour, IAdsProvider, IOfferWallProvider
         }
     }
 
-    /// <summary>
-    /// Each On* raiser checks for null first because invoking a delegate with no subscribers throws
-    /// NullReferenceException.
-    /// </summary>
     private void OnEndOfAd()
     {
         if (this.endOfAd != null)
@@ -583,10 +575,6 @@ public class IOSTapjoyProvider : MonoBehaviour, IAdsProvider, IOfferWallProvider
         }
     }
 
-    /// <summary>
-    /// The points value passes through unchanged, so zero or negative amounts reach subscribers as
-    /// given.
-    /// </summary>
     private void OnEndOfOfferWall(int points)
     {
         if (this.endOfOfferWall != null)

@@ -18,10 +18,6 @@ public class IOSVideoAppLovinProvider : MonoBehaviour, IAdsProvider
     private AdAction bannerHide;
     private AdAction bannerIsNotShown;
 
-    /// <summary>
-    /// Accessors are Synchronized, locking on this instance while the delegate list changes, so
-    /// concurrent subscribes are not lost.
-    /// </summary>
     public event AdAction FalseBackFromBackgroundEvent
     {
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -120,9 +116,6 @@ public class IOSVideoAppLovinProvider : MonoBehaviour, IAdsProvider
         }
     }
 
-    /// <summary>
-    /// Raisers check for null because invoking an event with no handlers throws.
-    /// </summary>
     private void OnFalseBackFromBackground()
     {
         if (this.falseBackFromBackground != null)

@@ -20,9 +20,6 @@ public class IOSXPromoPlayHavenProvider : MonoBehaviour, IAdsProvider, ILocation
     private AdAction bannerHide;
     private AdAction bannerIsNotShown;
 
-    /// <summary>
-    /// Subscriptions are serialized by Synchronized accessors that lock on this object.
-    /// </summary>
     public event AdAction FalseBackFromBackgroundEvent
     {
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -121,9 +118,6 @@ public class IOSXPromoPlayHavenProvider : MonoBehaviour, IAdsProvider, ILocation
         }
     }
 
-    /// <summary>
-    /// Null checks guard raising events that may have no subscribers.
-    /// </summary>
     private void OnFalseBackFromBackground()
     {
         if (this.falseBackFromBackground != null)

@@ -21,10 +21,6 @@ public class IOSiAdProvider : MonoBehaviour, IAdsProvider
     private AdAction showAd;
     private AdAction showMoreGames;
 
-    /// <summary>
-    /// All accessors lock on this instance through Synchronized, serializing changes to the handler
-    /// lists.
-    /// </summary>
     public event AdAction FalseBackFromBackgroundEvent
     {
         [MethodImpl(MethodImplOptions.Synchronized)]

@@ -22,9 +22,6 @@ public class IOSmNectarProvider : MonoBehaviour, IAdsProvider
 	private bool isProviderEnable;
 	private bool isAdShow;
 	private string adUnitId;
-	/// <summary>
-	/// Protected, unlike the other fields, so subclasses can read the ids handed to Initialize.
-	/// </summary>
 	protected string[] ids;
 	private BannerPosition lastPosition;
 	private bool isCached;

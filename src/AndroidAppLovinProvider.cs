@@ -176,7 +176,7 @@ public partial class AndroidAppLovinProvider : MonoBehaviour, IAdsProvider
 	
 	#endregion //IAdsProvider interface
 
-    void OnShowAppBrain()
+    void OnShowAppLovin()
     {
         startAdTime = Time.time;
         ProviderMakePauseEvent();

@@ -176,7 +176,7 @@ public partial class AndroidAppLovinProvider : MonoBehaviour, IAdsProvider
 	
 	#endregion //IAdsProvider interface
 
-    void OnShowAppLovin()
+    void OnShowAppBrain()
     {
         startAdTime = Time.time;
         ProviderMakePauseEvent();
